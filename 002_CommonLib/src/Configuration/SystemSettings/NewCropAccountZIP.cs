@@ -1,0 +1,26 @@
+using System.ComponentModel;
+
+namespace CommonLib.Configuration.SystemSettings
+{
+    /// <summary>
+    /// Stored as a string, so any leading zeros in the ZIP code are kept. It is empty by default.
+    /// </summary>
+    public class NewCropAccountZIP : AConfigSettingString
+    {
+        public override string Description
+        {
+            get
+            {
+                return "Value=Integer, Default=Blank - NewCrop Account Zip.";
+            }
+        }
+
+        public override string DefaultValue
+        {
+            get
+            {
+                return string.Empty;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace CommonLib.Interfaces
+{
+  public class CancelledException : Exception
+    {
+        public CancelledException() : base() { }
+    }
+}

@@ -1,0 +1,11 @@
+namespace CommonLib.Interfaces
+{
+	public interface IContentPaneCommon
+	{
+		/// <summary>
+		/// Runs before validation.
+		/// </summary>
+		void PreValidation();
+	}
+
+} 

@@ -1,0 +1,9 @@
+namespace CommonLib.Interfaces
+{
+	public interface IReadOnly {
+		/// <summary>
+		/// Both readable and writable.
+		/// </summary>
+		bool ReadOnly { get; set; }
+	}
+}
