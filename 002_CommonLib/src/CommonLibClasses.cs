@@ -20,6 +20,7 @@ using System.IO;
 using System.Threading.Tasks;
 using System.ServiceModel;
 using ReportServer;
+using Task = System.Threading.Tasks.Task;
 
 
 namespace CommonLib {

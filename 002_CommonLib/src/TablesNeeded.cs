@@ -10,7 +10,7 @@ namespace CommonLib
     {
         private List<string> mTablesNeeded = new List<string>();
 
-        public TablesNeeded(string[] aTablesNeeded)
+        public TablesNeeded(params string[] aTablesNeeded)
         {
             mTablesNeeded.AddRange(aTablesNeeded);
         }

@@ -20,7 +20,7 @@ namespace CommonLib.Configuration
             UserSettings.NotificationPendingBiopsy result = new UserSettings.NotificationPendingBiopsy();
             // The stored text goes into CurrentValue as it stands. Any conversion or range check
             // happens only in what CurrentValue does with it.
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -56,7 +56,7 @@ namespace CommonLib.Configuration
             // so two types with this name in different namespaces would share one row.
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.NotificationSuspendedExams).Name);
             UserSettings.NotificationSuspendedExams result = new UserSettings.NotificationSuspendedExams();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -83,7 +83,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.NotificationOutstandingExams).Name);
             UserSettings.NotificationOutstandingExams result = new UserSettings.NotificationOutstandingExams();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -105,7 +105,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.NotificationPendingSignature).Name);
             UserSettings.NotificationPendingSignature result = new UserSettings.NotificationPendingSignature();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -127,7 +127,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.NotificationPendingSignatureLogin).Name);
             UserSettings.NotificationPendingSignatureLogin result = new UserSettings.NotificationPendingSignatureLogin();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -149,7 +149,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.NotificationPendingSignatureCount).Name);
             UserSettings.NotificationPendingSignatureCount result = new UserSettings.NotificationPendingSignatureCount();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -175,7 +175,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.NotificationTimeout).Name);
             UserSettings.NotificationTimeout result = new UserSettings.NotificationTimeout();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -201,7 +201,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.BringEditorToFrontWhenDraftIsReceived).Name);
             UserSettings.BringEditorToFrontWhenDraftIsReceived result = new UserSettings.BringEditorToFrontWhenDraftIsReceived();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -223,7 +223,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.ConfidenceHighlightingThreshold).Name);
             UserSettings.ConfidenceHighlightingThreshold result = new UserSettings.ConfidenceHighlightingThreshold();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -249,7 +249,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.DisplayTemplateDuringDication).Name);
             UserSettings.DisplayTemplateDuringDication result = new UserSettings.DisplayTemplateDuringDication();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -271,7 +271,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.HoldButtonToRecord).Name);
             UserSettings.HoldButtonToRecord result = new UserSettings.HoldButtonToRecord();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -311,7 +311,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.ShowReportFieldToolTips).Name);
             UserSettings.ShowReportFieldToolTips result = new UserSettings.ShowReportFieldToolTips();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -329,7 +329,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.ShowAllowableSections).Name);
             UserSettings.ShowAllowableSections result = new UserSettings.ShowAllowableSections();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -351,7 +351,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.OptimizePlayback).Name);
             UserSettings.OptimizePlayback result = new UserSettings.OptimizePlayback();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -369,7 +369,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.EmptyLineAtParagraphBreak).Name);
             UserSettings.EmptyLineAtParagraphBreak result = new UserSettings.EmptyLineAtParagraphBreak();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -409,7 +409,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.MaintainFieldBrackets).Name);
             UserSettings.MaintainFieldBrackets result = new UserSettings.MaintainFieldBrackets();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -431,7 +431,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.InsertTemplateWithMarkers).Name);
             UserSettings.InsertTemplateWithMarkers result = new UserSettings.InsertTemplateWithMarkers();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -453,7 +453,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.OneClickSignRelease).Name);
             UserSettings.OneClickSignRelease result = new UserSettings.OneClickSignRelease();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -475,7 +475,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.RecordInOverwriteMode).Name);
             UserSettings.RecordInOverwriteMode result = new UserSettings.RecordInOverwriteMode();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -497,7 +497,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.PlayBackSpeed).Name);
             UserSettings.PlayBackSpeed result = new UserSettings.PlayBackSpeed();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -571,7 +571,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.ReadyToRecordIndictatorSound).Name);
             UserSettings.ReadyToRecordIndictatorSound result = new UserSettings.ReadyToRecordIndictatorSound();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 
@@ -593,7 +593,7 @@ namespace CommonLib.Configuration
         {
             string userConfig = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserSettings.RelevanceHighlighting).Name);
             UserSettings.RelevanceHighlighting result = new UserSettings.RelevanceHighlighting();
-            result.CurrentValue = userConfig;
+            ((ConfigSettingBase)result).CurrentValue = userConfig;
             return result;
         }
 

@@ -412,7 +412,7 @@ namespace CommonLib.Configuration
             // other.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(BeepOnRecordStart));
             var setting = new BeepOnRecordStart();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -451,7 +451,7 @@ namespace CommonLib.Configuration
         {
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(BeepOnRecordStop));
             var setting = new BeepOnRecordStop();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -492,7 +492,7 @@ namespace CommonLib.Configuration
             // settings but is stored and cloned the same way.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DocumentViewerScrollWheelZoom));
             var setting = new DocumentViewerScrollWheelZoom();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -574,7 +574,7 @@ namespace CommonLib.Configuration
             // depends on the setting type.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlModeMinimized));
             var setting = new DictationControlModeMinimized();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -655,7 +655,7 @@ namespace CommonLib.Configuration
             // The width is stored as text and is not parsed or range-checked here.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlWidth));
             var setting = new DictationControlWidth();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -696,7 +696,7 @@ namespace CommonLib.Configuration
             // through unparsed.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlAlwaysOnTop));
             var setting = new DictationControlAlwaysOnTop();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -736,7 +736,7 @@ namespace CommonLib.Configuration
             // the type name would orphan saved rows.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlReturnToRisAfterAction));
             var setting = new DictationControlReturnToRisAfterAction();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -776,7 +776,7 @@ namespace CommonLib.Configuration
             // keys.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlEnableRwdFfdPlayBack));
             var setting = new DictationControlEnableRwdFfdPlayBack();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -817,7 +817,7 @@ namespace CommonLib.Configuration
             // Independent of DictationControlEnableRwdFfdPlayBack, each has its own row.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlEnableRwdAutoPlayBack));
             var setting = new DictationControlEnableRwdAutoPlayBack();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -857,7 +857,7 @@ namespace CommonLib.Configuration
             // left to the setting type.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(DictationControlAutoRewindOnPlayBackSeconds));
             var setting = new DictationControlAutoRewindOnPlayBackSeconds();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -899,7 +899,7 @@ namespace CommonLib.Configuration
             // table.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(LaunchRisToTray));
             var setting = new LaunchRisToTray();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -939,7 +939,7 @@ namespace CommonLib.Configuration
             // unparsed.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(LateralityCheck));
             var setting = new LateralityCheck();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -978,7 +978,7 @@ namespace CommonLib.Configuration
             // The key is the class name Interactive.
             var value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(Interactive));
             var setting = new Interactive();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -1018,7 +1018,7 @@ namespace CommonLib.Configuration
             // here, written with explicit types.
             string value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(RecognizerAutoDownload));
             RecognizerAutoDownload setting = new RecognizerAutoDownload();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 
@@ -1059,7 +1059,7 @@ namespace CommonLib.Configuration
             // the setting type.
             string value = Config.GetUserConfigValue(aUserConfigTable, aUserKey, nameof(AbbreviateMeasurements));
             AbbreviateMeasurements setting = new AbbreviateMeasurements();
-            setting.CurrentValue = value;
+            ((ConfigSettingBase)setting).CurrentValue = value;
             return setting;
         }
 

@@ -104,7 +104,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(DefaultPortalIncludeIfCCed).Name);
 			DefaultPortalIncludeIfCCed nsRtn = new DefaultPortalIncludeIfCCed();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneDefaultPortalIncludeIfCCed(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -127,7 +127,7 @@ namespace CommonLib.Configuration
 			// a preference.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(MiMAccountCreatedFlag).Name);
 			MiMAccountCreatedFlag nsRtn = new MiMAccountCreatedFlag();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneMiMAccountCreatedFlag(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -149,7 +149,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(DefaultPortalMimViewerFlag).Name);
 			DefaultPortalMimViewerFlag nsRtn = new DefaultPortalMimViewerFlag();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneDefaultPortalMimViewerFlag(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -169,7 +169,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(DefaultPortalHermesFlag).Name);
 			DefaultPortalHermesFlag nsRtn = new DefaultPortalHermesFlag();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneDefaultPortalHermesFlag(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -191,7 +191,7 @@ namespace CommonLib.Configuration
 			// same key is therefore used whatever the culture.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(LocalizationHelpers).Name);
 			LocalizationHelpers nsRtn = new LocalizationHelpers();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneLocalizationHelpers(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -211,7 +211,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(DefaultPortalOrderEntryFlag).Name);
 			DefaultPortalOrderEntryFlag nsRtn = new DefaultPortalOrderEntryFlag();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneDefaultPortalOrderEntryFlag(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -231,7 +231,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(DefaultPortalRaderNotificationsFlag).Name);
 			DefaultPortalRaderNotificationsFlag nsRtn = new DefaultPortalRaderNotificationsFlag();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneDefaultPortalRaderNotificationsFlag(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -253,7 +253,7 @@ namespace CommonLib.Configuration
 			// above it.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(AddNudgePortalLinkDefault).Name);
 			AddNudgePortalLinkDefault nsRtn = new AddNudgePortalLinkDefault();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneAddNudgePortalLinkDefault(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -275,7 +275,7 @@ namespace CommonLib.Configuration
 			// above it.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(AddNudgeRisLinkDefault).Name);
 			AddNudgeRisLinkDefault nsRtn = new AddNudgeRisLinkDefault();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneAddNudgeRisLinkDefault(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -295,7 +295,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(OpenInRadarNudgeMainWindowDefault).Name);
 			OpenInRadarNudgeMainWindowDefault nsRtn = new OpenInRadarNudgeMainWindowDefault();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneOpenInRadarNudgeMainWindowDefault(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -447,7 +447,7 @@ namespace CommonLib.Configuration
 			// the wrapper or the caller.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(PlaybackAudioRewind).Name);
 			PlaybackAudioRewind nsRtn = new PlaybackAudioRewind();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void ClonePlaybackAudioRewind(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -467,7 +467,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(ReattachCaretOnPlay).Name);
 			ReattachCaretOnPlay nsRtn = new ReattachCaretOnPlay();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneReattachCaretOnPlay(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -487,7 +487,7 @@ namespace CommonLib.Configuration
         {
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(MTPollingWorkflowEnabled).Name);
 			MTPollingWorkflowEnabled nsRtn = new MTPollingWorkflowEnabled();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneMTPollingWorkflowEnabled(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -509,7 +509,7 @@ namespace CommonLib.Configuration
 			// handled by whoever converts it.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UILockTimeoutMin).Name);
 			UILockTimeoutMin nsRtn = new UILockTimeoutMin();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneUILockTimeoutMin(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -531,7 +531,7 @@ namespace CommonLib.Configuration
 			// The value is a count kept as text and is not bounded at this level.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(UserMaxRelevantPriors).Name);
 			UserMaxRelevantPriors nsRtn = new UserMaxRelevantPriors();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void CloneUserMaxRelevantPriors(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -555,7 +555,7 @@ namespace CommonLib.Configuration
 			// consumer.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(PACSNumCachedStudies).Name);
 			PACSNumCachedStudies nsRtn = new PACSNumCachedStudies();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		public static void ClonePACSNumCachedStudies(DataTable aUserConfigTable, int aSrcUserKey, int aDstUserKey)
@@ -580,7 +580,7 @@ namespace CommonLib.Configuration
 			// copying it to another user.
 			string strUserConfigValue = GetUserConfigValue(aUserConfigTable, aUserKey, typeof(PACSShowCommunicationDialog).Name);
 			PACSShowCommunicationDialog nsRtn = new PACSShowCommunicationDialog();
-			nsRtn.CurrentValue = strUserConfigValue;
+			((ConfigSettingBase)nsRtn).CurrentValue = strUserConfigValue;
 			return nsRtn;
 		}
 		//--------------------------------------------------

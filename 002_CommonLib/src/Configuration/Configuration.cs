@@ -124,7 +124,7 @@ namespace CommonLib.Configuration
             var lType = typeof(TentativeSigning);
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new TentativeSigning();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -159,7 +159,7 @@ namespace CommonLib.Configuration
             var lType = typeof(ShowFloatingWindowFormHeaders);
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new ShowFloatingWindowFormHeaders();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -193,7 +193,7 @@ namespace CommonLib.Configuration
             // The getter copies it unchanged into CurrentValue.
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new AutoSignTime();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -304,7 +304,7 @@ namespace CommonLib.Configuration
             var lType = typeof(DoubleClickToMaxAttachments);
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new DoubleClickToMaxAttachments();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -338,7 +338,7 @@ namespace CommonLib.Configuration
             var lType = typeof(ShowMemoryUsageWarningIcon);
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new ShowMemoryUsageWarningIcon();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -372,7 +372,7 @@ namespace CommonLib.Configuration
             var lType = typeof(VisuallyEnhanceSignButton);
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new VisuallyEnhanceSignButton();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -512,7 +512,7 @@ namespace CommonLib.Configuration
             var lType = typeof(ProtectSectionHeaders);
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new ProtectSectionHeaders();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -546,7 +546,7 @@ namespace CommonLib.Configuration
             // conversion happens in ReportEditorSectionFontSize or in its callers.
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new ReportEditorSectionFontSize();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -854,7 +854,7 @@ namespace CommonLib.Configuration
             // method.
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new VoicePopupMsgDisplayDuration();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 
@@ -891,7 +891,7 @@ namespace CommonLib.Configuration
             // assigned.
             var lColorValue = GetUserConfigValue(aUserConfigTable, aUserKey, lType.Name);
             var ret = new VoicePopupMsgFadeOutRate();
-            ret.CurrentValue = lColorValue;
+            ((ConfigSettingBase)ret).CurrentValue = lColorValue;
             return ret;
         }
 

@@ -66,6 +66,7 @@ namespace CommonLib.Configuration
 		//Value=CSV as String, Default=Blank - Comma separated list of network folder locations to be used for storage of scheduled tasks (e.g. CCDA export).
 		public class ScheduledTaskOutputLocations: AConfigSettingString {
 			override public string Description {get {return "Value=CSV as String, Default=Blank - Comma separated list of network folder locations to be used for storage of scheduled tasks (e.g. CCDA export)." ;}}
+			override public string DefaultValue { get { return "";  } }
 		}
 
 

@@ -466,7 +466,7 @@ namespace CommonLib.Validation
                             // An empty value that passed is turned into a failure that uses the
                             // rule's template, unless the rule matches "no options selected" or is
                             // negated; so blank fields fail required-style rules.
-                            if (results.IsValid && Convert.ToString(parsedValue) == "" && rule.MatchType != MatchType.NoOptionsSelected && !rule.Negated)
+                            if (results.IsValid && Convert.ToString(parsedValue) == "" && rule.MatchType != MatchTypeBehavior.NoOptionsSelected && !rule.Negated)
                             {
                                 var results2 = new ValidationResults();
                                 results2.AddResult(new ValidationResult(rule.MessageTemplate, aDataRow, aColumnName, rule.Name, rule.EntLibValidator));
@@ -1027,23 +1027,23 @@ namespace CommonLib.Validation
             // order that is not empty; scan and image datasets are left out.
             if (aContainer.MultiStudyContainer == null || aContainer.MultiStudyContainer.Count() == 0)
             {
-                wRelatedDS = new DataSet[] { aContainer.patient, aContainer.visit, aContainer.order, aContainer.study, aContainer.scanDocument, aContainer.imageRequest };
+                wRelatedDS = new DataSet[] { (DataSet)aContainer.patient, (DataSet)aContainer.visit, (DataSet)aContainer.order, (DataSet)aContainer.study, (DataSet)aContainer.scanDocument, (DataSet)aContainer.imageRequest };
             }
             else
             {
                 // Get all all study_items from each preceding study through a multistudycontainer
                 List<DataSet> wSources = new List<DataSet>();
-                wSources.Add(aContainer.patient);
-                wSources.Add(aContainer.visit);
+                wSources.Add((DataSet)aContainer.patient);
+                wSources.Add((DataSet)aContainer.visit);
                 foreach (var wContainer in aContainer.MultiStudyContainer.ToFullArray())
                 {
                     if (wContainer.study != null && wContainer.study.c_study.Rows.Count > 0)
                     {
-                        wSources.Add(wContainer.study);
+                        wSources.Add((DataSet)wContainer.study);
                     }
                     if (wContainer.order != null && wContainer.order.c_order.Rows.Count > 0)
                     {
-                        wSources.Add(wContainer.order);
+                        wSources.Add((DataSet)wContainer.order);
                     }
                 }
                 wRelatedDS = wSources.ToArray();

@@ -7,6 +7,7 @@ namespace CommonLib.Validation
         /// </summary>
         Default,
         MustMatchAtLeastOne,
-        MustMatchAll
+        MustMatchAll,
+        NoOptionsSelected
     }
 }

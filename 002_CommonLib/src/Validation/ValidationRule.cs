@@ -206,7 +206,9 @@ namespace CommonLib.Validation
             // Throws a NullReferenceException if the property name does not exist or has no
             // ReadOnly attribute; every property passed to this method carries [ReadOnly(false)].
             ReadOnlyAttribute attrib = (ReadOnlyAttribute)TypeDescriptor.GetProperties(GetType())[aPropertyName].Attributes[typeof(ReadOnlyAttribute)];
-            FieldInfo isReadOnly = attrib.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Mono keeps the flag in the auto-property's backing field instead of "isReadOnly".
+            FieldInfo isReadOnly = attrib.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance)
+                ?? attrib.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
             if (aForceWriteable)
             {
                 isReadOnly.SetValue(attrib, false);
@@ -739,7 +741,9 @@ namespace CommonLib.Validation
         public void SetPropertyReadOnly(string aPropertyName, bool aReadOnly)
         {
             ReadOnlyAttribute attrib = (ReadOnlyAttribute)TypeDescriptor.GetProperties(GetType())[aPropertyName].Attributes[typeof(ReadOnlyAttribute)];
-            FieldInfo isReadOnly = attrib.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Mono keeps the flag in the auto-property's backing field instead of "isReadOnly".
+            FieldInfo isReadOnly = attrib.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance)
+                ?? attrib.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
             isReadOnly.SetValue(attrib, aReadOnly);
         }
 

@@ -361,7 +361,7 @@ namespace CommonLib.Validation
                     // default, has no children, is not status-gated, and is neither a warning nor
                     // tied to a UI action. Flag columns with an action pass the gate but are not
                     // recorded.
-                    if (aValidator.IgnoreNulls == false || aValidator.ValidatorType == ValidatorType.DefaultValue)
+                    if (aValidator.IgnoreNulls == false || aValidator.ValidatorType == ValidatorType.DefaultValueValidator)
                     {
                         //Do not use warnings as required rules. They are as good as optional.
                         if (aValidator.ChildValidators == null || aValidator.ChildValidators.Length == 0)

@@ -1,0 +1,14 @@
+namespace CommonLib.ScheduledTasks
+{
+    public enum RelativeDates
+    {
+        Today,
+        ThisWeek,
+        ThisMonth,
+        ThisYear,
+        Yesterday,
+        LastWeek,
+        LastMonth,
+        LastYear
+    }
+}

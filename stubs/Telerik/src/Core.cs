@@ -1,0 +1,554 @@
+// Stands in for Telerik UI for WinForms: the element tree (RadObject, RadElement, VisualElement, RadItem,
+// LightVisualElement), RadControl and the shared enums and event args, on plain Windows Forms.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls
+{
+    public enum ElementVisibility { Visible, Hidden, Collapsed }
+    public enum GradientStyles { Solid, Linear, Radial, Glass, OfficeGlass, OfficeGlassRect, Vista, Gel, Bevel }
+    public enum DisplayStyle { None, Text, Image, ImageAndText }
+    public enum RadDropDownStyle { DropDown, DropDownList }
+    public enum RadMessageIcon { None, Info, Question, Exclamation, Error }
+    public enum UseSystemSkinMode { Inherit, YES, NO, YesInheritable }
+    public enum ValueSource { Unknown, DefaultValue, Inherited, DefaultValueOverride, Style, Local, PropertyBinding, LocalFromBinding, Animation }
+    public enum ValueUpdateResult { NotUpdated, Updating, UpdatedNotChanged, Updated, Canceled }
+    public enum ElementState { Constructed, Loading, Loaded, Unloaded, Disposed }
+
+    /// <summary>Base of every element: disposal in two steps that derived classes override.</summary>
+    public class DisposableObject : IDisposable
+    {
+        public bool IsDisposed { get; private set; }
+        public bool IsDisposing { get; private set; }
+        public event EventHandler Disposed;
+        public void Dispose()
+        {
+            if (IsDisposed) return;
+            IsDisposing = true;
+            DisposeManagedResources();
+            DisposeUnmanagedResources();
+            IsDisposing = false;
+            IsDisposed = true;
+            Disposed?.Invoke(this, EventArgs.Empty);
+        }
+        protected virtual void DisposeManagedResources() { }
+        protected virtual void DisposeUnmanagedResources() { }
+    }
+
+    public class RadProperty
+    {
+        public RadProperty(string name, Type type) { Name = name; PropertyType = type; }
+        public string Name { get; }
+        public Type PropertyType { get; }
+        public static RadProperty Register(string name, Type propertyType, Type ownerType, object metadata) { return new RadProperty(name, propertyType); }
+    }
+
+    public class RadPropertyValue
+    {
+        public RadPropertyValue(RadProperty property) { Property = property; }
+        public RadProperty Property { get; }
+        public object Value { get; set; }
+    }
+
+    public class RadPropertyChangedEventArgs : EventArgs
+    {
+        public RadPropertyChangedEventArgs(RadProperty property, object oldValue, object newValue) { Property = property; OldValue = oldValue; NewValue = newValue; }
+        public RadProperty Property { get; }
+        public object OldValue { get; }
+        public object NewValue { get; }
+    }
+    public delegate void RadPropertyChangedEventHandler(object sender, RadPropertyChangedEventArgs e);
+
+    /// <summary>Holds named property values and raises OnPropertyChanged when one changes.</summary>
+    public class RadObject : DisposableObject, INotifyPropertyChanged
+    {
+        readonly Dictionary<string, RadPropertyValue> values = new Dictionary<string, RadPropertyValue>();
+        public event PropertyChangedEventHandler PropertyChanged;
+        public event RadPropertyChangedEventHandler RadPropertyChanged;
+
+        public object GetValue(RadProperty property)
+        {
+            return values.TryGetValue(property.Name, out var v) ? v.Value : null;
+        }
+        public ValueUpdateResult SetValue(RadProperty property, object value)
+        {
+            if (!values.TryGetValue(property.Name, out var v)) values[property.Name] = v = new RadPropertyValue(property);
+            return SetValueCore(v, null, value, ValueSource.Local);
+        }
+        protected virtual ValueUpdateResult SetValueCore(RadPropertyValue propVal, object propModifier, object newValue, ValueSource source)
+        {
+            object old = propVal.Value;
+            newValue = CoerceValue(propVal, newValue);
+            if (Equals(old, newValue)) return ValueUpdateResult.UpdatedNotChanged;
+            propVal.Value = newValue;
+            OnPropertyChanged(new RadPropertyChangedEventArgs(propVal.Property, old, newValue));
+            return ValueUpdateResult.Updated;
+        }
+        protected virtual object CoerceValue(RadPropertyValue propVal, object baseValue) { return baseValue; }
+        protected virtual void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        {
+            RadPropertyChanged?.Invoke(this, e);
+        }
+        protected virtual void OnNotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+        internal void SetNamed(string name, object value) { SetValue(new RadProperty(name, typeof(object)), value); }
+    }
+
+    /// <summary>The tree an element belongs to: the control that hosts it and its root.</summary>
+    public class ComponentThemableElementTree
+    {
+        public ComponentThemableElementTree(Control control) { Control = control; RootElement = new RootRadElement { tree = this }; }
+        public Control Control { get; }
+        public RootRadElement RootElement { get; }
+        public void Invalidate() { Control?.Invalidate(); }
+    }
+
+    public class RadElementCollection : Collection<RadElement>
+    {
+        readonly RadElement owner;
+        public RadElementCollection(RadElement owner) { this.owner = owner; }
+        protected override void InsertItem(int index, RadElement item) { base.InsertItem(index, item); if (item != null) item.SetParent(owner); }
+        protected override void SetItem(int index, RadElement item) { base.SetItem(index, item); if (item != null) item.SetParent(owner); }
+        protected override void RemoveItem(int index) { var e = this[index]; base.RemoveItem(index); e?.SetParent(null); }
+        public void AddRange(params RadElement[] items) { foreach (var i in items) Add(i); }
+    }
+
+    public class RadItemCollection : Collection<RadItem>
+    {
+        public event EventHandler ItemsChanged;
+        public void AddRange(params RadItem[] items) { foreach (var i in items) Add(i); }
+        public void AddRange(IEnumerable<RadItem> items) { foreach (var i in items) Add(i); }
+        protected override void InsertItem(int index, RadItem item) { base.InsertItem(index, item); ItemsChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); ItemsChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void ClearItems() { base.ClearItems(); ItemsChanged?.Invoke(this, EventArgs.Empty); }
+    }
+
+    /// <summary>Items that a parent element shows as its children.</summary>
+    public class RadItemOwnerCollection : RadItemCollection
+    {
+        public RadItemOwnerCollection() { }
+        public RadItemOwnerCollection(RadElement owner) { Owner = owner; }
+        public RadElement Owner { get; set; }
+    }
+
+    /// <summary>A node of the element tree: children, layout hints and the theme type it is styled as.</summary>
+    public class RadElement : RadObject
+    {
+        private RadElement parent;
+        internal ComponentThemableElementTree tree;
+        readonly RadElementCollection children;
+        ElementVisibility visibility;
+        bool enabled = true;
+
+        public static RadProperty VisibilityProperty = new RadProperty("Visibility", typeof(ElementVisibility));
+        public static RadProperty BoundsProperty = new RadProperty("Bounds", typeof(Rectangle));
+        public static RadProperty EnabledProperty = new RadProperty("Enabled", typeof(bool));
+        public static RadProperty IsMouseOverProperty = new RadProperty("IsMouseOver", typeof(bool));
+
+        public RadElement()
+        {
+            children = new RadElementCollection(this);
+            CreateChildElements();
+        }
+        internal void SetParent(RadElement p) { parent = p; OnParentChanged(p); }
+        protected virtual void OnParentChanged(RadElement previousParent) { }
+        protected RadElement InheritanceParent { get { return parent; } }
+
+        public RadElement Parent { get { return parent; } }
+        public RadElementCollection Children { get { return children; } }
+        public virtual ComponentThemableElementTree ElementTree { get { return tree ?? parent?.ElementTree; } }
+        public string Name { get; set; }
+        public string Class { get; set; }
+        public object Tag { get; set; }
+        public virtual ElementVisibility Visibility
+        {
+            get { return visibility; }
+            set { if (visibility != value) { var old = visibility; visibility = value; OnPropertyChanged(new RadPropertyChangedEventArgs(VisibilityProperty, old, value)); } }
+        }
+        public bool IsVisible { get { return visibility == ElementVisibility.Visible; } }
+        public virtual bool Enabled { get { return enabled; } set { enabled = value; } }
+        public bool CanFocus { get; set; }
+        public bool IsFocused { get; set; }
+        public bool IsMouseOver { get; set; }
+        public bool IsMouseDown { get; set; }
+        public Padding Padding { get; set; }
+        public Padding Margin { get; set; }
+        public bool StretchHorizontally { get; set; } = true;
+        public bool StretchVertically { get; set; } = true;
+        public bool AutoSize { get; set; } = true;
+        public AutoSizeMode AutoSizeMode { get; set; }
+        public Size Size { get; set; }
+        public Size MinSize { get; set; }
+        public Size MaxSize { get; set; }
+        public Point PositionOffset { get; set; }
+        public Point Location { get; set; }
+        public Rectangle Bounds { get { return new Rectangle(Location, Size); } set { Location = value.Location; Size = value.Size; } }
+        public Rectangle ControlBoundingRectangle { get { return Bounds; } }
+        public SizeF DesiredSize { get; private set; }
+        public ContentAlignment Alignment { get; set; }
+        public bool ClipDrawing { get; set; }
+        public bool ShouldHandleMouseInput { get; set; } = true;
+        public bool NotifyParentOnMouseInput { get; set; }
+        public bool RightToLeft { get; set; }
+        public int ZIndex { get; set; }
+        public float AngleTransform { get; set; }
+        public SizeF ScaleTransform { get; set; } = new SizeF(1, 1);
+        public ElementState ElementState { get; set; } = ElementState.Loaded;
+        public bool IsElementVisible { get { return IsVisible; } }
+        public virtual string ToolTipText { get; set; }
+        public bool ShowHorizontalLine { get; set; }
+
+        public event MouseEventHandler MouseDown;
+        public event MouseEventHandler MouseUp;
+        public event MouseEventHandler MouseMove;
+        public event EventHandler MouseEnter;
+        public event EventHandler MouseLeave;
+        public event EventHandler MouseHover;
+        public event EventHandler Click;
+        public event EventHandler DoubleClick;
+        public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
+
+        protected virtual Type ThemeEffectiveType { get { return GetType(); } }
+        protected virtual void CreateChildElements() { }
+        protected virtual SizeF MeasureOverride(SizeF availableSize) { return SizeF.Empty; }
+        protected virtual SizeF ArrangeOverride(SizeF finalSize) { return finalSize; }
+        public void Measure(SizeF availableSize) { DesiredSize = MeasureOverride(availableSize); }
+        public void Arrange(RectangleF finalRect) { ArrangeOverride(finalRect.Size); }
+        public virtual void InvalidateMeasure() { }
+        public virtual void InvalidateArrange() { }
+        public void InvalidateMeasure(bool recursive) { }
+        public void UpdateLayout() { }
+        public virtual void Invalidate() { ElementTree?.Invalidate(); }
+        public virtual bool Focus() { IsFocused = true; ElementTree?.Control?.Focus(); return true; }
+        public void SuspendLayout() { }
+        public void ResumeLayout(bool performLayout) { }
+        public void SuspendPropertyNotifications() { }
+        public void ResumePropertyNotifications() { }
+        public RadElement GetChildAt(int index) { return index < children.Count ? children[index] : null; }
+        public T FindAncestor<T>() where T : RadElement
+        {
+            for (var p = parent; p != null; p = p.parent) if (p is T t) return t;
+            return null;
+        }
+        public T FindDescendant<T>() where T : RadElement
+        {
+            foreach (var c in children)
+            {
+                if (c is T t) return t;
+                var d = c.FindDescendant<T>();
+                if (d != null) return d;
+            }
+            return null;
+        }
+        public IEnumerable<RadElement> GetDescendants()
+        {
+            foreach (var c in children)
+            {
+                yield return c;
+                foreach (var d in c.GetDescendants()) yield return d;
+            }
+        }
+        public Point PointToControl(Point screenPoint) { return ElementTree?.Control?.PointToClient(screenPoint) ?? screenPoint; }
+        public Point PointToScreen(Point point) { return ElementTree?.Control?.PointToScreen(point) ?? point; }
+        public bool IsInValidState(bool checkElementTree) { return !IsDisposed; }
+        public void ResetValue(RadProperty property) { }
+        public void ResetValue(RadProperty property, ValueResetFlags flags) { }
+        public void BringToFront() { }
+        public void SetDefaultValueOverride(RadProperty property, object value) { SetValue(property, value); }
+        public virtual void CallDoClick(EventArgs e) { OnClick(e); }
+        public void PerformClick() { OnClick(EventArgs.Empty); }
+        protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
+        protected virtual void OnDoubleClick(EventArgs e) { DoubleClick?.Invoke(this, e); }
+        protected virtual void OnMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
+        protected virtual void OnMouseUp(MouseEventArgs e) { MouseUp?.Invoke(this, e); }
+        protected virtual void OnMouseMove(MouseEventArgs e) { MouseMove?.Invoke(this, e); }
+        protected virtual void OnMouseEnter(EventArgs e) { MouseEnter?.Invoke(this, e); }
+        protected virtual void OnMouseLeave(EventArgs e) { MouseLeave?.Invoke(this, e); }
+        protected virtual void OnMouseHover(EventArgs e) { MouseHover?.Invoke(this, e); }
+        protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
+        protected override void DisposeManagedResources()
+        {
+            foreach (var c in new List<RadElement>(children)) c.Dispose();
+            base.DisposeManagedResources();
+        }
+    }
+
+    public enum ValueResetFlags { None, Local, All }
+
+    /// <summary>The root element a RadControl hosts.</summary>
+    public class RootRadElement : RadElement
+    {
+        public bool ApplyShapeToControl { get; set; }
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public bool EnableElementShadow { get; set; }
+        public ElementShape Shape { get; set; }
+        public override ComponentThemableElementTree ElementTree { get { return tree; } }
+    }
+
+    public class ElementShape { }
+    public class RoundRectShape : ElementShape { public RoundRectShape() { } public RoundRectShape(int radius) { Radius = radius; } public int Radius { get; set; } }
+
+    /// <summary>An element that paints: colours, font and smoothing.</summary>
+    public class VisualElement : RadElement
+    {
+        public static RadProperty BackColorProperty = new RadProperty("BackColor", typeof(Color));
+        public static RadProperty ForeColorProperty = new RadProperty("ForeColor", typeof(Color));
+        public static RadProperty FontProperty = new RadProperty("Font", typeof(Font));
+        public virtual Color BackColor { get; set; }
+        public virtual Color ForeColor { get; set; }
+        public virtual Font Font { get; set; } = Control.DefaultFont;
+        public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
+        public double Opacity { get; set; } = 1;
+        public Color DefaultBackColor { get; set; }
+    }
+
+    public class RadComponentElement : VisualElement { }
+
+    /// <summary>An element the user can act on: text, image, click and key events.</summary>
+    public class RadItem : VisualElement
+    {
+        string text = "";
+        public static RadProperty TextProperty = new RadProperty("Text", typeof(string));
+        public virtual string Text
+        {
+            get { return text; }
+            set
+            {
+                if (text == value) return;
+                var e = new TextChangingEventArgs(text, value);
+                OnTextChanging(e);
+                if (e.Cancel) return;
+                var old = text;
+                text = value ?? "";
+                OnTextChanged(EventArgs.Empty);
+                OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, old, text));
+            }
+        }
+        public event TextChangingEventHandler TextChanging;
+        public event EventHandler TextChanged;
+        public event KeyEventHandler KeyDown;
+        public event KeyEventHandler KeyUp;
+        public event KeyPressEventHandler KeyPress;
+        public event EventHandler GotFocus;
+        public event EventHandler LostFocus;
+        public virtual Image Image { get; set; }
+        public ContentAlignment ImageAlignment { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
+        public TextImageRelation TextImageRelation { get; set; }
+        public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.ImageAndText;
+        public string AccessibleDescription { get; set; }
+        public string AccessibleName { get; set; }
+        public bool UseMnemonic { get; set; }
+        public string KeyTip { get; set; }
+        public bool AutoToolTip { get; set; }
+        public RadShortcutCollection Shortcuts { get; } = new RadShortcutCollection();
+        public string Description { get; set; }
+        public bool ClickMode { get; set; }
+        protected virtual void OnTextChanging(TextChangingEventArgs e) { TextChanging?.Invoke(this, e); }
+        protected virtual void OnTextChanged(EventArgs e) { TextChanged?.Invoke(this, e); }
+        protected virtual void OnKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
+        protected virtual void OnKeyUp(KeyEventArgs e) { KeyUp?.Invoke(this, e); }
+        protected virtual void OnKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
+        internal void RaiseKeyDown(KeyEventArgs e) { OnKeyDown(e); }
+        internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
+        internal void RaiseKeyPress(KeyPressEventArgs e) { OnKeyPress(e); }
+        internal void RaiseGotFocus() { GotFocus?.Invoke(this, EventArgs.Empty); }
+        internal void RaiseLostFocus() { LostFocus?.Invoke(this, EventArgs.Empty); }
+    }
+
+    public class UIItemBase : RadItem
+    {
+        public virtual Color BorderColor { get; set; }
+        public bool DrawFill { get; set; }
+        public bool DrawBorder { get; set; }
+        public GradientStyles GradientStyle { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color BackColor3 { get; set; }
+        public Color BackColor4 { get; set; }
+        public float BorderWidth { get; set; }
+        public BorderBoxStyle BorderBoxStyle { get; set; }
+        public Color BorderColor2 { get; set; }
+        public Color BorderColor3 { get; set; }
+        public Color BorderColor4 { get; set; }
+        public Color BorderTopColor { get; set; }
+        public Color BorderBottomColor { get; set; }
+        public Color BorderLeftColor { get; set; }
+        public Color BorderRightColor { get; set; }
+        public float BorderTopWidth { get; set; }
+        public float BorderBottomWidth { get; set; }
+        public float BorderLeftWidth { get; set; }
+        public float BorderRightWidth { get; set; }
+        public GradientStyles BorderGradientStyle { get; set; }
+        public Padding BorderThickness { get; set; }
+    }
+
+    public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
+
+    /// <summary>A light element that paints its own fill, border, text and image.</summary>
+    public class LightVisualElement : UIItemBase
+    {
+        public bool DrawText { get; set; } = true;
+        public bool TextWrap { get; set; }
+        public bool ShowHorizontalLineWhenNoText { get; set; }
+        public Image BackgroundImage { get; set; }
+        public ImageLayout BackgroundImageLayout { get; set; }
+        public ContentAlignment ImageAlignmentLight { get; set; }
+        public bool EnableHighlight { get; set; }
+        public Color HighlightColor { get; set; }
+        public bool AutoEllipsis { get; set; }
+        public bool FitToSizeMode { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public string ImageKey { get; set; }
+        public ImageLayout ImageLayout { get; set; }
+        public float BorderDashStyleWidth { get; set; }
+        public System.Drawing.Drawing2D.DashStyle BorderDashStyle { get; set; }
+        public int BorderDashPattern { get; set; }
+    }
+
+    public class TextChangingEventArgs : CancelEventArgs
+    {
+        public TextChangingEventArgs(string oldValue, string newValue) { OldValue = oldValue; NewValue = newValue; }
+        public string OldValue { get; }
+        public string NewValue { get; set; }
+    }
+    public delegate void TextChangingEventHandler(object sender, TextChangingEventArgs e);
+
+    public class ToolTipTextNeededEventArgs : EventArgs
+    {
+        public ToolTipTextNeededEventArgs(ToolTip toolTip, string toolTipText) { ToolTip = toolTip; ToolTipText = toolTipText; }
+        public ToolTip ToolTip { get; }
+        public string ToolTipText { get; set; }
+        public Point Offset { get; set; }
+        public bool UpdateToolTip { get; set; }
+    }
+    public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
+
+
+    /// <summary>Theme names: the stand-in has one look, so this only remembers the chosen name.</summary>
+    public static class ThemeResolutionService
+    {
+        public static string ApplicationThemeName { get; set; }
+        public static bool AllowAnimations { get; set; }
+        public static void LoadPackageResource(string resource) { }
+        public static bool LoadPackageFile(string file) { return System.IO.File.Exists(file); }
+        public static void ApplyThemeToControlTree(Control control, string themeName) { }
+    }
+
+    public static class ControlHelper
+    {
+        public static T FindAncestor<T>(RadElement element) where T : RadElement { return element?.FindAncestor<T>(); }
+        public static T FindAncestor<T>(Control control) where T : Control
+        {
+            for (var p = control?.Parent; p != null; p = p.Parent) if (p is T t) return t;
+            return null;
+        }
+    }
+
+    /// <summary>A keyboard shortcut: modifiers and keys.</summary>
+    public class RadShortcut
+    {
+        public RadShortcut() { }
+        public RadShortcut(Keys modifiers, params Keys[] keyMappings) { Modifiers = modifiers; KeyMappings = keyMappings; }
+        public Keys Modifiers { get; set; }
+        public Keys[] KeyMappings { get; set; } = new Keys[0];
+        public bool IsMappingKey(Keys key) { return Array.IndexOf(KeyMappings, key) >= 0; }
+        public bool IsPartialShortcutCombination(Keys modifiers, params Keys[] keys) { return modifiers == Modifiers && keys.Length < KeyMappings.Length; }
+        public bool IsShortcutCombination(Keys modifiers, params Keys[] keys)
+        {
+            if (modifiers != Modifiers || keys.Length != KeyMappings.Length) return false;
+            for (int i = 0; i < keys.Length; i++) if (keys[i] != KeyMappings[i]) return false;
+            return true;
+        }
+        public string GetDisplayText()
+        {
+            var parts = new List<string>();
+            if ((Modifiers & Keys.Control) != 0) parts.Add("Ctrl");
+            if ((Modifiers & Keys.Alt) != 0) parts.Add("Alt");
+            if ((Modifiers & Keys.Shift) != 0) parts.Add("Shift");
+            foreach (var k in KeyMappings) parts.Add(k.ToString());
+            return string.Join("+", parts);
+        }
+    }
+    public class RadShortcutCollection : Collection<RadShortcut>
+    {
+        public RadShortcutCollection() { }
+        public RadShortcutCollection(IShortcutProvider owner) { Owner = owner; }
+        public IShortcutProvider Owner { get; }
+        public void AddRange(params RadShortcut[] items) { foreach (var i in items) Add(i); }
+    }
+    public interface IShortcutProvider
+    {
+        RadShortcutCollection Shortcuts { get; }
+        void OnShortcut(ShortcutEventArgs e);
+        void OnPartialShortcut(PartialShortcutEventArgs e);
+    }
+    public class ShortcutEventArgs : EventArgs
+    {
+        public ShortcutEventArgs(Control focusedControl, RadShortcut shortcut) { FocusedControl = focusedControl; Shortcut = shortcut; }
+        public Control FocusedControl { get; }
+        public RadShortcut Shortcut { get; }
+        public bool Handled { get; set; }
+    }
+    public class PartialShortcutEventArgs : ShortcutEventArgs
+    {
+        public PartialShortcutEventArgs(Control focusedControl, RadShortcut shortcut, Keys modifiers, Keys[] keys) : base(focusedControl, shortcut) { Modifiers = modifiers; Keys = keys; }
+        public Keys Modifiers { get; }
+        public Keys[] Keys { get; }
+        public bool Collect { get; set; }
+    }
+
+    /// <summary>Routes key presses of the application to registered shortcut providers.</summary>
+    public class RadShortcutManager : IMessageFilter
+    {
+        static RadShortcutManager instance;
+        readonly List<IShortcutProvider> providers = new List<IShortcutProvider>();
+        public static RadShortcutManager Instance { get { return instance ?? (instance = new RadShortcutManager()); } }
+        public bool Enabled { get; set; } = true;
+        RadShortcutManager() { Application.AddMessageFilter(this); }
+        public void AddShortcutProvider(IShortcutProvider provider) { if (!providers.Contains(provider)) providers.Add(provider); }
+        public void RemoveShortcutProvider(IShortcutProvider provider) { providers.Remove(provider); }
+        public bool PreFilterMessage(ref Message m)
+        {
+            const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+            if (!Enabled || (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)) return false;
+            var key = (Keys)(int)m.WParam & Keys.KeyCode;
+            var mods = Control.ModifierKeys;
+            foreach (var p in providers.ToArray())
+                foreach (var s in p.Shortcuts)
+                    if (s.IsShortcutCombination(mods, key))
+                    {
+                        var e = new ShortcutEventArgs(Control.FromHandle(m.HWnd), s);
+                        p.OnShortcut(e);
+                        if (e.Handled) return true;
+                    }
+            return false;
+        }
+    }
+}
+
+namespace Telerik.WinControls.Enumerations
+{
+    public enum ToggleState { Off, On, Indeterminate }
+    public enum SortStyle { None, Ascending, Descending }
+}
+
+namespace Telerik.WinControls.Events
+{
+    public class RoutedEventArgs : System.EventArgs { }
+}
+
+namespace Telerik.WinControls.UI
+{
+    public class StateChangedEventArgs : System.EventArgs
+    {
+        public StateChangedEventArgs(Telerik.WinControls.Enumerations.ToggleState state) { ToggleState = state; }
+        public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; }
+    }
+}

@@ -1,0 +1,689 @@
+// Stands in for Telerik UI for WinForms: primitives, layout panels, button and menu elements, menus and
+// the other controls the callers name (page view, split container, status strip, dock, scheduler,
+// property grid, rich text editor, list view, command bar, desktop alert).
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telerik.WinControls.Enumerations;
+
+namespace Telerik.WinControls.Primitives
+{
+    public enum TextResizeMode { None, Stretch }
+    public class BasePrimitive : VisualElement { }
+    public class BorderPrimitive : BasePrimitive
+    {
+        public Color ForeColor2 { get; set; }
+        public Color ForeColor3 { get; set; }
+        public Color ForeColor4 { get; set; }
+        public Color InnerColor { get; set; }
+        public Color InnerColor2 { get; set; }
+        public Color InnerColor3 { get; set; }
+        public Color InnerColor4 { get; set; }
+        public float Width { get; set; } = 1;
+        public BorderBoxStyle BoxStyle { get; set; }
+        public GradientStyles GradientStyle { get; set; }
+        public Color TopColor { get; set; }
+        public Color BottomColor { get; set; }
+        public Color LeftColor { get; set; }
+        public Color RightColor { get; set; }
+        public float TopWidth { get; set; }
+        public float BottomWidth { get; set; }
+        public float LeftWidth { get; set; }
+        public float RightWidth { get; set; }
+    }
+    public class FillPrimitive : BasePrimitive
+    {
+        public Color BackColor2 { get; set; }
+        public Color BackColor3 { get; set; }
+        public Color BackColor4 { get; set; }
+        public GradientStyles GradientStyle { get; set; }
+        public float GradientAngle { get; set; }
+        public float GradientPercentage { get; set; }
+        public float GradientPercentage2 { get; set; }
+        public int NumberOfColors { get; set; }
+    }
+    public class TextPrimitive : BasePrimitive
+    {
+        public string Text { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
+        public bool TextWrap { get; set; }
+    }
+    public class ImagePrimitive : BasePrimitive { public Image Image { get; set; } public ImageScaling ImageScaling { get; set; } }
+    public enum ImageScaling { None, SizeToFit }
+    public class ArrowPrimitive : BasePrimitive { }
+}
+
+namespace Telerik.WinControls.Layouts
+{
+    public enum Dock { Left, Top, Right, Bottom, Fill }
+    public class LayoutPanel : RadElement { }
+    /// <summary>Lays out its children along its edges; the edge of each child is kept with it.</summary>
+    public class DockLayoutPanel : LayoutPanel
+    {
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object> docks = new System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object>();
+        public bool LastChildFill { get; set; } = true;
+        public static void SetDock(RadElement element, Dock dock) { docks.Remove(element); docks.Add(element, dock); }
+        public static Dock GetDock(RadElement element) { return docks.TryGetValue(element, out var d) ? (Dock)d : Dock.Left; }
+    }
+    public class StackLayoutPanel : LayoutPanel { public Orientation Orientation { get; set; } public bool EqualChildrenWidth { get; set; } public bool EqualChildrenHeight { get; set; } }
+    public class BoxLayout : LayoutPanel { public Orientation Orientation { get; set; } }
+    public class WrapLayoutPanel : LayoutPanel { }
+}
+
+namespace Telerik.WinControls.Elements
+{
+    public class ElementWithCaptionLayoutPanel : Telerik.WinControls.RadElement { }
+}
+
+namespace Telerik.WinControls.UI
+{
+    public class StackLayoutElement : LightVisualElement
+    {
+        public Orientation Orientation { get; set; }
+        public int ElementSpacing { get; set; }
+        public bool FitInAvailableSize { get; set; }
+    }
+    public class DockLayoutElement : Telerik.WinControls.Layouts.DockLayoutPanel { }
+
+    /// <summary>A clickable element with text and image.</summary>
+    public class RadButtonItem : LightVisualElement
+    {
+        public bool IsDefault { get; set; }
+        public Telerik.WinControls.Primitives.BorderPrimitive BorderElement { get; } = new Telerik.WinControls.Primitives.BorderPrimitive();
+        public Telerik.WinControls.Primitives.FillPrimitive ButtonFillElement { get; } = new Telerik.WinControls.Primitives.FillPrimitive();
+        public Telerik.WinControls.Primitives.TextPrimitive TextElement { get; } = new Telerik.WinControls.Primitives.TextPrimitive();
+        public Telerik.WinControls.Primitives.ImagePrimitive ImagePrimitive { get; } = new Telerik.WinControls.Primitives.ImagePrimitive();
+        public bool ShowBorder { get; set; } = true;
+        public DialogResult DialogResult { get; set; }
+        public bool CaptureOnMouseDown { get; set; }
+    }
+    public class RadButtonElement : RadButtonItem
+    {
+        public RadButtonElement() { }
+        public RadButtonElement(string text) { Text = text; }
+        public RadButtonElement(string text, Image image) { Text = text; Image = image; }
+    }
+    public class RadImageButtonElement : RadButtonElement { }
+    public class RadRepeatButtonElement : RadButtonElement { }
+
+    /// <summary>A menu entry: text, image, check state, sub-items and a click.</summary>
+    public class RadMenuItemBase : RadButtonItem
+    {
+        public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
+        public bool HasChildren { get { return Items.Count > 0; } }
+        public RadMenuItemBase HierarchyParent { get; internal set; }
+        public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
+        public bool IsPopupShown { get; set; }
+        public void ShowChildItems() { }
+        public void HideChildItems() { }
+        public void PerformClick() { OnClick(EventArgs.Empty); }
+    }
+    public class RadMenuItem : RadMenuItemBase
+    {
+        public RadMenuItem() { }
+        public RadMenuItem(string text) { Text = text; }
+        public RadMenuItem(string text, object tag) { Text = text; Tag = tag; }
+        public RadMenuItem(string text, Image image) { Text = text; Image = image; }
+        public bool IsChecked { get { return ToggleState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
+        public bool CheckOnClick { get; set; }
+        public ToggleState ToggleState { get; set; }
+        public string HintText { get; set; }
+        public string DescriptionText { get; set; }
+        public bool IsMainMenuItem { get; set; }
+        public Image Icon { get { return Image; } set { Image = value; } }
+        public event StateChangedEventHandler ToggleStateChanged;
+        public event EventHandler DropDownOpening;
+        protected override void OnClick(EventArgs e)
+        {
+            if (CheckOnClick) { IsChecked = !IsChecked; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState)); }
+            base.OnClick(e);
+        }
+    }
+    public class RadMenuSeparatorItem : RadMenuItemBase { }
+    public class RadMenuHeaderItem : RadMenuItemBase { public RadMenuHeaderItem() { } public RadMenuHeaderItem(string text) { Text = text; } }
+    public class RadMenuComboItem : RadMenuItemBase { public RadDropDownListElement ComboBoxElement { get; } = new RadDropDownListElement(); }
+    public class RadMenuContentItem : RadMenuItemBase { public RadElement ContentElement { get; set; } }
+
+    static class MenuBuilder
+    {
+        /// <summary>Turns menu items into Windows Forms menu items whose clicks click the element.</summary>
+        internal static ToolStripItem[] Build(IEnumerable<RadItem> items)
+        {
+            var list = new List<ToolStripItem>();
+            foreach (var it in items)
+            {
+                if (it.Visibility != ElementVisibility.Visible) continue;
+                if (it is RadMenuSeparatorItem) { list.Add(new ToolStripSeparator()); continue; }
+                var mi = new ToolStripMenuItem(it.Text, it.Image) { Enabled = it.Enabled, ToolTipText = it.ToolTipText };
+                if (it is RadMenuItem rm) mi.Checked = rm.IsChecked;
+                if (it is RadMenuItemBase mb && mb.Items.Count > 0) mi.DropDownItems.AddRange(Build(mb.Items));
+                var item = it;
+                mi.Click += (s, e) => item.PerformClick();
+                list.Add(mi);
+            }
+            return list.ToArray();
+        }
+    }
+
+    /// <summary>A pop-up menu shown as a Windows Forms context menu strip.</summary>
+    public class RadDropDownMenu : RadPopupControlBase
+    {
+        public RadDropDownMenu() { }
+        public RadDropDownMenu(RadElement owner) { OwnerElement = owner; }
+        public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
+        public void Show(Control control, Point location) { BuildStrip().Show(control, location); }
+        public void Show(Point screenLocation) { BuildStrip().Show(screenLocation); }
+        public void Show(int x, int y) { Show(new Point(x, y)); }
+        public void Show(RadItem item, int x, int y) { var c = item.ElementTree?.Control; if (c != null) Show(c, new Point(x, y)); else Show(x, y); }
+        ContextMenuStrip BuildStrip() { var s = new ContextMenuStrip(); s.Items.AddRange(MenuBuilder.Build(Items)); return s; }
+        public Size MinimumItemSize { get; set; }
+        public int HeaderColumnWidth { get; set; }
+    }
+    public class RadContextMenuDropDown : RadDropDownMenu { }
+
+    /// <summary>A context menu component; Show opens its items as a Windows Forms context menu strip.</summary>
+    public class RadContextMenu : Component
+    {
+        public RadContextMenu() { }
+        public RadContextMenu(IContainer container) { container?.Add(this); }
+        public RadItemOwnerCollection Items { get { return DropDown.Items; } }
+        public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
+        public string ThemeName { get; set; }
+        public ImageList ImageList { get; set; }
+        public void Show(Control control, Point location) { DropDown.Show(control, location); }
+        public void Show(Control control, int x, int y) { DropDown.Show(control, new Point(x, y)); }
+        public void Show(Point screenLocation) { DropDown.Show(screenLocation); }
+        public void Show(int x, int y) { DropDown.Show(x, y); }
+        public event CancelEventHandler DropDownOpening;
+        public event EventHandler DropDownOpened;
+        public event CancelEventHandler DropDownClosing;
+        public event EventHandler DropDownClosed;
+    }
+
+    /// <summary>Gives controls a RadContextMenu that opens on a right click.</summary>
+    public class RadContextMenuManager : Component
+    {
+        readonly Dictionary<Control, RadContextMenu> menus = new Dictionary<Control, RadContextMenu>();
+        public void SetRadContextMenu(Control control, RadContextMenu menu)
+        {
+            if (control == null) return;
+            if (!menus.ContainsKey(control)) control.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right && menus.TryGetValue(control, out var m) && m != null) m.Show(control, e.Location); };
+            menus[control] = menu;
+        }
+        public RadContextMenu GetRadContextMenu(Control control) { return menus.TryGetValue(control, out var m) ? m : null; }
+    }
+
+    /// <summary>A menu bar: a hosted Windows Forms menu strip built from its items.</summary>
+    public class RadMenu : RadControl
+    {
+        readonly MenuStrip strip = new MenuStrip();
+        public RadMenu() { Host(strip); Dock = DockStyle.Top; Height = 24; Items.ItemsChanged += (s, e) => { strip.Items.Clear(); strip.Items.AddRange(MenuBuilder.Build(Items)); }; }
+        public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
+        public bool AllowMerge { get; set; }
+    }
+
+    public class RadSplitButtonElement : RadDropDownButtonElement
+    {
+        public RadButtonElement ActionButton { get; } = new RadButtonElement();
+        public RadItem DefaultItem { get; set; }
+    }
+    public class RadDropDownButtonElement : RadButtonElement
+    {
+        readonly RadDropDownMenu dropDown = new RadDropDownMenu();
+        public RadItemOwnerCollection Items { get { return dropDown.Items; } }
+        public RadDropDownMenu DropDownMenu { get { return dropDown; } }
+        public RadArrowButtonElement ArrowButton { get; } = new RadArrowButtonElement();
+        public bool IsDropDownShown { get; private set; }
+        public bool ShowArrow { get; set; } = true;
+        public Size ArrowButtonMinSize { get; set; }
+        public void ShowDropDown() { var c = ElementTree?.Control; if (c != null) { DropDownOpening?.Invoke(this, new CancelEventArgs()); dropDown.Show(c, new Point(0, c.Height)); IsDropDownShown = true; DropDownOpened?.Invoke(this, EventArgs.Empty); } }
+        public void HideDropDown() { IsDropDownShown = false; DropDownClosed?.Invoke(this, EventArgs.Empty); }
+        public event CancelEventHandler DropDownOpening;
+        public event EventHandler DropDownOpened;
+        public event EventHandler DropDownClosed;
+    }
+    public class RadDropDownButton : RadControl
+    {
+        readonly Button button = new Button();
+        public RadDropDownButton() { DropDownButtonElement = CreateButtonElement(); RootElement.Children.Add(DropDownButtonElement); Host(button); button.Click += (s, e) => DropDownButtonElement.ShowDropDown(); }
+        protected virtual RadDropDownButtonElement CreateButtonElement() { return new RadDropDownButtonElement(); }
+        public RadDropDownButtonElement DropDownButtonElement { get; }
+        public RadItemOwnerCollection Items { get { return DropDownButtonElement.Items; } }
+        public override string Text { get { return base.Text; } set { base.Text = value; button.Text = value; } }
+        public Image Image { get { return button.Image; } set { button.Image = value; } }
+    }
+    public class RadSplitButton : RadDropDownButton
+    {
+        protected override RadDropDownButtonElement CreateButtonElement() { return new RadSplitButtonElement(); }
+        public RadItem DefaultItem { get; set; }
+    }
+
+    /// <summary>A tabbed view: a hosted Windows Forms tab control whose tabs are the pages.</summary>
+    public class RadPageView : RadControl
+    {
+        readonly TabControl tabs = new TabControl();
+        RadPageViewPage selected;
+        public RadPageView()
+        {
+            Host(tabs);
+            ViewElement = new RadPageViewStripElement();
+            RootElement.Children.Add(ViewElement);
+            Pages = new RadPageViewPageCollection(this);
+            tabs.Selecting += (s, e) =>
+            {
+                var page = e.TabPage == null ? null : Pages.FirstOrDefault(p => p.Tab == e.TabPage);
+                var args = new RadPageViewCancelEventArgs(page);
+                SelectedPageChanging?.Invoke(this, args);
+                e.Cancel = args.Cancel;
+            };
+            tabs.SelectedIndexChanged += (s, e) =>
+            {
+                selected = Pages.FirstOrDefault(p => p.Tab == tabs.SelectedTab);
+                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+            };
+        }
+        internal TabControl Tabs { get { return tabs; } }
+        public RadPageViewPageCollection Pages { get; }
+        public RadPageViewElement ViewElement { get; }
+        public PageViewMode ViewMode { get; set; }
+        public RadPageViewPage SelectedPage
+        {
+            get { return selected ?? Pages.FirstOrDefault(p => p.Tab == tabs.SelectedTab); }
+            set { if (value != null && tabs.TabPages.Contains(value.Tab)) tabs.SelectedTab = value.Tab; selected = value; }
+        }
+        public string DefaultPage { get; set; }
+        internal void RaisePageAdded(RadPageViewPage p) { PageAdded?.Invoke(this, new RadPageViewEventArgs(p)); }
+        internal void RaisePageRemoved(RadPageViewPage p) { PageRemoved?.Invoke(this, new RadPageViewEventArgs(p)); }
+        public event EventHandler SelectedPageChanged;
+        public event EventHandler<RadPageViewCancelEventArgs> SelectedPageChanging;
+        public event EventHandler<RadPageViewEventArgs> PageAdded;
+        public event EventHandler<RadPageViewEventArgs> PageRemoved;
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is RadPageViewPage p) { Controls.Remove(p); Pages.Add(p); }
+        }
+    }
+    public enum PageViewMode { Strip, Stack, Outlook, ExplorerBar, Backstage }
+    public class RadPageViewPageCollection : Collection<RadPageViewPage>
+    {
+        readonly RadPageView owner;
+        internal RadPageViewPageCollection(RadPageView owner) { this.owner = owner; }
+        public RadPageViewPage this[string name] { get { return this.FirstOrDefault(p => p.Name == name); } }
+        protected override void InsertItem(int index, RadPageViewPage item) { base.InsertItem(index, item); item.Owner = owner; owner.Tabs.TabPages.Insert(index, item.Tab); owner.RaisePageAdded(item); }
+        protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); owner.Tabs.TabPages.Remove(p.Tab); owner.RaisePageRemoved(p); }
+        protected override void ClearItems() { var all = this.ToList(); base.ClearItems(); owner.Tabs.TabPages.Clear(); foreach (var p in all) owner.RaisePageRemoved(p); }
+        public void ChangeIndex(RadPageViewPage page, int newIndex) { Remove(page); Insert(newIndex, page); }
+    }
+    /// <summary>One page: a panel shown in its own tab.</summary>
+    public class RadPageViewPage : Panel
+    {
+        internal readonly TabPage Tab = new TabPage();
+        public RadPageViewPage() { Dock = DockStyle.Fill; Tab.Controls.Add(this); Item = new RadPageViewItem(this); }
+        public RadPageViewPage(string text) : this() { Text = text; }
+        public RadPageView Owner { get; internal set; }
+        public override string Text { get { return base.Text; } set { base.Text = value; Tab.Text = value; Item.Text = value; } }
+        public RadPageViewItem Item { get; }
+        public Image Image { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        public Size ItemSize { get; set; }
+        public bool IsContentVisible { get; set; } = true;
+        public string ToolTipText { get { return Tab.ToolTipText; } set { Tab.ToolTipText = value; } }
+    }
+    public class RadPageViewItem : LightVisualElement
+    {
+        public RadPageViewItem(RadPageViewPage page) { Page = page; }
+        public RadPageViewPage Page { get; }
+        public bool IsSelected { get { return Page.Owner?.SelectedPage == Page; } }
+        public RadButtonElement CloseButton { get; } = new RadButtonElement();
+    }
+    public class RadPageViewEventArgs : EventArgs { public RadPageViewEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
+    public class RadPageViewCancelEventArgs : CancelEventArgs { public RadPageViewCancelEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
+    public enum StripViewItemFitMode { None, Fill, Shrink, ShrinkAndFill, FillHeight }
+    public enum StripViewItemAlignment { Near, Center, Far }
+    public enum StripViewButtons { None, Scroll, Close, ItemList, All, Auto, LeftScroll, RightScroll, VS2005Style }
+    public enum StripViewAlignment { Top, Left, Right, Bottom }
+    public enum PageViewItemSizeMode { Individual, EqualWidth, EqualHeight, EqualSize }
+    public enum PageViewContentOrientation { Auto, Horizontal, Vertical180, Vertical270 }
+    public class RadPageViewElement : LightVisualElement
+    {
+        public PageViewItemSizeMode ItemSizeMode { get; set; }
+        public PageViewContentOrientation ItemContentOrientation { get; set; }
+        public Padding ItemSpacing2 { get; set; }
+        public int ItemSpacing { get; set; }
+        public bool ShowItemCloseButton { get; set; }
+    }
+    public class RadPageViewStripElement : RadPageViewElement
+    {
+        public StripViewItemFitMode ItemFitMode { get; set; }
+        public StripViewItemAlignment ItemAlignment { get; set; }
+        public StripViewButtons StripButtons { get; set; }
+        public StripViewAlignment StripAlignment { get; set; }
+        public RadPageViewStripItem ItemContainer { get; } = new RadPageViewStripItem();
+        public LightVisualElement ContentArea { get; } = new LightVisualElement();
+    }
+    public class RadPageViewStripItem : LightVisualElement { }
+
+    /// <summary>A container split into panels: a hosted Windows Forms split container for two panels.</summary>
+    public class RadSplitContainer : RadControl
+    {
+        public RadSplitContainer() { SplitPanels = new SplitPanelCollection(this); }
+        public SplitPanelCollection SplitPanels { get; }
+        public Orientation Orientation { get; set; } = Orientation.Vertical;
+        public int SplitterWidth { get; set; } = 4;
+        public bool UseSplitterButtons { get; set; }
+        public bool EnableCollapsing { get; set; }
+        internal void Relayout()
+        {
+            var visible = SplitPanels.Where(p => !p.Collapsed).ToList();
+            int n = visible.Count; if (n == 0) return;
+            for (int i = 0; i < n; i++)
+            {
+                var p = visible[i];
+                p.Dock = DockStyle.None;
+                if (Orientation == Orientation.Vertical) p.Bounds = new Rectangle(i * Width / n, 0, Width / n - SplitterWidth, Height);
+                else p.Bounds = new Rectangle(0, i * Height / n, Width, Height / n - SplitterWidth);
+                p.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            }
+        }
+        protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); if (e.Control is SplitPanel p && !SplitPanels.Contains(p)) SplitPanels.Add(p); }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); Relayout(); }
+    }
+    public class SplitPanelCollection : Collection<SplitPanel>
+    {
+        readonly RadSplitContainer owner;
+        internal SplitPanelCollection(RadSplitContainer owner) { this.owner = owner; }
+        protected override void InsertItem(int index, SplitPanel item) { base.InsertItem(index, item); if (!owner.Controls.Contains(item)) owner.Controls.Add(item); owner.Relayout(); }
+        protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); owner.Controls.Remove(p); owner.Relayout(); }
+        public void AddRange(params SplitPanel[] panels) { foreach (var p in panels) Add(p); }
+    }
+    public class SplitPanel : RadControl
+    {
+        public SplitPanelSizeInfo SizeInfo { get; } = new SplitPanelSizeInfo();
+        public bool Collapsed { get; set; }
+        public SplitPanelElement SplitPanelElement { get; } = new SplitPanelElement();
+    }
+    public class SplitPanelElement : LightVisualElement { }
+    public class SplitPanelSizeInfo
+    {
+        public Size AbsoluteSize { get; set; }
+        public SizeF RelativeRatio { get; set; }
+        public SizeF AutoSizeScale { get; set; }
+        public Size MinimumSize { get; set; }
+        public Size MaximumSize { get; set; }
+        public Size SplitterCorrection { get; set; }
+        public Telerik.WinControls.UI.Docking.SplitPanelSizeMode SizeMode { get; set; }
+    }
+
+    public enum RadStatusBarLayoutStyle { Stack, Overflow }
+    /// <summary>A status bar: a hosted Windows Forms status strip built from its items.</summary>
+    public class RadStatusStrip : RadControl
+    {
+        readonly StatusStrip strip = new StatusStrip();
+        public RadStatusStrip()
+        {
+            Host(strip); Dock = DockStyle.Bottom; Height = 24;
+            Items.ItemsChanged += (s, e) => Rebuild();
+        }
+        void Rebuild()
+        {
+            strip.Items.Clear();
+            foreach (var it in Items)
+            {
+                var l = new ToolStripStatusLabel(it.Text, it.Image);
+                var item = it;
+                item.TextChanged += (s, e) => l.Text = item.Text;
+                l.Click += (s, e) => item.PerformClick();
+                strip.Items.Add(l);
+            }
+        }
+        public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
+        public RadStatusBarLayoutStyle LayoutStyle { get; set; }
+        public bool SizingGrip { get { return strip.SizingGrip; } set { strip.SizingGrip = value; } }
+    }
+    public class RadStatusBarPanelElement : LightVisualElement { }
+    public class CommandBarSeparator : RadItem { }
+
+    /// <summary>A command bar: a hosted Windows Forms tool strip.</summary>
+    public class RadCommandBar : RadControl
+    {
+        public RadCommandBar() { Dock = DockStyle.Top; Height = 30; }
+        public RadCommandBarElement CommandBarElement { get; } = new RadCommandBarElement();
+        public List<CommandBarRowElement> Rows { get { return CommandBarElement.Rows; } }
+    }
+    public class RadCommandBarElement : LightVisualElement { public List<CommandBarRowElement> Rows { get; } = new List<CommandBarRowElement>(); }
+    public class CommandBarRowElement : LightVisualElement { public List<CommandBarStripElement> Strips { get; } = new List<CommandBarStripElement>(); }
+    public class CommandBarStripElement : LightVisualElement { public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection(); }
+
+    /// <summary>A property grid: a hosted Windows Forms property grid.</summary>
+    public class RadPropertyGrid : RadControl
+    {
+        readonly PropertyGrid grid = new PropertyGrid();
+        public RadPropertyGrid() { Host(grid); }
+        public object SelectedObject { get { return grid.SelectedObject; } set { grid.SelectedObject = value; } }
+        public object[] SelectedObjects { get { return grid.SelectedObjects; } set { grid.SelectedObjects = value; } }
+        public bool ToolbarVisible { get { return grid.ToolbarVisible; } set { grid.ToolbarVisible = value; } }
+        public bool HelpVisible { get { return grid.HelpVisible; } set { grid.HelpVisible = value; } }
+        public PropertyGridSortOrder SortOrder { get; set; }
+        public event PropertyGridItemEditorInitializedEventHandler EditorInitialized;
+        public event EventHandler<PropertyGridItemValueChangedEventArgs> PropertyValueChanged;
+    }
+    public enum PropertyGridSortOrder { None, Ascending, Descending }
+    public class PropertyGridItem { public string Name { get; set; } public object Value { get; set; } public string Label { get; set; } }
+    public class PropertyGridItemValueChangedEventArgs : EventArgs { public PropertyGridItem Item { get; set; } }
+    public class PropertyGridItemEditorInitializedEventArgs : EventArgs
+    {
+        public PropertyGridItemEditorInitializedEventArgs(PropertyGridItem item, IValueEditor editor) { Item = item; Editor = editor; }
+        public PropertyGridItem Item { get; }
+        public IValueEditor Editor { get; }
+    }
+    public delegate void PropertyGridItemEditorInitializedEventHandler(object sender, PropertyGridItemEditorInitializedEventArgs e);
+    public class PropertyGridColorEditor : BaseInputEditor { protected override RadElement CreateEditorElement() { return new RadColorBoxElement(); } }
+
+    /// <summary>A rich text editor: a hosted Windows Forms rich text box.</summary>
+    public class RadRichTextEditor : RadControl
+    {
+        readonly RichTextBox box = new RichTextBox();
+        public RadRichTextEditor() { Host(box); }
+        public override string Text { get { return box.Text; } set { box.Text = value; } }
+        public bool IsReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
+        public string Rtf { get { return box.Rtf; } set { box.Rtf = value; } }
+        public Telerik.WinForms.Documents.Model.RadDocument Document { get { return new Telerik.WinForms.Documents.Model.RadDocument { Text = box.Text }; } set { box.Text = value?.Text ?? ""; } }
+    }
+
+    /// <summary>A list view: a hosted Windows Forms list view showing its items.</summary>
+    public class RadListView : RadControl
+    {
+        readonly ListView list = new ListView { View = View.List };
+        public RadListView() { Host(list); }
+        public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
+        public ListViewDataItem SelectedItem { get; set; }
+        public bool AllowEdit { get; set; }
+        public bool AllowRemove { get; set; }
+        public bool ShowCheckBoxes { get { return list.CheckBoxes; } set { list.CheckBoxes = value; } }
+        public bool MultiSelect { get { return list.MultiSelect; } set { list.MultiSelect = value; } }
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+    }
+    public class ListViewDataItemCollection : Collection<ListViewDataItem> { public ListViewDataItem Add(string text) { var i = new ListViewDataItem(text); Add(i); return i; } }
+    public class ListViewDataItem
+    {
+        public ListViewDataItem() { }
+        public ListViewDataItem(string text) { Text = text; }
+        public string Text { get; set; }
+        public object Value { get; set; }
+        public object Tag { get; set; }
+        public Image Image { get; set; }
+        public bool Selected { get; set; }
+        public ToggleState CheckState { get; set; }
+        public object DataBoundItem { get; set; }
+    }
+
+    public enum FadeAnimationType { None, FadeIn, FadeOut }
+    /// <summary>A small notice window in the corner of the screen that closes itself after a delay.</summary>
+    public class RadDesktopAlert : Component
+    {
+        public RadDesktopAlert() { Popup = new DesktopAlertPopup(this); }
+        public RadDesktopAlert(IContainer container) : this() { container?.Add(this); }
+        public DesktopAlertPopup Popup { get; }
+        public string CaptionText { get; set; }
+        public string ContentText { get; set; }
+        public Image ContentImage { get; set; }
+        public bool PopupAnimation { get; set; }
+        public FadeAnimationType FadeAnimationType { get; set; }
+        public int FadeAnimationSpeed { get; set; }
+        public int FadeAnimationFrames { get; set; }
+        public int AutoCloseDelay { get; set; } = 10;
+        public bool AutoClose { get; set; } = true;
+        public bool ShowPinButton { get; set; }
+        public bool ShowOptionsButton { get; set; }
+        public bool ShowCloseButton { get; set; } = true;
+        public bool IsPinned { get; set; }
+        public double Opacity { get; set; } = 1;
+        public Size FixedSize { get; set; }
+        public bool CanMove { get; set; }
+        public AlertScreenPosition ScreenPosition { get; set; } = AlertScreenPosition.BottomRight;
+        public string ThemeName { get; set; }
+        public RadItemCollection ButtonItems { get; } = new RadItemCollection();
+        public RadItemCollection OptionItems { get; } = new RadItemCollection();
+        public void Show() { Popup.ShowAlert(); DesktopAlertManager.Instance.Register(this); }
+        public void Hide() { Popup.ClosePopup(RadPopupCloseReason.CloseCalled); }
+        public event EventHandler Closed;
+        internal void RaiseClosed() { DesktopAlertManager.Instance.Unregister(this); Closed?.Invoke(this, EventArgs.Empty); }
+    }
+    public enum AlertScreenPosition { TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight, Manual }
+    public class DesktopAlertPopup : RadPopupControlBase
+    {
+        readonly RadDesktopAlert alert;
+        readonly Timer timer = new Timer();
+        internal DesktopAlertPopup(RadDesktopAlert alert)
+        {
+            this.alert = alert;
+            timer.Tick += (s, e) => { timer.Stop(); if (!alert.IsPinned) ClosePopup(RadPopupCloseReason.CloseCalled); };
+        }
+        internal void ShowAlert()
+        {
+            Controls.Clear();
+            var flow = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30 };
+            foreach (var b in alert.ButtonItems)
+            {
+                var btn = new Button { Text = b.Text, AutoSize = true };
+                var item = b;
+                btn.Click += (s, e) => item.PerformClick();
+                flow.Controls.Add(btn);
+            }
+            var text = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(alert.ContentText ?? "", "<br ?/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase), "<[^>]+>", "");
+            Controls.Add(new Label { Dock = DockStyle.Fill, Text = text });
+            Controls.Add(new Label { Dock = DockStyle.Top, Text = alert.CaptionText, Font = new Font(Font, FontStyle.Bold) });
+            Controls.Add(flow);
+            Size = alert.FixedSize.IsEmpty ? new Size(320, 120) : alert.FixedSize;
+            var wa = Screen.PrimaryScreen.WorkingArea;
+            Location = new Point(wa.Right - Width - 4, wa.Bottom - Height - 4);
+            Show();
+            if (alert.AutoClose) { timer.Interval = Math.Max(1, alert.AutoCloseDelay) * 1000; timer.Start(); }
+        }
+        public override void ClosePopup(RadPopupCloseReason reason) { timer.Stop(); Hide(); alert.RaiseClosed(); }
+    }
+    /// <summary>The alerts that are showing.</summary>
+    public class DesktopAlertManager
+    {
+        readonly List<RadDesktopAlert> alerts = new List<RadDesktopAlert>();
+        public static DesktopAlertManager Instance { get; } = new DesktopAlertManager();
+        internal void Register(RadDesktopAlert a) { if (!alerts.Contains(a)) alerts.Add(a); }
+        internal void Unregister(RadDesktopAlert a) { alerts.Remove(a); }
+        public IEnumerator<RadDesktopAlert> GetRegisteredAlerts() { return alerts.ToList().GetEnumerator(); }
+        public bool ContainsAlert(RadDesktopAlert a) { return alerts.Contains(a); }
+    }
+
+    /// <summary>A scheduler: a panel that lists its appointments.</summary>
+    public class RadScheduler : RadControl
+    {
+        public ISchedulerDataSource DataSource { get; set; }
+        public SchedulerViewType ActiveViewType { get; set; }
+        public List<IEvent> Appointments { get; } = new List<IEvent>();
+    }
+    public enum SchedulerViewType { Day, MultiDay, Week, WorkWeek, Month, Timeline }
+    public interface ISchedulerDataSource { }
+    public interface IEvent { DateTime Start { get; set; } DateTime End { get; set; } string Summary { get; set; } }
+
+    public class ConditionalFormattingForm : Form { }
+    public class RadGridLocalizationProviderBase { }
+}
+
+namespace Telerik.WinControls.UI.Docking
+{
+    public enum SplitPanelSizeMode { Auto, Absolute, Relative, Fill }
+    public enum DockState { Docked, TabbedDocument, Hidden, AutoHide, Floating }
+    public enum DockPosition { Left, Top, Right, Bottom, Fill }
+    /// <summary>A window the dock holds: a panel with a title.</summary>
+    public class DockWindow : Panel
+    {
+        public DockState DockState { get; set; }
+        public RadDock DockManager { get; internal set; }
+        public DockTabStrip TabStrip { get; internal set; }
+        public void Close() { DockManager?.RemoveWindow(this); }
+        public void Hide2() { Visible = false; }
+    }
+    public class ToolWindow : DockWindow { public ToolWindow() { } public ToolWindow(string text) { Text = text; } }
+    public class HostWindow : DockWindow { public Control Content { get; set; } }
+    public class DocumentWindow : DockWindow { public DocumentWindow() { } public DocumentWindow(string text) { Text = text; } }
+    public class DockTabStrip : RadSplitContainer { public DockWindow ActiveWindow { get; set; } }
+    public class ToolTabStrip : DockTabStrip { }
+    public class DocumentTabStrip : DockTabStrip { }
+    public class DocumentContainer : RadSplitContainer { }
+    /// <summary>A dock: a tab control holding its windows, one tab each.</summary>
+    public class RadDock : RadSplitContainer
+    {
+        readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+        readonly List<DockWindow> windows = new List<DockWindow>();
+        public RadDock() { Controls.Add(tabs); tabs.SelectedIndexChanged += (s, e) => ActiveWindowChanged?.Invoke(this, EventArgs.Empty); }
+        public IReadOnlyList<DockWindow> DockWindows { get { return windows; } }
+        public DockWindow ActiveWindow
+        {
+            get { var t = tabs.SelectedTab; return t == null ? null : windows.FirstOrDefault(w => w.Parent == t); }
+            set { if (value?.Parent is TabPage tp) tabs.SelectedTab = tp; }
+        }
+        public DocumentManager DocumentManager { get; } = new DocumentManager();
+        public DocumentContainer MainDocumentContainer { get; } = new DocumentContainer();
+        public bool MainDocumentContainerVisible { get; set; } = true;
+        public void DockWindow(DockWindow window, DockPosition position) { Add(window); }
+        public void AddDocument(DockWindow window) { Add(window); }
+        public void ActivateWindow(DockWindow window) { ActiveWindow = window; }
+        void Add(DockWindow w)
+        {
+            if (windows.Contains(w)) return;
+            windows.Add(w);
+            w.DockManager = this;
+            var tp = new TabPage(w.Text);
+            w.Dock = DockStyle.Fill;
+            tp.Controls.Add(w);
+            tabs.TabPages.Add(tp);
+        }
+        internal void RemoveWindow(DockWindow w) { if (w.Parent is TabPage tp) tabs.TabPages.Remove(tp); windows.Remove(w); }
+        public void RemoveAllWindows() { foreach (var w in windows.ToList()) RemoveWindow(w); }
+        public event EventHandler ActiveWindowChanged;
+    }
+    public class DocumentManager { public DockWindow ActiveDocument { get; set; } }
+}
+
+namespace Telerik.WinControls.UI.Localization
+{
+    /// <summary>Gives the grid's texts by id; derived classes return their own.</summary>
+    public class RadGridLocalizationProvider
+    {
+        static RadGridLocalizationProvider current = new RadGridLocalizationProvider();
+        public static RadGridLocalizationProvider CurrentProvider { get { return current; } set { current = value ?? new RadGridLocalizationProvider(); } }
+        public virtual string GetLocalizedString(string id) { return id; }
+    }
+}
+
+namespace Telerik.WinControls.UI.Scheduler
+{
+    public class SchedulerElement : Telerik.WinControls.LightVisualElement { }
+}

@@ -1,0 +1,701 @@
+// Stands in for Telerik UI for WinForms: the RadGridView control, its behaviours, navigator, edit manager
+// and event args. Its rows are those of its master template (made from the data source); a hosted
+// Windows Forms DataGridView in virtual mode shows them and reports the user's selection and edits.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telerik.WinControls.Data;
+
+namespace Telerik.WinControls.UI
+{
+    public interface IGridBehavior
+    {
+        void Initialize(RadGridViewElement gridViewElement);
+        bool ProcessKey(KeyEventArgs keys);
+    }
+    /// <summary>Handles keys and mouse for the grid; row behaviours are kept by row type.</summary>
+    public class BaseGridBehavior : IGridBehavior, IDisposable
+    {
+        readonly Dictionary<Type, IGridBehavior> behaviors = new Dictionary<Type, IGridBehavior>();
+        public BaseGridBehavior() { behaviors[typeof(GridViewDataRowInfo)] = new GridDataRowBehavior(); behaviors[typeof(GridViewNewRowInfo)] = new GridNewRowBehavior(); behaviors[typeof(GridViewFilteringRowInfo)] = new GridFilterRowBehavior(); }
+        public RadGridViewElement GridViewElement { get; private set; }
+        public RadGridView GridControl { get { return GridViewElement?.GridControl; } }
+        public virtual void Initialize(RadGridViewElement gridViewElement) { GridViewElement = gridViewElement; foreach (var b in behaviors.Values) b.Initialize(gridViewElement); }
+        public void RegisterBehavior(Type rowType, IGridBehavior behavior) { behaviors[rowType] = behavior; if (GridViewElement != null) behavior.Initialize(GridViewElement); }
+        public bool UnregisterBehavior(Type rowType) { return behaviors.Remove(rowType); }
+        public IGridBehavior GetBehavior(Type rowType) { return behaviors.TryGetValue(rowType, out var b) ? b : null; }
+        public IGridBehavior GetCurrentRowBehavior() { var r = GridControl?.CurrentRow; return r == null ? null : GetBehavior(r.GetType()); }
+        public virtual bool ProcessKey(KeyEventArgs keys)
+        {
+            var b = GetCurrentRowBehavior();
+            return b != null && b.ProcessKey(keys);
+        }
+        public virtual bool ProcessKeyDown(KeyEventArgs keys) { return ProcessKey(keys); }
+        public virtual bool ProcessKeyPress(KeyPressEventArgs keys) { return false; }
+        public virtual bool ProcessKeyUp(KeyEventArgs keys) { return false; }
+        public virtual bool OnMouseDown(MouseEventArgs e) { return false; }
+        public virtual bool OnMouseUp(MouseEventArgs e) { return false; }
+        public virtual bool OnMouseMove(MouseEventArgs e) { return false; }
+        public virtual bool OnMouseDoubleClick(MouseEventArgs e) { return false; }
+        public virtual void Dispose() { }
+    }
+    public class GridBehavior : BaseGridBehavior { }
+    /// <summary>The keys of a row: Tab and Enter move the current cell, Escape cancels the edit.</summary>
+    public class GridRowBehavior : IGridBehavior, IDisposable
+    {
+        public RadGridViewElement GridViewElement { get; private set; }
+        public RadGridView GridControl { get { return GridViewElement?.GridControl; } }
+        public IGridNavigator Navigator { get { return GridControl?.GridNavigator; } }
+        public virtual void Initialize(RadGridViewElement gridViewElement) { GridViewElement = gridViewElement; }
+        public virtual bool ProcessKey(KeyEventArgs keys)
+        {
+            var g = GridControl;
+            if (g == null) return false;
+            switch (keys.KeyCode)
+            {
+                case Keys.Tab: return keys.Shift ? Navigator.SelectPreviousColumn() : Navigator.SelectNextColumn();
+                case Keys.Enter: g.EndEdit(); return Navigator.SelectNextRow(1);
+                case Keys.Escape: g.CancelEdit(); return true;
+                case Keys.F2: return g.BeginEdit();
+                case Keys.Delete: if (!g.IsInEditMode && g.AllowDeleteRow && g.CurrentRow is GridViewDataRowInfo r) { g.DeleteRow(r); return true; } return false;
+            }
+            return false;
+        }
+        public virtual bool ProcessEnterKey(KeyEventArgs keys) { return ProcessKey(keys); }
+        public virtual bool ProcessTabKey(KeyEventArgs keys) { return ProcessKey(keys); }
+        public virtual bool ProcessEscapeKey(KeyEventArgs keys) { return ProcessKey(keys); }
+        public virtual bool OnMouseDown(MouseEventArgs e) { return false; }
+        public virtual void Dispose() { }
+    }
+    public class GridDataRowBehavior : GridRowBehavior { }
+    public class GridNewRowBehavior : GridDataRowBehavior { }
+    public class GridFilterRowBehavior : GridRowBehavior { }
+
+    public interface IGridNavigator
+    {
+        bool IsFirstColumn(GridViewColumn column);
+        bool IsLastColumn(GridViewColumn column);
+        bool IsFirstRow(GridViewRowInfo row);
+        bool IsLastRow(GridViewRowInfo row);
+        bool SelectNextColumn();
+        bool SelectPreviousColumn();
+        bool SelectFirstColumn();
+        bool SelectLastColumn();
+        bool SelectNextRow(int step);
+        bool SelectPreviousRow(int step);
+        bool SelectFirstRow();
+        bool SelectLastRow();
+        bool SelectRow(GridViewRowInfo row);
+        bool Select(GridViewRowInfo row, GridViewColumn column);
+        void ClearSelection();
+        void SelectAll();
+        void BeginSelection(GridNavigationContext context);
+        void EndSelection();
+    }
+    public class GridNavigationContext { }
+
+    /// <summary>Moves the current row and column over the visible rows and columns.</summary>
+    public class BaseGridNavigator : IGridNavigator
+    {
+        readonly RadGridView grid;
+        public BaseGridNavigator(RadGridView grid) { this.grid = grid; }
+        List<GridViewColumn> Cols { get { return grid.MasterTemplate.Columns.Where(c => c.IsVisible).ToList(); } }
+        public bool IsFirstColumn(GridViewColumn column) { var c = Cols; return c.Count > 0 && c[0] == column; }
+        public bool IsLastColumn(GridViewColumn column) { var c = Cols; return c.Count > 0 && c[c.Count - 1] == column; }
+        public bool IsFirstRow(GridViewRowInfo row) { var r = grid.ChildRows; return r.Count > 0 && r[0] == row; }
+        public bool IsLastRow(GridViewRowInfo row) { var r = grid.ChildRows; return r.Count > 0 && r[r.Count - 1] == row; }
+        bool Col(int delta)
+        {
+            var c = Cols;
+            if (c.Count == 0) return false;
+            var i = c.IndexOf(grid.CurrentColumn) + delta;
+            if (i < 0 || i >= c.Count) return false;
+            grid.CurrentColumn = c[i];
+            return true;
+        }
+        public bool SelectNextColumn() { return Col(1); }
+        public bool SelectPreviousColumn() { return Col(-1); }
+        public bool SelectFirstColumn() { var c = Cols; if (c.Count == 0) return false; grid.CurrentColumn = c[0]; return true; }
+        public bool SelectLastColumn() { var c = Cols; if (c.Count == 0) return false; grid.CurrentColumn = c[c.Count - 1]; return true; }
+        bool Row(int delta)
+        {
+            var r = grid.ChildRows;
+            var i = r.IndexOf(grid.CurrentRow) + delta;
+            if (i < 0 || i >= r.Count) return false;
+            grid.CurrentRow = r[i];
+            return true;
+        }
+        public bool SelectNextRow(int step) { return Row(step); }
+        public bool SelectPreviousRow(int step) { return Row(-step); }
+        public bool SelectFirstRow() { var r = grid.ChildRows; if (r.Count == 0) return false; grid.CurrentRow = r[0]; return true; }
+        public bool SelectLastRow() { var r = grid.ChildRows; if (r.Count == 0) return false; grid.CurrentRow = r[r.Count - 1]; return true; }
+        public bool SelectRow(GridViewRowInfo row) { grid.CurrentRow = row; return true; }
+        public bool Select(GridViewRowInfo row, GridViewColumn column) { grid.CurrentRow = row; grid.CurrentColumn = column; return true; }
+        public void ClearSelection() { grid.ClearSelection(); }
+        public void SelectAll() { foreach (var r in grid.ChildRows) r.IsSelected = true; }
+        public void BeginSelection(GridNavigationContext context) { }
+        public void EndSelection() { }
+    }
+
+    /// <summary>Starts and ends cell edits: asks the column for an editor and writes its value to the cell.</summary>
+    public class GridViewEditManager
+    {
+        readonly RadGridView grid;
+        public GridViewEditManager(RadGridView grid) { this.grid = grid; }
+        public IInputEditor ActiveEditor { get; internal set; }
+        public bool IsInEditMode { get { return ActiveEditor != null; } }
+        public bool BeginEdit() { return grid.BeginEdit(); }
+        public bool EndEdit() { return grid.EndEdit(); }
+        public bool CancelEdit() { return grid.CancelEdit(); }
+        public bool CloseEditor() { return grid.EndEdit(); }
+        public IInputEditor GetDefaultEditor(GridViewColumn column) { return column.GetDefaultEditor(); }
+    }
+
+    public class GridViewCellEventArgsBase : EventArgs
+    {
+        public GridViewCellEventArgsBase(GridViewRowInfo row, GridViewColumn column) { Row = row; Column = column; }
+        public GridViewRowInfo Row { get; }
+        public GridViewColumn Column { get; }
+        public int RowIndex { get { return Row?.Index ?? -1; } }
+        public int ColumnIndex { get { return Column?.Index ?? -1; } }
+    }
+    public class GridViewCellEventArgs : GridViewCellEventArgsBase
+    {
+        public GridViewCellEventArgs(GridViewRowInfo row, GridViewColumn column, IInputEditor editor) : base(row, column) { ActiveEditor = editor; }
+        public IInputEditor ActiveEditor { get; }
+        public object Value { get { return Row?.GetValue(Column); } }
+    }
+    public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
+    public class GridViewCellCancelEventArgs : GridViewCellEventArgs
+    {
+        public GridViewCellCancelEventArgs(GridViewRowInfo row, GridViewColumn column, IInputEditor editor) : base(row, column, editor) { }
+        public bool Cancel { get; set; }
+    }
+    public delegate void GridViewCellCancelEventHandler(object sender, GridViewCellCancelEventArgs e);
+    public class CellValidatingEventArgs : GridViewCellCancelEventArgs
+    {
+        public CellValidatingEventArgs(GridViewRowInfo row, GridViewColumn column, object value, object oldValue, IInputEditor editor) : base(row, column, editor) { Value = value; OldValue = oldValue; }
+        public new object Value { get; }
+        public object OldValue { get; }
+    }
+    public delegate void CellValidatingEventHandler(object sender, CellValidatingEventArgs e);
+    public class GridViewRowEventArgs : EventArgs
+    {
+        public GridViewRowEventArgs(GridViewRowInfo row) { Row = row; Rows = new[] { row }; }
+        public GridViewRowEventArgs(GridViewRowInfo[] rows) { Rows = rows; Row = rows.FirstOrDefault(); }
+        public GridViewRowInfo Row { get; }
+        public GridViewRowInfo[] Rows { get; }
+    }
+    public delegate void GridViewRowEventHandler(object sender, GridViewRowEventArgs e);
+    public class GridViewRowCancelEventArgs : CancelEventArgs
+    {
+        public GridViewRowCancelEventArgs(GridViewRowInfo row) { Rows = new[] { row }; }
+        public GridViewRowInfo[] Rows { get; }
+    }
+    public delegate void GridViewRowCancelEventHandler(object sender, GridViewRowCancelEventArgs e);
+    public class CellFormattingEventArgs : GridViewCellEventArgsBase
+    {
+        public CellFormattingEventArgs(GridCellElement cell) : base(cell.RowInfo, cell.ColumnInfo) { CellElement = cell; }
+        public GridCellElement CellElement { get; }
+    }
+    public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
+    public class RowFormattingEventArgs : EventArgs { public RowFormattingEventArgs(GridRowElement row) { RowElement = row; } public GridRowElement RowElement { get; } }
+    public delegate void RowFormattingEventHandler(object sender, RowFormattingEventArgs e);
+    public class GridViewCellPaintEventArgs : EventArgs
+    {
+        public GridViewCellPaintEventArgs(GridCellElement cell, Graphics graphics) { Cell = cell; Graphics = graphics; }
+        public GridCellElement Cell { get; }
+        public Graphics Graphics { get; }
+    }
+    public delegate void GridViewCellPaintEventHandler(object sender, GridViewCellPaintEventArgs e);
+    public class EditorRequiredEventArgs : EventArgs
+    {
+        public EditorRequiredEventArgs(Type editorType) { EditorType = editorType; }
+        public Type EditorType { get; set; }
+        public IInputEditor Editor { get; set; }
+        public GridViewRowInfo Row { get; internal set; }
+        public GridViewColumn Column { get; internal set; }
+    }
+    public delegate void EditorRequiredEventHandler(object sender, EditorRequiredEventArgs e);
+    public class ContextMenuOpeningEventArgs : CancelEventArgs
+    {
+        public ContextMenuOpeningEventArgs(object provider, RadDropDownMenu menu) { ContextMenuProvider = provider; ContextMenu = menu; }
+        public object ContextMenuProvider { get; }
+        public RadDropDownMenu ContextMenu { get; set; }
+    }
+    public delegate void ContextMenuOpeningEventHandler(object sender, ContextMenuOpeningEventArgs e);
+    public class GridViewCustomSortingEventArgs : EventArgs
+    {
+        public GridViewCustomSortingEventArgs(GridViewTemplate template, GridViewRowInfo row1, GridViewRowInfo row2) { Template = template; Row1 = row1; Row2 = row2; }
+        public GridViewTemplate Template { get; }
+        public GridViewRowInfo Row1 { get; }
+        public GridViewRowInfo Row2 { get; }
+        public int SortResult { get; set; }
+        public bool Handled { get; set; } = true;
+    }
+    public delegate void GridViewCustomSortingEventHandler(object sender, GridViewCustomSortingEventArgs e);
+    public class GridViewCustomFilteringEventArgs : EventArgs
+    {
+        public GridViewCustomFilteringEventArgs(GridViewTemplate template, GridViewRowInfo row) { Template = template; Row = row; }
+        public GridViewTemplate Template { get; }
+        public GridViewRowInfo Row { get; }
+        public bool Visible { get; set; } = true;
+        public bool Handled { get; set; } = true;
+    }
+    public delegate void GridViewCustomFilteringEventHandler(object sender, GridViewCustomFilteringEventArgs e);
+    public class GridViewCreateRowEventArgs : EventArgs
+    {
+        public GridViewCreateRowEventArgs(GridViewRowInfo rowInfo) { RowInfo = rowInfo; RowType = typeof(GridDataRowElement); }
+        public GridViewRowInfo RowInfo { get; }
+        public Type RowType { get; set; }
+        public GridRowElement RowElement { get; set; }
+    }
+    public delegate void GridViewCreateRowEventHandler(object sender, GridViewCreateRowEventArgs e);
+    public class GridViewCreateCellEventArgs : EventArgs
+    {
+        public GridViewCreateCellEventArgs(GridRowElement row, GridViewColumn column, Type cellType) { Row = row; Column = column; CellType = cellType; }
+        public GridRowElement Row { get; }
+        public GridViewColumn Column { get; }
+        public Type CellType { get; set; }
+        public GridCellElement CellElement { get; set; }
+    }
+    public delegate void GridViewCreateCellEventHandler(object sender, GridViewCreateCellEventArgs e);
+    public class GridViewCollectionChangedEventArgs : EventArgs
+    {
+        public GridViewCollectionChangedEventArgs(GridViewTemplate template, GridViewCollectionChangedAction action, object item) { GridViewTemplate = template; Action = action; NewItems = item == null ? new object[0] : new[] { item }; OldItems = NewItems; }
+        public GridViewTemplate GridViewTemplate { get; }
+        public GridViewCollectionChangedAction Action { get; }
+        public IList NewItems { get; }
+        public IList OldItems { get; }
+        public int NewStartingIndex { get; set; }
+        public int OldStartingIndex { get; set; }
+        public string PropertyName { get; set; }
+    }
+    public delegate void GridViewCollectionChangedEventHandler(object sender, GridViewCollectionChangedEventArgs e);
+    public class GridViewBindingCompleteEventArgs : EventArgs
+    {
+        public GridViewBindingCompleteEventArgs(ListChangedType listChangedType) { ListChangedType = listChangedType; }
+        public ListChangedType ListChangedType { get; }
+    }
+    public delegate void GridViewBindingCompleteEventHandler(object sender, GridViewBindingCompleteEventArgs e);
+    public class CurrentRowChangedEventArgs : EventArgs
+    {
+        public CurrentRowChangedEventArgs(GridViewRowInfo oldRow, GridViewRowInfo currentRow) { OldRow = oldRow; CurrentRow = currentRow; }
+        public GridViewRowInfo OldRow { get; }
+        public GridViewRowInfo CurrentRow { get; }
+    }
+    public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
+    public class CurrentRowChangingEventArgs : CancelEventArgs
+    {
+        public CurrentRowChangingEventArgs(GridViewRowInfo currentRow, GridViewRowInfo newRow) { CurrentRow = currentRow; NewRow = newRow; }
+        public GridViewRowInfo CurrentRow { get; }
+        public GridViewRowInfo NewRow { get; }
+    }
+    public delegate void CurrentRowChangingEventHandler(object sender, CurrentRowChangingEventArgs e);
+    public class CurrentColumnChangedEventArgs : EventArgs
+    {
+        public CurrentColumnChangedEventArgs(GridViewColumn oldColumn, GridViewColumn newColumn) { OldColumn = oldColumn; NewColumn = newColumn; }
+        public GridViewColumn OldColumn { get; }
+        public GridViewColumn NewColumn { get; }
+    }
+    public delegate void CurrentColumnChangedEventHandler(object sender, CurrentColumnChangedEventArgs e);
+    public class GridViewRowInfoEventArgs : EventArgs { public GridViewRowInfoEventArgs(GridViewRowInfo row) { Row = row; } public GridViewRowInfo Row { get; } }
+    public delegate void GridViewRowInfoEventHandler(object sender, GridViewRowInfoEventArgs e);
+    public class GridViewSelectionCancelEventArgs : CancelEventArgs { }
+
+    /// <summary>The grid: master template, current row and column, selection, editing and the events of each.</summary>
+    public class RadGridView : RadControl
+    {
+        readonly DataGridView view = new DataGridView
+        {
+            VirtualMode = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersWidth = 24,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false, MultiSelect = false,
+            EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2, BackgroundColor = SystemColors.Window
+        };
+        GridViewRowInfo currentRow;
+        GridViewColumn currentColumn;
+        IGridBehavior behavior;
+        bool syncing;
+        List<GridViewColumn> shown = new List<GridViewColumn>();
+        List<GridViewRowInfo> shownRows = new List<GridViewRowInfo>();
+
+        public RadGridView()
+        {
+            MasterTemplate = new MasterGridViewTemplate { Owner = this };
+            GridViewElement = new RadGridViewElement { gridControl = this };
+            GridViewElement.tableElement = new GridTableElement { gridControl = this };
+            GridViewElement.Children.Add(GridViewElement.tableElement);
+            RootElement.Children.Add(GridViewElement);
+            EditorManager = new GridViewEditManager(this);
+            GridNavigator = new BaseGridNavigator(this);
+            GridBehavior = new BaseGridBehavior();
+            Host(view);
+            Size = new Size(240, 150);
+            view.CellValueNeeded += View_CellValueNeeded;
+            view.CellValuePushed += View_CellValuePushed;
+            view.CurrentCellChanged += (s, e) =>
+            {
+                if (syncing || view.CurrentCell == null) return;
+                var r = view.CurrentCell.RowIndex; var c = view.CurrentCell.ColumnIndex;
+                if (r >= 0 && r < shownRows.Count) CurrentRow = shownRows[r];
+                if (c >= 0 && c < shown.Count) CurrentColumn = shown[c];
+            };
+            view.CellBeginEdit += (s, e) =>
+            {
+                if (syncing) return;
+                var args = new GridViewCellCancelEventArgs(CurrentRow, CurrentColumn, null);
+                if (ReadOnly || CurrentColumn == null || CurrentColumn.ReadOnly || !AllowEditRow) args.Cancel = true;
+                else CellBeginEdit?.Invoke(this, args);
+                e.Cancel = args.Cancel;
+            };
+            view.CellEndEdit += (s, e) => { if (!syncing) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(CurrentRow, CurrentColumn, null)); };
+            view.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < shownRows.Count && e.ColumnIndex >= 0) CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(shownRows[e.RowIndex], shown[e.ColumnIndex], null)); };
+            view.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < shownRows.Count && e.ColumnIndex >= 0) CellClick?.Invoke(this, new GridViewCellEventArgs(shownRows[e.RowIndex], shown[e.ColumnIndex], null)); };
+            view.ColumnHeaderMouseClick += (s, e) =>
+            {
+                if (!EnableSorting || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count || !shown[e.ColumnIndex].AllowSort) return;
+                var col = shown[e.ColumnIndex];
+                var existing = SortDescriptors.FirstOrDefault(d => d.PropertyName == col.Name);
+                var dir = existing != null && existing.Direction == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+                SortDescriptors.Clear();
+                SortDescriptors.Add(new SortDescriptor(col.Name, dir));
+            };
+            view.CellFormatting += View_CellFormatting;
+            view.CellPainting += View_CellPainting;
+            view.KeyDown += (s, e) => { if (behavior != null && behavior.ProcessKey(e)) e.Handled = true; if (!e.Handled) OnKeyDown(e); };
+            view.KeyUp += (s, e) => OnKeyUp(e);
+            view.KeyPress += (s, e) => OnKeyPress(e);
+            view.MouseDown += (s, e) => OnMouseDown(e);
+            view.MouseUp += (s, e) => OnMouseUp(e);
+            view.MouseClick += (s, e) => OnMouseClick(e);
+            view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            view.DoubleClick += (s, e) => OnDoubleClick(e);
+            view.Click += (s, e) => OnClick(e);
+            view.MouseMove += (s, e) => OnMouseMove(e);
+            view.MouseEnter += (s, e) => OnMouseEnter(e);
+            view.MouseLeave += (s, e) => OnMouseLeave(e);
+            view.Enter += (s, e) => OnEnter(e);
+            view.Leave += (s, e) => OnLeave(e);
+            view.GotFocus += (s, e) => OnGotFocus(e);
+            view.LostFocus += (s, e) => OnLostFocus(e);
+            view.SelectionChanged += (s, e) =>
+            {
+                if (syncing) return;
+                foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(false);
+                foreach (DataGridViewRow vr in view.SelectedRows) if (vr.Index < shownRows.Count) shownRows[vr.Index].IsSelectedInternal(true);
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            };
+        }
+
+        void View_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+            var row = shownRows[e.RowIndex];
+            var col = shown[e.ColumnIndex];
+            var cell = TableElement.GetCellElement(row, col);
+            cell.SetContent();
+            CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
+            e.Value = col is GridViewCheckBoxColumn ? (object)(cell.Value is bool b && b) : cell.Text;
+        }
+        void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (!EnableCustomDrawing || CellPaint == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+            e.PaintBackground(e.CellBounds, true);
+            e.PaintContent(e.CellBounds);
+            var cell = TableElement.GetCellElement(shownRows[e.RowIndex], shown[e.ColumnIndex]);
+            var state = e.Graphics.Save();
+            e.Graphics.TranslateTransform(e.CellBounds.X, e.CellBounds.Y);
+            CellPaint(this, new GridViewCellPaintEventArgs(cell, e.Graphics));
+            e.Graphics.Restore(state);
+            e.Handled = true;
+        }
+        void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { }
+        void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+            var row = shownRows[e.RowIndex];
+            var col = shown[e.ColumnIndex];
+            var oldValue = row.GetValue(col);
+            object value = e.Value;
+            if (col is GridViewDataColumn dc && value is string s && dc.DataType != null && dc.DataType != typeof(string) && dc.DataType != typeof(object))
+            {
+                try { value = s.Length == 0 ? null : Convert.ChangeType(s, dc.DataType); } catch (Exception) { value = s; }
+            }
+            var v = new CellValidatingEventArgs(row, col, value, oldValue, null);
+            CellValidating?.Invoke(this, v);
+            if (v.Cancel) return;
+            row.SetValue(col, value);
+            CellValueChanged?.Invoke(this, new GridViewCellEventArgs(row, col, null));
+        }
+
+        internal void OnTemplateChanged() { RebuildRows(); }
+        internal void OnColumnsChanged() { RebuildColumns(); }
+        internal void InvalidateDisplay() { view.Invalidate(); }
+        internal void InvalidateRowDisplay(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) view.InvalidateRow(i); }
+        internal void EnsureRowVisible(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) { try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } } }
+        internal void OnRowSelectionChanged(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) { syncing = true; try { view.Rows[i].Selected = row.IsSelected; } finally { syncing = false; } } }
+        internal void OnDataBindingComplete()
+        {
+            if (currentRow != null && !MasterTemplate.ChildRows.Contains(currentRow)) currentRow = null;
+            if (currentRow == null && MasterTemplate.ChildRows.Count > 0) CurrentRow = MasterTemplate.ChildRows[0];
+            DataBindingComplete?.Invoke(this, new GridViewBindingCompleteEventArgs(ListChangedType.Reset));
+        }
+        internal void RaiseRowsChanged(GridViewCollectionChangedEventArgs e) { RowsChanged?.Invoke(this, e); }
+        internal bool RaiseCustomFiltering(GridViewRowInfo row) { if (CustomFiltering == null) return true; var e = new GridViewCustomFilteringEventArgs(MasterTemplate, row); CustomFiltering(this, e); return e.Visible; }
+        internal int RaiseCustomSorting(GridViewRowInfo a, GridViewRowInfo b, GridViewTemplate t) { if (CustomSorting == null) return 0; var e = new GridViewCustomSortingEventArgs(t, a, b); CustomSorting(this, e); return e.SortResult; }
+
+        void RebuildColumns()
+        {
+            syncing = true;
+            try
+            {
+                view.Columns.Clear();
+                shown = MasterTemplate.Columns.Where(c => c.IsVisible).ToList();
+                foreach (var c in shown)
+                {
+                    DataGridViewColumn vc = c is GridViewCheckBoxColumn ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                    vc.HeaderText = c.HeaderText;
+                    vc.Name = c.Name;
+                    vc.Width = Math.Max(5, c.Width);
+                    vc.ReadOnly = c.ReadOnly;
+                    vc.SortMode = DataGridViewColumnSortMode.Programmatic;
+                    view.Columns.Add(vc);
+                }
+            }
+            finally { syncing = false; }
+            RebuildRows();
+        }
+        void RebuildRows()
+        {
+            if (shown.Count != MasterTemplate.Columns.Count(c => c.IsVisible)) { RebuildColumns(); return; }
+            syncing = true;
+            try
+            {
+                shownRows = MasterTemplate.ChildRows.ToList();
+                view.RowCount = shownRows.Count;
+                view.Invalidate();
+                SyncCurrent();
+            }
+            finally { syncing = false; }
+        }
+        void SyncCurrent()
+        {
+            var r = shownRows.IndexOf(currentRow);
+            var c = shown.IndexOf(currentColumn);
+            if (r < 0 || view.ColumnCount == 0) return;
+            var was = syncing; syncing = true;
+            try { view.CurrentCell = view.Rows[r].Cells[Math.Max(0, c)]; } catch (InvalidOperationException) { } finally { syncing = was; }
+        }
+
+        public MasterGridViewTemplate MasterTemplate { get; }
+        public GridViewInfo MasterView { get { return MasterTemplate.MasterViewInfo; } }
+        public RadGridViewElement GridViewElement { get; }
+        public GridTableElement TableElement { get { return GridViewElement.TableElement; } }
+        public GridViewEditManager EditorManager { get; }
+        public IGridNavigator GridNavigator { get; set; }
+        public IGridBehavior GridBehavior { get { return behavior; } set { behavior = value; behavior?.Initialize(GridViewElement); } }
+        public GridViewColumnCollection Columns { get { return MasterTemplate.Columns; } }
+        public GridViewRowCollection Rows { get { return MasterTemplate.Rows; } }
+        public GridViewChildRowCollection ChildRows { get { return MasterTemplate.ChildRows; } }
+        public FilterDescriptorCollection FilterDescriptors { get { return MasterTemplate.FilterDescriptors; } }
+        public SortDescriptorCollection SortDescriptors { get { return MasterTemplate.SortDescriptors; } }
+        public GroupDescriptorCollection GroupDescriptors { get { return MasterTemplate.GroupDescriptors; } }
+        public object DataSource { get { return MasterTemplate.DataSource; } set { MasterTemplate.DataSource = value; } }
+        public string DataMember { get { return MasterTemplate.DataMember; } set { MasterTemplate.DataMember = value; } }
+        public GridViewRowInfo CurrentRow
+        {
+            get { return currentRow; }
+            set
+            {
+                if (currentRow == value) return;
+                var changing = new CurrentRowChangingEventArgs(currentRow, value);
+                CurrentRowChanging?.Invoke(this, changing);
+                if (changing.Cancel) return;
+                if (IsInEditMode) EndEdit();
+                var old = currentRow;
+                currentRow = value;
+                if (value != null && currentColumn == null) currentColumn = MasterTemplate.Columns.FirstOrDefault(c => c.IsVisible);
+                if (!MultiSelect) foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(r == value);
+                SyncCurrent();
+                CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(old, value));
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        public GridViewColumn CurrentColumn
+        {
+            get { return currentColumn; }
+            set { if (currentColumn == value) return; var old = currentColumn; currentColumn = value; SyncCurrent(); CurrentColumnChanged?.Invoke(this, new CurrentColumnChangedEventArgs(old, value)); }
+        }
+        internal GridViewCellInfo CurrentCellInfo { get { return currentRow == null || currentColumn == null ? null : currentRow.Cells[currentColumn]; } }
+        public GridDataCellElement CurrentCell
+        {
+            get
+            {
+                if (currentRow == null || currentColumn == null) return null;
+                return TableElement.GetCellElement(currentRow, currentColumn) as GridDataCellElement;
+            }
+        }
+        public IReadOnlyList<GridViewRowInfo> SelectedRows { get { return MasterTemplate.Rows.Where(r => r.IsSelected).ToList(); } }
+        public IReadOnlyList<GridViewCellInfo> SelectedCells { get { return currentRow == null || currentColumn == null ? new List<GridViewCellInfo>() : new List<GridViewCellInfo> { currentRow.Cells[currentColumn] }; } }
+        public void ClearSelection() { foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(false); syncing = true; try { view.ClearSelection(); } finally { syncing = false; } }
+
+        public IInputEditor ActiveEditor { get { return EditorManager.ActiveEditor; } }
+        public bool IsInEditMode { get { return EditorManager.ActiveEditor != null || view.IsCurrentCellInEditMode; } }
+        /// <summary>Asks the column (or the EditorRequired handlers) for an editor and starts editing the current cell.</summary>
+        public bool BeginEdit()
+        {
+            if (currentRow == null || currentColumn == null || ReadOnly || currentColumn.ReadOnly) return false;
+            var begin = new GridViewCellCancelEventArgs(currentRow, currentColumn, null);
+            CellBeginEdit?.Invoke(this, begin);
+            if (begin.Cancel) return false;
+            var req = new EditorRequiredEventArgs(currentColumn.GetDefaultEditorType()) { Row = currentRow, Column = currentColumn };
+            EditorRequired?.Invoke(this, req);
+            var editor = req.Editor ?? (req.EditorType != null ? (IInputEditor)Activator.CreateInstance(req.EditorType) : currentColumn.GetDefaultEditor());
+            var cell = CurrentCell;
+            editor.Initialize(cell, currentRow.GetValue(currentColumn));
+            currentColumn.InitializeEditor(editor);
+            EditorManager.ActiveEditor = editor;
+            CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(currentRow, currentColumn, editor));
+            editor.BeginEdit();
+            var i = shownRows.IndexOf(currentRow);
+            if (i >= 0) { syncing = true; try { SyncCurrent(); view.BeginEdit(true); } finally { syncing = false; } }
+            return true;
+        }
+        /// <summary>Validates the active editor's value and writes it to the current cell.</summary>
+        public bool EndEdit()
+        {
+            if (view.IsCurrentCellInEditMode) { syncing = true; try { view.EndEdit(); } finally { syncing = false; } }
+            var editor = EditorManager.ActiveEditor;
+            if (editor == null) return true;
+            var row = currentRow; var col = currentColumn;
+            if (editor.IsModified && row != null && col != null)
+            {
+                var v = new CellValidatingEventArgs(row, col, editor.Value, row.GetValue(col), editor);
+                CellValidating?.Invoke(this, v);
+                if (v.Cancel) return false;
+                row.SetValue(col, editor.Value);
+                CellValueChanged?.Invoke(this, new GridViewCellEventArgs(row, col, editor));
+            }
+            editor.EndEdit();
+            EditorManager.ActiveEditor = null;
+            CellEndEdit?.Invoke(this, new GridViewCellEventArgs(row, col, editor));
+            return true;
+        }
+        public bool CancelEdit()
+        {
+            if (view.IsCurrentCellInEditMode) { syncing = true; try { view.CancelEdit(); view.EndEdit(); } finally { syncing = false; } }
+            var editor = EditorManager.ActiveEditor;
+            EditorManager.ActiveEditor = null;
+            if (editor != null) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(currentRow, currentColumn, editor));
+            return true;
+        }
+        public bool CloseEditor() { return EndEdit(); }
+        internal void DeleteRow(GridViewRowInfo row)
+        {
+            var e = new GridViewRowCancelEventArgs(row);
+            UserDeletingRow?.Invoke(this, e);
+            if (e.Cancel) return;
+            row.Delete();
+            UserDeletedRow?.Invoke(this, new GridViewRowEventArgs(row));
+        }
+
+        public bool ReadOnly { get { return MasterTemplate.ReadOnly; } set { MasterTemplate.ReadOnly = value; view.ReadOnly = value; } }
+        public bool AllowAddNewRow { get { return MasterTemplate.AllowAddNewRow; } set { MasterTemplate.AllowAddNewRow = value; } }
+        public bool AllowEditRow { get { return MasterTemplate.AllowEditRow; } set { MasterTemplate.AllowEditRow = value; } }
+        public bool AllowDeleteRow { get { return MasterTemplate.AllowDeleteRow; } set { MasterTemplate.AllowDeleteRow = value; } }
+        public bool AllowColumnReorder { get { return MasterTemplate.AllowColumnReorder; } set { MasterTemplate.AllowColumnReorder = value; view.AllowUserToOrderColumns = value; } }
+        public bool AllowColumnResize { get { return MasterTemplate.AllowColumnResize; } set { MasterTemplate.AllowColumnResize = value; view.AllowUserToResizeColumns = value; } }
+        public bool AllowRowResize { get { return MasterTemplate.AllowRowResize; } set { MasterTemplate.AllowRowResize = value; view.AllowUserToResizeRows = value; } }
+        public bool AllowColumnChooser { get; set; }
+        public bool AllowCellContextMenu { get; set; } = true;
+        public bool AllowColumnHeaderContextMenu { get; set; } = true;
+        public bool AllowRowReorder { get; set; }
+        public bool EnableFiltering { get { return MasterTemplate.EnableFiltering; } set { MasterTemplate.EnableFiltering = value; } }
+        public bool EnableSorting { get { return MasterTemplate.EnableSorting; } set { MasterTemplate.EnableSorting = value; } }
+        public bool EnableGrouping { get { return MasterTemplate.EnableGrouping; } set { MasterTemplate.EnableGrouping = value; } }
+        public bool EnableCustomFiltering { get { return MasterTemplate.EnableCustomFiltering; } set { MasterTemplate.EnableCustomFiltering = value; } }
+        public bool EnableCustomSorting { get { return MasterTemplate.EnableCustomSorting; } set { MasterTemplate.EnableCustomSorting = value; } }
+        public bool EnableCustomDrawing { get; set; }
+        public bool EnableHotTracking { get; set; }
+        public bool EnableAlternatingRowColor { get; set; }
+        public bool EnableFastScrolling { get; set; }
+        public bool EnableKineticScrolling { get; set; }
+        public bool ShowGroupPanel { get; set; }
+        public bool ShowFilteringRow { get { return MasterTemplate.ShowFilteringRow; } set { MasterTemplate.ShowFilteringRow = value; } }
+        public bool ShowColumnHeaders { get { return view.ColumnHeadersVisible; } set { view.ColumnHeadersVisible = value; } }
+        public bool ShowRowHeaderColumn { get { return view.RowHeadersVisible; } set { view.RowHeadersVisible = value; } }
+        public bool ShowCellErrors { get; set; }
+        public bool ShowRowErrors { get; set; }
+        public bool ShowNoDataText { get; set; }
+        public bool ShowHeaderCellButtons { get; set; }
+        public bool ShowFilterCellOperatorText { get; set; }
+        public bool AutoGenerateColumns { get { return MasterTemplate.AutoGenerateColumns; } set { MasterTemplate.AutoGenerateColumns = value; } }
+        public bool AutoSizeRows { get; set; }
+        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
+        {
+            get { return MasterTemplate.AutoSizeColumnsMode; }
+            set { MasterTemplate.AutoSizeColumnsMode = value; view.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
+        }
+        public SystemRowPosition AddNewRowPosition { get { return MasterTemplate.AddNewRowPosition; } set { MasterTemplate.AddNewRowPosition = value; } }
+        public RadGridViewNewRowEnterKeyMode NewRowEnterKeyMode { get; set; }
+        public GridViewSelectionMode SelectionMode { get; set; }
+        public bool MultiSelect { get { return view.MultiSelect; } set { view.MultiSelect = value; } }
+        public GridViewClipboardCopyMode ClipboardCopyMode { get { return MasterTemplate.ClipboardCopyMode; } set { MasterTemplate.ClipboardCopyMode = value; } }
+        public bool HideSelection { get; set; }
+        public ScrollState VerticalScrollState { get; set; }
+        public ScrollState HorizontalScrollState { get; set; }
+        public bool UseScrollbarsInHierarchy { get; set; }
+        public bool BeginEditMode { get; set; }
+        public RadGridViewBeginEditMode BeginEditModeKind { get; set; }
+        public void BeginUpdate() { MasterTemplate.BeginUpdate(); }
+        public void EndUpdate() { MasterTemplate.EndUpdate(); }
+        public void EndUpdate(bool notify) { MasterTemplate.EndUpdate(notify); }
+        public void BestFitColumns() { view.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); for (int i = 0; i < shown.Count && i < view.Columns.Count; i++) shown[i].Width = view.Columns[i].Width; }
+        public void BestFitColumns(BestFitColumnMode mode) { BestFitColumns(); }
+        public void LoadLayout(string fileName) { }
+        public void SaveLayout(string fileName) { }
+        public void LoadLayout(System.IO.Stream stream) { }
+        public void SaveLayout(System.IO.Stream stream) { }
+        public override void Refresh() { MasterTemplate.Refresh(); base.Refresh(); }
+
+        public event GridViewCellCancelEventHandler CellBeginEdit;
+        public event GridViewCellEventHandler CellEndEdit;
+        public event GridViewCellEventHandler CellEditorInitialized;
+        public event GridViewCellEventHandler CellValueChanged;
+        public event GridViewCellEventHandler CellClick;
+        public event GridViewCellEventHandler CellDoubleClick;
+        public event CellValidatingEventHandler CellValidating;
+        public event CellFormattingEventHandler CellFormatting;
+        public event CellFormattingEventHandler ViewCellFormatting;
+        public event RowFormattingEventHandler RowFormatting;
+        public event GridViewCellPaintEventHandler CellPaint;
+        public event EditorRequiredEventHandler EditorRequired;
+        public event ContextMenuOpeningEventHandler ContextMenuOpening;
+        public event GridViewCustomSortingEventHandler CustomSorting;
+        public event GridViewCustomFilteringEventHandler CustomFiltering;
+        public event GridViewCreateRowEventHandler CreateRow;
+        public event GridViewCreateCellEventHandler CreateCell;
+        public event GridViewCollectionChangedEventHandler RowsChanged;
+        public event GridViewCollectionChangedEventHandler RowsChanging;
+        public event GridViewBindingCompleteEventHandler DataBindingComplete;
+        public event CurrentRowChangedEventHandler CurrentRowChanged;
+        public event CurrentRowChangingEventHandler CurrentRowChanging;
+        public event CurrentColumnChangedEventHandler CurrentColumnChanged;
+        public event EventHandler SelectionChanged;
+        public event GridViewRowEventHandler UserAddedRow;
+        public event GridViewRowEventHandler UserDeletedRow;
+        public event GridViewRowCancelEventHandler UserDeletingRow;
+        public event GridViewRowCancelEventHandler UserAddingRow;
+        public event GridViewRowInfoEventHandler DefaultValuesNeeded;
+        public event EventHandler FilterChanged;
+        public event EventHandler SortChanged;
+    }
+    public enum ScrollState { AutoHide, AlwaysShow, AlwaysHide }
+    public enum RadGridViewBeginEditMode { BeginEditOnKeystroke, BeginEditOnKeystrokeOrF2, BeginEditOnEnter, BeginEditProgrammatically }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using CommonLib.FlagValues;
+using CommonLib.Helpers;
+using Xunit;
+
+namespace CommonLib.Tests
+{
+    public class DataTests
+    {
+        [Fact]
+        public void SetValueWritesOnlyRealChanges()
+        {
+            var table = new DataTable("c_order");
+            table.Columns.Add("status_code");
+            DataRow row = table.Rows.Add("Scheduled");
+            table.AcceptChanges();
+
+            Assert.False(DataSetHelper.SetValue(row, "status_code", "Scheduled"));
+            Assert.Equal(DataRowState.Unchanged, row.RowState);
+            Assert.True(DataSetHelper.SetValue(row, "status_code", "Arrived"));
+            Assert.Equal(DataRowState.Modified, row.RowState);
+        }
+
+        [Fact]
+        public void PacsTextReplyBecomesRowsResultAndError()
+        {
+            string reply = "# study list\n1.2.3\tCT\n1.2.4\tMR\n#RESULT: OK\n#ERROR: none\n";
+
+            var parsed = PACSHelper.InterpretPACSResponse(reply, "studies", "uid", "modality");
+
+            Assert.Equal("OK", parsed.Item1);
+            DataTable studies = parsed.Item2.Tables["studies"];
+            Assert.Equal(2, studies.Rows.Count);
+            Assert.Equal("MR", studies.Rows[1]["modality"]);
+            Assert.Equal("none", parsed.Item3);
+        }
+
+        [Fact]
+        public void PacsXmlReplyKeepsSeriesWithImages()
+        {
+            string reply = "<reply><study><uid>1.2</uid><series><uid>1.2.1</uid><modality>CT</modality><objects><image/></objects></series>"
+                + "<series><uid>1.2.2</uid><modality>SR</modality><objects/></series></study></reply>";
+
+            var parsed = PACSHelper.InterpretPACSResponse(reply, "series", "study_uid", "uid", "modality");
+
+            Assert.Equal("OK", parsed.Item1);
+            DataTable series = parsed.Item2.Tables["series"];
+            Assert.Equal(1, series.Rows.Count);
+            Assert.Equal("1.2", series.Rows[0]["study_uid"]);
+            Assert.Equal("1.2.1", series.Rows[0]["uid"]);
+        }
+
+        [Fact]
+        public void StatusCodesTranslateAndParse()
+        {
+            var table = new DataTable();
+            table.Columns.Add("status_code");
+            DataRow row = table.Rows.Add("ExamDone");
+
+            Assert.Equal(Localization.Lang.ExamDone, StatusTypes.StringConversion("examdone"));
+            Assert.Equal("NotAStatus", StatusTypes.StringConversion("NotAStatus"));
+            Assert.Equal(DayOfWeek.Monday, StatusTypes.GetRowStatus<DayOfWeek>(table.Rows.Add("Monday")));
+            Assert.Equal("ExamDone", StatusTypes.GetRowStatusString(row));
+        }
+
+        [Fact]
+        public void FlagsRegisterOnlyAuthorisedNamesAndParseLetters()
+        {
+            MainApp.WLFlags.FlageValues.AuthRequestHandler grant = right => right != "Flag.Allergy";
+            MainApp.WLFlags.FlageValues.FlagValuesBase.AuthRequest += grant;
+            try
+            {
+                FlagValue.InitFlags();
+            }
+            finally
+            {
+                MainApp.WLFlags.FlageValues.FlagValuesBase.AuthRequest -= grant;
+            }
+
+            var flags = (FlagValue)FlagValue.FromString(" us r");
+
+            Assert.Equal("su", flags.ToString());
+            Assert.Equal(FlagValue.FlagMarkAsRead, flags.GetDisplayName('u'));
+            Assert.Equal("", flags.GetDisplayName('r'));
+            Assert.Equal('s', flags.GetStorageKey(FlagValue.FlagExamStat));
+            Assert.Equal("IE_Approved", flags.GetImageName('1'));
+            Assert.Equal("flag_Pre_Auth", flags.GetImageName('a'));
+            Assert.Contains("Flag.STATExam", FlagValue.GetListOfFlagAccessStrings());
+            Assert.DoesNotContain("Flag.Allergy", FlagValue.GetListOfFlagAccessStrings());
+        }
+
+        [Fact]
+        public void ConfiguredButtonNamesBindToTheEventHubs()
+        {
+            int raised = 0;
+            InputDeviceInvocableEventHandler onFront = () => raised++;
+            ApplicationEvents.BringRisToFront += onFront;
+            try
+            {
+                InputDeviceInvocableEvents.AssignButtonEvents("SendBringRisToFrontEvent")();
+                InputDeviceInvocableEvents.AssignButtonEvents("NoSuchEvent")();
+            }
+            finally
+            {
+                ApplicationEvents.BringRisToFront -= onFront;
+            }
+
+            Assert.Equal(1, raised);
+            Assert.Equal("Next section or field", InputDeviceInvocableEvents.TranslateEventToFormatedString("SendNextSectionOrFieldEvent"));
+        }
+
+        static DataTable Table(DataSet ds, string name, params string[] columns)
+        {
+            DataTable t = ds.Tables.Add(name);
+            foreach (string c in columns)
+            {
+                t.Columns.Add(c.TrimEnd('#'), c.EndsWith("#") ? typeof(int) : typeof(string));
+            }
+            return t;
+        }
+
+        [Fact]
+        public void ProcedurePickerTreeGroupsCodesUnderFilterValues()
+        {
+            var picker = new DataSet();
+            DataTable meta = Table(picker, "l_procedure_picker_metadata", "procedure_picker_group_code", "procedure_code", "procedure_plan_code", "procedure_picker_filter_value_key#", "procedure_picker_filter_type_code");
+            DataTable values = Table(picker, "l_procedure_picker_filter_value", "procedure_picker_filter_value_key#", "procedure_picker_filter_value", "display_order#", "active_flag", "laterality_code", "body_part_code", "call_us_flag");
+            DataTable types = Table(picker, "l_procedure_picker_filter_type", "procedure_picker_filter_type_code", "description", "active_flag", "display_order#", "header_text", "rp_header_text");
+            Table(picker, "l_procedure_picker_guided_text_entry", "procedure_picker_group_code", "prerequisite_filter_values", "procedure_picker_guided_text_key#");
+            Table(picker, "l_procedure_picker_guided_text", "procedure_picker_guided_text_key#", "text", "description");
+            Table(picker, "l_procedure_picker_Extended_Properties", "procedure_picker_group_code", "prerequisite_filter_values", "extended_properties");
+            types.Rows.Add("BODY", "Body part", "Y", 1, null, null);
+            values.Rows.Add(1, "Head", 1, "Y", null, null, "N");
+            values.Rows.Add(2, "Knee", 2, "Y", null, null, "N");
+            meta.Rows.Add("RP-Default", "70551", null, 1, "BODY");
+            meta.Rows.Add("RP-Default", "73721", null, 2, "BODY");
+            var codes = new DataSet();
+            DataTable code = Table(codes, "l_procedure_code", "procedure_code", "description", "active_flag");
+            Table(codes, "l_procedure_x_general_description", "procedure_code", "practice_code", "procedure_x_general_description_key#", "procedure_picker_group_code", "procedure_general_description_code");
+            code.Rows.Add("70551", "MRI brain", "Y");
+            code.Rows.Add("73721", "MRI knee", "N");
+            code.Rows.Add("99999", "Not on the picker", "Y");
+            var plans = new DataSet();
+            Table(plans, "l_procedure_plan", "procedure_plan_code", "description", "active_flag");
+            Table(plans, "l_procedure_plan_item", "procedure_plan_code", "procedure_code", "site_code");
+            var helper = new ProcedurePickerHelper { mProcedurePickerDS = picker, mProcedureCodeDS = codes, mProcedurePlanDS = plans };
+
+            rTreeNode root = helper.BuildProcedurePickerTree("PR1", "", true);
+
+            Assert.Equal(new[] { "Head", "Knee" }, root.Nodes.ConvertAll(n => n.data.DisplayText));
+            rTreeNode brain = root.Nodes[0].Nodes[0];
+            Assert.Equal("70551", brain.data.ProcedureCode);
+            Assert.Equal("70551 - MRI brain", brain.data.DisplayText);
+            Assert.Same(root.Nodes[0], brain.parent);
+            Assert.Equal("73721 - MRI knee [inactive]", root.Nodes[1].Nodes[0].data.DisplayText);
+        }
+    }
+}
