@@ -138,9 +138,7 @@ namespace PACSIntegrationFramework.Base
             {
                 if (aArgs["reason"].ToString().Contains("Invalid login session id"))
                 {
-                    // Server is passed first here, while RemoveImagesCall passes user name,
-                    // password, then server.
-                    LoginCall wSubCall = mIntegrationManager.createLoginCall(u, mIntegrationManager.CurrentPACSServer, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString());
+                    LoginCall wSubCall = mIntegrationManager.createLoginCall(u, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString(), mIntegrationManager.CurrentPACSServer);
                     wSubCall.CallSuccess += wSubLogin_CallSuccess;
                     wSubCall.CallCancelled += wSubLogin_CallCancelled;
                   

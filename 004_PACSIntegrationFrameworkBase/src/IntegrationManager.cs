@@ -16,7 +16,6 @@ using CommonLib.Net;
 
 namespace PACSIntegrationFramework.Base
 {
-    public delegate void ErrorMessageHandler(string aMessage);
     /// <summary>
     /// Base for archive integrations: serializes calls through a queue, tracks view sessions per
     /// SessionKey, and switches the active server and its cache manager.

@@ -111,7 +111,7 @@ namespace PACSIntegrationFramework.Base
 								mActiveLoginCall.CallCancelled += new BaseCall.CallFinishedHandler(wLoginCall_CallCancelled);
 								mActiveLoginCall.CallFinished += new BaseCall.CallFinishedHandler(mActiveLoginCall_CallFinished);
 								PACSLogger.Log("Attempting Login call", null, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
-								mIM.Call(mBaseControl, mActiveLoginCall);
+								mIM.Call(mBaseControl, mActiveLoginCall, null);
 							}
 						}
 					}
@@ -184,7 +184,7 @@ namespace PACSIntegrationFramework.Base
 								mActiveLoginCall.CallCancelled += new BaseCall.CallFinishedHandler(wLoginCall_CallCancelled);
 								mActiveLoginCall.CallFinished += new BaseCall.CallFinishedHandler(mActiveLoginCall_CallFinished);
 								PACSLogger.Log("Attempting Login call", null, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
-								mIM.Call(mBaseControl, mActiveLoginCall);
+								mIM.Call(mBaseControl, mActiveLoginCall, null);
 							}
 						}
 						else

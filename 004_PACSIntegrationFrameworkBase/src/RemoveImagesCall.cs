@@ -137,8 +137,7 @@ namespace PACSIntegrationFramework.Base
                 // the replace.
                 if (aArgs["reason"].ToString().Contains("Invalid login session id"))
                 {
-                    // Arguments go in the order session, user name, password, server;
-                    // AppendImagesCall passes the server first.
+                    // Arguments go in the order session, user name, password, server.
                     LoginCall wSubCall = mIntegrationManager.createLoginCall(u, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString(), mIntegrationManager.CurrentPACSServer);
                     wSubCall.CallSuccess += wSubLogin_CallSuccess;
                     wSubCall.CallCancelled += wSubLogin_CallCancelled;

@@ -70,13 +70,13 @@ namespace PACSIntegrationFramework.Base
 			mIntegrationManager.AddOpenRequested(aForm);
 			SynchronizedCall = true;
 
-			f = aForm;
+			u = aForm;
 			// Patient ID and server code from the session take precedence; the arguments only fill
 			// in blanks.
 			if (String.IsNullOrEmpty(aForm.PatientID))
-				f.PatientID = aPatientID;
-			if (f.PACSServerCode == null)
-				f.PACSServerCode = aIM.CurrentPACSServer;
+				u.PatientID = aPatientID;
+			if (u.PACSServerCode == null)
+				u.PACSServerCode = aIM.CurrentPACSServer;
 			mCurrentStudyIds.Add(aPrimaryStudies);
 			mPriorStudyIds.Add(aPriorsToLoad);
 			mRelevantStudyIds.Add(aOtherRelevantPriors);
@@ -88,7 +88,7 @@ namespace PACSIntegrationFramework.Base
 			}
 			else
 			{
-				mPrimaryStudyId = mCurrentStudyIds.getByAccessionNumber(f.AccessionNumber);
+				mPrimaryStudyId = mCurrentStudyIds.getByAccessionNumber(u.AccessionNumber);
 			}
 
 		}
@@ -118,7 +118,7 @@ namespace PACSIntegrationFramework.Base
 		{
             if (!Config.OrderLevelAccessionNumber.CurrentValue)
             {
-                f.OpenedCurrentStudies = aOpenedCurrents;
+                u.OpenedCurrentStudies = aOpenedCurrents;
                 mOpenedStudyIds = PACSStudyIDsList.Combine(aOpenedCurrents, aOpenedPriors);
             }
             else if(aOpenedCurrents.List.Count > 0)
@@ -137,18 +137,18 @@ namespace PACSIntegrationFramework.Base
                 }
                 if (studiesMatch)
                 {
-                    f.OpenedCurrentStudies = mCurrentStudyIds;
+                    u.OpenedCurrentStudies = mCurrentStudyIds;
                     mOpenedStudyIds = PACSStudyIDsList.Combine(mCurrentStudyIds, aOpenedPriors);
                 }
                 else
                 {
-                    f.OpenedCurrentStudies = aOpenedCurrents;
+                    u.OpenedCurrentStudies = aOpenedCurrents;
 
                     mOpenedStudyIds = PACSStudyIDsList.Combine(aOpenedCurrents, aOpenedPriors);
                 }
             }
-			f.OpenedPriorStudies = aOpenedPriors;
-			f.OpenedOtherPriors = aRelevantStudies;
+			u.OpenedPriorStudies = aOpenedPriors;
+			u.OpenedOtherPriors = aRelevantStudies;
 			base.FireCallSuccess();
 		}
 
@@ -191,15 +191,15 @@ namespace PACSIntegrationFramework.Base
 			LoginCall _call = aSender as LoginCall;
 			_call.CallSuccess -= new BaseCall.CallFinishedHandler(wSubLogin_CallSuccess);
 			_call.CallCancelled -= new BaseCall.CallFinishedHandler(wSubLogin_CallCancelled);
-			ShowStudyCall showStudyCall = mIntegrationManager.createShowStudyCall(f,
-				f.PatientID,
+			ShowStudyCall showStudyCall = mIntegrationManager.createShowStudyCall(u,
+				u.PatientID,
 				mCurrentStudyIds,
 				mPriorStudyIds,
 				mRelevantStudyIds);
 			showStudyCall.CallSuccess += new BaseCall.CallFinishedHandler(wSubShowStudyCall_CallSuccess);
 			showStudyCall.CallFailure += new BaseCall.CallFinishedHandler(wSubShowStudyCall_CallFailure);
 			PACSLogger.Log("Sub-login call succeeded, now calling sub-open", PACSLogger.Origin.RIS, null, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
-			mIntegrationManager.Call(f, showStudyCall, this.TransactionID, false);
+			mIntegrationManager.Call(u, showStudyCall, this.TransactionID, false);
 		}
 		protected virtual void wSubShowStudyCall_CallFailure(object aSender)
 		{

@@ -43,6 +43,7 @@ namespace PowerScribeIntegretion
 
         public void BuildCDAFromHtml(string accession, StringBuilder ret, string reportText)
         {
+            int retStart = ret.Length;
             try
             {
                 using (var inputreader = new StringReader(reportText))
@@ -81,8 +82,10 @@ namespace PowerScribeIntegretion
                         reportText = reportText.Replace("\" " + strPrefix + ":", "\" ");
                         reportText = reportText.Replace("<" + strPrefix + ":", "");
                         // Each retry removes one prefix, so recursion depth grows with the number
-                        // of distinct bad prefixes.
-                        this.BuildCDAFromHtml(accession, ret, reportText);
+                        // of distinct bad prefixes. The retry starts over: the output of the failed
+                        // pass is dropped and a fresh instance holds no state from it.
+                        ret.Length = retStart;
+                        new HTMLToCDA().BuildCDAFromHtml(accession, ret, reportText);
                     }
                 }
                 else

@@ -347,7 +347,7 @@ namespace PowerScribeIntegretion
         public static bool CancelReport()
         {
             // Decoupling: the report closed event from PowerScribe is consumed here
-            IgnoreCloseEventsFor(mPowerScribeInstance.AccessionNumbers, true);
+            IgnoreCloseEventsFor(PowerScribeInstance.AccessionNumbers, true);
 
             if (IsStarted)
             {
@@ -426,7 +426,7 @@ namespace PowerScribeIntegretion
         {
             // Decoupling Note:
             //  In the case of draft save, PowerScribe may send a "report closed" event. We will consume it to maintain sanity
-            IgnoreCloseEventsFor(mPowerScribeInstance.AccessionNumbers, true);
+            IgnoreCloseEventsFor(PowerScribeInstance.AccessionNumbers, true);
 
             // IsReportOpen asks the COM instance for its accession numbers and does not use the
             // cached mIsReportOpen flag.

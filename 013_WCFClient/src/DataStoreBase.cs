@@ -357,54 +357,43 @@ namespace WCFClient
 
         public static T GetLookupDataSet<T>() where T : DataSet
         {
-            return (T)GetLookupDataSet(typeof(T), false);
+            return (T)GetLookupDataSetImp(typeof(T).Name, false);
         }
 
         public static T GetLookupDataSet<T>(bool aForceTripToServer) where T : DataSet
         {
-            return (T)GetLookupDataSet(typeof(T), aForceTripToServer);
+            return (T)GetLookupDataSetImp(typeof(T).Name, aForceTripToServer);
         }
 
-        public static DataSet GetLookupDataSet(string aDataSetName)
+        public static DataContainer GetLookupDataSet(string aDataSetName)
         {
             return GetLookupDataSet(aDataSetName, false);
         }
 
-        public static DataSet GetLookupDataSet(string aDataSetName, bool aForceTripToServer)
+        public static DataContainer GetLookupDataSet(string aDataSetName, bool aForceTripToServer)
         {
-            return GetLookupDataSet(GetDataSetType(aDataSetName), aForceTripToServer);
-        }
-
-        public static DataSet GetLookupDataSet(Type aDataSetType)
-        {
-            return GetLookupDataSet(aDataSetType, false);
+            return new DataContainer() { Data = GetLookupDataSetImp(aDataSetName, aForceTripToServer) };
         }
 
         /// <summary>
         /// Fetches the lookup DataSet from the server once and hands out the cached instance on
         /// later calls, unless a trip to the server is forced.
         /// </summary>
-        public static DataSet GetLookupDataSet(Type aDataSetType, bool aForceTripToServer)
+        private static DataSet GetLookupDataSetImp(string aDataSetName, bool aForceTripToServer)
         {
-            string wName = aDataSetType.Name;
             lock (sLookupDataSets)
             {
                 DataSet wCached;
-                if (!aForceTripToServer && sLookupDataSets.TryGetValue(wName, out wCached))
+                if (!aForceTripToServer && sLookupDataSets.TryGetValue(aDataSetName, out wCached))
                 {
                     return wCached;
                 }
             }
-            DataSet wData = DataStore.GetLookupData(wName);
-            DataSet wTyped = (DataSet)Activator.CreateInstance(aDataSetType);
-            if (wData != null)
-            {
-                wTyped.Merge(wData, false, MissingSchemaAction.Ignore);
-            }
-            wTyped.AcceptChanges();
+            DataSet wData = DataStore.GetLookupData(aDataSetName);
+            DataSet wTyped = ToTypedDataSet(wData);
             lock (sLookupDataSets)
             {
-                sLookupDataSets[wName] = wTyped;
+                sLookupDataSets[aDataSetName] = wTyped;
             }
             return wTyped;
         }
@@ -414,32 +403,191 @@ namespace WCFClient
             return DataStore.GetLookupDataLastUpdated(aDataSetName).ToSystemDateTimeOffset();
         }
 
-        public static System.DateTimeOffset GetLookupDataSetLastUpdated(Type aDataSetType)
+        /// <summary>
+        /// Reads a DataSet received from the service into the typed DataSet of its name, when
+        /// there is one.
+        /// </summary>
+        public static DataSet ToTypedDataSet(DataSet aData)
         {
-            return GetLookupDataSetLastUpdated(aDataSetType.Name);
-        }
-
-        public static System.DateTimeOffset GetLookupDataSetLastUpdated(DataSet aDataSet)
-        {
-            return GetLookupDataSetLastUpdated(aDataSet.GetType().Name);
-        }
-
-        private static Type GetDataSetType(string aDataSetName)
-        {
-            Type wType = typeof(DataStoreBase).Assembly.GetType("WCFClient.ServiceReference." + aDataSetName);
-            if (wType == null || !typeof(DataSet).IsAssignableFrom(wType))
+            if (aData == null)
             {
-                throw new ArgumentException("Unknown lookup DataSet: " + aDataSetName);
+                return null;
             }
-            return wType;
+            Type wType = typeof(DataStoreBase).Assembly.GetType("WCFClient.ServiceReference." + aData.DataSetName);
+            if (wType == null || !typeof(DataSet).IsAssignableFrom(wType) || wType.IsInstanceOfType(aData))
+            {
+                return aData;
+            }
+            DataSet wTyped = (DataSet)Activator.CreateInstance(wType);
+            wTyped.Merge(aData, false, MissingSchemaAction.Ignore);
+            wTyped.AcceptChanges();
+            return wTyped;
         }
 
         #endregion
 
         #region Signed-in user
 
+        private static int? sUserKey;
+        private static string sUserInitials;
+
         private static void ResetUserData()
         {
+            sUserKey = null;
+            sUserInitials = null;
+        }
+
+        /// <summary>
+        /// The signed-in user's name as given at sign-in (it may carry a domain), else the
+        /// Windows user.
+        /// </summary>
+        public static string UserName
+        {
+            get
+            {
+                NetworkCredential wCredential = GetCredential(typeof(StudyServiceClient));
+                if (wCredential != null && !string.IsNullOrEmpty(wCredential.UserName))
+                {
+                    return string.IsNullOrEmpty(wCredential.Domain) ? wCredential.UserName : wCredential.Domain + "\\" + wCredential.UserName;
+                }
+                return Environment.UserName;
+            }
+        }
+
+        /// <summary>
+        /// The user name without its domain.
+        /// </summary>
+        public static string UserNameToDisplay
+        {
+            get
+            {
+                string wName = UserName;
+                return wName.Substring(wName.LastIndexOf('\\') + 1);
+            }
+        }
+
+        private static Personnel.l_userRow GetUserRow()
+        {
+            Personnel wPersonnel = GetLookupDataSet<Personnel>();
+            wPersonnel.InitPersonnelLookupByUserID(UserNameToDisplay);
+            return wPersonnel.l_user.FirstOrDefault(x => string.Equals(x.user_id, UserNameToDisplay, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// The signed-in user's key in the personnel lookup, 0 when the user is unknown there.
+        /// </summary>
+        public static int UserKey
+        {
+            get
+            {
+                if (sUserKey == null)
+                {
+                    Personnel.l_userRow wUser = GetUserRow();
+                    sUserKey = wUser == null ? 0 : wUser.user_key;
+                }
+                return sUserKey.Value;
+            }
+        }
+
+        public static string UserInitials
+        {
+            get
+            {
+                if (sUserInitials == null)
+                {
+                    Personnel.l_userRow wUser = GetUserRow();
+                    Personnel.l_personRow wPerson = wUser == null || wUser.Isperson_keyNull() ? null : wUser.l_personRow;
+                    sUserInitials = wPerson == null ? UserNameToDisplay.Substring(0, Math.Min(2, UserNameToDisplay.Length))
+                        : (wPerson.Isfirst_nameNull() ? "" : wPerson.first_name.Substring(0, Math.Min(1, wPerson.first_name.Length)))
+                            + (wPerson.Islast_nameNull() ? "" : wPerson.last_name.Substring(0, Math.Min(1, wPerson.last_name.Length)));
+                }
+                return sUserInitials;
+            }
+        }
+
+        /// <summary>
+        /// The user settings table of the personnel lookup; CommonLib's Config reads and writes a
+        /// user's rows in it by user key.
+        /// </summary>
+        public static Personnel.l_user_configDataTable UserConfig
+        {
+            get { return GetLookupDataSet<Personnel>().l_user_config; }
+        }
+
+        /// <summary>
+        /// The schedule groups the signed-in user belongs to.
+        /// </summary>
+        public static List<int> UserScheduleGroupKeys
+        {
+            get
+            {
+                int wUserKey = UserKey;
+                return GetLookupDataSet<ScheduleGroup>().l_schedule_group_x_user.Where(x => x.user_key == wUserKey).Select(x => x.schedule_group_key).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The report server's credentials: the configured ones when given, else the signed-in
+        /// user's.
+        /// </summary>
+        public static ICredentials GetReportServerCredentials(string aUserName, string aPassword)
+        {
+            if (!string.IsNullOrEmpty(aUserName))
+            {
+                int wSlash = aUserName.IndexOf('\\');
+                return wSlash < 0 ? new NetworkCredential(aUserName, aPassword) : new NetworkCredential(aUserName.Substring(wSlash + 1), aPassword, aUserName.Substring(0, wSlash));
+            }
+            NetworkCredential wCredential = GetCredential(typeof(StudyServiceClient));
+            return wCredential ?? CredentialCache.DefaultNetworkCredentials;
+        }
+
+        #endregion
+
+        #region Study containers
+
+        /// <summary>
+        /// A copy of the DTO that shares no arrays with it, so a cached copy cannot be changed
+        /// through the one handed out.
+        /// </summary>
+        public static StudyContainerDTO MakeByteLevelCopyForCaching(StudyContainerDTO aDTO)
+        {
+            if (aDTO == null)
+            {
+                return null;
+            }
+            return new StudyContainerDTO()
+            {
+                DataSetNames = aDTO.DataSetNames == null ? null : (string[])aDTO.DataSetNames.Clone(),
+                DataSetBytes = aDTO.DataSetBytes == null ? null : aDTO.DataSetBytes.Select(x => x == null ? null : (byte[])x.Clone()).ToArray()
+            };
+        }
+
+        public static StudyContainer ConvertToStudyContainer(StudyContainerDTO aDTO)
+        {
+            if (aDTO == null)
+            {
+                return null;
+            }
+            List<DataSet> wDataSets = new List<DataSet>();
+            for (int i = 0; i < aDTO.DataSetNames.Length; i++)
+            {
+                DataSet wData = new DataSet(aDTO.DataSetNames[i]);
+                using (MemoryStream wStream = new MemoryStream(aDTO.DataSetBytes[i]))
+                {
+                    wData.ReadXml(wStream, XmlReadMode.ReadSchema);
+                }
+                wDataSets.Add(ToTypedDataSet(wData));
+            }
+            return (StudyContainer)new StudyContainer().FromArray(wDataSets.ToArray());
+        }
+
+        /// <summary>
+        /// Saves a configuration file that holds patient data straight to the server; such files
+        /// are read back from the server each time (GetConfigFile), never from a local copy.
+        /// </summary>
+        public static void UpdateConfigFileWithPatientData(ConfigFile aConfigFile)
+        {
+            DataStore.UpdateConfigFile(aConfigFile);
         }
 
         #endregion

@@ -174,9 +174,8 @@ namespace WebSupergoo.Common
 
         /// <summary>
         /// Draws the doc's Rect on the current page, at DotsPerInch, in the image format the
-        /// name's extension gives (jpg, png, gif, bmp, tif). The images this document placed
-        /// itself are drawn; other page content (text, vector graphics of read documents) is not
-        /// rasterised and stays white.
+        /// name's extension gives (jpg, png, gif, bmp, tif). The page's images are drawn (JPEG,
+        /// and 8-bit grey or RGB); text and vector graphics are not rasterised and stay white.
         /// </summary>
         public void Save(string path, Stream stream)
         {
@@ -190,15 +189,7 @@ namespace WebSupergoo.Common
                 using (Graphics wGraphics = Graphics.FromImage(wBitmap))
                 {
                     wGraphics.Clear(Color.White);
-                    foreach (PlacedImage wPlaced in mDoc.PlacedImages(mDoc.PageNumber))
-                    {
-                        using (Image wImage = Image.FromStream(new MemoryStream(wPlaced.Data)))
-                        {
-                            wGraphics.DrawImage(wImage,
-                                (float)((wPlaced.Left - wRect.Left) * wScale), (float)((wRect.Top - wPlaced.Top) * wScale),
-                                (float)(wPlaced.Width * wScale), (float)(wPlaced.Height * wScale));
-                        }
-                    }
+                    PageImages.Draw(mDoc.CurrentPdfPage, wGraphics, x => new PointF((float)((x.X - wRect.Left) * wScale), (float)((wRect.Top - x.Y) * wScale)));
                 }
                 wBitmap.Save(stream, FormatOf(path));
             }
@@ -218,18 +209,11 @@ namespace WebSupergoo.Common
         }
     }
 
-    internal class PlacedImage
-    {
-        public int Page;
-        public byte[] Data;
-        public double Left, Top, Width, Height;
-    }
-
     public abstract class DocBase
     {
         private PdfDocument mDocument;
         private int mPageNumber;
-        private readonly List<PlacedImage> mPlacedImages = new List<PlacedImage>();
+        private int mImageCount;
 
         protected DocBase()
         {
@@ -247,7 +231,6 @@ namespace WebSupergoo.Common
         private void Reset()
         {
             mDocument = new PdfDocument();
-            mPlacedImages.Clear();
             MediaBox.Set(0, 0, 612, 792, false);
             Rect.Set(0, 0, 612, 792, false);
             AddPage();
@@ -289,6 +272,11 @@ namespace WebSupergoo.Common
             set { PageNumber = value; }
         }
 
+        internal PdfPage CurrentPdfPage
+        {
+            get { return CurrentPage; }
+        }
+
         private PdfPage CurrentPage
         {
             get { return mDocument.Pages[mPageNumber - 1]; }
@@ -319,7 +307,6 @@ namespace WebSupergoo.Common
         public void Read(byte[] data)
         {
             mDocument = PdfReader.Open(new MemoryStream(data), PdfDocumentOpenMode.Modify);
-            mPlacedImages.Clear();
             PageNumber = 1;
             Rect.Set(MediaBox.Left, MediaBox.Bottom, MediaBox.Right, MediaBox.Top, false);
         }
@@ -329,13 +316,11 @@ namespace WebSupergoo.Common
         /// </summary>
         public void Append(DocBase doc)
         {
-            int wOffset = mDocument.PageCount;
             PdfDocument wImport = PdfReader.Open(new MemoryStream(doc.GetPlainData()), PdfDocumentOpenMode.Import);
             foreach (PdfPage wPage in wImport.Pages)
             {
                 mDocument.AddPage(wPage);
             }
-            mPlacedImages.AddRange(doc.mPlacedImages.Select(x => new PlacedImage { Page = x.Page + wOffset, Data = x.Data, Left = x.Left, Top = x.Top, Width = x.Width, Height = x.Height }));
         }
 
         /// <summary>
@@ -352,8 +337,7 @@ namespace WebSupergoo.Common
             {
                 wGraphics.DrawImage(wImage, Rect.Left - wPageLeft, wPageTop - Rect.Top, Rect.Width, Rect.Height);
             }
-            mPlacedImages.Add(new PlacedImage { Page = mPageNumber, Data = wData, Left = Rect.Left, Top = Rect.Top, Width = Rect.Width, Height = Rect.Height });
-            return mPlacedImages.Count;
+            return ++mImageCount;
         }
 
         /// <summary>
@@ -372,11 +356,6 @@ namespace WebSupergoo.Common
                 wImage.Save(wStream, ImageFormat.Png);
                 return wStream.ToArray();
             }
-        }
-
-        internal IEnumerable<PlacedImage> PlacedImages(int aPage)
-        {
-            return mPlacedImages.Where(x => x.Page == aPage);
         }
 
         private byte[] GetPlainData()

@@ -1,7 +1,8 @@
 // Stand-in for Microsoft Report Viewer for Windows Forms (Microsoft.Reporting.WinForms): local
-// reports bound to DataTables and server reports fetched through the report server's URL
-// access. It does not lay out report definitions: a local report renders its bound data as
-// plain text pages of the page size the definition names.
+// reports (.rdlc files bound to DataTables) and server reports (definitions fetched from the
+// report server's ReportService2010 SOAP endpoint). It does not lay out report definitions: a
+// report renders its parameters and bound data as plain text pages of the page size its
+// definition names, as images or as PDF (through PDFsharp).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -135,32 +136,16 @@ namespace Microsoft.Reporting.WinForms
             SetParameters(new[] { parameter });
         }
 
-        public abstract ReportParameterInfoCollection GetParameters();
-
         public virtual void Refresh()
         {
         }
-    }
 
-    /// <summary>
-    /// A report definition (.rdlc) on disk, bound to DataTables.
-    /// </summary>
-    public sealed class LocalReport : Report, IDisposable
-    {
-        public LocalReport()
-        {
-            DataSources = new ReportDataSourceCollection();
-        }
+        /// <summary>The report definition (RDL), or null when there is none.</summary>
+        internal abstract XDocument Definition();
 
-        public string ReportPath { get; set; }
-        public ReportDataSourceCollection DataSources { get; private set; }
+        internal abstract string Name { get; }
 
-        private XDocument Definition()
-        {
-            return string.IsNullOrEmpty(ReportPath) || !File.Exists(ReportPath) ? null : XDocument.Load(ReportPath);
-        }
-
-        private static IEnumerable<XElement> Named(XContainer aRoot, string aLocalName)
+        internal static IEnumerable<XElement> Named(XContainer aRoot, string aLocalName)
         {
             return aRoot == null ? Enumerable.Empty<XElement>() : aRoot.Descendants().Where(x => x.Name.LocalName == aLocalName);
         }
@@ -168,7 +153,7 @@ namespace Microsoft.Reporting.WinForms
         /// <summary>
         /// The parameters the definition declares, with the values set so far.
         /// </summary>
-        public override ReportParameterInfoCollection GetParameters()
+        public ReportParameterInfoCollection GetParameters()
         {
             List<ReportParameterInfo> wList = new List<ReportParameterInfo>();
             foreach (XElement wParameter in Named(Definition(), "ReportParameter"))
@@ -205,6 +190,42 @@ namespace Microsoft.Reporting.WinForms
             return aElement == null ? aDefault : ReportRenderer.ToHundredths(aElement.Value, aDefault);
         }
 
+        /// <summary>
+        /// The text a rendering shows: the report's name, its parameters, then each bound table.
+        /// </summary>
+        internal virtual IEnumerable<string> TextLines()
+        {
+            yield return Name;
+            foreach (ReportParameter wParameter in mParameters.Values)
+            {
+                yield return wParameter.Name + ": " + string.Join(", ", wParameter.Values.Cast<string>());
+            }
+        }
+    }
+
+    /// <summary>
+    /// A report definition (.rdlc) on disk, bound to DataTables.
+    /// </summary>
+    public sealed class LocalReport : Report, IDisposable
+    {
+        public LocalReport()
+        {
+            DataSources = new ReportDataSourceCollection();
+        }
+
+        public string ReportPath { get; set; }
+        public ReportDataSourceCollection DataSources { get; private set; }
+
+        internal override XDocument Definition()
+        {
+            return string.IsNullOrEmpty(ReportPath) || !File.Exists(ReportPath) ? null : XDocument.Load(ReportPath);
+        }
+
+        internal override string Name
+        {
+            get { return Path.GetFileNameWithoutExtension(ReportPath ?? ""); }
+        }
+
         public byte[] Render(string format, string deviceInfo)
         {
             List<MemoryStream> wPages = new List<MemoryStream>();
@@ -218,12 +239,11 @@ namespace Microsoft.Reporting.WinForms
             ReportRenderer.Render(this, format, deviceInfo, false, createStream, out warnings);
         }
 
-        internal IEnumerable<string> TextLines()
+        internal override IEnumerable<string> TextLines()
         {
-            yield return Path.GetFileNameWithoutExtension(ReportPath ?? "");
-            foreach (ReportParameter wParameter in mParameters.Values)
+            foreach (string wLine in base.TextLines())
             {
-                yield return wParameter.Name + ": " + string.Join(", ", wParameter.Values.Cast<string>());
+                yield return wLine;
             }
             foreach (ReportDataSource wSource in DataSources)
             {
@@ -253,12 +273,19 @@ namespace Microsoft.Reporting.WinForms
     }
 
     /// <summary>
-    /// A report on a report server, rendered through the server's URL access:
-    /// GET {ReportServerUrl}?{ReportPath}&amp;rs:Command=Render&amp;rs:Format=..., with the set
-    /// parameters and any rs: options as query arguments.
+    /// A report on a report server. Its definition comes from the server's ReportService2010
+    /// SOAP endpoint ({ReportServerUrl}/ReportService2010.asmx, GetItemDefinition) and is
+    /// rendered here like a local report.
     /// </summary>
     public sealed class ServerReport : Report
     {
+        private const string ServiceNamespace = "http://schemas.microsoft.com/sqlserver/reporting/2010/03/01/ReportServer";
+
+        private XDocument mDefinition;
+        private string mDefinitionPath;
+        private List<MemoryStream> mPersistedStreams;
+        private int mNextStream;
+
         public ServerReport()
         {
             ReportServerCredentials = new ReportServerCredentials();
@@ -268,77 +295,74 @@ namespace Microsoft.Reporting.WinForms
         public string ReportPath { get; set; }
         public ReportServerCredentials ReportServerCredentials { get; private set; }
 
-        /// <summary>
-        /// The parameters set so far; the server's own list is not fetched.
-        /// </summary>
-        public override ReportParameterInfoCollection GetParameters()
+        internal override string Name
         {
-            return new ReportParameterInfoCollection(mParameters.Values.Select(x => new ReportParameterInfo(x.Name, true, x.Values.Cast<string>().ToList(), false)).ToList());
+            get { return (ReportPath ?? "").Split('/').Last(); }
+        }
+
+        internal override XDocument Definition()
+        {
+            if (mDefinition == null || mDefinitionPath != ReportPath)
+            {
+                mDefinition = XDocument.Parse(Encoding.UTF8.GetString(GetItemDefinition(ReportPath)).TrimStart('\uFEFF'));
+                mDefinitionPath = ReportPath;
+            }
+            return mDefinition;
+        }
+
+        private byte[] GetItemDefinition(string aItemPath)
+        {
+            XNamespace wSoap = "http://schemas.xmlsoap.org/soap/envelope/";
+            XNamespace wService = ServiceNamespace;
+            string wEnvelope = new XElement(wSoap + "Envelope", new XElement(wSoap + "Body",
+                new XElement(wService + "GetItemDefinition", new XElement(wService + "ItemPath", aItemPath)))).ToString(SaveOptions.DisableFormatting);
+            using (WebClient wClient = new WebClient())
+            {
+                wClient.Credentials = ReportServerCredentials.NetworkCredentials ?? CredentialCache.DefaultCredentials;
+                wClient.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                wClient.Headers["SOAPAction"] = "\"" + ServiceNamespace + "/GetItemDefinition\"";
+                string wUrl = ReportServerUrl.ToString().TrimEnd('/') + "/ReportService2010.asmx";
+                XDocument wResponse = XDocument.Parse(Encoding.UTF8.GetString(wClient.UploadData(wUrl, Encoding.UTF8.GetBytes(wEnvelope))));
+                XElement wDefinition = Named(wResponse, "Definition").FirstOrDefault();
+                if (wDefinition == null)
+                {
+                    throw new InvalidOperationException("The report server returned no definition for " + aItemPath);
+                }
+                return Convert.FromBase64String(wDefinition.Value);
+            }
         }
 
         public byte[] Render(string format, string deviceInfo, out string mimeType, out string encoding, out string fileNameExtension, out string[] streams, out Warning[] warnings)
         {
-            byte[] wData = Fetch(format, deviceInfo, null, out mimeType);
+            List<MemoryStream> wStreams = new List<MemoryStream>();
+            ReportRenderer.Render(this, format, deviceInfo, true, (n, e, enc, m, s) => { MemoryStream x = new MemoryStream(); wStreams.Add(x); return x; }, out warnings, out mimeType, out fileNameExtension);
             encoding = null;
-            fileNameExtension = ExtensionOf(mimeType);
             streams = new string[0];
-            warnings = new Warning[0];
-            return wData;
+            return wStreams.Count == 0 ? new byte[0] : wStreams[0].ToArray();
         }
 
+        /// <summary>
+        /// With rs:PersistStreams the report is rendered one stream per page and the first page
+        /// is returned; each rs:GetNextStream returns the next page, then an empty stream.
+        /// </summary>
         public Stream Render(string format, string deviceInfo, NameValueCollection urlAccessParameters, out string mimeType, out string fileNameExtension)
         {
-            byte[] wData = Fetch(format, deviceInfo, urlAccessParameters, out mimeType);
-            fileNameExtension = ExtensionOf(mimeType);
-            return new MemoryStream(wData);
-        }
-
-        private byte[] Fetch(string aFormat, string aDeviceInfo, NameValueCollection aUrlAccess, out string aMimeType)
-        {
-            StringBuilder wUrl = new StringBuilder(ReportServerUrl.ToString().TrimEnd('/'));
-            wUrl.Append("?").Append(Uri.EscapeDataString(ReportPath ?? ""));
-            wUrl.Append("&rs:Command=Render&rs:Format=").Append(Uri.EscapeDataString(aFormat));
-            foreach (ReportParameter wParameter in mParameters.Values)
+            Warning[] wWarnings;
+            if (urlAccessParameters != null && urlAccessParameters["rs:GetNextStream"] == "true" && mPersistedStreams != null)
             {
-                foreach (string wValue in wParameter.Values)
-                {
-                    wUrl.Append("&").Append(Uri.EscapeDataString(wParameter.Name)).Append("=").Append(Uri.EscapeDataString(wValue ?? ""));
-                }
+                mimeType = mNextStream < mPersistedStreams.Count ? "image/png" : null;
+                fileNameExtension = "png";
+                return mNextStream < mPersistedStreams.Count ? new MemoryStream(mPersistedStreams[mNextStream++].ToArray()) : new MemoryStream();
             }
-            if (aUrlAccess != null)
+            List<MemoryStream> wStreams = new List<MemoryStream>();
+            bool wPersist = urlAccessParameters != null && urlAccessParameters["rs:PersistStreams"] == "true";
+            ReportRenderer.Render(this, format, deviceInfo, !wPersist, (n, e, enc, m, s) => { MemoryStream x = new MemoryStream(); wStreams.Add(x); return x; }, out wWarnings, out mimeType, out fileNameExtension);
+            if (wPersist)
             {
-                foreach (string wKey in aUrlAccess.AllKeys)
-                {
-                    wUrl.Append("&").Append(Uri.EscapeDataString(wKey)).Append("=").Append(Uri.EscapeDataString(aUrlAccess[wKey]));
-                }
+                mPersistedStreams = wStreams;
+                mNextStream = 1;
             }
-            if (!string.IsNullOrEmpty(aDeviceInfo))
-            {
-                foreach (XElement wSetting in XElement.Parse(aDeviceInfo).Elements())
-                {
-                    wUrl.Append("&rc:").Append(wSetting.Name.LocalName).Append("=").Append(Uri.EscapeDataString(wSetting.Value));
-                }
-            }
-            using (WebClient wClient = new WebClient())
-            {
-                wClient.Credentials = ReportServerCredentials.NetworkCredentials ?? CredentialCache.DefaultCredentials;
-                byte[] wData = wClient.DownloadData(wUrl.ToString());
-                aMimeType = wClient.ResponseHeaders[HttpResponseHeader.ContentType];
-                return wData;
-            }
-        }
-
-        private static string ExtensionOf(string aMimeType)
-        {
-            switch ((aMimeType ?? "").Split(';')[0])
-            {
-                case "application/pdf": return "pdf";
-                case "image/tiff": return "tif";
-                case "image/png": return "png";
-                case "text/html": return "html";
-                case "text/xml": return "xml";
-                default: return "";
-            }
+            return wStreams.Count == 0 ? new MemoryStream() : new MemoryStream(wStreams[0].ToArray());
         }
     }
 
@@ -357,22 +381,31 @@ namespace Microsoft.Reporting.WinForms
             return double.TryParse(wText.Substring(0, wText.Length - 2), NumberStyles.Float, CultureInfo.InvariantCulture, out wValue) ? (int)Math.Round(wValue * wFactor) : aDefault;
         }
 
-        /// <summary>
-        /// Format "Image" draws the report's text onto pages 96 dpi in size. OutputFormat TIFF
-        /// gives one multi-page TIFF (a single stream); any other gives one PNG stream per page.
-        /// </summary>
-        internal static void Render(LocalReport aReport, string aFormat, string aDeviceInfo, bool aSingleStream, CreateStreamCallback aCreateStream, out Warning[] aWarnings)
+        internal static void Render(Report aReport, string aFormat, string aDeviceInfo, bool aSingleStream, CreateStreamCallback aCreateStream, out Warning[] aWarnings)
         {
-            if (!string.Equals(aFormat, "Image", StringComparison.OrdinalIgnoreCase))
+            string wMimeType;
+            string wExtension;
+            Render(aReport, aFormat, aDeviceInfo, aSingleStream, aCreateStream, out aWarnings, out wMimeType, out wExtension);
+        }
+
+        /// <summary>
+        /// The report's text is drawn onto pages 96 dpi in size. Format PDF gives one PDF of those
+        /// pages. Format Image with OutputFormat TIFF gives one multi-page TIFF, as does any other
+        /// OutputFormat when a single stream is asked for; otherwise one PNG stream per page.
+        /// </summary>
+        internal static void Render(Report aReport, string aFormat, string aDeviceInfo, bool aSingleStream, CreateStreamCallback aCreateStream, out Warning[] aWarnings, out string aMimeType, out string aExtension)
+        {
+            bool wPdf = string.Equals(aFormat, "PDF", StringComparison.OrdinalIgnoreCase);
+            if (!wPdf && !string.Equals(aFormat, "Image", StringComparison.OrdinalIgnoreCase))
             {
-                throw new NotSupportedException("Only the Image format is rendered by this report viewer: " + aFormat);
+                throw new NotSupportedException("Only the Image and PDF formats are rendered by this report viewer: " + aFormat);
             }
             XElement wInfo = string.IsNullOrEmpty(aDeviceInfo) ? new XElement("DeviceInfo") : XElement.Parse(aDeviceInfo);
             ReportPageSettings wDefault = aReport.GetDefaultPageSettings();
             string wOutput = ((string)wInfo.Element("OutputFormat") ?? "TIFF").ToUpperInvariant();
-            int wWidth = LocalReport.Hundredths(wInfo.Element("PageWidth"), wDefault.PaperSize.Width) * 96 / 100;
-            int wHeight = LocalReport.Hundredths(wInfo.Element("PageHeight"), wDefault.PaperSize.Height) * 96 / 100;
-            int wMargin = LocalReport.Hundredths(wInfo.Element("MarginTop"), 25) * 96 / 100;
+            int wWidth = Report.Hundredths(wInfo.Element("PageWidth"), wDefault.PaperSize.Width) * 96 / 100;
+            int wHeight = Report.Hundredths(wInfo.Element("PageHeight"), wDefault.PaperSize.Height) * 96 / 100;
+            int wMargin = Report.Hundredths(wInfo.Element("MarginTop"), 25) * 96 / 100;
 
             List<Bitmap> wPages = new List<Bitmap>();
             using (Font wFont = new Font(FontFamily.GenericSansSerif, 9f))
@@ -400,16 +433,25 @@ namespace Microsoft.Reporting.WinForms
 
             try
             {
-                if (wOutput == "TIFF" || (aSingleStream && wOutput != "PNG"))
+                if (wPdf)
                 {
-                    Stream wStream = aCreateStream("report", "tif", null, "image/tiff", true);
-                    WriteTiff(wPages, wStream);
+                    aMimeType = "application/pdf";
+                    aExtension = "pdf";
+                    WritePdf(wPages, aCreateStream("report", aExtension, null, aMimeType, true));
+                }
+                else if (wOutput == "TIFF" || (aSingleStream && wOutput != "PNG"))
+                {
+                    aMimeType = "image/tiff";
+                    aExtension = "tif";
+                    WriteTiff(wPages, aCreateStream("report", aExtension, null, aMimeType, true));
                 }
                 else
                 {
+                    aMimeType = "image/png";
+                    aExtension = "png";
                     for (int i = 0; i < wPages.Count; i++)
                     {
-                        Stream wStream = aCreateStream("report_" + (i + 1), "png", null, "image/png", true);
+                        Stream wStream = aCreateStream("report_" + (i + 1), aExtension, null, aMimeType, true);
                         wPages[i].Save(wStream, ImageFormat.Png);
                     }
                 }
@@ -419,6 +461,34 @@ namespace Microsoft.Reporting.WinForms
                 wPages.ForEach(x => x.Dispose());
             }
             aWarnings = new Warning[0];
+        }
+
+        /// <summary>
+        /// Writes the pages as a PDF, each page image filling a page of its size.
+        /// </summary>
+        private static void WritePdf(List<Bitmap> aPages, Stream aStream)
+        {
+            using (PdfSharp.Pdf.PdfDocument wDocument = new PdfSharp.Pdf.PdfDocument())
+            {
+                foreach (Bitmap wPage in aPages)
+                {
+                    PdfSharp.Pdf.PdfPage wPdfPage = wDocument.AddPage();
+                    double wWidth = wPage.Width * 72.0 / 96.0;
+                    double wHeight = wPage.Height * 72.0 / 96.0;
+                    wPdfPage.MediaBox = new PdfSharp.Pdf.PdfRectangle(new PdfSharp.Drawing.XPoint(0, 0), new PdfSharp.Drawing.XPoint(wWidth, wHeight));
+                    using (MemoryStream wPng = new MemoryStream())
+                    {
+                        wPage.Save(wPng, ImageFormat.Png);
+                        wPng.Position = 0;
+                        using (PdfSharp.Drawing.XGraphics wGraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(wPdfPage))
+                        using (PdfSharp.Drawing.XImage wImage = PdfSharp.Drawing.XImage.FromStream(wPng))
+                        {
+                            wGraphics.DrawImage(wImage, 0, 0, wWidth, wHeight);
+                        }
+                    }
+                }
+                wDocument.Save(aStream, false);
+            }
         }
 
         /// <summary>

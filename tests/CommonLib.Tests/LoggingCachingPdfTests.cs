@@ -61,6 +61,9 @@ namespace CommonLib.Tests
             Assert.Null(CacheWrapper.GetData(wKey));
         }
 
+        /// <summary>
+        /// A red image whose top left quarter is blue.
+        /// </summary>
         private static byte[] Png(int aWidth, int aHeight)
         {
             using (Bitmap wBitmap = new Bitmap(aWidth, aHeight))
@@ -68,7 +71,8 @@ namespace CommonLib.Tests
             {
                 using (Graphics wGraphics = Graphics.FromImage(wBitmap))
                 {
-                    wGraphics.Clear(Color.SteelBlue);
+                    wGraphics.Clear(Color.Red);
+                    wGraphics.FillRectangle(Brushes.Blue, 0, 0, aWidth / 2, aHeight / 2);
                 }
                 wBitmap.Save(wStream, ImageFormat.Png);
                 return wStream.ToArray();
@@ -91,6 +95,22 @@ namespace CommonLib.Tests
 
             Assert.ThrowsAny<Exception>(() => PdfReader.Open(new MemoryStream(wEncrypted), "wrong", PdfDocumentOpenMode.Import));
             Assert.Equal(4, PdfReader.Open(new MemoryStream(wEncrypted), "patient-dob", PdfDocumentOpenMode.Import).PageCount);
+        }
+
+        [Fact]
+        public void PdfPagesRenderAsImages()
+        {
+            var wParameters = new ExternalDocParameterContainer { DocumentUseNonStandard = "N", PDFPageSizeFormat = ExternalDocPageSizeFormat.PDFPageSizeFormat.LETTER };
+            byte[] wPdf = new GeneratePDFFromByteManager().GeneratePDFFromByteArray(new List<byte[]> { Png(400, 300) }, wParameters);
+
+            List<byte[]> wImages = EncryptedPDFHelper.CreateImages(wPdf, 72);
+
+            // The 400x300 image sits centred on the 612x792 page: from (106, 246) to (506, 546).
+            Bitmap wPage = new Bitmap(new MemoryStream(Assert.Single(wImages)));
+            Assert.Equal(new Size(612, 792), wPage.Size);
+            Assert.True(wPage.GetPixel(5, 5).GetBrightness() > 0.95);
+            Assert.True(wPage.GetPixel(150, 280).B > 200 && wPage.GetPixel(150, 280).R < 60);
+            Assert.True(wPage.GetPixel(450, 500).R > 200 && wPage.GetPixel(450, 500).B < 60);
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace WCFClient.Tests
 
             Assert.Equal("NORTH", wModalities.l_modality.FindBymodality_code("US2").site_code);
             Assert.Same(wModalities, DataStoreBase.GetLookupDataSet<Modality>());
-            Assert.Same(wModalities, DataStoreBase.GetLookupDataSet("Modality"));
+            Assert.Same(wModalities, DataStoreBase.GetLookupDataSet("Modality").Data);
             Assert.NotSame(wModalities, DataStoreBase.GetLookupDataSet<Modality>(true));
         }
 

@@ -14,7 +14,7 @@ namespace Sentry
     /// which are never intuitive or easy to get correctly. See ControlSpellChecker for an
     /// example higher level class.
     /// </summary>
-    public class SpellingCheckerEngine
+    public partial class SpellingCheckerEngine
     {
         #region Declared values
         // values for the options parameter in the SSCE_CheckCtrlBackground function

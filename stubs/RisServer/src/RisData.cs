@@ -67,6 +67,62 @@ namespace RisServer
         }
 
         /// <summary>
+        /// Copies the rows of one table that pass the filter into the same table of the result
+        /// (a clone of the named DataSet) and returns them.
+        /// </summary>
+        public DataRow[] CopyRows(DataSet aResult, string aDataSetName, string aTableName, Func<DataRow, bool> aFilter)
+        {
+            List<DataRow> wCopied = new List<DataRow>();
+            foreach (DataRow wRow in Get(aDataSetName).Tables[aTableName].Rows)
+            {
+                if (wRow.RowState != DataRowState.Deleted && aFilter(wRow))
+                {
+                    aResult.Tables[aTableName].ImportRow(wRow);
+                    wCopied.Add(wRow);
+                }
+            }
+            return wCopied.ToArray();
+        }
+
+        /// <summary>
+        /// An empty DataSet with the named one's schema, its constraints off so that child rows
+        /// may come without their parents.
+        /// </summary>
+        public DataSet Empty(string aDataSetName)
+        {
+            DataSet wResult = Get(aDataSetName).Clone();
+            wResult.EnforceConstraints = false;
+            return wResult;
+        }
+
+        /// <summary>
+        /// The next key for a table: one more than the largest present, at least 1.
+        /// </summary>
+        public long NextKey(string aDataSetName, string aTableName, string aKeyColumn)
+        {
+            long wMax = 0;
+            foreach (DataRow wRow in Get(aDataSetName).Tables[aTableName].Rows)
+            {
+                if (wRow.RowState != DataRowState.Deleted && !wRow.IsNull(aKeyColumn))
+                {
+                    wMax = Math.Max(wMax, Convert.ToInt64(wRow[aKeyColumn]));
+                }
+            }
+            return wMax + 1;
+        }
+
+        /// <summary>
+        /// The names of every DataSet whose schema ships beside the program.
+        /// </summary>
+        public IEnumerable<string> AllNames()
+        {
+            foreach (string wFile in Directory.GetFiles(Path.Combine(mFolder, "Schemas"), "*.xsd"))
+            {
+                yield return Path.GetFileNameWithoutExtension(wFile);
+            }
+        }
+
+        /// <summary>
         /// A DataSet with the named one's schema holding only the given rows of one table.
         /// </summary>
         public DataSet Select(string aDataSetName, string aTableName, Func<DataRow, bool> aFilter)

@@ -26,30 +26,64 @@ namespace Telerik.WinControls
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get { return themeClassName ?? GetType().FullName; } set { themeClassName = value; } }
         public bool EnableTheming { get; set; } = true;
+        public bool Focusable { get { return TabStop; } set { TabStop = value; foreach (Control c in Controls) c.TabStop = value; } }
         public bool EnableAnalytics { get; set; }
-        public bool AllowShowFocusCues { get; set; }
         public bool ShowItemToolTips { get; set; } = true;
-        public bool EnableGestures { get; set; }
-        public bool EnableKeyMap { get; set; }
-        public bool UseCompatibleTextRendering { get; set; }
         public ImageList ImageList { get; set; }
         public RadElement GetChildAt(int index) { return RootElement.GetChildAt(index); }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
         protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
-        public void LoadElementTree() { }
         public void SuspendUpdate() { SuspendLayout(); }
         public void ResumeUpdate() { ResumeLayout(); }
         internal void Host(Control c) { c.Dock = DockStyle.Fill; Controls.Add(c); }
+
+        readonly System.Collections.Generic.Dictionary<RadElement, Control> hostedElements = new System.Collections.Generic.Dictionary<RadElement, Control>();
+        /// <summary>Buttons and check boxes that callers put into a layout panel of the tree are shown as
+        /// Windows Forms buttons and check boxes docked beside the hosted control; their clicks click the element.</summary>
+        internal void HostElements(RadElement root)
+        {
+            var all = new System.Collections.Generic.List<RadElement> { root };
+            all.AddRange(root.GetDescendants());
+            foreach (var e in all)
+            {
+                if (!(e.Parent is Telerik.WinControls.Layouts.LayoutPanel) || !(e is UI.RadButtonItem item) || hostedElements.ContainsKey(e)) continue;
+                Control c;
+                if (e is UI.RadToggleButtonElement toggle)
+                {
+                    var box = new CheckBox { Text = item.Text, AutoSize = true, Checked = toggle.IsChecked };
+                    box.CheckedChanged += (s, a) => toggle.IsChecked = box.Checked;
+                    toggle.ToggleStateChanged += (s, a) => box.Checked = toggle.IsChecked;
+                    c = box;
+                }
+                else
+                {
+                    var button = new Button { Text = item.Text, Image = item.Image, FlatStyle = FlatStyle.Flat, TabStop = false };
+                    button.Width = Math.Max(22, TextRenderer.MeasureText(item.Text ?? "", Font).Width + 12 + (item.Image?.Width ?? 0));
+                    button.Click += (s, a) => item.PerformClick();
+                    c = button;
+                }
+                c.Dock = Telerik.WinControls.Layouts.DockLayoutPanel.GetDock(e) == Telerik.WinControls.Layouts.Dock.Left ? DockStyle.Left : DockStyle.Right;
+                c.Visible = e.Visibility == ElementVisibility.Visible;
+                item.TextChanged += (s, a) => c.Text = item.Text;
+                item.RadPropertyChanged += (s, a) => { if (a.Property == RadElement.VisibilityProperty) c.Visible = e.Visibility == ElementVisibility.Visible; };
+                hostedElements[e] = c;
+                Controls.Add(c);
+            }
+            foreach (Control c in Controls) if (c.Dock == DockStyle.Fill) c.BringToFront();
+        }
     }
 
+    public enum ProgressOrientation { Top, Bottom, Left, Right }
+
     /// <summary>Message boxes shown with the Windows Forms message box.</summary>
+    public class ControlBehavior : IDisposable { public void Dispose() { } }
+
     public class RadMessageBox
     {
         private static Form radMessageBoxForm;
         public static string ThemeName { get; set; }
-        public static void SetThemeName(string themeName) { ThemeName = themeName; }
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
@@ -86,7 +120,6 @@ namespace Telerik.WinControls.UI
         public virtual string ThemeClassName { get { return themeClassName ?? GetType().FullName; } set { themeClassName = value; } }
         public bool AllowResize { get; set; } = true;
         public bool EnableAnalytics { get; set; }
-        public bool AllowTheming { get; set; } = true;
         public Padding BorderWidth { get; set; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -94,15 +127,11 @@ namespace Telerik.WinControls.UI
 
     public class RadFormElement : LightVisualElement
     {
-        public RadFormTitleBarElement TitleBar { get; } = new RadFormTitleBarElement();
         public BorderPrimitive Border { get; } = new BorderPrimitive();
     }
     public class RadFormTitleBarElement : LightVisualElement
     {
-        public RadButtonElement MinimizeButton { get; } = new RadButtonElement();
-        public RadButtonElement MaximizeButton { get; } = new RadButtonElement();
         public RadButtonElement CloseButton { get; } = new RadButtonElement();
-        public RadButtonElement HelpButton { get; } = new RadButtonElement();
     }
 
     /// <summary>A push button: a hosted Windows Forms button whose clicks are the control's clicks.</summary>
@@ -135,7 +164,7 @@ namespace Telerik.WinControls.UI
         public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; button.BackColor = value; } }
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; button.ForeColor = value; } }
     }
-    public class RadButton : RadButtonBase { }
+    public class RadButton : RadButtonBase { public Size ImageScalingSize { get; set; } }
     public class RadRepeatButton : RadButtonBase { }
 
     public class RadToggleButton : RadButtonBase
@@ -151,7 +180,6 @@ namespace Telerik.WinControls.UI
         public event StateChangedEventHandler ToggleStateChanged;
     }
     public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
-    public delegate void StateChangingEventHandler(object sender, StateChangingEventArgs args);
     public class StateChangingEventArgs : CancelEventArgs
     {
         public StateChangingEventArgs(ToggleState oldValue, ToggleState newValue, bool cancel) : base(cancel) { OldValue = oldValue; NewValue = newValue; }
@@ -176,9 +204,10 @@ namespace Telerik.WinControls.UI
             label.MouseEnter += (s, e) => OnMouseEnter(e);
             label.MouseLeave += (s, e) => OnMouseLeave(e);
             label.MouseMove += (s, e) => OnMouseMove(e);
+            LabelElement.TextChanged += (s, e) => { label.Text = LabelElement.Text; base.Text = LabelElement.Text; if (AutoSize) Size = PreferredSize; };
         }
         public RadLabelElement LabelElement { get; }
-        public override string Text { get { return base.Text; } set { base.Text = value; label.Text = value; LabelElement.Text = value; if (AutoSize) Size = PreferredSize; } }
+        public override string Text { get { return LabelElement.Text; } set { LabelElement.Text = value; } }
         public override Size GetPreferredSize(Size proposedSize) { var s = TextRenderer.MeasureText(label.Text ?? "", Font); return new Size(s.Width + 4, s.Height + 2); }
         public ContentAlignment TextAlignment { get { return label.TextAlign; } set { label.TextAlign = value; } }
         public Image Image { get { return label.Image; } set { label.Image = value; } }
@@ -194,7 +223,6 @@ namespace Telerik.WinControls.UI
     {
         public bool TextWrap { get; set; }
         public bool BorderVisible { get; set; }
-        public LabelElement LabelText { get; } = new LabelElement();
     }
     public class LabelElement : LightVisualElement { }
 
@@ -218,7 +246,7 @@ namespace Telerik.WinControls.UI
             box.KeyDown += (s, e) => OnKeyDown(e);
         }
         public RadCheckBoxElement ButtonElement { get; }
-        public RadCheckBoxElement CheckBoxElement { get { return ButtonElement; } }
+        public ControlBehavior Behavior { get; } = new ControlBehavior();
         public override string Text { get { return base.Text; } set { base.Text = value; box.Text = value; } }
         public ToggleState ToggleState
         {
@@ -228,23 +256,24 @@ namespace Telerik.WinControls.UI
         public bool Checked { get { return box.Checked; } set { box.Checked = value; } }
         public bool IsChecked { get { return box.Checked; } set { box.Checked = value; } }
         public CheckState CheckState { get { return box.CheckState; } set { box.CheckState = value; } }
-        public bool IsThreeState { get { return box.ThreeState; } set { box.ThreeState = value; } }
         public ContentAlignment CheckAlignment { get { return box.CheckAlign; } set { box.CheckAlign = value; } }
         public ContentAlignment TextAlignment { get { return box.TextAlign; } set { box.TextAlign = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
-        public event StateChangingEventHandler ToggleStateChanging;
         public event EventHandler CheckStateChanged;
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; box.ForeColor = value; } }
     }
 
     public class RadToggleButtonElement : RadButtonElement
     {
-        public ToggleState ToggleState { get; set; }
+        ToggleState toggleState;
+        public ToggleState ToggleState { get { return toggleState; } set { if (toggleState == value) return; toggleState = value; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); } }
+        public event StateChangedEventHandler ToggleStateChanged;
         public bool IsChecked { get { return ToggleState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
     }
     public class RadCheckBoxElement : RadToggleButtonElement
     {
-        public RadCheckmark Checkmark { get; } = new RadCheckmark();
+        public bool Checked { get { return IsChecked; } set { IsChecked = value; } }
+        public bool ReadOnly { get; set; }
         public ContentAlignment CheckAlignment { get; set; }
     }
     public class RadCheckmark : LightVisualElement { public CheckPrimitive CheckElement { get; } = new CheckPrimitive(); }
@@ -272,13 +301,12 @@ namespace Telerik.WinControls.UI
         public ToggleState ToggleState { get { return box.Checked ? ToggleState.On : ToggleState.Off; } set { box.Checked = value == ToggleState.On; } }
         public bool IsChecked { get { return box.Checked; } set { box.Checked = value; } }
         public bool Checked { get { return box.Checked; } set { box.Checked = value; } }
-        public ContentAlignment RadioCheckAlignment { get { return box.CheckAlign; } set { box.CheckAlign = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event EventHandler CheckedChanged;
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; box.ForeColor = value; } }
     }
 
-    public enum RadGroupBoxStyle { Standard, Office }
+    public enum RadGroupBoxStyle { Standard, Office, Card }
     public enum GroupBoxStyle { Standard, Office }
 
     /// <summary>A group box: a panel whose header shows the text.</summary>
@@ -290,9 +318,11 @@ namespace Telerik.WinControls.UI
         public string HeaderText { get { return Text; } set { Text = value; } }
         public HeaderAlignment HeaderAlignment { get; set; }
         public HeaderPosition HeaderPosition { get; set; }
-        public Size HeaderMargin { get; set; }
-        public string FooterText { get; set; }
-        public bool FooterVisible { get; set; }
+        public Padding HeaderMargin { get; set; }
+        public string HeaderImageKey { get; set; }
+        public int HeaderImageIndex { get; set; } = -1;
+        public string FooterImageKey { get; set; }
+        public int FooterImageIndex { get; set; } = -1;
         public ContentAlignment HeaderTextAlignment { get; set; }
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
         protected override void OnPaint(PaintEventArgs e)
@@ -310,7 +340,6 @@ namespace Telerik.WinControls.UI
     {
         public GroupBoxHeaderElement Header { get; } = new GroupBoxHeaderElement();
         public GroupBoxContentElement Content { get; } = new GroupBoxContentElement();
-        public GroupBoxFooterElement Footer { get; } = new GroupBoxFooterElement();
         public RadGroupBoxStyle GroupBoxStyle { get; set; }
     }
     public class GroupBoxHeaderElement : LightVisualElement { public TextPrimitive TextPrimitive { get; } = new TextPrimitive(); public GroupBoxHeaderElement() { } }
@@ -327,9 +356,6 @@ namespace Telerik.WinControls.UI
     }
     public class RadPanelElement : LightVisualElement
     {
-        public FillPrimitive PanelFill { get; } = new FillPrimitive();
-        public BorderPrimitive PanelBorder { get; } = new BorderPrimitive();
-        public TextPrimitive PanelText { get; } = new TextPrimitive();
     }
 
     /// <summary>A progress bar: a hosted Windows Forms progress bar.</summary>
@@ -339,13 +365,17 @@ namespace Telerik.WinControls.UI
         public RadProgressBar() { Host(bar); }
         public int Value1 { get { return bar.Value; } set { bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value)); } }
         public int Value2 { get; set; }
+        public ProgressOrientation ProgressOrientation { get; set; }
         public int Minimum { get { return bar.Minimum; } set { bar.Minimum = value; } }
         public int Maximum { get { return bar.Maximum; } set { bar.Maximum = value; } }
         public int Step { get { return bar.Step; } set { bar.Step = value; } }
-        public void PerformStepValue1() { bar.PerformStep(); }
-        public bool ShowProgressIndicators { get; set; }
-        public bool Dash { get; set; }
-        public bool Hatch { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public string ImageKey { get; set; }
+        public ImageLayout ImageLayout { get; set; }
+        public Color SeparatorColor1 { get; set; }
+        public Color SeparatorColor2 { get; set; }
+        public Color SeparatorColor3 { get; set; }
+        public Color SeparatorColor4 { get; set; }
         public ProgressBarStyle ProgressBarStyle { get { return bar.Style; } set { bar.Style = value; } }
     }
 
@@ -384,7 +414,6 @@ namespace Telerik.WinControls.UI
         public bool ShowUpDown { get { return picker.ShowUpDown; } set { picker.ShowUpDown = value; } }
         public bool ShowCheckBox { get { return picker.ShowCheckBox; } set { picker.ShowCheckBox = value; } }
         public bool Checked { get { return picker.Checked; } set { picker.Checked = value; } }
-        public DateTime? NullableValue { get { return picker.Value; } set { if (value.HasValue) picker.Value = value.Value; } }
         public string NullText { get; set; }
         public event EventHandler ValueChanged;
     }
@@ -395,13 +424,13 @@ namespace Telerik.WinControls.UI
     }
     public class RadDateTimePickerCalendar
     {
+        public RadDateTimePickerDropDown PopupControl { get; } = new RadDateTimePickerDropDown();
         public RadCalendar Calendar { get; } = new RadCalendar();
-        public RadClock Clock { get; } = new RadClock();
-        public bool ShowTimePicker { get; set; }
         public Size DropDownMinSize { get; set; }
     }
+    public class RadDateTimePickerDropDown : RadPopupControlBase { public HorizontalPopupAlignment HorizontalPopupAlignment { get; set; } }
     public class RadCalendar : RadControl { public bool ShowFooter { get; set; } public bool ShowTodayButton { get; set; } }
-    public class RadClock : RadControl { }
+    public class RadClock : RadControl { public LightVisualElement ClockElement { get; } = new LightVisualElement(); }
 
     /// <summary>A colour editor: a text box showing the colour and a button that opens the colour dialog.</summary>
     public class RadColorBox : RadControl
@@ -438,13 +467,12 @@ namespace Telerik.WinControls.UI
         public bool ReadOnly { get; set; }
         public event EventHandler ValueChanged;
         public event CancelEventHandler ValueChanging;
-        public event EventHandler DialogClosed;
     }
     public class RadColorBoxElement : LightVisualElement
     {
+        public RadColorDialog ColorDialog { get; } = new RadColorDialog();
         public Color Value { get; set; }
         public RadTextBoxItem TextBoxItem { get; } = new RadTextBoxItem();
-        public RadColorBoxEditorElement ColorBoxEditorElement { get; } = new RadColorBoxEditorElement();
     }
     public class RadColorBoxEditorElement : LightVisualElement { }
     public class RadColorDialog : Component
@@ -458,19 +486,16 @@ namespace Telerik.WinControls.UI
         public Color SelectedColor { get; set; }
         public bool ShowBasicColors { get; set; } = true;
         public bool AllowEditHEXValue { get; set; }
+        public bool ShowCustomColors { get; set; }
+        public bool AllowColorSaving { get; set; }
     }
     public class RadColorSelector : UserControl
     {
-        public bool ShowSystemColors { get; set; }
-        public bool ShowWebColors { get; set; }
         public bool ShowProfessionalColors { get; set; }
         public bool ShowCustomColors { get; set; }
         public bool ShowBasicColors { get; set; }
-        public bool ShowHEXColorValue { get; set; }
         public bool AllowEditHEXValue { get; set; }
-        public bool AllowColorPickFromScreen { get; set; }
         public bool AllowColorSaving { get; set; }
         public Color SelectedColor { get; set; }
-        public Color OldColor { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace Telerik.WinControls
     public enum DisplayStyle { None, Text, Image, ImageAndText }
     public enum RadDropDownStyle { DropDown, DropDownList }
     public enum RadMessageIcon { None, Info, Question, Exclamation, Error }
-    public enum UseSystemSkinMode { Inherit, YES, NO, YesInheritable }
+    public enum UseSystemSkinMode { Inherit, YesLocal, YesInheritable, NoLocal, NoInheritable }
     public enum ValueSource { Unknown, DefaultValue, Inherited, DefaultValueOverride, Style, Local, PropertyBinding, LocalFromBinding, Animation }
     public enum ValueUpdateResult { NotUpdated, Updating, UpdatedNotChanged, Updated, Canceled }
     public enum ElementState { Constructed, Loading, Loaded, Unloaded, Disposed }
@@ -25,10 +25,12 @@ namespace Telerik.WinControls
         public bool IsDisposed { get; private set; }
         public bool IsDisposing { get; private set; }
         public event EventHandler Disposed;
+        public event EventHandler Disposing;
         public void Dispose()
         {
             if (IsDisposed) return;
             IsDisposing = true;
+            Disposing?.Invoke(this, EventArgs.Empty);
             DisposeManagedResources();
             DisposeUnmanagedResources();
             IsDisposing = false;
@@ -107,13 +109,20 @@ namespace Telerik.WinControls
         public Control Control { get; }
         public RootRadElement RootElement { get; }
         public void Invalidate() { Control?.Invalidate(); }
+        public RadElement GetElementAtPoint(Point point) { return Control is Telerik.WinControls.UI.RadGridView g ? g.CellElementAt(point) : null; }
     }
 
     public class RadElementCollection : Collection<RadElement>
     {
         readonly RadElement owner;
         public RadElementCollection(RadElement owner) { this.owner = owner; }
-        protected override void InsertItem(int index, RadElement item) { base.InsertItem(index, item); if (item != null) item.SetParent(owner); }
+        protected override void InsertItem(int index, RadElement item)
+        {
+            base.InsertItem(index, item);
+            if (item == null) return;
+            item.SetParent(owner);
+            (owner.ElementTree?.Control as RadControl)?.HostElements(item);
+        }
         protected override void SetItem(int index, RadElement item) { base.SetItem(index, item); if (item != null) item.SetParent(owner); }
         protected override void RemoveItem(int index) { var e = this[index]; base.RemoveItem(index); e?.SetParent(null); }
         public void AddRange(params RadElement[] items) { foreach (var i in items) Add(i); }
@@ -122,6 +131,7 @@ namespace Telerik.WinControls
     public class RadItemCollection : Collection<RadItem>
     {
         public event EventHandler ItemsChanged;
+        public RadItem this[string name] { get { foreach (var i in this) if (i.Name == name) return i; foreach (var i in this) if (i.Text == name) return i; return null; } }
         public void AddRange(params RadItem[] items) { foreach (var i in items) Add(i); }
         public void AddRange(IEnumerable<RadItem> items) { foreach (var i in items) Add(i); }
         protected override void InsertItem(int index, RadItem item) { base.InsertItem(index, item); ItemsChanged?.Invoke(this, EventArgs.Empty); }
@@ -147,9 +157,6 @@ namespace Telerik.WinControls
         bool enabled = true;
 
         public static RadProperty VisibilityProperty = new RadProperty("Visibility", typeof(ElementVisibility));
-        public static RadProperty BoundsProperty = new RadProperty("Bounds", typeof(Rectangle));
-        public static RadProperty EnabledProperty = new RadProperty("Enabled", typeof(bool));
-        public static RadProperty IsMouseOverProperty = new RadProperty("IsMouseOver", typeof(bool));
 
         public RadElement()
         {
@@ -164,6 +171,7 @@ namespace Telerik.WinControls
         public RadElementCollection Children { get { return children; } }
         public virtual ComponentThemableElementTree ElementTree { get { return tree ?? parent?.ElementTree; } }
         public string Name { get; set; }
+        public virtual string Text { get; set; }
         public string Class { get; set; }
         public object Tag { get; set; }
         public virtual ElementVisibility Visibility
@@ -172,10 +180,9 @@ namespace Telerik.WinControls
             set { if (visibility != value) { var old = visibility; visibility = value; OnPropertyChanged(new RadPropertyChangedEventArgs(VisibilityProperty, old, value)); } }
         }
         public bool IsVisible { get { return visibility == ElementVisibility.Visible; } }
-        public virtual bool Enabled { get { return enabled; } set { enabled = value; } }
+        public virtual bool Enabled { get { return enabled; } set { if (enabled == value) return; enabled = value; OnEnabledChanged(EventArgs.Empty); } }
         public bool CanFocus { get; set; }
         public bool IsFocused { get; set; }
-        public bool IsMouseOver { get; set; }
         public bool IsMouseDown { get; set; }
         public Padding Padding { get; set; }
         public Padding Margin { get; set; }
@@ -186,23 +193,14 @@ namespace Telerik.WinControls
         public Size Size { get; set; }
         public Size MinSize { get; set; }
         public Size MaxSize { get; set; }
-        public Point PositionOffset { get; set; }
         public Point Location { get; set; }
         public Rectangle Bounds { get { return new Rectangle(Location, Size); } set { Location = value.Location; Size = value.Size; } }
-        public Rectangle ControlBoundingRectangle { get { return Bounds; } }
         public SizeF DesiredSize { get; private set; }
         public ContentAlignment Alignment { get; set; }
-        public bool ClipDrawing { get; set; }
-        public bool ShouldHandleMouseInput { get; set; } = true;
-        public bool NotifyParentOnMouseInput { get; set; }
         public bool RightToLeft { get; set; }
         public int ZIndex { get; set; }
-        public float AngleTransform { get; set; }
-        public SizeF ScaleTransform { get; set; } = new SizeF(1, 1);
         public ElementState ElementState { get; set; } = ElementState.Loaded;
-        public bool IsElementVisible { get { return IsVisible; } }
         public virtual string ToolTipText { get; set; }
-        public bool ShowHorizontalLine { get; set; }
 
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
@@ -221,9 +219,7 @@ namespace Telerik.WinControls
         public void Measure(SizeF availableSize) { DesiredSize = MeasureOverride(availableSize); }
         public void Arrange(RectangleF finalRect) { ArrangeOverride(finalRect.Size); }
         public virtual void InvalidateMeasure() { }
-        public virtual void InvalidateArrange() { }
         public void InvalidateMeasure(bool recursive) { }
-        public void UpdateLayout() { }
         public virtual void Invalidate() { ElementTree?.Invalidate(); }
         public virtual bool Focus() { IsFocused = true; ElementTree?.Control?.Focus(); return true; }
         public void SuspendLayout() { }
@@ -231,6 +227,12 @@ namespace Telerik.WinControls
         public void SuspendPropertyNotifications() { }
         public void ResumePropertyNotifications() { }
         public RadElement GetChildAt(int index) { return index < children.Count ? children[index] : null; }
+        public IEnumerable<RadElement> GetChildren(ChildrenListOptions options) { return options == ChildrenListOptions.IncludeOnlyVisible ? new List<RadElement>(children).FindAll(c => c.IsVisible) : new List<RadElement>(children); }
+        public virtual RectangleF GetClientRectangle(SizeF finalSize) { return new RectangleF(Padding.Left, Padding.Top, Math.Max(0, finalSize.Width - Padding.Horizontal), Math.Max(0, finalSize.Height - Padding.Vertical)); }
+        public UseSystemSkinMode UseSystemSkin { get; set; }
+        public static RadProperty ZIndexProperty = new RadProperty("ZIndex", typeof(int));
+        public event EventHandler EnabledChanged;
+        protected virtual void OnEnabledChanged(EventArgs e) { EnabledChanged?.Invoke(this, e); }
         public T FindAncestor<T>() where T : RadElement
         {
             for (var p = parent; p != null; p = p.parent) if (p is T t) return t;
@@ -254,13 +256,10 @@ namespace Telerik.WinControls
                 foreach (var d in c.GetDescendants()) yield return d;
             }
         }
-        public Point PointToControl(Point screenPoint) { return ElementTree?.Control?.PointToClient(screenPoint) ?? screenPoint; }
         public Point PointToScreen(Point point) { return ElementTree?.Control?.PointToScreen(point) ?? point; }
-        public bool IsInValidState(bool checkElementTree) { return !IsDisposed; }
         public void ResetValue(RadProperty property) { }
         public void ResetValue(RadProperty property, ValueResetFlags flags) { }
         public void BringToFront() { }
-        public void SetDefaultValueOverride(RadProperty property, object value) { SetValue(property, value); }
         public virtual void CallDoClick(EventArgs e) { OnClick(e); }
         public void PerformClick() { OnClick(EventArgs.Empty); }
         protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
@@ -280,6 +279,10 @@ namespace Telerik.WinControls
     }
 
     public enum ValueResetFlags { None, Local, All }
+    public enum RadDirection { Left, Right, Up, Down }
+    public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
+    public enum ChildrenListOptions { Normal, ZOrdered, ReverseOrder, IncludeOnlyVisible }
+
 
     /// <summary>The root element a RadControl hosts.</summary>
     public class RootRadElement : RadElement
@@ -287,7 +290,6 @@ namespace Telerik.WinControls
         public bool ApplyShapeToControl { get; set; }
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
-        public bool EnableElementShadow { get; set; }
         public ElementShape Shape { get; set; }
         public override ComponentThemableElementTree ElementTree { get { return tree; } }
     }
@@ -298,15 +300,11 @@ namespace Telerik.WinControls
     /// <summary>An element that paints: colours, font and smoothing.</summary>
     public class VisualElement : RadElement
     {
-        public static RadProperty BackColorProperty = new RadProperty("BackColor", typeof(Color));
-        public static RadProperty ForeColorProperty = new RadProperty("ForeColor", typeof(Color));
-        public static RadProperty FontProperty = new RadProperty("Font", typeof(Font));
         public virtual Color BackColor { get; set; }
         public virtual Color ForeColor { get; set; }
         public virtual Font Font { get; set; } = Control.DefaultFont;
         public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
         public double Opacity { get; set; } = 1;
-        public Color DefaultBackColor { get; set; }
     }
 
     public class RadComponentElement : VisualElement { }
@@ -316,7 +314,7 @@ namespace Telerik.WinControls
     {
         string text = "";
         public static RadProperty TextProperty = new RadProperty("Text", typeof(string));
-        public virtual string Text
+        public override string Text
         {
             get { return text; }
             set
@@ -346,11 +344,8 @@ namespace Telerik.WinControls
         public string AccessibleDescription { get; set; }
         public string AccessibleName { get; set; }
         public bool UseMnemonic { get; set; }
-        public string KeyTip { get; set; }
-        public bool AutoToolTip { get; set; }
         public RadShortcutCollection Shortcuts { get; } = new RadShortcutCollection();
         public string Description { get; set; }
-        public bool ClickMode { get; set; }
         protected virtual void OnTextChanging(TextChangingEventArgs e) { TextChanging?.Invoke(this, e); }
         protected virtual void OnTextChanged(EventArgs e) { TextChanged?.Invoke(this, e); }
         protected virtual void OnKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
@@ -361,55 +356,6 @@ namespace Telerik.WinControls
         internal void RaiseKeyPress(KeyPressEventArgs e) { OnKeyPress(e); }
         internal void RaiseGotFocus() { GotFocus?.Invoke(this, EventArgs.Empty); }
         internal void RaiseLostFocus() { LostFocus?.Invoke(this, EventArgs.Empty); }
-    }
-
-    public class UIItemBase : RadItem
-    {
-        public virtual Color BorderColor { get; set; }
-        public bool DrawFill { get; set; }
-        public bool DrawBorder { get; set; }
-        public GradientStyles GradientStyle { get; set; }
-        public Color BackColor2 { get; set; }
-        public Color BackColor3 { get; set; }
-        public Color BackColor4 { get; set; }
-        public float BorderWidth { get; set; }
-        public BorderBoxStyle BorderBoxStyle { get; set; }
-        public Color BorderColor2 { get; set; }
-        public Color BorderColor3 { get; set; }
-        public Color BorderColor4 { get; set; }
-        public Color BorderTopColor { get; set; }
-        public Color BorderBottomColor { get; set; }
-        public Color BorderLeftColor { get; set; }
-        public Color BorderRightColor { get; set; }
-        public float BorderTopWidth { get; set; }
-        public float BorderBottomWidth { get; set; }
-        public float BorderLeftWidth { get; set; }
-        public float BorderRightWidth { get; set; }
-        public GradientStyles BorderGradientStyle { get; set; }
-        public Padding BorderThickness { get; set; }
-    }
-
-    public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
-
-    /// <summary>A light element that paints its own fill, border, text and image.</summary>
-    public class LightVisualElement : UIItemBase
-    {
-        public bool DrawText { get; set; } = true;
-        public bool TextWrap { get; set; }
-        public bool ShowHorizontalLineWhenNoText { get; set; }
-        public Image BackgroundImage { get; set; }
-        public ImageLayout BackgroundImageLayout { get; set; }
-        public ContentAlignment ImageAlignmentLight { get; set; }
-        public bool EnableHighlight { get; set; }
-        public Color HighlightColor { get; set; }
-        public bool AutoEllipsis { get; set; }
-        public bool FitToSizeMode { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public string ImageKey { get; set; }
-        public ImageLayout ImageLayout { get; set; }
-        public float BorderDashStyleWidth { get; set; }
-        public System.Drawing.Drawing2D.DashStyle BorderDashStyle { get; set; }
-        public int BorderDashPattern { get; set; }
     }
 
     public class TextChangingEventArgs : CancelEventArgs
@@ -426,7 +372,6 @@ namespace Telerik.WinControls
         public ToolTip ToolTip { get; }
         public string ToolTipText { get; set; }
         public Point Offset { get; set; }
-        public bool UpdateToolTip { get; set; }
     }
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
 
@@ -436,9 +381,7 @@ namespace Telerik.WinControls
     {
         public static string ApplicationThemeName { get; set; }
         public static bool AllowAnimations { get; set; }
-        public static void LoadPackageResource(string resource) { }
         public static bool LoadPackageFile(string file) { return System.IO.File.Exists(file); }
-        public static void ApplyThemeToControlTree(Control control, string themeName) { }
     }
 
     public static class ControlHelper
@@ -458,8 +401,6 @@ namespace Telerik.WinControls
         public RadShortcut(Keys modifiers, params Keys[] keyMappings) { Modifiers = modifiers; KeyMappings = keyMappings; }
         public Keys Modifiers { get; set; }
         public Keys[] KeyMappings { get; set; } = new Keys[0];
-        public bool IsMappingKey(Keys key) { return Array.IndexOf(KeyMappings, key) >= 0; }
-        public bool IsPartialShortcutCombination(Keys modifiers, params Keys[] keys) { return modifiers == Modifiers && keys.Length < KeyMappings.Length; }
         public bool IsShortcutCombination(Keys modifiers, params Keys[] keys)
         {
             if (modifiers != Modifiers || keys.Length != KeyMappings.Length) return false;
@@ -531,6 +472,62 @@ namespace Telerik.WinControls
             return false;
         }
     }
+}
+
+namespace Telerik.WinControls.UI
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+    public class UIItemBase : RadItem
+    {
+        public virtual Color BorderColor { get; set; }
+        public bool DrawFill { get; set; }
+        public bool DrawBorder { get; set; }
+        public GradientStyles GradientStyle { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color BackColor3 { get; set; }
+        public Color BackColor4 { get; set; }
+        public float BorderWidth { get; set; }
+        public BorderBoxStyle BorderBoxStyle { get; set; }
+        public GradientStyles BorderGradientStyle { get; set; }
+        public Padding BorderThickness { get; set; }
+    }
+
+
+    /// <summary>A light element that paints its own fill, border, text and image.</summary>
+    public class LightVisualElement : UIItemBase
+    {
+        public static RadProperty DrawFillProperty = new RadProperty("DrawFill", typeof(bool));
+        public static RadProperty GradientStyleProperty = new RadProperty("GradientStyle", typeof(GradientStyles));
+        public static RadProperty GradientPercentageProperty = new RadProperty("GradientPercentage", typeof(float));
+        public static RadProperty GradientPercentage2Property = new RadProperty("GradientPercentage2", typeof(float));
+        public static RadProperty NumberOfColorsProperty = new RadProperty("NumberOfColors", typeof(int));
+        public static RadProperty BackColor2Property = new RadProperty("BackColor2", typeof(Color));
+        public static RadProperty BackColor3Property = new RadProperty("BackColor3", typeof(Color));
+        public static RadProperty BackColor4Property = new RadProperty("BackColor4", typeof(Color));
+        public static RadProperty BorderGradientStyleProperty = new RadProperty("BorderGradientStyle", typeof(GradientStyles));
+        public static RadProperty BorderColorProperty = new RadProperty("BorderColor", typeof(Color));
+        public static RadProperty BorderBoxStyleProperty = new RadProperty("BorderBoxStyle", typeof(BorderBoxStyle));
+        public static RadProperty BorderLeftShadowColorProperty = new RadProperty("BorderLeftShadowColor", typeof(Color));
+        public static RadProperty BorderRightShadowColorProperty = new RadProperty("BorderRightShadowColor", typeof(Color));
+        public static RadProperty BorderTopShadowColorProperty = new RadProperty("BorderTopShadowColor", typeof(Color));
+        public static RadProperty BorderBottomShadowColorProperty = new RadProperty("BorderBottomShadowColor", typeof(Color));
+        public Color BorderLeftShadowColor { get; set; }
+        public Color BorderRightShadowColor { get; set; }
+        public Color BorderTopShadowColor { get; set; }
+        public Color BorderBottomShadowColor { get; set; }
+        public float GradientPercentage { get; set; }
+        public float GradientPercentage2 { get; set; }
+        public int NumberOfColors { get; set; }
+        public bool DrawText { get; set; } = true;
+        public bool TextWrap { get; set; }
+        public Image BackgroundImage { get; set; }
+        public ImageLayout BackgroundImageLayout { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public string ImageKey { get; set; }
+        public ImageLayout ImageLayout { get; set; }
+    }
+
 }
 
 namespace Telerik.WinControls.Enumerations

@@ -21,8 +21,6 @@ namespace Telerik.WinControls.Data
         public string PropertyName { get; set; }
         public FilterOperator Operator { get; set; }
         public object Value { get; set; }
-        public bool IsFilterEditor { get; set; }
-        public bool IsDefaultFilter { get; set; }
         public event PropertyChangedEventHandler PropertyChanged;
         protected void OnPropertyChanged(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
         static string Quote(object v)
@@ -67,7 +65,6 @@ namespace Telerik.WinControls.Data
     {
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public FilterLogicalOperator LogicalOperator { get; set; }
-        public bool NotOperator { get; set; }
         public override string Expression { get { return FilterDescriptors.ExpressionWith(LogicalOperator); } }
     }
 
@@ -112,10 +109,8 @@ namespace Telerik.WinControls.Data
     }
     public class GroupDescriptor
     {
-        public SortDescriptorCollection GroupNames { get; } = new SortDescriptorCollection();
         public string Expression { get; set; }
     }
     public class GroupDescriptorCollection : ObservableCollection<GroupDescriptor> { }
 
-    public enum NotifyCollectionChangedAction { Add, Remove, Replace, Move, Reset, Batch, ItemChanging, ItemChanged }
 }

@@ -68,7 +68,7 @@ namespace Telerik.WinControls.UI
         public RadListDataItem(string text) { this.text = text; }
         public RadListDataItem(string text, object value) { this.text = text; this.value = value; }
         public RadListElement Owner { get; internal set; }
-        public RadListElement OwnerControl { get { return Owner; } }
+        public Control OwnerControl { get { return Owner?.ElementTree?.Control; } }
         public virtual string Text { get { return text ?? Owner?.GetText(this) ?? ""; } set { text = value; } }
         public virtual object Value
         {
@@ -76,6 +76,10 @@ namespace Telerik.WinControls.UI
             set { this.value = value; }
         }
         public object DataBoundItem { get; set; }
+        public bool IsDataBound { get { return DataBoundItem != null; } }
+        public object DisplayValue { get { return Text; } }
+        public int Index { get { return RowIndex; } }
+        public object this[string member] { get { return DataBoundItem == null ? null : RadListElement.ReadMember(DataBoundItem, member); } }
         public bool Selected { get { return selected; } set { if (value) { if (Owner != null) Owner.SelectedItem = this; else selected = true; } else selected = false; } }
         internal void SetSelected(bool v) { selected = v; }
         public bool Enabled { get; set; } = true;
@@ -160,7 +164,6 @@ namespace Telerik.WinControls.UI
         }
         public RadListDataItemCollection Items { get; }
         public ListDataLayer DataLayer { get; }
-        public bool IsUpdating { get { return updateLevel > 0; } }
         public SelectionMode SelectionMode { get; set; } = SelectionMode.One;
         public int ItemHeight { get; set; } = 18;
         public bool CaseSensitiveSort { get; set; }
@@ -170,7 +173,9 @@ namespace Telerik.WinControls.UI
         public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
         public RadScrollBarElement HScrollBar { get; } = new RadScrollBarElement();
         public bool SuspendSelectionEvents { get; set; }
-        public IEnumerable<RadListDataItem> SelectedItems { get { return Items.Where(i => IsSelected(i)).ToList(); } }
+        public IList<RadListDataItem> SelectedItems { get { return Items.Where(i => IsSelected(i)).ToList(); } }
+        internal PopupEditorElement popupOwner;
+        public override ComponentThemableElementTree ElementTree { get { return base.ElementTree ?? popupOwner?.PopupTree; } }
         bool IsSelected(RadListDataItem i) { return Items.IndexOf(i) == selectedIndex || (SelectionMode != SelectionMode.One && SelectionFlag(i)); }
         static bool SelectionFlag(RadListDataItem i) { return typeof(RadListDataItem).GetProperty("Selected") != null && i.Selected; }
 
@@ -224,7 +229,7 @@ namespace Telerik.WinControls.UI
         void Currency_ListChanged(object sender, ListChangedEventArgs e) { }
         protected virtual RadListDataItem CreateItem(object dataItem) { return new RadListDataItem(); }
 
-        static object ReadMember(object o, string member)
+        internal static object ReadMember(object o, string member)
         {
             if (o == null) return null;
             if (string.IsNullOrEmpty(member)) return o;
@@ -295,7 +300,6 @@ namespace Telerik.WinControls.UI
         public void EndUpdate() { if (updateLevel > 0) updateLevel--; OnItemsChanged(); }
         public void ClearSelection() { SetSelectedIndex(-1); }
         public void ScrollToItem(RadListDataItem item) { }
-        public void ScrollToActiveItem() { }
         public void SelectAll() { foreach (var i in Items) i.SetSelected(true); }
         public virtual int FindStringExact(string s) { return FindStringExact(s, 0); }
         public virtual int FindStringExact(string s, int startIndex)
@@ -322,7 +326,6 @@ namespace Telerik.WinControls.UI
         public event ValueChangedEventHandler SelectedValueChanged;
         public event ListItemDataBindingEventHandler ItemDataBinding;
         public event ListItemDataBoundEventHandler ItemDataBound;
-        public event CreatingVisualListItemEventHandler CreatingVisualItem;
         public event VisualListItemFormattingEventHandler VisualItemFormatting;
         internal void RaiseFormatting(RadListVisualItem v) { VisualItemFormatting?.Invoke(this, new VisualItemFormattingEventArgs(v)); }
     }
@@ -341,11 +344,11 @@ namespace Telerik.WinControls.UI
     }
     public delegate void ListItemDataBoundEventHandler(object sender, ListItemDataBoundEventArgs args);
     public class CreatingVisualListItemEventArgs : EventArgs { public RadListVisualItem VisualItem { get; set; } }
-    public delegate void CreatingVisualListItemEventHandler(object sender, CreatingVisualListItemEventArgs args);
 
     /// <summary>How one list item is painted.</summary>
     public class RadListVisualItem : LightVisualElement
     {
+        public bool DisableHTMLRendering { get; set; } = true;
         public RadListDataItem Data { get; internal set; }
         public bool Selected { get { return Data != null && Data.Selected; } }
     }
@@ -382,8 +385,7 @@ namespace Telerik.WinControls.UI
         RadPopupControlBase popup;
         public PopupEditorElement()
         {
-            ListElement = new RadListElement();
-            ListElement.tree = null;
+            ListElement = new RadListElement { popupOwner = this };
             ListElement.SelectedIndexChanged += (s, e) => OnListSelectedIndexChanged(e);
             ListElement.SelectedIndexChanging += (s, e) => SelectedIndexChanging?.Invoke(this, e);
             ListElement.SelectedValueChanged += (s, e) => SelectedValueChanged?.Invoke(this, e);
@@ -393,6 +395,7 @@ namespace Telerik.WinControls.UI
         }
         public RadListElement ListElement { get; }
         public RadPopupControlBase Popup { get { return popup ?? (popup = CreatePopupForm()); } }
+        internal ComponentThemableElementTree PopupTree { get { return Popup.ElementTree; } }
         protected virtual RadPopupControlBase CreatePopupForm() { return new DropDownPopupForm(this as RadDropDownListElement); }
         protected virtual void OnListSelectedIndexChanged(PositionChangedEventArgs e) { SelectedIndexChanged?.Invoke(this, e); }
         public override bool IsPopupOpen { get { return popup != null && popup.Visible; } }
@@ -402,7 +405,8 @@ namespace Telerik.WinControls.UI
             PopupOpening?.Invoke(this, e);
             if (e.Cancel) return;
             var c = ElementTree?.Control;
-            var p = (DropDownPopupForm)Popup;
+            var p = Popup as DropDownPopupForm;
+            if (p == null) { Popup.Show(); PopupOpened?.Invoke(this, EventArgs.Empty); return; }
             p.Fill();
             if (c != null)
             {
@@ -428,7 +432,6 @@ namespace Telerik.WinControls.UI
         public Size DropDownMaxSize { get; set; }
         public SizingMode DropDownSizingMode { get; set; }
         public int DropDownHeight { get; set; } = 106;
-        public int DropDownWidth { get; set; } = -1;
         public int DefaultItemsCountInDropDown { get; set; } = 6;
         public bool DropDownAnimationEnabled { get; set; }
         public HorizontalPopupAlignment HorizontalPopupAlignment { get; set; }
@@ -440,7 +443,7 @@ namespace Telerik.WinControls.UI
         public event ListItemDataBoundEventHandler ItemDataBound;
         public event ListItemDataBindingEventHandler ItemDataBinding;
         public event RadPopupOpeningEventHandler PopupOpening;
-        public event RadPopupOpenedEventHandler PopupOpened;
+        public event EventHandler PopupOpened;
         public event RadPopupClosingEventHandler PopupClosing;
         public event RadPopupClosedEventHandler PopupClosed;
     }
@@ -453,7 +456,12 @@ namespace Telerik.WinControls.UI
         public RadDropDownTextBoxElement TextBox { get { return Owner.TextBox; } }
         public override string Text { get { return Owner.Text; } set { Owner.Text = value; } }
     }
-    public class RadArrowButtonElement : RadButtonElement { }
+    public class RadArrowButtonElement : RadButtonElement
+    {
+        public Telerik.WinControls.Primitives.FillPrimitive Fill { get; } = new Telerik.WinControls.Primitives.FillPrimitive();
+        public Telerik.WinControls.Primitives.BorderPrimitive Border { get; } = new Telerik.WinControls.Primitives.BorderPrimitive();
+        public Telerik.WinControls.Primitives.ArrowPrimitive Arrow { get; } = new Telerik.WinControls.Primitives.ArrowPrimitive();
+    }
     public class RadDropDownListArrowButtonElement : RadArrowButtonElement { }
 
     /// <summary>The drop-down list element: text box, arrow and list; the selection drives the text.</summary>
@@ -468,11 +476,11 @@ namespace Telerik.WinControls.UI
             ArrowButton = new RadDropDownListArrowButtonElement();
             EditableElement = new RadDropDownListEditableAreaElement(this);
             var layout = new StackLayoutElement();
+            layout.Children.Add(EditableElement);
             layout.Children.Add(ArrowButton);
-            Children.Add(EditableElement);
+            Children.Add(new FillPrimitive());
             Children.Add(new BorderPrimitive());
             Children.Add(layout);
-            Children.Add(new FillPrimitive());
             EditableElement.Children.Add(TextBox);
             TextBox.TextChanged += (s, e) => { if (!settingText) { OnTextChanged(e); } };
             TextBox.KeyDown += (s, e) => OnKeyDown(e);
@@ -536,8 +544,14 @@ namespace Telerik.WinControls.UI
                     AutoCompleteAppend = new AutoCompleteAppendHelper(this);
             }
         }
-        public AutoCompleteSuggestHelper AutoCompleteSuggest { get; set; }
-        public AutoCompleteAppendHelper AutoCompleteAppend { get; set; }
+        private List<BaseAutoComplete> autoCompleteHelpers = new List<BaseAutoComplete>();
+        AutoCompleteSuggestHelper suggest;
+        AutoCompleteAppendHelper append;
+        public AutoCompleteSuggestHelper AutoCompleteSuggest { get { return suggest; } set { if (suggest != null) autoCompleteHelpers.Remove(suggest); suggest = value; if (value != null) autoCompleteHelpers.Add(value); } }
+        public AutoCompleteAppendHelper AutoCompleteAppend { get { return append; } set { if (append != null) autoCompleteHelpers.Remove(append); append = value; if (value != null) autoCompleteHelpers.Add(value); } }
+        public object AutoCompleteDataSource { get; set; }
+        public string AutoCompleteDisplayMember { get; set; }
+        public string AutoCompleteValueMember { get; set; }
         public virtual int FindStringExact(string s) { return ListElement.FindStringExact(s); }
         public virtual int FindStringExact(string s, int startIndex) { return ListElement.FindStringExact(s, startIndex); }
         public int FindString(string s) { return ListElement.FindString(s); }
@@ -557,9 +571,14 @@ namespace Telerik.WinControls.UI
     /// <summary>A drop-down list: the element's text box and an arrow button, with a pop-up list.</summary>
     public class RadDropDownList : RadControl
     {
-        readonly Button arrow = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false, FlatStyle = FlatStyle.Flat };
+        readonly Button arrow = new Button { Dock = DockStyle.Right, Width = 18, TabStop = false, FlatStyle = FlatStyle.Flat };
         public RadDropDownList()
         {
+            arrow.Paint += (s, e) =>
+            {
+                int cx = arrow.Width / 2, cy = arrow.Height / 2;
+                e.Graphics.FillPolygon(arrow.Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) });
+            };
             DropDownListElement = CreateDropDownListElement();
             RootElement.Children.Add(DropDownListElement);
             var box = (TextBox)DropDownListElement.TextBox.TextBoxItem.HostedControl;
@@ -584,7 +603,7 @@ namespace Telerik.WinControls.UI
             box.Validating += (s, e) => OnValidating(e);
             box.MouseDown += (s, e) => { if (DropDownStyle == RadDropDownStyle.DropDownList) DropDownListElement.ShowPopup(); OnMouseDown(e); };
             box.TextChanged += (s, e) => OnTextChanged(e);
-            DropDownListElement.SelectedIndexChanging += (s, e) => { e.Cancel = OnSelectedIndexChanging(this, e.Position); if (!e.Cancel) SelectedIndexChanging?.Invoke(this, e); };
+            DropDownListElement.SelectedIndexChanging += (s, e) => { if (OnSelectedIndexChanging(this, e.Position)) e.Cancel = true; };
             DropDownListElement.SelectedIndexChanged += (s, e) => OnSelectedIndexChanged(this, e.Position);
             DropDownListElement.SelectedValueChanged += (s, e) => OnSelectedValueChanged(this, e.Position, e.OldValue, e.NewValue);
             DropDownListElement.PopupOpening += (s, e) => PopupOpening?.Invoke(this, e);
@@ -621,6 +640,13 @@ namespace Telerik.WinControls.UI
         public string NullText { get { return DropDownListElement.NullText; } set { DropDownListElement.NullText = value; } }
         public bool ReadOnly { get { return DropDownListElement.ReadOnly; } set { DropDownListElement.ReadOnly = value; DropDownListElement.TextBox.ReadOnly = value; arrow.Enabled = !value; } }
         public bool IsPopupOpen { get { return DropDownListElement.IsPopupOpen; } }
+        public bool IsPopupVisible { get { return DropDownListElement.IsPopupOpen; } }
+        public int SelectionStart { get { return DropDownListElement.TextBox.SelectionStart; } set { DropDownListElement.TextBox.SelectionStart = value; } }
+        public int SelectionLength { get { return DropDownListElement.TextBox.SelectionLength; } set { DropDownListElement.TextBox.SelectionLength = value; } }
+        public IList<RadListDataItem> SelectedItems { get { return ListElement.SelectedItems; } }
+        public object AutoCompleteDataSource { get { return DropDownListElement.AutoCompleteDataSource; } set { DropDownListElement.AutoCompleteDataSource = value; } }
+        public string AutoCompleteDisplayMember { get { return DropDownListElement.AutoCompleteDisplayMember; } set { DropDownListElement.AutoCompleteDisplayMember = value; } }
+        public string AutoCompleteValueMember { get { return DropDownListElement.AutoCompleteValueMember; } set { DropDownListElement.AutoCompleteValueMember = value; } }
         public int DropDownHeight { get { return DropDownListElement.DropDownHeight; } set { DropDownListElement.DropDownHeight = value; } }
         public SizingMode DropDownSizingMode { get { return DropDownListElement.DropDownSizingMode; } set { DropDownListElement.DropDownSizingMode = value; } }
         public Size DropDownMinSize { get { return DropDownListElement.DropDownMinSize; } set { DropDownListElement.DropDownMinSize = value; } }
@@ -636,13 +662,14 @@ namespace Telerik.WinControls.UI
         public virtual int FindStringExact(string s, int startIndex) { return DropDownListElement.FindStringExact(s, startIndex); }
         public int FindString(string s) { return DropDownListElement.FindString(s); }
         public void ShowDropDown() { DropDownListElement.ShowPopup(); }
-        public void CloseDropDown() { DropDownListElement.ClosePopup(); }
         public void SelectAll() { DropDownListElement.SelectAllText(); }
+        public void SelectText(int start, int length) { DropDownListElement.TextBox.TextBoxItem.Select(start, length); }
         public void BeginUpdate() { DropDownListElement.BeginUpdate(); }
         public void EndUpdate() { DropDownListElement.EndUpdate(); }
         public new bool Focus() { return DropDownListElement.TextBox.TextBoxItem.Focus(); }
 
-        protected virtual bool OnSelectedIndexChanging(object sender, int newIndex) { return false; }
+        /// <summary>Raises SelectedIndexChanging; true cancels the change.</summary>
+        protected virtual bool OnSelectedIndexChanging(object sender, int newIndex) { var e = new PositionChangingCancelEventArgs(newIndex); SelectedIndexChanging?.Invoke(this, e); return e.Cancel; }
         protected virtual void OnSelectedIndexChanged(object sender, int newIndex) { SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(newIndex)); }
         protected virtual void OnSelectedValueChanged(object sender, int newIndex, object oldValue, object newValue) { SelectedValueChanged?.Invoke(this, EventArgs.Empty); }
 
@@ -650,7 +677,7 @@ namespace Telerik.WinControls.UI
         public event PositionChangedEventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         public event RadPopupOpeningEventHandler PopupOpening;
-        public event RadPopupOpenedEventHandler PopupOpened;
+        public event EventHandler PopupOpened;
         public event RadPopupClosingEventHandler PopupClosing;
         public event RadPopupClosedEventHandler PopupClosed;
         public event VisualListItemFormattingEventHandler VisualListItemFormatting;
@@ -698,7 +725,7 @@ namespace Telerik.WinControls.UI
         public int SelectedIndex { get { return ListElement.SelectedIndex; } set { ListElement.SelectedIndex = value; } }
         public RadListDataItem SelectedItem { get { return ListElement.SelectedItem; } set { ListElement.SelectedItem = value; } }
         public object SelectedValue { get { return ListElement.SelectedValue; } set { ListElement.SelectedValue = value; } }
-        public IEnumerable<RadListDataItem> SelectedItems { get { return ListElement.SelectedItems; } }
+        public IList<RadListDataItem> SelectedItems { get { return ListElement.SelectedItems; } }
         public SelectionMode SelectionMode { get { return box.SelectionMode; } set { box.SelectionMode = value; ListElement.SelectionMode = value; } }
         public SortStyle SortStyle { get { return ListElement.SortStyle; } set { ListElement.SortStyle = value; } }
         public Predicate<RadListDataItem> Filter { get { return ListElement.Filter; } set { ListElement.Filter = value; } }
@@ -719,12 +746,12 @@ namespace Telerik.WinControls.UI
     /// <summary>A borderless form that floats over other windows.</summary>
     public class RadPopupControlBase : Form
     {
-        public RadPopupControlBase() { FormBorderStyle = FormBorderStyle.None; ShowInTaskbar = false; StartPosition = FormStartPosition.Manual; TopMost = true; }
+        public ComponentThemableElementTree ElementTree { get; }
+        public RadPopupControlBase() { ElementTree = new ComponentThemableElementTree(this); FormBorderStyle = FormBorderStyle.None; ShowInTaskbar = false; StartPosition = FormStartPosition.Manual; TopMost = true; }
         public RadElement OwnerElement { get; protected set; }
         public virtual void ShowPopup(Rectangle alignmentRectangle) { Location = new Point(alignmentRectangle.Left, alignmentRectangle.Bottom); Show(); PopupManager.Default.LastActivatedPopup = this; }
         public virtual void ClosePopup(RadPopupCloseReason reason) { Hide(); }
         public virtual void ClosePopup(PopupCloseInfo info) { ClosePopup(info.CloseReason); }
-        public bool DropShadow { get; set; }
         public SizingMode SizingMode { get; set; }
         public PopupBehavior Behavior { get; } = new PopupBehavior();
         public List<object> CommandBindings { get; } = new List<object>();
@@ -740,7 +767,7 @@ namespace Telerik.WinControls.UI
         }
         internal bool RaiseOpening() { var e = new CancelEventArgs(); PopupOpening?.Invoke(this, e); return !e.Cancel; }
     }
-    public class PopupBehavior { }
+    public class PopupBehavior : IDisposable { public void Dispose() { } }
     public class PopupCloseInfo { public PopupCloseInfo(RadPopupCloseReason reason, object context) { CloseReason = reason; Context = context; } public RadPopupCloseReason CloseReason { get; } public object Context { get; } public bool Closed { get; set; } }
     public class RadEditorPopupControlBase : RadPopupControlBase { }
     public class RadSizablePopupControl : RadEditorPopupControlBase { }
@@ -784,11 +811,15 @@ namespace Telerik.WinControls.UI
     {
         public static PopupManager Default { get; } = new PopupManager();
         public RadPopupControlBase LastActivatedPopup { get; internal set; }
-        public void CloseAll(RadPopupCloseReason reason) { LastActivatedPopup?.ClosePopup(reason); }
     }
 
     /// <summary>Suggests matching items while the user types: filters the list by the typed text and opens it.</summary>
-    public class AutoCompleteSuggestHelper : IDisposable
+    public abstract class BaseAutoComplete : IDisposable
+    {
+        public virtual void Dispose() { }
+    }
+
+    public class AutoCompleteSuggestHelper : BaseAutoComplete
     {
         private string filter = "";
         public AutoCompleteSuggestHelper(RadDropDownListElement owner)
@@ -837,11 +868,11 @@ namespace Telerik.WinControls.UI
             else DropDownList.ClosePopup();
         }
         public virtual void PopupClosed(object sender, RadPopupClosedEventArgs args) { }
-        public virtual void Dispose() { }
+        public override void Dispose() { }
     }
 
     /// <summary>Completes the typed text with the first item that starts with it.</summary>
-    public class AutoCompleteAppendHelper : IDisposable
+    public class AutoCompleteAppendHelper : BaseAutoComplete
     {
         public AutoCompleteAppendHelper(RadDropDownListElement owner) { Owner = owner; }
         public RadDropDownListElement Owner { get; }
@@ -854,6 +885,5 @@ namespace Telerik.WinControls.UI
             Owner.TextBox.TextBoxItem.Select(text.Length, Owner.TextBox.Text.Length - text.Length);
             e.Handled = true;
         }
-        public virtual void Dispose() { }
     }
 }

@@ -16,24 +16,8 @@ namespace Telerik.WinControls.Primitives
     public class BasePrimitive : VisualElement { }
     public class BorderPrimitive : BasePrimitive
     {
-        public Color ForeColor2 { get; set; }
-        public Color ForeColor3 { get; set; }
-        public Color ForeColor4 { get; set; }
-        public Color InnerColor { get; set; }
-        public Color InnerColor2 { get; set; }
-        public Color InnerColor3 { get; set; }
-        public Color InnerColor4 { get; set; }
         public float Width { get; set; } = 1;
-        public BorderBoxStyle BoxStyle { get; set; }
         public GradientStyles GradientStyle { get; set; }
-        public Color TopColor { get; set; }
-        public Color BottomColor { get; set; }
-        public Color LeftColor { get; set; }
-        public Color RightColor { get; set; }
-        public float TopWidth { get; set; }
-        public float BottomWidth { get; set; }
-        public float LeftWidth { get; set; }
-        public float RightWidth { get; set; }
     }
     public class FillPrimitive : BasePrimitive
     {
@@ -41,7 +25,6 @@ namespace Telerik.WinControls.Primitives
         public Color BackColor3 { get; set; }
         public Color BackColor4 { get; set; }
         public GradientStyles GradientStyle { get; set; }
-        public float GradientAngle { get; set; }
         public float GradientPercentage { get; set; }
         public float GradientPercentage2 { get; set; }
         public int NumberOfColors { get; set; }
@@ -65,7 +48,6 @@ namespace Telerik.WinControls.Layouts
     public class DockLayoutPanel : LayoutPanel
     {
         static readonly System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object> docks = new System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object>();
-        public bool LastChildFill { get; set; } = true;
         public static void SetDock(RadElement element, Dock dock) { docks.Remove(element); docks.Add(element, dock); }
         public static Dock GetDock(RadElement element) { return docks.TryGetValue(element, out var d) ? (Dock)d : Dock.Left; }
     }
@@ -84,22 +66,18 @@ namespace Telerik.WinControls.UI
     public class StackLayoutElement : LightVisualElement
     {
         public Orientation Orientation { get; set; }
-        public int ElementSpacing { get; set; }
-        public bool FitInAvailableSize { get; set; }
     }
     public class DockLayoutElement : Telerik.WinControls.Layouts.DockLayoutPanel { }
 
     /// <summary>A clickable element with text and image.</summary>
     public class RadButtonItem : LightVisualElement
     {
-        public bool IsDefault { get; set; }
         public Telerik.WinControls.Primitives.BorderPrimitive BorderElement { get; } = new Telerik.WinControls.Primitives.BorderPrimitive();
         public Telerik.WinControls.Primitives.FillPrimitive ButtonFillElement { get; } = new Telerik.WinControls.Primitives.FillPrimitive();
         public Telerik.WinControls.Primitives.TextPrimitive TextElement { get; } = new Telerik.WinControls.Primitives.TextPrimitive();
         public Telerik.WinControls.Primitives.ImagePrimitive ImagePrimitive { get; } = new Telerik.WinControls.Primitives.ImagePrimitive();
         public bool ShowBorder { get; set; } = true;
         public DialogResult DialogResult { get; set; }
-        public bool CaptureOnMouseDown { get; set; }
     }
     public class RadButtonElement : RadButtonItem
     {
@@ -114,12 +92,10 @@ namespace Telerik.WinControls.UI
     public class RadMenuItemBase : RadButtonItem
     {
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
-        public bool HasChildren { get { return Items.Count > 0; } }
         public RadMenuItemBase HierarchyParent { get; internal set; }
+        public RadMenuItemBase ParentItem { get { return HierarchyParent; } }
+        public RadMenuItemBase() { Items.ItemsChanged += (s, e) => { foreach (var i in Items) if (i is RadMenuItemBase m) m.HierarchyParent = this; }; }
         public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
-        public bool IsPopupShown { get; set; }
-        public void ShowChildItems() { }
-        public void HideChildItems() { }
         public void PerformClick() { OnClick(EventArgs.Empty); }
     }
     public class RadMenuItem : RadMenuItemBase
@@ -131,12 +107,10 @@ namespace Telerik.WinControls.UI
         public bool IsChecked { get { return ToggleState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
         public bool CheckOnClick { get; set; }
         public ToggleState ToggleState { get; set; }
-        public string HintText { get; set; }
         public string DescriptionText { get; set; }
-        public bool IsMainMenuItem { get; set; }
         public Image Icon { get { return Image; } set { Image = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
-        public event EventHandler DropDownOpening;
+        public event CancelEventHandler DropDownOpening;
         protected override void OnClick(EventArgs e)
         {
             if (CheckOnClick) { IsChecked = !IsChecked; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState)); }
@@ -172,6 +146,7 @@ namespace Telerik.WinControls.UI
     /// <summary>A pop-up menu shown as a Windows Forms context menu strip.</summary>
     public class RadDropDownMenu : RadPopupControlBase
     {
+        public bool AnimationEnabled { get; set; }
         public RadDropDownMenu() { }
         public RadDropDownMenu(RadElement owner) { OwnerElement = owner; }
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
@@ -180,8 +155,6 @@ namespace Telerik.WinControls.UI
         public void Show(int x, int y) { Show(new Point(x, y)); }
         public void Show(RadItem item, int x, int y) { var c = item.ElementTree?.Control; if (c != null) Show(c, new Point(x, y)); else Show(x, y); }
         ContextMenuStrip BuildStrip() { var s = new ContextMenuStrip(); s.Items.AddRange(MenuBuilder.Build(Items)); return s; }
-        public Size MinimumItemSize { get; set; }
-        public int HeaderColumnWidth { get; set; }
     }
     public class RadContextMenuDropDown : RadDropDownMenu { }
 
@@ -200,7 +173,6 @@ namespace Telerik.WinControls.UI
         public void Show(int x, int y) { DropDown.Show(x, y); }
         public event CancelEventHandler DropDownOpening;
         public event EventHandler DropDownOpened;
-        public event CancelEventHandler DropDownClosing;
         public event EventHandler DropDownClosed;
     }
 
@@ -223,25 +195,23 @@ namespace Telerik.WinControls.UI
         readonly MenuStrip strip = new MenuStrip();
         public RadMenu() { Host(strip); Dock = DockStyle.Top; Height = 24; Items.ItemsChanged += (s, e) => { strip.Items.Clear(); strip.Items.AddRange(MenuBuilder.Build(Items)); }; }
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
-        public bool AllowMerge { get; set; }
     }
 
     public class RadSplitButtonElement : RadDropDownButtonElement
     {
-        public RadButtonElement ActionButton { get; } = new RadButtonElement();
         public RadItem DefaultItem { get; set; }
     }
     public class RadDropDownButtonElement : RadButtonElement
     {
+        public RadButtonElement ActionButton { get; } = new RadButtonElement();
+        public RadDirection DropDownDirection { get; set; } = RadDirection.Down;
+        public StackLayoutElement Layout { get; } = new StackLayoutElement();
         readonly RadDropDownMenu dropDown = new RadDropDownMenu();
         public RadItemOwnerCollection Items { get { return dropDown.Items; } }
         public RadDropDownMenu DropDownMenu { get { return dropDown; } }
         public RadArrowButtonElement ArrowButton { get; } = new RadArrowButtonElement();
         public bool IsDropDownShown { get; private set; }
-        public bool ShowArrow { get; set; } = true;
-        public Size ArrowButtonMinSize { get; set; }
         public void ShowDropDown() { var c = ElementTree?.Control; if (c != null) { DropDownOpening?.Invoke(this, new CancelEventArgs()); dropDown.Show(c, new Point(0, c.Height)); IsDropDownShown = true; DropDownOpened?.Invoke(this, EventArgs.Empty); } }
-        public void HideDropDown() { IsDropDownShown = false; DropDownClosed?.Invoke(this, EventArgs.Empty); }
         public event CancelEventHandler DropDownOpening;
         public event EventHandler DropDownOpened;
         public event EventHandler DropDownClosed;
@@ -289,13 +259,11 @@ namespace Telerik.WinControls.UI
         internal TabControl Tabs { get { return tabs; } }
         public RadPageViewPageCollection Pages { get; }
         public RadPageViewElement ViewElement { get; }
-        public PageViewMode ViewMode { get; set; }
         public RadPageViewPage SelectedPage
         {
             get { return selected ?? Pages.FirstOrDefault(p => p.Tab == tabs.SelectedTab); }
             set { if (value != null && tabs.TabPages.Contains(value.Tab)) tabs.SelectedTab = value.Tab; selected = value; }
         }
-        public string DefaultPage { get; set; }
         internal void RaisePageAdded(RadPageViewPage p) { PageAdded?.Invoke(this, new RadPageViewEventArgs(p)); }
         internal void RaisePageRemoved(RadPageViewPage p) { PageRemoved?.Invoke(this, new RadPageViewEventArgs(p)); }
         public event EventHandler SelectedPageChanged;
@@ -308,16 +276,21 @@ namespace Telerik.WinControls.UI
             if (e.Control is RadPageViewPage p) { Controls.Remove(p); Pages.Add(p); }
         }
     }
-    public enum PageViewMode { Strip, Stack, Outlook, ExplorerBar, Backstage }
     public class RadPageViewPageCollection : Collection<RadPageViewPage>
     {
         readonly RadPageView owner;
         internal RadPageViewPageCollection(RadPageView owner) { this.owner = owner; }
         public RadPageViewPage this[string name] { get { return this.FirstOrDefault(p => p.Name == name); } }
-        protected override void InsertItem(int index, RadPageViewPage item) { base.InsertItem(index, item); item.Owner = owner; owner.Tabs.TabPages.Insert(index, item.Tab); owner.RaisePageAdded(item); }
+        protected override void InsertItem(int index, RadPageViewPage item)
+        {
+            base.InsertItem(index, item);
+            item.Owner = owner;
+            if (item.Parent != item.Tab) item.Tab.Controls.Add(item);
+            owner.Tabs.TabPages.Insert(index, item.Tab);
+            owner.RaisePageAdded(item);
+        }
         protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); owner.Tabs.TabPages.Remove(p.Tab); owner.RaisePageRemoved(p); }
         protected override void ClearItems() { var all = this.ToList(); base.ClearItems(); owner.Tabs.TabPages.Clear(); foreach (var p in all) owner.RaisePageRemoved(p); }
-        public void ChangeIndex(RadPageViewPage page, int newIndex) { Remove(page); Insert(newIndex, page); }
     }
     /// <summary>One page: a panel shown in its own tab.</summary>
     public class RadPageViewPage : Panel
@@ -331,8 +304,6 @@ namespace Telerik.WinControls.UI
         public Image Image { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
-        public Size ItemSize { get; set; }
-        public bool IsContentVisible { get; set; } = true;
         public string ToolTipText { get { return Tab.ToolTipText; } set { Tab.ToolTipText = value; } }
     }
     public class RadPageViewItem : LightVisualElement
@@ -354,9 +325,7 @@ namespace Telerik.WinControls.UI
     {
         public PageViewItemSizeMode ItemSizeMode { get; set; }
         public PageViewContentOrientation ItemContentOrientation { get; set; }
-        public Padding ItemSpacing2 { get; set; }
         public int ItemSpacing { get; set; }
-        public bool ShowItemCloseButton { get; set; }
     }
     public class RadPageViewStripElement : RadPageViewElement
     {
@@ -364,31 +333,38 @@ namespace Telerik.WinControls.UI
         public StripViewItemAlignment ItemAlignment { get; set; }
         public StripViewButtons StripButtons { get; set; }
         public StripViewAlignment StripAlignment { get; set; }
-        public RadPageViewStripItem ItemContainer { get; } = new RadPageViewStripItem();
-        public LightVisualElement ContentArea { get; } = new LightVisualElement();
     }
     public class RadPageViewStripItem : LightVisualElement { }
 
     /// <summary>A container split into panels: a hosted Windows Forms split container for two panels.</summary>
     public class RadSplitContainer : RadControl
     {
-        public RadSplitContainer() { SplitPanels = new SplitPanelCollection(this); }
+        public RadSplitContainer()
+        {
+            SplitPanels = new SplitPanelCollection(this);
+            SplitContainerElement = new SplitContainerElement();
+            RootElement.Children.Add(SplitContainerElement);
+        }
+        public SplitContainerElement SplitContainerElement { get; }
         public SplitPanelCollection SplitPanels { get; }
         public Orientation Orientation { get; set; } = Orientation.Vertical;
         public int SplitterWidth { get; set; } = 4;
-        public bool UseSplitterButtons { get; set; }
-        public bool EnableCollapsing { get; set; }
         internal void Relayout()
         {
             var visible = SplitPanels.Where(p => !p.Collapsed).ToList();
             int n = visible.Count; if (n == 0) return;
+            bool sideBySide = Orientation == Orientation.Vertical;
+            int total = (sideBySide ? Width : Height) - SplitterWidth * (n - 1);
+            int pos = 0;
             for (int i = 0; i < n; i++)
             {
                 var p = visible[i];
+                // Each panel gets an equal share corrected by its auto-size scale; the last takes the rest.
+                var share = 1f / n + (sideBySide ? p.SizeInfo.AutoSizeScale.Width : p.SizeInfo.AutoSizeScale.Height);
+                int size = i == n - 1 ? total - pos : Math.Max(0, (int)(total * share));
                 p.Dock = DockStyle.None;
-                if (Orientation == Orientation.Vertical) p.Bounds = new Rectangle(i * Width / n, 0, Width / n - SplitterWidth, Height);
-                else p.Bounds = new Rectangle(0, i * Height / n, Width, Height / n - SplitterWidth);
-                p.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+                p.Bounds = sideBySide ? new Rectangle(pos, 0, size, Height) : new Rectangle(0, pos, Width, size);
+                pos += size + SplitterWidth;
             }
         }
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); if (e.Control is SplitPanel p && !SplitPanels.Contains(p)) SplitPanels.Add(p); }
@@ -409,10 +385,13 @@ namespace Telerik.WinControls.UI
         public SplitPanelElement SplitPanelElement { get; } = new SplitPanelElement();
     }
     public class SplitPanelElement : LightVisualElement { }
+    public class SplitContainerElement : LightVisualElement
+    {
+        public SplitContainerElement() { Children.Add(new Telerik.WinControls.Primitives.FillPrimitive()); Children.Add(new Telerik.WinControls.Primitives.BorderPrimitive()); }
+    }
     public class SplitPanelSizeInfo
     {
         public Size AbsoluteSize { get; set; }
-        public SizeF RelativeRatio { get; set; }
         public SizeF AutoSizeScale { get; set; }
         public Size MinimumSize { get; set; }
         public Size MaximumSize { get; set; }
@@ -444,6 +423,7 @@ namespace Telerik.WinControls.UI
         }
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
         public RadStatusBarLayoutStyle LayoutStyle { get; set; }
+        public void SetSpring(RadElement element, bool value) { }
         public bool SizingGrip { get { return strip.SizingGrip; } set { strip.SizingGrip = value; } }
     }
     public class RadStatusBarPanelElement : LightVisualElement { }
@@ -471,7 +451,6 @@ namespace Telerik.WinControls.UI
         public bool HelpVisible { get { return grid.HelpVisible; } set { grid.HelpVisible = value; } }
         public PropertyGridSortOrder SortOrder { get; set; }
         public event PropertyGridItemEditorInitializedEventHandler EditorInitialized;
-        public event EventHandler<PropertyGridItemValueChangedEventArgs> PropertyValueChanged;
     }
     public enum PropertyGridSortOrder { None, Ascending, Descending }
     public class PropertyGridItem { public string Name { get; set; } public object Value { get; set; } public string Label { get; set; } }
@@ -496,33 +475,24 @@ namespace Telerik.WinControls.UI
         public Telerik.WinForms.Documents.Model.RadDocument Document { get { return new Telerik.WinForms.Documents.Model.RadDocument { Text = box.Text }; } set { box.Text = value?.Text ?? ""; } }
     }
 
-    /// <summary>A list view: a hosted Windows Forms list view showing its items.</summary>
+    /// <summary>A list view: a hosted Windows Forms list view showing its items' texts.</summary>
     public class RadListView : RadControl
     {
         readonly ListView list = new ListView { View = View.List };
-        public RadListView() { Host(list); }
-        public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
-        public ListViewDataItem SelectedItem { get; set; }
-        public bool AllowEdit { get; set; }
-        public bool AllowRemove { get; set; }
-        public bool ShowCheckBoxes { get { return list.CheckBoxes; } set { list.CheckBoxes = value; } }
-        public bool MultiSelect { get { return list.MultiSelect; } set { list.MultiSelect = value; } }
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
+        public RadListView()
+        {
+            Host(list);
+            Items.CollectionChanged += (s, e) => { list.Items.Clear(); foreach (var i in Items) list.Items.Add(i.Text); };
+        }
+        public LightVisualElement ListViewElement { get; } = new LightVisualElement();
+        public ObservableCollection<ListViewDataItem> Items { get; } = new ObservableCollection<ListViewDataItem>();
     }
-    public class ListViewDataItemCollection : Collection<ListViewDataItem> { public ListViewDataItem Add(string text) { var i = new ListViewDataItem(text); Add(i); return i; } }
     public class ListViewDataItem
     {
         public ListViewDataItem() { }
         public ListViewDataItem(string text) { Text = text; }
         public string Text { get; set; }
         public object Value { get; set; }
-        public object Tag { get; set; }
-        public Image Image { get; set; }
-        public bool Selected { get; set; }
-        public ToggleState CheckState { get; set; }
-        public object DataBoundItem { get; set; }
     }
 
     public enum FadeAnimationType { None, FadeIn, FadeOut }
@@ -534,7 +504,6 @@ namespace Telerik.WinControls.UI
         public DesktopAlertPopup Popup { get; }
         public string CaptionText { get; set; }
         public string ContentText { get; set; }
-        public Image ContentImage { get; set; }
         public bool PopupAnimation { get; set; }
         public FadeAnimationType FadeAnimationType { get; set; }
         public int FadeAnimationSpeed { get; set; }
@@ -543,19 +512,18 @@ namespace Telerik.WinControls.UI
         public bool AutoClose { get; set; } = true;
         public bool ShowPinButton { get; set; }
         public bool ShowOptionsButton { get; set; }
-        public bool ShowCloseButton { get; set; } = true;
         public bool IsPinned { get; set; }
         public double Opacity { get; set; } = 1;
         public Size FixedSize { get; set; }
-        public bool CanMove { get; set; }
         public AlertScreenPosition ScreenPosition { get; set; } = AlertScreenPosition.BottomRight;
         public string ThemeName { get; set; }
         public RadItemCollection ButtonItems { get; } = new RadItemCollection();
-        public RadItemCollection OptionItems { get; } = new RadItemCollection();
         public void Show() { Popup.ShowAlert(); DesktopAlertManager.Instance.Register(this); }
         public void Hide() { Popup.ClosePopup(RadPopupCloseReason.CloseCalled); }
-        public event EventHandler Closed;
-        internal void RaiseClosed() { DesktopAlertManager.Instance.Unregister(this); Closed?.Invoke(this, EventArgs.Empty); }
+        public event RadPopupClosedEventHandler Closed;
+        public bool IsDisposed { get; private set; }
+        protected override void Dispose(bool disposing) { IsDisposed = true; base.Dispose(disposing); }
+        internal void RaiseClosed(RadPopupCloseReason reason) { DesktopAlertManager.Instance.Unregister(this); Closed?.Invoke(this, new RadPopupClosedEventArgs(reason)); }
     }
     public enum AlertScreenPosition { TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight, Manual }
     public class DesktopAlertPopup : RadPopupControlBase
@@ -584,11 +552,11 @@ namespace Telerik.WinControls.UI
             Controls.Add(flow);
             Size = alert.FixedSize.IsEmpty ? new Size(320, 120) : alert.FixedSize;
             var wa = Screen.PrimaryScreen.WorkingArea;
-            Location = new Point(wa.Right - Width - 4, wa.Bottom - Height - 4);
+            if (alert.ScreenPosition != AlertScreenPosition.Manual) Location = new Point(wa.Right - Width - 4, wa.Bottom - Height - 4);
             Show();
             if (alert.AutoClose) { timer.Interval = Math.Max(1, alert.AutoCloseDelay) * 1000; timer.Start(); }
         }
-        public override void ClosePopup(RadPopupCloseReason reason) { timer.Stop(); Hide(); alert.RaiseClosed(); }
+        public override void ClosePopup(RadPopupCloseReason reason) { timer.Stop(); Hide(); alert.RaiseClosed(reason); }
     }
     /// <summary>The alerts that are showing.</summary>
     public class DesktopAlertManager
@@ -598,78 +566,30 @@ namespace Telerik.WinControls.UI
         internal void Register(RadDesktopAlert a) { if (!alerts.Contains(a)) alerts.Add(a); }
         internal void Unregister(RadDesktopAlert a) { alerts.Remove(a); }
         public IEnumerator<RadDesktopAlert> GetRegisteredAlerts() { return alerts.ToList().GetEnumerator(); }
-        public bool ContainsAlert(RadDesktopAlert a) { return alerts.Contains(a); }
     }
 
-    /// <summary>A scheduler: a panel that lists its appointments.</summary>
-    public class RadScheduler : RadControl
-    {
-        public ISchedulerDataSource DataSource { get; set; }
-        public SchedulerViewType ActiveViewType { get; set; }
-        public List<IEvent> Appointments { get; } = new List<IEvent>();
-    }
-    public enum SchedulerViewType { Day, MultiDay, Week, WorkWeek, Month, Timeline }
-    public interface ISchedulerDataSource { }
-    public interface IEvent { DateTime Start { get; set; } DateTime End { get; set; } string Summary { get; set; } }
+    /// <summary>A scheduler: an empty control the callers derive from.</summary>
+    public class RadScheduler : RadControl { }
 
     public class ConditionalFormattingForm : Form { }
-    public class RadGridLocalizationProviderBase { }
 }
 
 namespace Telerik.WinControls.UI.Docking
 {
     public enum SplitPanelSizeMode { Auto, Absolute, Relative, Fill }
-    public enum DockState { Docked, TabbedDocument, Hidden, AutoHide, Floating }
-    public enum DockPosition { Left, Top, Right, Bottom, Fill }
-    /// <summary>A window the dock holds: a panel with a title.</summary>
-    public class DockWindow : Panel
-    {
-        public DockState DockState { get; set; }
-        public RadDock DockManager { get; internal set; }
-        public DockTabStrip TabStrip { get; internal set; }
-        public void Close() { DockManager?.RemoveWindow(this); }
-        public void Hide2() { Visible = false; }
-    }
-    public class ToolWindow : DockWindow { public ToolWindow() { } public ToolWindow(string text) { Text = text; } }
-    public class HostWindow : DockWindow { public Control Content { get; set; } }
-    public class DocumentWindow : DockWindow { public DocumentWindow() { } public DocumentWindow(string text) { Text = text; } }
-    public class DockTabStrip : RadSplitContainer { public DockWindow ActiveWindow { get; set; } }
+    /// <summary>A window a dock holds: a panel with a title.</summary>
+    public class DockWindow : Panel { }
+    public class ToolWindow : DockWindow { }
+    public class DockTabStrip : RadSplitContainer { }
     public class ToolTabStrip : DockTabStrip { }
     public class DocumentTabStrip : DockTabStrip { }
     public class DocumentContainer : RadSplitContainer { }
-    /// <summary>A dock: a tab control holding its windows, one tab each.</summary>
+    public class FloatingWindow : Form { }
+    /// <summary>A dock: a split container that also lists its floating windows.</summary>
     public class RadDock : RadSplitContainer
     {
-        readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-        readonly List<DockWindow> windows = new List<DockWindow>();
-        public RadDock() { Controls.Add(tabs); tabs.SelectedIndexChanged += (s, e) => ActiveWindowChanged?.Invoke(this, EventArgs.Empty); }
-        public IReadOnlyList<DockWindow> DockWindows { get { return windows; } }
-        public DockWindow ActiveWindow
-        {
-            get { var t = tabs.SelectedTab; return t == null ? null : windows.FirstOrDefault(w => w.Parent == t); }
-            set { if (value?.Parent is TabPage tp) tabs.SelectedTab = tp; }
-        }
-        public DocumentManager DocumentManager { get; } = new DocumentManager();
-        public DocumentContainer MainDocumentContainer { get; } = new DocumentContainer();
-        public bool MainDocumentContainerVisible { get; set; } = true;
-        public void DockWindow(DockWindow window, DockPosition position) { Add(window); }
-        public void AddDocument(DockWindow window) { Add(window); }
-        public void ActivateWindow(DockWindow window) { ActiveWindow = window; }
-        void Add(DockWindow w)
-        {
-            if (windows.Contains(w)) return;
-            windows.Add(w);
-            w.DockManager = this;
-            var tp = new TabPage(w.Text);
-            w.Dock = DockStyle.Fill;
-            tp.Controls.Add(w);
-            tabs.TabPages.Add(tp);
-        }
-        internal void RemoveWindow(DockWindow w) { if (w.Parent is TabPage tp) tabs.TabPages.Remove(tp); windows.Remove(w); }
-        public void RemoveAllWindows() { foreach (var w in windows.ToList()) RemoveWindow(w); }
-        public event EventHandler ActiveWindowChanged;
+        public List<FloatingWindow> FloatingWindows { get; } = new List<FloatingWindow>();
     }
-    public class DocumentManager { public DockWindow ActiveDocument { get; set; } }
 }
 
 namespace Telerik.WinControls.UI.Localization
@@ -678,12 +598,11 @@ namespace Telerik.WinControls.UI.Localization
     public class RadGridLocalizationProvider
     {
         static RadGridLocalizationProvider current = new RadGridLocalizationProvider();
-        public static RadGridLocalizationProvider CurrentProvider { get { return current; } set { current = value ?? new RadGridLocalizationProvider(); } }
         public virtual string GetLocalizedString(string id) { return id; }
     }
 }
 
 namespace Telerik.WinControls.UI.Scheduler
 {
-    public class SchedulerElement : Telerik.WinControls.LightVisualElement { }
+    public class SchedulerElement : Telerik.WinControls.UI.LightVisualElement { }
 }

@@ -26,7 +26,7 @@ namespace Telerik.WinControls.UI.Export
         public SummariesOption SummariesExportOption { get; set; }
         public string FileExtension { get; set; }
         public bool ExportVisualSettings { get; set; }
-        protected List<GridViewColumn> ExportColumns() { return radGridView.Columns.Where(c => c.IsVisible || HiddenColumnOption != HiddenOption.DoNotExport).ToList(); }
+        protected List<GridViewColumn> ExportColumns() { return radGridView.Columns.Where(c => c.IsVisible || HiddenColumnOption != HiddenOption.DoNotExport).ToList<GridViewColumn>(); }
         protected IEnumerable<GridViewRowInfo> ExportRows() { return HiddenRowOption == HiddenOption.DoNotExport ? (IEnumerable<GridViewRowInfo>)radGridView.ChildRows : radGridView.Rows; }
         protected string PathWithExtension(string fileName) { return string.IsNullOrEmpty(FileExtension) || Path.HasExtension(fileName) ? fileName : fileName + "." + FileExtension; }
         protected static string Text(GridViewRowInfo row, GridViewColumn col)
@@ -164,7 +164,6 @@ namespace Telerik.WinControls.Zip
         readonly System.IO.Compression.ZipArchive archive;
         public ZipArchive(Stream stream) { archive = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Read, true); Entries = new ReadOnlyCollection<ZipArchiveEntry>(archive.Entries.Select(e => new ZipArchiveEntry(e)).ToList()); }
         public ReadOnlyCollection<ZipArchiveEntry> Entries { get; }
-        public ZipArchiveEntry GetEntry(string name) { return Entries.FirstOrDefault(e => e.FullName == name); }
         public void Dispose() { archive.Dispose(); }
     }
     public class ZipArchiveEntry

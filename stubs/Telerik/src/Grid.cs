@@ -26,9 +26,8 @@ namespace Telerik.WinControls.UI
     public enum GridUINotifyAction { Reset, DataChanged, StateChanged, ColumnLayoutChanged, RowHeightChanged, ResetView }
     public enum BestFitColumnMode { None, HeaderCells, DataCells, FilterCells, SummaryRowCells, SystemCells, AllCells, DisplayedDataCells, DisplayedCells }
     public enum GridViewCollectionChangedAction { Add, Remove, Replace, Move, Reset, ItemChanged, ItemChanging }
-    public enum InsertPosition { Before, After }
+    public enum InsertPosition { BeforeNode, AfterNode }
     public enum GridViewCheckBoxEditMode { OnValueChange, OnCellValueChange }
-    public enum DateTimeKind2 { Local }
 
     public interface IInputEditor
     {
@@ -122,9 +121,10 @@ namespace Telerik.WinControls.UI
     public class RadDateTimeEditorElement : RadDateTimePickerElement { public string CustomFormat { get; set; } public DateTimePickerFormat Format { get; set; } public DateTime Value { get; set; } }
     public class RadCheckBoxEditor : BaseGridEditor
     {
-        protected override RadElement CreateEditorElement() { return new RadCheckBoxEditorElement(); }
+        protected override RadElement CreateEditorElement() { var e = new RadCheckBoxEditorElement(); e.ToggleStateChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); }; return e; }
         public override Type DataType { get { return typeof(bool); } }
-        public ToggleState ToggleState { get; set; }
+        public ToggleState ToggleState { get { return ((RadCheckBoxEditorElement)EditorElement).ToggleState; } set { ((RadCheckBoxEditorElement)EditorElement).ToggleState = value; } }
+        public override object Value { get { return ToggleState; } set { ToggleState = value is bool b ? (b ? ToggleState.On : ToggleState.Off) : value is ToggleState t ? t : ToggleState.Off; } }
     }
     public class RadCheckBoxEditorElement : RadCheckBoxElement { }
     public class GridSpinEditor : BaseGridEditor
@@ -145,6 +145,7 @@ namespace Telerik.WinControls.UI
         internal GridViewCellInfo(GridViewRowInfo row, GridViewColumn column) { RowInfo = row; ColumnInfo = column; }
         public GridViewRowInfo RowInfo { get; }
         public GridViewColumn ColumnInfo { get; }
+        public GridViewTemplate ViewTemplate { get { return RowInfo.ViewTemplate; } }
         public object Value { get { return RowInfo.GetValue(ColumnInfo); } set { RowInfo.SetValue(ColumnInfo, value); } }
         public object Tag { get; set; }
         public string ErrorText { get; set; }
@@ -152,14 +153,11 @@ namespace Telerik.WinControls.UI
         public bool IsSelected { get; set; }
         public bool IsCurrent { get { return RowInfo.ViewTemplate?.Owner?.CurrentCellInfo == this; } }
         public GridViewCellStyle Style { get; } = new GridViewCellStyle();
-        public bool HasStyle { get { return Style.CustomizeFill || Style.CustomizeBorder; } }
         public void EnsureVisible() { }
         public bool BeginEdit() { var g = RowInfo.ViewTemplate?.Owner; if (g == null) return false; g.CurrentRow = RowInfo; g.CurrentColumn = ColumnInfo; return g.BeginEdit(); }
     }
     public class GridViewCellStyle
     {
-        public bool CustomizeFill { get; set; }
-        public bool CustomizeBorder { get; set; }
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
         public Font Font { get; set; }
@@ -179,7 +177,7 @@ namespace Telerik.WinControls.UI
             if (!cells.TryGetValue(c, out var ci)) cells[c] = ci = new GridViewCellInfo(row, c);
             return ci;
         }
-        IList<GridViewColumn> Columns { get { return (IList<GridViewColumn>)row.ViewTemplate?.Columns ?? new List<GridViewColumn>(); } }
+        IList<GridViewDataColumn> Columns { get { return (IList<GridViewDataColumn>)row.ViewTemplate?.Columns ?? new List<GridViewDataColumn>(); } }
         public GridViewCellInfo this[int index] { get { return For(Columns[index]); } }
         public GridViewCellInfo this[string name]
         {
@@ -208,11 +206,8 @@ namespace Telerik.WinControls.UI
         public object DataBoundItem { get; internal set; }
         public object Tag { get; set; }
         public int Height { get; set; } = -1;
-        public int MinHeight { get; set; }
-        public int MaxHeight { get; set; }
         public bool AllowResize { get; set; } = true;
         public string ErrorText { get; set; }
-        public bool IsExpanded { get; set; }
         public PinnedRowPosition PinPosition { get; set; }
         public bool IsPinned { get; set; }
         public bool IsModified { get; internal set; }
@@ -222,7 +217,6 @@ namespace Telerik.WinControls.UI
         public virtual bool IsSystem { get { return false; } }
         public virtual bool AllowEdit { get; set; } = true;
         public GridViewRowCollection ChildRows { get; } = new GridViewRowCollection(null);
-        public bool HasChildRows() { return ChildRows.Count > 0; }
         public int Index { get { return ViewTemplate == null ? -1 : ViewTemplate.Rows.IndexOf(this); } }
         public bool IsVisible { get { return visible; } set { visible = value; } }
         public bool IsCurrent { get { return ViewTemplate?.Owner?.CurrentRow == this; } set { if (value && ViewTemplate?.Owner != null) ViewTemplate.Owner.CurrentRow = this; } }
@@ -232,7 +226,6 @@ namespace Telerik.WinControls.UI
             set { if (selected == value) return; selected = value; ViewTemplate?.Owner?.OnRowSelectionChanged(this); }
         }
         internal void IsSelectedInternal(bool value) { selected = value; }
-        public bool IsOdd { get { return Index % 2 == 1; } }
         public event PropertyChangedEventHandler PropertyChanged;
         public void SuspendPropertyNotifications() { }
         public void ResumePropertyNotifications() { }
@@ -304,13 +297,14 @@ namespace Telerik.WinControls.UI
                 return (GridViewDataRowInfo)this.LastOrDefault(r => ReferenceEquals(r.DataBoundItem, drv) || (r.DataBoundItem as DataRowView)?.Row == drv.Row) ?? this.OfType<GridViewDataRowInfo>().LastOrDefault();
             }
             var row = new GridViewDataRowInfo(owner?.MasterViewInfo);
-            Add(row);
+            base.Add(row);
             return row;
         }
+        public new void Add(GridViewRowInfo row) { base.Add(row); }
         public GridViewRowInfo Add(params object[] values)
         {
             var row = new GridViewDataRowInfo(owner?.MasterViewInfo);
-            Add(row);
+            base.Add(row);
             for (int i = 0; i < values.Length && i < owner.Columns.Count; i++) row.Cells[i].Value = values[i];
             return row;
         }
@@ -351,21 +345,23 @@ namespace Telerik.WinControls.UI
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public class GridViewColumnCollection : ObservableCollection<GridViewColumn>
+    public class GridViewColumnCollection : ObservableCollection<GridViewDataColumn>
     {
         readonly GridViewTemplate owner;
         public GridViewColumnCollection(GridViewTemplate owner) { this.owner = owner; }
         public GridViewTemplate Owner { get { return owner; } }
-        public GridViewColumn this[string name] { get { return this.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase)) ?? this.FirstOrDefault(c => string.Equals(c.FieldName, name, StringComparison.OrdinalIgnoreCase)); } }
+        public GridViewDataColumn this[string name] { get { return this.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase)) ?? this.FirstOrDefault(c => string.Equals(c.FieldName, name, StringComparison.OrdinalIgnoreCase)); } }
         public bool Contains(string name) { return this[name] != null; }
-        public GridViewColumn[] GetColumnByFieldName(string fieldName) { return this.Where(c => c.FieldName == fieldName).ToArray(); }
+        public GridViewDataColumn[] GetColumnByFieldName(string fieldName) { return this.Where(c => c.FieldName == fieldName).ToArray(); }
+        public int IndexOf(GridViewColumn column) { return column is GridViewDataColumn d ? IndexOf(d) : -1; }
+        public bool Contains(GridViewColumn column) { return column is GridViewDataColumn d && Contains(d); }
+        public bool Remove(GridViewColumn column) { return column is GridViewDataColumn d && Remove(d); }
         public int IndexOf(string name) { var c = this[name]; return c == null ? -1 : IndexOf(c); }
         public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
-        public void AddRange(params GridViewColumn[] columns) { foreach (var c in columns) Add(c); }
+        public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
         public GridViewDataColumn Add(string name) { var c = new GridViewTextBoxColumn(name); Add(c); return c; }
         public GridViewDataColumn Add(string name, string headerText, string fieldName) { var c = new GridViewTextBoxColumn(name, fieldName) { HeaderText = headerText }; Add(c); return c; }
-        public IEnumerable<GridViewColumn> GetColumns(Func<GridViewColumn, bool> predicate) { return this.Where(predicate); }
-        protected override void InsertItem(int index, GridViewColumn item) { item.OwnerTemplate = owner; base.InsertItem(index, item); owner?.OnColumnsChanged(); }
+        protected override void InsertItem(int index, GridViewDataColumn item) { item.OwnerTemplate = owner; base.InsertItem(index, item); owner?.OnColumnsChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); owner?.OnColumnsChanged(); }
         protected override void ClearItems() { base.ClearItems(); owner?.OnColumnsChanged(); }
     }
@@ -375,15 +371,13 @@ namespace Telerik.WinControls.UI
     {
         public GridViewInfo(GridViewTemplate template) { ViewTemplate = template; TableFilteringRow = new GridViewFilteringRowInfo(this); TableAddNewRow = new GridViewNewRowInfo(this); TableHeaderRow = new GridViewTableHeaderRowInfo(this); }
         public GridViewTemplate ViewTemplate { get; }
-        public GridViewRowInfo CurrentRow { get { return ViewTemplate.Owner?.CurrentRow; } }
+        public GridViewRowInfo CurrentRow { get { return ViewTemplate.Owner?.CurrentRow; } set { if (ViewTemplate.Owner != null) ViewTemplate.Owner.CurrentRow = value; } }
         public GridViewChildRowCollection Rows { get { return ViewTemplate.ChildRows; } }
         public GridViewChildRowCollection ChildRows { get { return ViewTemplate.ChildRows; } }
         public GridViewFilteringRowInfo TableFilteringRow { get; }
         public GridViewNewRowInfo TableAddNewRow { get; }
         public GridViewTableHeaderRowInfo TableHeaderRow { get; }
-        public GridViewRowInfo ParentRow { get; internal set; }
         public int HierarchyLevel { get { return ViewTemplate.HierarchyLevel; } }
-        public bool IsFiltered { get { return ViewTemplate.FilterDescriptors.Count > 0; } }
         public void Refresh() { ViewTemplate.Refresh(); }
     }
 
@@ -406,6 +400,9 @@ namespace Telerik.WinControls.UI
         }
         public RadGridView Owner { get; internal set; }
         public GridViewTemplate Parent { get; internal set; }
+        public object Tag { get; set; }
+        public MasterGridViewTemplate MasterTemplate { get { var t = this; while (t.Parent != null) t = t.Parent; return t as MasterGridViewTemplate; } }
+        public IComparer<GridViewRowInfo> SortComparer { get; set; }
         public GridViewColumnCollection Columns { get; }
         public GridViewRowCollection Rows { get; }
         public GridViewChildRowCollection ChildRows { get; }
@@ -414,8 +411,6 @@ namespace Telerik.WinControls.UI
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
-        public List<object> SummaryRowsBottom { get; } = new List<object>();
-        public List<object> SummaryRowsTop { get; } = new List<object>();
         public string Caption { get; set; }
         public int HierarchyLevel { get { return Parent == null ? 0 : Parent.HierarchyLevel + 1; } }
         public bool AllowAddNewRow { get; set; } = true;
@@ -427,29 +422,22 @@ namespace Telerik.WinControls.UI
         public bool AllowColumnChooser { get; set; } = true;
         public bool AllowColumnHeaderContextMenu { get; set; } = true;
         public bool AllowCellContextMenu { get; set; } = true;
-        public bool AllowDragToGroup { get; set; }
         public bool EnableFiltering { get; set; }
         public bool EnableSorting { get; set; } = true;
         public bool EnableGrouping { get; set; }
         public bool EnableCustomFiltering { get; set; }
         public bool EnableCustomSorting { get; set; }
-        public bool EnableCustomGrouping { get; set; }
         public bool ShowFilteringRow { get; set; } = true;
         public bool ShowHeaderCellButtons { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowRowHeaderColumn { get; set; } = true;
-        public bool ShowGroupedColumns { get; set; }
-        public bool ShowTotals { get; set; }
         public bool ShowFilterCellOperatorText { get; set; } = true;
         public bool AutoGenerateColumns { get; set; } = true;
-        public bool AutoExpandGroups { get; set; }
         public bool ReadOnly { get; set; }
-        public bool IsSelfReference { get; set; }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
         public SystemRowPosition AddNewRowPosition { get; set; } = SystemRowPosition.Top;
-        public SystemRowPosition NewRowPosition { get; set; }
         public GridViewClipboardCopyMode ClipboardCopyMode { get; set; }
-        public GridViewColumn CurrentColumn { get { return Owner?.CurrentColumn; } }
+        public GridViewColumn CurrentColumn { get { return Owner?.CurrentColumn; } set { if (Owner != null) Owner.CurrentColumn = value; } }
         public GridViewDataRowInfo CurrentRow { get { return Owner?.CurrentRow as GridViewDataRowInfo; } }
         public int RowCount { get { return ChildRows.Count; } }
         public event PropertyChangedEventHandler PropertyChanged;
@@ -471,7 +459,7 @@ namespace Telerik.WinControls.UI
                 var list = ListBindingHelper.GetList(dataSource, dataMember) as IList;
                 if (list is DataView dv) DataView = dv;
                 else if (list is BindingSource bs && bs.List is DataView dv2) DataView = dv2;
-                var itemProps = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null);
+                var itemProps = list is ITypedList tl ? tl.GetItemProperties(null) : list != null && list.Count > 0 && list[0] != null ? TypeDescriptor.GetProperties(list[0]) : null;
                 if (AutoGenerateColumns) GenerateColumns(itemProps);
                 boundList = list as IBindingList;
                 if (boundList != null) boundList.ListChanged += List_ListChanged;
@@ -621,12 +609,9 @@ namespace Telerik.WinControls.UI
         public void BeginUpdate() { update++; }
         public void EndUpdate() { EndUpdate(true); }
         public void EndUpdate(bool notify) { if (update > 0) update--; Refresh(); }
-        public IDisposable DeferRefresh() { BeginUpdate(); return new Deferred(this); }
         class Deferred : IDisposable { readonly GridViewTemplate t; public Deferred(GridViewTemplate t) { this.t = t; } public void Dispose() { t.EndUpdate(); } }
         public void BestFitColumns() { Owner?.BestFitColumns(); }
         public void BestFitColumns(BestFitColumnMode mode) { Owner?.BestFitColumns(); }
-        public void ExpandAll() { }
-        public void CollapseAll() { }
         protected void OnPropertyChanged(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
     }
     public class MasterGridViewTemplate : GridViewTemplate { }
@@ -656,10 +641,6 @@ namespace Telerik.WinControls.UI
         public bool AllowFiltering { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowResize { get; set; } = true;
-        public bool AllowHide { get; set; } = true;
-        public bool AllowReorder { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
-        public bool AllowNaturalSort { get; set; } = true;
         public bool VisibleInColumnChooser { get; set; } = true;
         public bool DisableHTMLRendering { get; set; } = true;
         public bool WrapText { get; set; }
@@ -668,7 +649,6 @@ namespace Telerik.WinControls.UI
         public bool IsCurrent { get { return OwnerTemplate?.Owner?.CurrentColumn == this; } }
         public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public ContentAlignment HeaderTextAlignment { get; set; } = ContentAlignment.MiddleCenter;
-        public Image HeaderImage { get; set; }
         public ImageLayout ImageLayout { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
         public TextImageRelation TextImageRelation { get; set; }
@@ -676,7 +656,6 @@ namespace Telerik.WinControls.UI
         public SortOrder SortOrder { get; set; }
         public Telerik.WinControls.UI.Export.DisplayFormatType ExcelExportType { get; set; }
         public string ExcelExportFormatString { get; set; }
-        public List<object> ConditionalFormattingObjectList { get; } = new List<object>();
         public FilterDescriptor FilterDescriptor
         {
             get { return OwnerTemplate?.FilterDescriptors.FirstOrDefault(d => d.PropertyName == Name) ?? filterDescriptor; }
@@ -711,10 +690,7 @@ namespace Telerik.WinControls.UI
         public Type DataType { get; set; } = typeof(string);
         public string FormatString { get; set; } = "";
         public IFormatProvider FormatInfo { get; set; } = CultureInfo.CurrentCulture;
-        public object DataSourceNullValue { get; set; }
         public string NullValue { get; set; }
-        public TypeConverter DataTypeConverter { get; set; }
-        public bool EnableExpressionEditor { get; set; }
         public string Expression { get; set; }
         public FilteringMode FilteringMode { get; set; }
         public GridViewDataColumn Clone() { return (GridViewDataColumn)MemberwiseClone(); }
@@ -742,8 +718,6 @@ namespace Telerik.WinControls.UI
         public string ValueMember { get; set; }
         public RadDropDownStyle DropDownStyle { get; set; } = RadDropDownStyle.DropDownList;
         public System.Windows.Forms.AutoCompleteMode AutoCompleteMode { get; set; }
-        public SortStyle DisplayMemberSort { get; set; }
-        public bool SyncSelectionWithText { get; set; }
         public override Type GetCellType(GridViewRowInfo row)
         {
             if (row is GridViewFilteringRowInfo) return typeof(GridFilterComboBoxCellElement);
@@ -782,8 +756,6 @@ namespace Telerik.WinControls.UI
         public GridViewCheckBoxColumn() { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(bool); }
-        public bool EnableHeaderCheckBox { get; set; }
-        public bool ThreeState { get; set; }
         public GridViewCheckBoxEditMode EditMode { get; set; }
         public override Type GetCellType(GridViewRowInfo row) { return row is GridViewDataRowInfo ? typeof(GridCheckBoxCellElement) : base.GetCellType(row); }
         public override Type GetDefaultEditorType() { return typeof(RadCheckBoxEditor); }
@@ -825,8 +797,6 @@ namespace Telerik.WinControls.UI
         public GridViewCommandColumn() { ReadOnly = true; }
         public GridViewCommandColumn(string fieldName) : base(fieldName) { ReadOnly = true; }
         public GridViewCommandColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { ReadOnly = true; }
-        public string DefaultText { get; set; }
-        public bool UseDefaultText { get; set; }
         public Image Image { get; set; }
     }
     public class GridViewMaskBoxColumn : GridViewDataColumn
@@ -836,7 +806,6 @@ namespace Telerik.WinControls.UI
         public GridViewMaskBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
         public string Mask { get; set; }
         public MaskType MaskType { get; set; }
-        public bool TextMaskFormat { get; set; }
         public override Type GetDefaultEditorType() { return typeof(RadMaskedEditBoxEditor); }
     }
     public class GridViewHyperlinkColumn : GridViewDataColumn { public GridViewHyperlinkColumn() { } public GridViewHyperlinkColumn(string fieldName) : base(fieldName) { } }
@@ -868,7 +837,14 @@ namespace Telerik.WinControls.UI
         public int RowIndex { get { return RowInfo?.Index ?? -1; } }
         public int ColumnIndex { get { return ColumnInfo?.Index ?? -1; } }
         public virtual object Value { get { return value; } set { this.value = value; } }
-        public bool IsCurrent { get { return RowInfo != null && RowInfo.IsCurrent && ColumnInfo != null && ColumnInfo.IsCurrent; } }
+        public bool IsCurrent
+        {
+            get { return RowInfo != null && RowInfo.IsCurrent && ColumnInfo != null && ColumnInfo.IsCurrent; }
+            set { if (value) Select(); }
+        }
+        public void Select() { var g = GridControl; if (g == null || RowInfo == null) return; g.CurrentRow = RowInfo; g.CurrentColumn = ColumnInfo; }
+        bool? isCurrentRow;
+        public bool IsCurrentRow { get { return isCurrentRow ?? (RowInfo != null && RowInfo.IsCurrent); } set { isCurrentRow = value; } }
         public bool IsSelected { get { return RowInfo != null && RowInfo.IsSelected; } }
         public bool IsInEditMode { get; internal set; }
         public IInputEditor Editor { get; internal set; }
@@ -903,6 +879,7 @@ namespace Telerik.WinControls.UI
     {
         public GridDataCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
         public bool ContainsErrors { get; set; }
+        public bool IsEditable { get { return ColumnInfo != null && !ColumnInfo.ReadOnly && GridControl != null && !GridControl.ReadOnly && GridControl.AllowEditRow; } }
     }
     public class GridHeaderCellElement : GridCellElement
     {
@@ -935,7 +912,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo RowInfo { get; private set; }
         public GridViewTemplate ViewTemplate { get { return RowInfo?.ViewTemplate ?? GridControl?.MasterTemplate; } }
         public GridViewInfo ViewInfo { get { return RowInfo?.ViewInfo; } }
-        public IEnumerable<GridCellElement> VisualCells { get { return Children.OfType<GridCellElement>(); } }
         public bool IsCurrent { get { return RowInfo != null && RowInfo.IsCurrent; } }
         public bool IsSelected { get { return RowInfo != null && RowInfo.IsSelected; } }
         public virtual void Initialize(GridViewRowInfo rowInfo) { RowInfo = rowInfo; }
@@ -943,7 +919,6 @@ namespace Telerik.WinControls.UI
         public virtual void Detach() { }
         public virtual bool IsCompatible(GridViewRowInfo data, object context) { return true; }
         public virtual void UpdateInfo() { }
-        public virtual void Synchronize() { }
     }
     public class GridDataRowElement : GridRowElement { }
     public class GridTableHeaderRowElement : GridRowElement { }
@@ -970,7 +945,11 @@ namespace Telerik.WinControls.UI
         readonly GridTableElement table;
         public RowElementProvider(GridTableElement table) { this.table = table; }
         public virtual SizeF GetElementSize(GridViewRowInfo row) { return new SizeF(0, row.Height > 0 ? row.Height : table.RowHeight); }
-        public virtual RadElement GetElement(GridViewRowInfo row, object context) { var e = new GridDataRowElement { gridControl = table.GridControl }; e.Initialize(row); return e; }
+        public virtual RadElement GetElement(GridViewRowInfo row, object context)
+        {
+            if (table.GridControl != null) return table.GridControl.RaiseCreateRow(row);
+            var e = new GridDataRowElement(); e.Initialize(row); return e;
+        }
     }
     public class ItemScroller
     {
@@ -989,24 +968,18 @@ namespace Telerik.WinControls.UI
         public GridViewInfo ViewInfo { get { return GridControl?.MasterView; } }
         public GridViewTemplate ViewTemplate { get { return GridControl?.MasterTemplate; } }
         public int RowHeight { get; set; } = 24;
-        public int TableHeaderHeight { get; set; } = 24;
-        public int FilterRowHeight { get; set; } = 24;
-        public int GroupHeaderHeight { get; set; } = 24;
-        public int CellSpacing { get; set; }
-        public int RowSpacing { get; set; }
-        public Color AlternatingRowColor { get; set; }
-        public bool ShowSelfReferenceLines { get; set; }
         public RadScrollBarElement VScrollBar { get { return RowScroller.Scrollbar; } }
         public RadScrollBarElement HScrollBar { get; } = new RadScrollBarElement();
         public IEnumerable<GridRowElement> VisualRows { get { return GridControl == null ? Enumerable.Empty<GridRowElement>() : GridControl.MasterTemplate.ChildRows.Select(r => GetRowElement(r)); } }
         public GridRowElement GetRowElement(GridViewRowInfo row) { return (GridRowElement)RowScroller.ElementProvider.GetElement(row, null); }
         public GridCellElement GetCellElement(GridViewRowInfo row, GridViewColumn column) { var re = GetRowElement(row); return (GridCellElement)new CellElementProvider(this).GetElement(column, re); }
         public void Update(GridUINotifyAction action) { GridControl?.InvalidateDisplay(); }
+        public void BeginUpdate() { }
+        public void EndUpdate() { GridControl?.InvalidateDisplay(); }
+        public void EndUpdate(bool update) { GridControl?.InvalidateDisplay(); }
         public void EnsureRowVisible(GridViewRowInfo row) { GridControl?.EnsureRowVisible(row); }
         public void ScrollToRow(GridViewRowInfo row) { GridControl?.EnsureRowVisible(row); }
         public void ScrollToRow(int index) { }
-        public void ScrollTo(int rowIndex, int columnIndex) { }
-        public void EnsureCellVisible(GridViewRowInfo row, GridViewColumn column) { GridControl?.EnsureRowVisible(row); }
         public void InvalidateMeasure(bool recursive, bool something) { }
     }
     public class RadGridViewElement : GridVisualElement
@@ -1017,7 +990,5 @@ namespace Telerik.WinControls.UI
         public IGridNavigator Navigator { get { return GridControl?.GridNavigator; } }
         public GridViewEditManager EditorManager { get { return GridControl?.EditorManager; } }
         public bool AutoSizeRows { get; set; }
-        public LightVisualElement GroupPanelElement { get; } = new LightVisualElement();
-        public LightVisualElement PagingPanelElement { get; } = new LightVisualElement();
     }
 }

@@ -27,7 +27,6 @@ namespace Telerik.WinControls.UI
         public RadGridViewElement GridViewElement { get; private set; }
         public RadGridView GridControl { get { return GridViewElement?.GridControl; } }
         public virtual void Initialize(RadGridViewElement gridViewElement) { GridViewElement = gridViewElement; foreach (var b in behaviors.Values) b.Initialize(gridViewElement); }
-        public void RegisterBehavior(Type rowType, IGridBehavior behavior) { behaviors[rowType] = behavior; if (GridViewElement != null) behavior.Initialize(GridViewElement); }
         public bool UnregisterBehavior(Type rowType) { return behaviors.Remove(rowType); }
         public IGridBehavior GetBehavior(Type rowType) { return behaviors.TryGetValue(rowType, out var b) ? b : null; }
         public IGridBehavior GetCurrentRowBehavior() { var r = GridControl?.CurrentRow; return r == null ? null : GetBehavior(r.GetType()); }
@@ -36,9 +35,6 @@ namespace Telerik.WinControls.UI
             var b = GetCurrentRowBehavior();
             return b != null && b.ProcessKey(keys);
         }
-        public virtual bool ProcessKeyDown(KeyEventArgs keys) { return ProcessKey(keys); }
-        public virtual bool ProcessKeyPress(KeyPressEventArgs keys) { return false; }
-        public virtual bool ProcessKeyUp(KeyEventArgs keys) { return false; }
         public virtual bool OnMouseDown(MouseEventArgs e) { return false; }
         public virtual bool OnMouseUp(MouseEventArgs e) { return false; }
         public virtual bool OnMouseMove(MouseEventArgs e) { return false; }
@@ -67,9 +63,6 @@ namespace Telerik.WinControls.UI
             }
             return false;
         }
-        public virtual bool ProcessEnterKey(KeyEventArgs keys) { return ProcessKey(keys); }
-        public virtual bool ProcessTabKey(KeyEventArgs keys) { return ProcessKey(keys); }
-        public virtual bool ProcessEscapeKey(KeyEventArgs keys) { return ProcessKey(keys); }
         public virtual bool OnMouseDown(MouseEventArgs e) { return false; }
         public virtual void Dispose() { }
     }
@@ -105,7 +98,8 @@ namespace Telerik.WinControls.UI
     {
         readonly RadGridView grid;
         public BaseGridNavigator(RadGridView grid) { this.grid = grid; }
-        List<GridViewColumn> Cols { get { return grid.MasterTemplate.Columns.Where(c => c.IsVisible).ToList(); } }
+        public RadGridViewElement GridViewElement { get { return grid.GridViewElement; } }
+        List<GridViewColumn> Cols { get { return grid.MasterTemplate.Columns.Where(c => c.IsVisible).ToList<GridViewColumn>(); } }
         public bool IsFirstColumn(GridViewColumn column) { var c = Cols; return c.Count > 0 && c[0] == column; }
         public bool IsLastColumn(GridViewColumn column) { var c = Cols; return c.Count > 0 && c[c.Count - 1] == column; }
         public bool IsFirstRow(GridViewRowInfo row) { var r = grid.ChildRows; return r.Count > 0 && r[0] == row; }
@@ -148,6 +142,7 @@ namespace Telerik.WinControls.UI
     {
         readonly RadGridView grid;
         public GridViewEditManager(RadGridView grid) { this.grid = grid; }
+        public RadGridViewElement GridViewElement { get { return grid.GridViewElement; } }
         public IInputEditor ActiveEditor { get; internal set; }
         public bool IsInEditMode { get { return ActiveEditor != null; } }
         public bool BeginEdit() { return grid.BeginEdit(); }
@@ -206,7 +201,6 @@ namespace Telerik.WinControls.UI
     }
     public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
     public class RowFormattingEventArgs : EventArgs { public RowFormattingEventArgs(GridRowElement row) { RowElement = row; } public GridRowElement RowElement { get; } }
-    public delegate void RowFormattingEventHandler(object sender, RowFormattingEventArgs e);
     public class GridViewCellPaintEventArgs : EventArgs
     {
         public GridViewCellPaintEventArgs(GridCellElement cell, Graphics graphics) { Cell = cell; Graphics = graphics; }
@@ -265,7 +259,6 @@ namespace Telerik.WinControls.UI
         public Type CellType { get; set; }
         public GridCellElement CellElement { get; set; }
     }
-    public delegate void GridViewCreateCellEventHandler(object sender, GridViewCreateCellEventArgs e);
     public class GridViewCollectionChangedEventArgs : EventArgs
     {
         public GridViewCollectionChangedEventArgs(GridViewTemplate template, GridViewCollectionChangedAction action, object item) { GridViewTemplate = template; Action = action; NewItems = item == null ? new object[0] : new[] { item }; OldItems = NewItems; }
@@ -273,8 +266,6 @@ namespace Telerik.WinControls.UI
         public GridViewCollectionChangedAction Action { get; }
         public IList NewItems { get; }
         public IList OldItems { get; }
-        public int NewStartingIndex { get; set; }
-        public int OldStartingIndex { get; set; }
         public string PropertyName { get; set; }
     }
     public delegate void GridViewCollectionChangedEventHandler(object sender, GridViewCollectionChangedEventArgs e);
@@ -306,7 +297,6 @@ namespace Telerik.WinControls.UI
     }
     public delegate void CurrentColumnChangedEventHandler(object sender, CurrentColumnChangedEventArgs e);
     public class GridViewRowInfoEventArgs : EventArgs { public GridViewRowInfoEventArgs(GridViewRowInfo row) { Row = row; } public GridViewRowInfo Row { get; } }
-    public delegate void GridViewRowInfoEventHandler(object sender, GridViewRowInfoEventArgs e);
     public class GridViewSelectionCancelEventArgs : CancelEventArgs { }
 
     /// <summary>The grid: master template, current row and column, selection, editing and the events of each.</summary>
@@ -351,7 +341,7 @@ namespace Telerik.WinControls.UI
                 if (syncing) return;
                 var args = new GridViewCellCancelEventArgs(CurrentRow, CurrentColumn, null);
                 if (ReadOnly || CurrentColumn == null || CurrentColumn.ReadOnly || !AllowEditRow) args.Cancel = true;
-                else CellBeginEdit?.Invoke(this, args);
+                else CellBeginEdit?.Invoke(EditorManager, args);
                 e.Cancel = args.Cancel;
             };
             view.CellEndEdit += (s, e) => { if (!syncing) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(CurrentRow, CurrentColumn, null)); };
@@ -372,7 +362,18 @@ namespace Telerik.WinControls.UI
             view.KeyUp += (s, e) => OnKeyUp(e);
             view.KeyPress += (s, e) => OnKeyPress(e);
             view.MouseDown += (s, e) => OnMouseDown(e);
-            view.MouseUp += (s, e) => OnMouseUp(e);
+            view.MouseUp += (s, e) =>
+            {
+                OnMouseUp(e);
+                if (e.Button != MouseButtons.Right || !AllowCellContextMenu) return;
+                var hit = view.HitTest(e.X, e.Y);
+                if (hit.RowIndex >= 0 && hit.RowIndex < shownRows.Count) CurrentRow = shownRows[hit.RowIndex];
+                if (hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count) CurrentColumn = shown[hit.ColumnIndex];
+                var menu = new RadDropDownMenu();
+                var args = new ContextMenuOpeningEventArgs(CellElementAt(e.Location), menu);
+                ContextMenuOpening?.Invoke(this, args);
+                if (!args.Cancel && args.ContextMenu != null && args.ContextMenu.Items.Count > 0) args.ContextMenu.Show(view, e.Location);
+            };
             view.MouseClick += (s, e) => OnMouseClick(e);
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
@@ -396,12 +397,8 @@ namespace Telerik.WinControls.UI
         void View_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-            var row = shownRows[e.RowIndex];
-            var col = shown[e.ColumnIndex];
-            var cell = TableElement.GetCellElement(row, col);
-            cell.SetContent();
-            CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
-            e.Value = col is GridViewCheckBoxColumn ? (object)(cell.Value is bool b && b) : cell.Text;
+            var v = shownRows[e.RowIndex].GetValue(shown[e.ColumnIndex]);
+            e.Value = shown[e.ColumnIndex] is GridViewCheckBoxColumn ? (object)(v is bool b && b) : v;
         }
         void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
@@ -415,7 +412,18 @@ namespace Telerik.WinControls.UI
             e.Graphics.Restore(state);
             e.Handled = true;
         }
-        void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { }
+        /// <summary>Shows the text and colours the cell element has after the CellFormatting handlers.</summary>
+        void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+            var col = shown[e.ColumnIndex];
+            var cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
+            CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
+            if (!(col is GridViewCheckBoxColumn)) { e.Value = cell.Text; e.FormattingApplied = true; }
+            if (!cell.BackColor.IsEmpty) e.CellStyle.BackColor = cell.BackColor;
+            if (!cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
+            if (cell.Font != null && cell.Font != Control.DefaultFont) e.CellStyle.Font = cell.Font;
+        }
         void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
@@ -432,9 +440,16 @@ namespace Telerik.WinControls.UI
             if (v.Cancel) return;
             row.SetValue(col, value);
             CellValueChanged?.Invoke(this, new GridViewCellEventArgs(row, col, null));
+            ValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         internal void OnTemplateChanged() { RebuildRows(); }
+        internal RadElement CellElementAt(Point point)
+        {
+            var hit = view.HitTest(point.X, point.Y);
+            if (hit.RowIndex < 0 || hit.ColumnIndex < 0 || hit.RowIndex >= shownRows.Count || hit.ColumnIndex >= shown.Count) return null;
+            return TableElement.GetCellElement(shownRows[hit.RowIndex], shown[hit.ColumnIndex]);
+        }
         internal void OnColumnsChanged() { RebuildColumns(); }
         internal void InvalidateDisplay() { view.Invalidate(); }
         internal void InvalidateRowDisplay(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) view.InvalidateRow(i); }
@@ -447,6 +462,15 @@ namespace Telerik.WinControls.UI
             DataBindingComplete?.Invoke(this, new GridViewBindingCompleteEventArgs(ListChangedType.Reset));
         }
         internal void RaiseRowsChanged(GridViewCollectionChangedEventArgs e) { RowsChanged?.Invoke(this, e); }
+        internal GridRowElement RaiseCreateRow(GridViewRowInfo row)
+        {
+            var e = new GridViewCreateRowEventArgs(row);
+            CreateRow?.Invoke(this, e);
+            var re = e.RowElement ?? (GridRowElement)Activator.CreateInstance(e.RowType);
+            re.gridControl = this;
+            re.Initialize(row);
+            return re;
+        }
         internal bool RaiseCustomFiltering(GridViewRowInfo row) { if (CustomFiltering == null) return true; var e = new GridViewCustomFilteringEventArgs(MasterTemplate, row); CustomFiltering(this, e); return e.Visible; }
         internal int RaiseCustomSorting(GridViewRowInfo a, GridViewRowInfo b, GridViewTemplate t) { if (CustomSorting == null) return 0; var e = new GridViewCustomSortingEventArgs(t, a, b); CustomSorting(this, e); return e.SortResult; }
 
@@ -456,7 +480,7 @@ namespace Telerik.WinControls.UI
             try
             {
                 view.Columns.Clear();
-                shown = MasterTemplate.Columns.Where(c => c.IsVisible).ToList();
+                shown = MasterTemplate.Columns.Where(c => c.IsVisible).ToList<GridViewColumn>();
                 foreach (var c in shown)
                 {
                     DataGridViewColumn vc = c is GridViewCheckBoxColumn ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
@@ -494,6 +518,7 @@ namespace Telerik.WinControls.UI
         }
 
         public MasterGridViewTemplate MasterTemplate { get; }
+        public List<GridViewTemplate> Templates { get { return MasterTemplate.Templates; } }
         public GridViewInfo MasterView { get { return MasterTemplate.MasterViewInfo; } }
         public RadGridViewElement GridViewElement { get; }
         public GridTableElement TableElement { get { return GridViewElement.TableElement; } }
@@ -542,7 +567,6 @@ namespace Telerik.WinControls.UI
             }
         }
         public IReadOnlyList<GridViewRowInfo> SelectedRows { get { return MasterTemplate.Rows.Where(r => r.IsSelected).ToList(); } }
-        public IReadOnlyList<GridViewCellInfo> SelectedCells { get { return currentRow == null || currentColumn == null ? new List<GridViewCellInfo>() : new List<GridViewCellInfo> { currentRow.Cells[currentColumn] }; } }
         public void ClearSelection() { foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(false); syncing = true; try { view.ClearSelection(); } finally { syncing = false; } }
 
         public IInputEditor ActiveEditor { get { return EditorManager.ActiveEditor; } }
@@ -552,16 +576,17 @@ namespace Telerik.WinControls.UI
         {
             if (currentRow == null || currentColumn == null || ReadOnly || currentColumn.ReadOnly) return false;
             var begin = new GridViewCellCancelEventArgs(currentRow, currentColumn, null);
-            CellBeginEdit?.Invoke(this, begin);
+            CellBeginEdit?.Invoke(EditorManager, begin);
             if (begin.Cancel) return false;
             var req = new EditorRequiredEventArgs(currentColumn.GetDefaultEditorType()) { Row = currentRow, Column = currentColumn };
-            EditorRequired?.Invoke(this, req);
+            EditorRequired?.Invoke(EditorManager, req);
             var editor = req.Editor ?? (req.EditorType != null ? (IInputEditor)Activator.CreateInstance(req.EditorType) : currentColumn.GetDefaultEditor());
             var cell = CurrentCell;
             editor.Initialize(cell, currentRow.GetValue(currentColumn));
+            editor.ValueChanged += (s, e) => ValueChanged?.Invoke(s, e);
             currentColumn.InitializeEditor(editor);
             EditorManager.ActiveEditor = editor;
-            CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(currentRow, currentColumn, editor));
+            CellEditorInitialized?.Invoke(EditorManager, new GridViewCellEventArgs(currentRow, currentColumn, editor));
             editor.BeginEdit();
             var i = shownRows.IndexOf(currentRow);
             if (i >= 0) { syncing = true; try { SyncCurrent(); view.BeginEdit(true); } finally { syncing = false; } }
@@ -576,10 +601,11 @@ namespace Telerik.WinControls.UI
             var row = currentRow; var col = currentColumn;
             if (editor.IsModified && row != null && col != null)
             {
-                var v = new CellValidatingEventArgs(row, col, editor.Value, row.GetValue(col), editor);
+                var newValue = editor.Value is Telerik.WinControls.Enumerations.ToggleState ts ? (object)(ts == Telerik.WinControls.Enumerations.ToggleState.On) : editor.Value;
+                var v = new CellValidatingEventArgs(row, col, newValue, row.GetValue(col), editor);
                 CellValidating?.Invoke(this, v);
                 if (v.Cancel) return false;
-                row.SetValue(col, editor.Value);
+                row.SetValue(col, newValue);
                 CellValueChanged?.Invoke(this, new GridViewCellEventArgs(row, col, editor));
             }
             editor.EndEdit();
@@ -602,7 +628,7 @@ namespace Telerik.WinControls.UI
             UserDeletingRow?.Invoke(this, e);
             if (e.Cancel) return;
             row.Delete();
-            UserDeletedRow?.Invoke(this, new GridViewRowEventArgs(row));
+            UserDeletedRow?.Invoke(GridNavigator, new GridViewRowEventArgs(row));
         }
 
         public bool ReadOnly { get { return MasterTemplate.ReadOnly; } set { MasterTemplate.ReadOnly = value; view.ReadOnly = value; } }
@@ -615,24 +641,16 @@ namespace Telerik.WinControls.UI
         public bool AllowColumnChooser { get; set; }
         public bool AllowCellContextMenu { get; set; } = true;
         public bool AllowColumnHeaderContextMenu { get; set; } = true;
-        public bool AllowRowReorder { get; set; }
         public bool EnableFiltering { get { return MasterTemplate.EnableFiltering; } set { MasterTemplate.EnableFiltering = value; } }
         public bool EnableSorting { get { return MasterTemplate.EnableSorting; } set { MasterTemplate.EnableSorting = value; } }
         public bool EnableGrouping { get { return MasterTemplate.EnableGrouping; } set { MasterTemplate.EnableGrouping = value; } }
         public bool EnableCustomFiltering { get { return MasterTemplate.EnableCustomFiltering; } set { MasterTemplate.EnableCustomFiltering = value; } }
         public bool EnableCustomSorting { get { return MasterTemplate.EnableCustomSorting; } set { MasterTemplate.EnableCustomSorting = value; } }
         public bool EnableCustomDrawing { get; set; }
-        public bool EnableHotTracking { get; set; }
-        public bool EnableAlternatingRowColor { get; set; }
         public bool EnableFastScrolling { get; set; }
-        public bool EnableKineticScrolling { get; set; }
-        public bool ShowGroupPanel { get; set; }
         public bool ShowFilteringRow { get { return MasterTemplate.ShowFilteringRow; } set { MasterTemplate.ShowFilteringRow = value; } }
         public bool ShowColumnHeaders { get { return view.ColumnHeadersVisible; } set { view.ColumnHeadersVisible = value; } }
         public bool ShowRowHeaderColumn { get { return view.RowHeadersVisible; } set { view.RowHeadersVisible = value; } }
-        public bool ShowCellErrors { get; set; }
-        public bool ShowRowErrors { get; set; }
-        public bool ShowNoDataText { get; set; }
         public bool ShowHeaderCellButtons { get; set; }
         public bool ShowFilterCellOperatorText { get; set; }
         public bool AutoGenerateColumns { get { return MasterTemplate.AutoGenerateColumns; } set { MasterTemplate.AutoGenerateColumns = value; } }
@@ -648,11 +666,7 @@ namespace Telerik.WinControls.UI
         public bool MultiSelect { get { return view.MultiSelect; } set { view.MultiSelect = value; } }
         public GridViewClipboardCopyMode ClipboardCopyMode { get { return MasterTemplate.ClipboardCopyMode; } set { MasterTemplate.ClipboardCopyMode = value; } }
         public bool HideSelection { get; set; }
-        public ScrollState VerticalScrollState { get; set; }
         public ScrollState HorizontalScrollState { get; set; }
-        public bool UseScrollbarsInHierarchy { get; set; }
-        public bool BeginEditMode { get; set; }
-        public RadGridViewBeginEditMode BeginEditModeKind { get; set; }
         public void BeginUpdate() { MasterTemplate.BeginUpdate(); }
         public void EndUpdate() { MasterTemplate.EndUpdate(); }
         public void EndUpdate(bool notify) { MasterTemplate.EndUpdate(notify); }
@@ -672,15 +686,12 @@ namespace Telerik.WinControls.UI
         public event GridViewCellEventHandler CellDoubleClick;
         public event CellValidatingEventHandler CellValidating;
         public event CellFormattingEventHandler CellFormatting;
-        public event CellFormattingEventHandler ViewCellFormatting;
-        public event RowFormattingEventHandler RowFormatting;
         public event GridViewCellPaintEventHandler CellPaint;
         public event EditorRequiredEventHandler EditorRequired;
         public event ContextMenuOpeningEventHandler ContextMenuOpening;
         public event GridViewCustomSortingEventHandler CustomSorting;
         public event GridViewCustomFilteringEventHandler CustomFiltering;
         public event GridViewCreateRowEventHandler CreateRow;
-        public event GridViewCreateCellEventHandler CreateCell;
         public event GridViewCollectionChangedEventHandler RowsChanged;
         public event GridViewCollectionChangedEventHandler RowsChanging;
         public event GridViewBindingCompleteEventHandler DataBindingComplete;
@@ -691,11 +702,9 @@ namespace Telerik.WinControls.UI
         public event GridViewRowEventHandler UserAddedRow;
         public event GridViewRowEventHandler UserDeletedRow;
         public event GridViewRowCancelEventHandler UserDeletingRow;
-        public event GridViewRowCancelEventHandler UserAddingRow;
-        public event GridViewRowInfoEventHandler DefaultValuesNeeded;
-        public event EventHandler FilterChanged;
-        public event EventHandler SortChanged;
+        public event GridViewRowEventHandler DefaultValuesNeeded;
+        public event EventHandler ValueChanged;
+        public event EventHandler ConditionalFormattingFormShown;
     }
     public enum ScrollState { AutoHide, AlwaysShow, AlwaysHide }
-    public enum RadGridViewBeginEditMode { BeginEditOnKeystroke, BeginEditOnKeystrokeOrF2, BeginEditOnEnter, BeginEditProgrammatically }
 }

@@ -49,6 +49,7 @@ namespace Telerik.WinControls.UI
         public ScrollBars ScrollBars { get { return box.ScrollBars; } set { box.ScrollBars = value; } }
         public HorizontalAlignment TextAlign { get { return box.TextAlign; } set { box.TextAlign = value; } }
         public string NullText { get; set; }
+        public TextResizeMode ResizeMode { get; set; }
         public int TextLength { get { return box.TextLength; } }
         public string[] Lines { get { return box.Lines; } set { box.Lines = value; } }
         public bool HideSelection { get { return box.HideSelection; } set { box.HideSelection = value; } }
@@ -57,6 +58,7 @@ namespace Telerik.WinControls.UI
         public AutoCompleteStringCollection AutoCompleteCustomSource { get { return box.AutoCompleteCustomSource; } set { box.AutoCompleteCustomSource = value; } }
         public void Select(int start, int length) { box.Select(start, length); }
         public void SelectAll() { box.SelectAll(); }
+        public void Select() { box.Select(); }
         public void AppendText(string text) { box.AppendText(text); }
         public void Clear() { box.Clear(); }
         public void Copy() { box.Copy(); }
@@ -86,6 +88,7 @@ namespace Telerik.WinControls.UI
             TextBoxItem.KeyPress += (s, e) => OnKeyPress(e);
         }
         public RadTextBoxItem TextBoxItem { get; }
+        public bool AllowResize { get; set; } = true;
         public BorderPrimitive Border { get; }
         public FillPrimitive Fill { get; }
         public bool ShowBorder { get { return Border.Visibility == ElementVisibility.Visible; } set { Border.Visibility = value ? ElementVisibility.Visible : ElementVisibility.Collapsed; } }
@@ -141,7 +144,7 @@ namespace Telerik.WinControls.UI
         }
         public int MaxLength { get { return Box.MaxLength; } set { Box.MaxLength = value; } }
         public bool Multiline { get { return Box.Multiline; } set { Box.Multiline = value; } }
-        public bool ReadOnly { get { return Box.ReadOnly; } set { Box.ReadOnly = value; } }
+        public bool ReadOnly { get { return Box.ReadOnly; } set { if (Box.ReadOnly == value) return; Box.ReadOnly = value; ReadOnlyChanged?.Invoke(this, EventArgs.Empty); } }
         public bool AcceptsReturn { get { return Box.AcceptsReturn; } set { Box.AcceptsReturn = value; } }
         public bool AcceptsTab { get { return Box.AcceptsTab; } set { Box.AcceptsTab = value; } }
         public bool WordWrap { get { return Box.WordWrap; } set { Box.WordWrap = value; } }
@@ -176,6 +179,7 @@ namespace Telerik.WinControls.UI
         public override ContextMenu ContextMenu { get { return Box.ContextMenu; } set { Box.ContextMenu = value; } }
         public override ContextMenuStrip ContextMenuStrip { get { return Box.ContextMenuStrip; } set { Box.ContextMenuStrip = value; } }
         public event TextChangingEventHandler TextChanging;
+        public event EventHandler ReadOnlyChanged;
     }
 
     public class RadMaskedEditBox : RadTextBox
@@ -183,7 +187,6 @@ namespace Telerik.WinControls.UI
         public string Mask { get; set; }
         public MaskType MaskType { get; set; }
         public object Value { get { return Text; } set { Text = value?.ToString(); } }
-        public char PromptChar { get; set; } = '_';
     }
     public enum MaskType { None, DateTime, Numeric, Standard, Regex, IP, EMail, TimeSpan, FreeFormDateTime }
 }

@@ -19,7 +19,7 @@ using UILib.Exceptions;
 using UILib.Helpers;
 using UILib.Helpers.LocalizedControls;
 using WCFClient;
-using WCFClient.ServiceReference.UserConfig;
+using static WCFClient.ServiceReference.UserConfig;
 
 namespace RadControlsWinFormsApp1.Managers
 {

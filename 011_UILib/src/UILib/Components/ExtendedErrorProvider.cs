@@ -20,11 +20,9 @@ using UILib.Controls;
 using UILib.Helpers;
 using UILib.Interfaces;
 using UILib.Managers;
-using WCFClient.DSRef;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.Visit;
+using static WCFClient.ServiceReference.Visit;
 using WCFClient.Validation;
-using Patient = WCFClient.DSRef.Patient;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 using Telerik.WinControls.UI.Data;
@@ -229,7 +227,7 @@ namespace UILib.Components
 			// A control bound to patient_id is treated as the patient summary. It skips the
 			// read-only and not-loaded early exits below, so it still validates while the form is
 			// loading.
-			var wFromPatientSummary = aCtr.DataBindings.Count > 0 && aCtr.DataBindings[0].BindingMemberInfo.BindingField == Patient.c_patient.patient_idColumn.ColumnName;
+			var wFromPatientSummary = aCtr.DataBindings.Count > 0 && aCtr.DataBindings[0].BindingMemberInfo.BindingField == WCFClient.DSRef.Patient.c_patient.patient_idColumn.ColumnName;
 
 			try
 			{

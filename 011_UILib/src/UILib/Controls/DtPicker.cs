@@ -637,14 +637,14 @@ namespace UILib.Controls
 					// format. Otherwise the text is untouched, but the key is still swallowed.
 					Value = wTxt.Substring(0, Start) + Value + wTxt.Substring(Length);
 					DateTime wDateTime = DateTime.Now;
-					if (DTHelper.SpecificTryParse(Value, ref wDateTime, PastDate))
+					if (DTHelper.SpecificTryParse(Value, out wDateTime, PastDate))
 					{
 						txtRadTextBox1.Text = Value;
 						txtRadTextBox1.Select(Start, Length - Start);
 					}
 					else
 					{
-						if (DTHelper.SpecificTryParseCustomFormat(Value, mCustomFormat, ref wDateTime))
+						if (DTHelper.SpecificTryParseCustomFormat(Value, mCustomFormat, out wDateTime))
 						{
 							txtRadTextBox1.Text = Value;
 							txtRadTextBox1.Select(Start, Length - Start);
@@ -751,7 +751,7 @@ namespace UILib.Controls
 							txtRadTextBox1.Text = (wTryVal.ToString());
 							DateTime wDtTry = DateTime.MinValue;
 							//need to do this as the clean up string may have returned the date before we got here.
-							if (DTHelper.SpecificTryParse(wTryVal.ToString(), ref wDtTry, PastDate))
+							if (DTHelper.SpecificTryParse(wTryVal.ToString(), out wDtTry, PastDate))
 								return wDtTry;
 						}
 					}
@@ -763,7 +763,7 @@ namespace UILib.Controls
 							txtRadTextBox1.Text = wTryVal.ToString();
 							DateTime wDtTry = DateTime.MinValue;
 							//need to do this as the clean up string may have returned the date before we got here.
-							if (DTHelper.SpecificTryParseCustomFormat(wTryVal.ToString(), mCustomFormat, ref wDtTry))
+							if (DTHelper.SpecificTryParseCustomFormat(wTryVal.ToString(), mCustomFormat, out wDtTry))
 								return wDtTry;
 						}
 					}
@@ -1131,10 +1131,10 @@ namespace UILib.Controls
 			{
 				var wStr = SearchStringHelper.CleanUpDateString(ActualText + DTHelper.mDateSeperator + "9996", PastDate);
 				if (!DTHelper.SpecificTryParse(wStr.ToString()
-					   , ref wDateTime, PastDate))
+					   , out wDateTime, PastDate))
 					wStr = SearchStringHelper.CleanUpDateString(ActualText + "9996", PastDate);
 
-				DTHelper.SpecificTryParse(wStr.ToString(), ref wDateTime, PastDate);
+				DTHelper.SpecificTryParse(wStr.ToString(), out wDateTime, PastDate);
 
 				string pStr = Text;
 				SwapMMDDImp(wDateTime, ref pStr);
@@ -1204,7 +1204,7 @@ namespace UILib.Controls
 		{
 			DateTime wdt = DateTime.MinValue;
 			// Only the default format is tried here, not mCustomFormat.
-			return DTHelper.SpecificTryParse(txtRadTextBox1.Text, ref wdt, PastDate);
+			return DTHelper.SpecificTryParse(txtRadTextBox1.Text, out wdt, PastDate);
 		}
 
 		/// <summary>

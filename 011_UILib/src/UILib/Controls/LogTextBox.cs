@@ -19,9 +19,11 @@ using UILib.Helpers;
 using UILib.Managers;
 using UILib.Properties;
 using WCFClient;
-using WCFClient.DSRef;
 using WCFClient.ServiceReference;
 using static Localization.Lang;
+using Color = System.Drawing.Color;
+using DateTime = System.DateTime;
+using Math = System.Math;
 using Level = UILib.Managers.Level;
 
 #endregion

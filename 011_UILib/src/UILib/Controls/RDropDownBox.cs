@@ -14,7 +14,7 @@ using UILib.Managers;
 using WCFClient;
 using WCFClient.ServiceReference;
 using System.Linq;
-using WCFClient.ServiceReference.Patient;
+using static WCFClient.ServiceReference.Patient;
 
 namespace UILib.Controls
 {
@@ -114,7 +114,7 @@ namespace UILib.Controls
     /// Selection events were suspended while letters or digits were typed. If typing moved the
     /// index, the change events are held back and raised on the next LostFocus.
     /// </summary>
-    void TextBoxItem_KeyUp(object sender, KeyEventArgs e)
+    protected void TextBoxItem_KeyUp(object sender, KeyEventArgs e)
     {
       DropDownListElement.SuspendSelectionEvents = false;
 
@@ -134,7 +134,7 @@ namespace UILib.Controls
       OnSelectedValueChanged(this, SelectedIndex, SelectedValue, SelectedValue);
     }
 
-    void TextBoxItem_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+    protected void TextBoxItem_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
     {
       // The key value is cast straight to char, so this test is only approximate for keys such as
       // the numpad keys, punctuation and function keys.

@@ -15,6 +15,7 @@ using CommonLib;
 using CommonLib.Configuration;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace UILib.Helpers
 {

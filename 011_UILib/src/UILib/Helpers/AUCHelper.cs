@@ -8,6 +8,7 @@ using CommonLib.Configuration;
 using Localization;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace UILib.Helpers
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using WCFClient.ServiceReference.UserConfig;
+using static WCFClient.ServiceReference.UserConfig;
 
 namespace UILib.Helpers
 {

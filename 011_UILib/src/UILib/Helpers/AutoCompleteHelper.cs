@@ -5,8 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using WCFClient;
-using WCFClient.ServiceReference.Personnel;
-using WCFClient.ServiceReference.ProcedureCode;
+using static WCFClient.ServiceReference.Personnel;
+using static WCFClient.ServiceReference.ProcedureCode;
 
 namespace UILib.Helpers
 {

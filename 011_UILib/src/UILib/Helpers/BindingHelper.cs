@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Linq;
 using UILib.Controls;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace UILib.Helpers
 {
@@ -23,9 +24,9 @@ namespace UILib.Helpers
 			{
 				mDataSourceRow = aDataSourceTable.Rows[0];
 			}
-			CommonLib.AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
-			mErrorProvider = UILib.Controls.CtrHelper.GetErrorProvider(aParentControl);
-			mBlnReadOnly = UILib.Controls.CtrHelper.GetIsReadOnlyContent(aParentControl);
+			AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
+			mErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aParentControl);
+			mBlnReadOnly = UILib.Helpers.CtrHelper.GetIsReadOnlyContent(aParentControl);
 			if (mErrorProvider != null)
 				mErrorProvider.Disposed += mErrorProvider_Disposed;
 
@@ -72,10 +73,10 @@ namespace UILib.Helpers
 			{
 				mDataSourceRow = aDataSourceView[0].Row;
 			}
-			CommonLib.AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
+			AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
 
-			mErrorProvider = UILib.Controls.CtrHelper.GetErrorProvider(aParentControl);
-			mBlnReadOnly = UILib.Controls.CtrHelper.GetIsReadOnlyContent(aParentControl);
+			mErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aParentControl);
+			mBlnReadOnly = UILib.Helpers.CtrHelper.GetIsReadOnlyContent(aParentControl);
 			mErrorProvider.Disposed += mErrorProvider_Disposed;
 		}
 
@@ -83,9 +84,9 @@ namespace UILib.Helpers
 		{
 			mThisAsAWeakReference = new WeakReference(this);
 			mDataSourceRow = aDataSource;
-			CommonLib.AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
-			mErrorProvider = UILib.Controls.CtrHelper.GetErrorProvider(aParentControl);
-			mBlnReadOnly = UILib.Controls.CtrHelper.GetIsReadOnlyContent(aParentControl);
+			AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
+			mErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aParentControl);
+			mBlnReadOnly = UILib.Helpers.CtrHelper.GetIsReadOnlyContent(aParentControl);
 			if (mErrorProvider != null)
 				mErrorProvider.Disposed += mErrorProvider_Disposed;
 			aDataSource.Table.Disposed += Table_Disposed;
@@ -103,8 +104,8 @@ namespace UILib.Helpers
 			mThisAsAWeakReference = new WeakReference(this);
 			this.currencyManager = currencyManager;
 			currencyManager.PositionChanged += currencyManager_PositionChanged;
-			mErrorProvider = UILib.Controls.CtrHelper.GetErrorProvider(aParentControl);
-			mBlnReadOnly = UILib.Controls.CtrHelper.GetIsReadOnlyContent(aParentControl);
+			mErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aParentControl);
+			mBlnReadOnly = UILib.Helpers.CtrHelper.GetIsReadOnlyContent(aParentControl);
 			currencyManager_PositionChanged(this.currencyManager, null);
 			mErrorProvider.Disposed += mErrorProvider_Disposed;
 		}
@@ -121,7 +122,7 @@ namespace UILib.Helpers
 				wCloneDS.Merge(aTableOriginal.DataSet);
 				System.Data.DataTable aTableEmpty = wCloneDS.Tables[aTableOriginal.TableName];
 				EmptyDataRow = DataHelper.AddEmptyRow(aTableEmpty);
-				CommonLib.AccessorDescriptionProvider.AddType(EmptyDataRow.GetType());
+				AccessorDescriptionProvider.AddType(EmptyDataRow.GetType());
 			}
 			if (cmSender.Position == -1 || ((System.Data.DataRowView)cmSender.Current).Row.RowState == System.Data.DataRowState.Deleted)
 			{
@@ -161,7 +162,7 @@ namespace UILib.Helpers
 
 			if (mDataSourceRow != null)
 			{
-				CommonLib.AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
+				AccessorDescriptionProvider.AddType(mDataSourceRow.GetType());
 			}
 
 			if (aDataSource == null && wOrigDataSourceRow != null)
@@ -269,7 +270,7 @@ namespace UILib.Helpers
 				string[] wList = (wTxt.Split('\n'));
 				if (e.OldValue == "" && wList.Length > 1 && wList.Length < 4 && wList[0].Trim() == e.NewValue.Trim() && e.NewValue.Trim().Length > 0)
 				{
-					var aParent = UILib.Controls.CtrHelper.GetContentBase((System.Windows.Forms.Control)sender);
+					var aParent = UILib.Helpers.CtrHelper.GetContentBase((System.Windows.Forms.Control)sender);
 					if (aParent == null || !((CommonLib.Interfaces.IComponents)aParent).HasLoaded)
 						return;
 					string wAddress2 = "";
@@ -338,7 +339,7 @@ namespace UILib.Helpers
 			if (value.Trim() == "")
 				return;
 
-			foreach (System.Windows.Forms.Control ctr in UILib.Controls.CtrHelper.GetControls(ctrContentArea))
+			foreach (System.Windows.Forms.Control ctr in UILib.Helpers.CtrHelper.GetControls(ctrContentArea))
 			{
 				if (ctr.DataBindings.Count > 0)
 				{
@@ -980,9 +981,9 @@ namespace UILib.Helpers
 				{
 					DateTime wD = new System.DateTime();
 					var wFormat = CommonLib.DTHelper.GetDTFormat() + " " + CommonLib.DTHelper.GetTimeFormat();
-					if (!CommonLib.DTHelper.SpecificTryParseCustomFormat(cevent.Value.ToString(), wFormat, ref wD))
+					if (!CommonLib.DTHelper.SpecificTryParseCustomFormat(cevent.Value.ToString(), wFormat, out wD))
 					{
-						CommonLib.DTHelper.SpecificTryParse(cevent.Value.ToString(), ref wD, false);
+						CommonLib.DTHelper.SpecificTryParse(cevent.Value.ToString(), out wD, false);
 					}
 					if (aDataType == typeof(System.DateTime).ToString())
 					{
@@ -1188,9 +1189,9 @@ namespace UILib.Helpers
 				}
 				else
 				{
-					if (UILib.Controls.CtrHelper.GetErrorProvider(aCtr) != null)
+					if (UILib.Helpers.CtrHelper.GetErrorProvider(aCtr) != null)
 					{
-						UILib.Controls.CtrHelper.GetErrorProvider(aCtr).SetError(aCtr, "");
+						UILib.Helpers.CtrHelper.GetErrorProvider(aCtr).SetError(aCtr, "");
 					}
 					aCtr.Enabled = false;
 					return; //no need to check other rules
@@ -1202,7 +1203,7 @@ namespace UILib.Helpers
 			}
 			if (aCtr.Enabled == true && mDataSourceRow == EmptyDataRow)
 			{
-				UILib.Components.ExtendedErrorProvider aProvider = UILib.Controls.CtrHelper.GetErrorProvider(aCtr);
+				UILib.Components.ExtendedErrorProvider aProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aCtr);
 				if (aProvider == null)
 					return;
 				aProvider.SetError(aCtr, "");
@@ -1211,7 +1212,7 @@ namespace UILib.Helpers
 			if (aCtr.Enabled && aDataColumn.Length > 0 && char.IsUpper(aDataColumn[0]) && (aCtr is Telerik.WinControls.UI.RadTextBox))
 			{
 				Telerik.WinControls.UI.RadTextBox wCtr = (Telerik.WinControls.UI.RadTextBox)aCtr;
-				UILib.Controls.CtrHelper.ApplyReadonlyCtrStyle(wCtr);
+				UILib.Helpers.CtrHelper.ApplyReadonlyCtrStyle(wCtr);
 			}
 		}
 
@@ -1333,7 +1334,7 @@ namespace UILib.Helpers
 			else if (aSender is UILib.Controls.DtPicker)
 			{
 				DateTime wTestDate = DateTime.MinValue;
-				if (!CommonLib.DTHelper.SpecificTryParse(((UILib.Controls.DtPicker)aSender).ActualText, ref wTestDate))
+				if (!CommonLib.DTHelper.SpecificTryParse(((UILib.Controls.DtPicker)aSender).ActualText, out wTestDate, ((UILib.Controls.DtPicker)aSender).PastDate))
 				{
 					wBadValue = true;
 				}
@@ -1654,7 +1655,7 @@ namespace UILib.Helpers
 
 		private void SaveHeigthOnTxtChange(object sender, EventArgs e)
 		{
-			System.Windows.Forms.Control parentContent = UILib.Controls.CtrHelper.GetParentContent((System.Windows.Forms.Control)sender);
+			System.Windows.Forms.Control parentContent = UILib.Helpers.CtrHelper.GetParentContent((System.Windows.Forms.Control)sender);
 			if (parentContent == null)
 				return;
 			System.Reflection.FieldInfo fi = parentContent.GetType().GetField("mHasLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.FlattenHierarchy);
@@ -1720,7 +1721,7 @@ namespace UILib.Helpers
 
 		private void SaveWeightOnTxtChange(object sender, EventArgs e)
 		{
-			System.Windows.Forms.Control parentContent = UILib.Controls.CtrHelper.GetParentContent((System.Windows.Forms.Control)sender);
+			System.Windows.Forms.Control parentContent = UILib.Helpers.CtrHelper.GetParentContent((System.Windows.Forms.Control)sender);
 			if (parentContent == null)
 				return;
 			System.Reflection.FieldInfo fi = parentContent.GetType().GetField("mHasLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.FlattenHierarchy);
@@ -2102,7 +2103,7 @@ namespace UILib.Helpers
 				((Telerik.WinControls.UI.RadDropDownList)sender).SelectedValueChanged -= filler_site_code_SelectedValueChanged;
 				return;
 			}
-			System.Windows.Forms.Control wCtr = UILib.Controls.CtrHelper.GetContentBase((System.Windows.Forms.Control)sender);
+			System.Windows.Forms.Control wCtr = UILib.Helpers.CtrHelper.GetContentBase((System.Windows.Forms.Control)sender);
 			if (FillerSiteCodeChanged != null)
 			{
 				FillerSiteCodeChanged(wCtr, null);
@@ -2431,7 +2432,7 @@ namespace UILib.Helpers
 			System.Windows.Forms.Control ctr = (System.Windows.Forms.Control)cbx.TextBox.Tag;
 			if (aLookupValues.DataSetName == WCFClient.DSRef.Personnel.DataSetName && cbx.SelectedItem != null)
 			{
-				WCFClient.ServiceReference.LookupEntry wEntry = (WCFClient.ServiceReference.LookupEntry)cbx.SelectedItem.DataBoundItem;
+				UILib.Helpers.LookupEntry wEntry = (UILib.Helpers.LookupEntry)cbx.SelectedItem.DataBoundItem;
 				if (ctr.DataBindings.Count > 0)
 				{
 					cbx.Text = wEntry.ShortDesc;
@@ -2447,10 +2448,10 @@ namespace UILib.Helpers
 						ctr.DataBindings[0].WriteValue();
 					}
 				}
-				var aContent = UILib.Controls.CtrHelper.GetContentBase(ctr);
+				var aContent = UILib.Helpers.CtrHelper.GetContentBase(ctr);
 				if (aContent != null)
 				{
-					UILib.Components.ExtendedErrorProvider provider = UILib.Controls.CtrHelper.GetErrorProvider(aContent);
+					UILib.Components.ExtendedErrorProvider provider = UILib.Helpers.CtrHelper.GetErrorProvider(aContent);
 					if (provider != null && ctr.Visible && ctr.Enabled)
 						provider.Validate(ctr, null, null, null);//make sure labels turn red and back
 				}
@@ -2489,10 +2490,10 @@ namespace UILib.Helpers
 						}
 					}
 					ctr.DataBindings[0].WriteValue();
-					var aContent = UILib.Controls.CtrHelper.GetContentBase(ctr);
+					var aContent = UILib.Helpers.CtrHelper.GetContentBase(ctr);
 					if (aContent != null && ctr.Enabled && ctr.Visible)
 					{
-						UILib.Controls.CtrHelper.GetErrorProvider(aContent).Validate(ctr, null, null, null);//make sure labels turn red and back
+						UILib.Helpers.CtrHelper.GetErrorProvider(aContent).Validate(ctr, null, null, null);//make sure labels turn red and back
 					}
 				}
 			}
@@ -2517,7 +2518,7 @@ namespace UILib.Helpers
 				{
 					if (item.Value != null)
 					{
-						WCFClient.ServiceReference.LookupEntry aEntry = new WCFClient.ServiceReference.LookupEntry();
+						UILib.Helpers.LookupEntry aEntry = new UILib.Helpers.LookupEntry();
 						aEntry.Key = item.Value; //Could be -1 to represent not specified, will eventually default datasource row to -1
 						aEntry.LongDesc = item.Text;
 						llColection.Add(aEntry);
@@ -2575,7 +2576,7 @@ namespace UILib.Helpers
 				{
 					if (llColection.FindByDesc("") == null)
 					{ //blank usually doesn't get createad on server
-						llColection.Insert(0, new WCFClient.ServiceReference.LookupEntry() { LongDesc = "", Key = System.DBNull.Value });
+						llColection.Insert(0, new UILib.Helpers.LookupEntry() { LongDesc = "", Key = System.DBNull.Value });
 					}
 					cbx.DataSource = llColection;
 					cbx.DisplayMember = "LongDesc";
@@ -2792,7 +2793,7 @@ namespace UILib.Helpers
 					{ //.SelectedIndex = -1 causes the uc to redisplay onscreen with a limit of 255 items (40,000+ once supplies are online)
 						cbx.SelectedIndex = e.Position; //this will cause drop downs that depend on the parent to recheck
 						//they probably won't fire off selected changed this time since the index didn't chaneg right away ("my optimation")
-						var aErrorProvider = UILib.Controls.CtrHelper.GetErrorProvider(UILib.Controls.CtrHelper.GetContentBase(cbx));
+						var aErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(UILib.Helpers.CtrHelper.GetContentBase(cbx));
 						aErrorProvider.Validate(wChild, null, null, null);//make sure labels turn red and back
 					}
 				}
@@ -2833,7 +2834,7 @@ namespace UILib.Helpers
 						{
 							coll.Populated = false; //recache, must have parent selected to show children
 							cbx_Enter(wChild, null);
-							var wContentArea = (CommonLib.Interfaces.IComponents)UILib.Controls.CtrHelper.GetParentContent(wChild);
+							var wContentArea = (CommonLib.Interfaces.IComponents)UILib.Helpers.CtrHelper.GetParentContent(wChild);
 							if (wContentArea.HasLoaded)
 							{
 								bool wDoSelectItem = true;
@@ -2875,7 +2876,7 @@ namespace UILib.Helpers
 								}
 							}
 						}
-						var aErrorProvider = UILib.Controls.CtrHelper.GetErrorProvider(UILib.Controls.CtrHelper.GetContentBase(cbx));
+						var aErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(UILib.Helpers.CtrHelper.GetContentBase(cbx));
 						if (!aErrorProvider.IsControlValid(wChild))
 							aErrorProvider.Validate(wChild, null, null, null);//make sure labels turn red and back
 					}
@@ -2914,9 +2915,9 @@ namespace UILib.Helpers
 				{
 					combo = (Telerik.WinControls.UI.RadDropDownListElement)cell.Parent.Parent.Parent.Parent;
 				}
-				if (combo.SelectedItem != null && combo.SelectedItem.DataBoundItem is WCFClient.ServiceReference.LookupEntry && ((WCFClient.ServiceReference.LookupEntry)combo.SelectedItem.DataBoundItem).IsTooLong)
+				if (combo.SelectedItem != null && combo.SelectedItem.DataBoundItem is UILib.Helpers.LookupEntry && ((UILib.Helpers.LookupEntry)combo.SelectedItem.DataBoundItem).IsTooLong)
 				{
-					e.ToolTipText = ((WCFClient.ServiceReference.LookupEntry)combo.SelectedItem.DataBoundItem).LongDesc;
+					e.ToolTipText = ((UILib.Helpers.LookupEntry)combo.SelectedItem.DataBoundItem).LongDesc;
 				}
 				else
 				{
@@ -3184,7 +3185,7 @@ namespace UILib.Helpers
 
 		public static void DropDownList_VisualItemFormatting(object sender, Telerik.WinControls.UI.VisualItemFormattingEventArgs args)
 		{
-			if (UILib.Controls.CtrHelper.MasterRightToLeft == System.Windows.Forms.RightToLeft.Yes)
+			if (UILib.Helpers.CtrHelper.MasterRightToLeft == System.Windows.Forms.RightToLeft.Yes)
 			{
 				args.VisualItem.TextAlignment = System.Drawing.ContentAlignment.MiddleRight;
 				args.VisualItem.Alignment = System.Drawing.ContentAlignment.TopRight;
@@ -3272,7 +3273,7 @@ namespace UILib.Helpers
 
 								}
 							}
-							WCFClient.ServiceReference.LookupEntry aEntry = new WCFClient.ServiceReference.LookupEntry();
+							UILib.Helpers.LookupEntry aEntry = new UILib.Helpers.LookupEntry();
 							aEntry.Key = System.DBNull.Value;
 							aEntry.SetDesc(cbx, "");
 							wLookupValues.Add(aEntry);
@@ -3469,7 +3470,7 @@ namespace UILib.Helpers
 
 		public static string MakeSureDSHasPrevPersonnel(System.Windows.Forms.Control ctr, System.Data.DataSet ds)
 		{
-			System.Windows.Forms.Control aContent = UILib.Controls.CtrHelper.GetContentBase(ctr);
+			System.Windows.Forms.Control aContent = UILib.Helpers.CtrHelper.GetContentBase(ctr);
 			string retPersonKeys = "";
 			if (ds is WCFClient.ServiceReference.Personnel)
 			{

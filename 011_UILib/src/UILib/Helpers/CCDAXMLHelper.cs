@@ -44,7 +44,7 @@ namespace UILib.Helpers
             {
                 DateTime tempBirthDate;
                 tempBirthDate = new DateTime();
-                CommonLib.DTHelper.SpecificTryParseCustomFormat(wBirthDate, "yyyyMMdd", ref tempBirthDate);
+                CommonLib.DTHelper.SpecificTryParseCustomFormat(wBirthDate, "yyyyMMdd", out tempBirthDate);
                 // A default DateTime equals DateTime.MinValue. Comparing against it is how an
                 // unparsed or missing date is detected, so birth_date keeps its previous value in
                 // that case. The same test guards every date assignment in this file.
@@ -332,28 +332,28 @@ namespace UILib.Helpers
                 string wdatetime = XmlHelper.GetAttributeValueOrEmpty(aAllergyObservation.SelectSingleNode("cda:effectiveTime/cda:low", aNSMGR), "value");
                 if (wdatetime != "")
                 {
-                    DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", ref allergyStartDate);
+                    DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", out allergyStartDate);
                 }
                 else
                 {
                     wdatetime = XmlHelper.GetAttributeValueOrEmpty(xmlNode.SelectSingleNode("cda:act/cda:effectiveTime/cda:low", aNSMGR), "value");
                     if (wdatetime != "")
                     {
-                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", ref allergyStartDate);
+                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", out allergyStartDate);
                     }
                 }
                 DateTime allergyEndDate = new DateTime();
                 wdatetime = XmlHelper.GetAttributeValueOrEmpty(aAllergyObservation.SelectSingleNode("cda:effectiveTime/cda:high", aNSMGR), "value");
                 if (wdatetime != "")
                 {
-                    DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", ref allergyEndDate);
+                    DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", out allergyEndDate);
                 }
                 else
                 {
                     wdatetime = XmlHelper.GetAttributeValueOrEmpty(xmlNode.SelectSingleNode("cda:act/cda:effectiveTime/cda:high", aNSMGR), "value");
                     if (wdatetime != "")
                     {
-                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", ref allergyEndDate);
+                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", out allergyEndDate);
                     }
                 }
                 string wAllergyStatusCode = "";
@@ -500,13 +500,13 @@ namespace UILib.Helpers
                 string aPrescriptionDateString = XmlHelper.GetAttributeValueOrEmpty(aMedicationActivity.SelectSingleNode("cda:effectiveTime/cda:low", aNSMGR), "value");
                 if (aPrescriptionDateString != "")
                 {
-                    DTHelper.SpecificTryParseCustomFormat(aPrescriptionDateString, "yyyyMMdd", ref aPrescriptionDate);
+                    DTHelper.SpecificTryParseCustomFormat(aPrescriptionDateString, "yyyyMMdd", out aPrescriptionDate);
                 }
                 DateTime aStopDateTime = new DateTime();
                 string aStopDateString = XmlHelper.GetAttributeValueOrEmpty(aMedicationActivity.SelectSingleNode("cda:effectiveTime/cda:high", aNSMGR), "value");
                 if (aStopDateString != "")
                 {
-                    DTHelper.SpecificTryParseCustomFormat(aStopDateString, "yyyyMMdd", ref aStopDateTime);
+                    DTHelper.SpecificTryParseCustomFormat(aStopDateString, "yyyyMMdd", out aStopDateTime);
                 }
                 string aPeriodValue = XmlHelper.GetAttributeValueOrEmpty(aMedicationActivity.SelectSingleNode("cda:effectiveTime/cda:period", aNSMGR), "value");
                 string aPeriodUnit = XmlHelper.GetAttributeValueOrEmpty(aMedicationActivity.SelectSingleNode("cda:effectiveTime/cda:period", aNSMGR), "unit");
@@ -732,7 +732,7 @@ namespace UILib.Helpers
                     string wdatetime = XmlHelper.GetAttributeValueOrEmpty(aProblemActivity.SelectSingleNode("cda:effectiveTime/cda:low", aNSMGR), "value");
                     if (wdatetime != "")
                     {
-                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", ref aProblemListStartDate);
+                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", out aProblemListStartDate);
                     }
                 }
                 DateTime aProblemListEndDate = new DateTime();
@@ -741,7 +741,7 @@ namespace UILib.Helpers
                     string wdatetime = XmlHelper.GetAttributeValueOrEmpty(aProblemActivity.SelectSingleNode("cda:effectiveTime/cda:high", aNSMGR), "value");
                     if (wdatetime != "")
                     {
-                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", ref aProblemListEndDate);
+                        DTHelper.SpecificTryParseCustomFormat(wdatetime, "yyyyMMdd", out aProblemListEndDate);
                     }
                 }
                 // _problemName is an extra column that is not part of the typed table. It is added

@@ -6,6 +6,7 @@ using System.IO.Compression;
 using CommonLib;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace UILib.Helpers
 {

@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using WCFClient;
-using WCFClient.DSRef.Personnel;
-using WCFClient.DSRef.Worklist;
 using WCFClient.ServiceReference;
 using Worklist = WCFClient.ServiceReference.Worklist;
 using WCFClient.Validation;
@@ -264,12 +262,12 @@ namespace UILib.Helpers
                             {
                                 wDstDr = aDstDt.Rows.Find((int)wSrcDr[ColumnSearchIdentifier[0]]);
                             }
-                            else if(ColumnSearchIdentifier[0].ToString() == c_client_worklist.study_keyColumn.ColumnName 
-                                    && wSrcDr.Table.Columns.Contains(c_client_worklist.order_keyColumn.ColumnName) 
-                                    &&  wSrcDr[c_client_worklist.order_keyColumn.ColumnName] is int)
+                            else if(ColumnSearchIdentifier[0].ToString() == DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName 
+                                    && wSrcDr.Table.Columns.Contains(DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName) 
+                                    &&  wSrcDr[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName] is int)
                             {
                                 //if the study key is null, but the ordrer key in the dst table isn't, then based on the filter this order doesn't show in the worklist, so we shouldn't match it.
-                                DataRow[] wDstDrs = aDstDt.Select(c_client_worklist.order_keyColumn.ColumnName + " = " + wSrcDr[c_client_worklist.order_keyColumn.ColumnName]?.ToString()+ " AND "+ ColumnSearchIdentifier[0] + " is null");
+                                DataRow[] wDstDrs = aDstDt.Select(DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName + " = " + wSrcDr[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName]?.ToString()+ " AND "+ ColumnSearchIdentifier[0] + " is null");
                                 if (wDstDrs.Count() > 0)
                                 {
                                     wDstDr = wDstDrs[0];
@@ -506,16 +504,16 @@ namespace UILib.Helpers
         {
             DataRow ret = null;
             //only deal with worklist items on the client.
-            if (!aDrToFind.IsNull(c_client_worklist.study_keyColumn.ColumnName))
+            if (!aDrToFind.IsNull(DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName))
             {
                 // The study key is put into the filter unquoted, so it must be numeric.
-                DataRow[] wrows = aDt.Select(c_client_worklist.study_keyColumn.ColumnName + " = " + aDrToFind[c_client_worklist.study_keyColumn.ColumnName].ToString());
+                DataRow[] wrows = aDt.Select(DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName + " = " + aDrToFind[DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName].ToString());
                 if (wrows.Length > 0) ret = wrows[0];
             }
             else
             {
                 //a worklist item without a study key only has an order key.
-                DataRow[] wrows = aDt.Select(c_client_worklist.order_keyColumn.ColumnName + " = " + aDrToFind[c_client_worklist.order_keyColumn.ColumnName].ToString() + " and study_key is null");
+                DataRow[] wrows = aDt.Select(DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName + " = " + aDrToFind[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName].ToString() + " and study_key is null");
                 if (wrows.Length > 0) ret = wrows[0];
             }
             return ret;
@@ -701,7 +699,7 @@ namespace UILib.Helpers
                 // Spaces are removed and the flag name is lower-cased before the check, so the
                 // filter text must use that case to match. The control must have at least one data
                 // binding.
-                if (aFilter.Replace(" ", "").Contains(l_person.referring_physician_flagColumn.ColumnName.ToLower() + "='Y'") || ctr.DataBindings[0].DataSource is WCFClient.ServiceReference.DocumentDistribution.c_document_distributionRow)
+                if (aFilter.Replace(" ", "").Contains(DSRef.Personnel.l_person.referring_physician_flagColumn.ColumnName.ToLower() + "='Y'") || ctr.DataBindings[0].DataSource is WCFClient.ServiceReference.DocumentDistribution.c_document_distributionRow)
                 {
                     if (wPrevPhysician.Length > 0)
                         aFilter = aFilter + " and person_key in (" + wPrevPhysician + ")";
@@ -824,7 +822,7 @@ namespace UILib.Helpers
                         }
                         List<int> wWorklistItemKeys = new List<int>();
                         // Rows with a null worklist_item_key are left out of the key list.
-                        wRowsThatNeedFilling.Where(x => !string.IsNullOrEmpty(Convert.ToString(x[c_client_worklist.worklist_item_keyColumn.ColumnName]))).ToList().ForEach(x => wWorklistItemKeys.Add((int)x[c_client_worklist.worklist_item_keyColumn.ColumnName]));
+                        wRowsThatNeedFilling.Where(x => !string.IsNullOrEmpty(Convert.ToString(x[DSRef.Worklist.c_client_worklist.worklist_item_keyColumn.ColumnName]))).ToList().ForEach(x => wWorklistItemKeys.Add((int)x[DSRef.Worklist.c_client_worklist.worklist_item_keyColumn.ColumnName]));
 
                         wArgs[2] = wWorklistItemKeys.ToArray();
                         wCurrentWlDataRows = ((WCFClient.ServiceReference.DataContainer)v.Invoke(null, wArgs)).Data;
@@ -893,29 +891,29 @@ namespace UILib.Helpers
                         {
                             int wOrderKey = -1;
                             int wStudyKey = -1;
-                            if (wWorkListRow[c_client_worklist.order_keyColumn.ColumnName] != null && !string.IsNullOrEmpty(wWorkListRow[c_client_worklist.order_keyColumn.ColumnName].ToString()))
+                            if (wWorkListRow[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName] != null && !string.IsNullOrEmpty(wWorkListRow[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName].ToString()))
                             {
-                                wOrderKey = (int)wWorkListRow[c_client_worklist.order_keyColumn.ColumnName];
+                                wOrderKey = (int)wWorkListRow[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName];
                             }
 
-                            if (wWorkListRow[c_client_worklist.study_keyColumn.ColumnName] != null && !string.IsNullOrEmpty(wWorkListRow[c_client_worklist.study_keyColumn.ColumnName].ToString()))
+                            if (wWorkListRow[DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName] != null && !string.IsNullOrEmpty(wWorkListRow[DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName].ToString()))
                             {
-                                wStudyKey = (int)wWorkListRow[c_client_worklist.study_keyColumn.ColumnName];
+                                wStudyKey = (int)wWorkListRow[DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName];
                             }
                             // A missing order or study key is sent as -1.
                             wTempDs = (Worklist)DataStore.GetMyFolderItem(
                                     (int)wWorkListRow["my_folder_key"],
-                                    (int)wWorkListRow[c_client_worklist.patient_keyColumn.ColumnName],
+                                    (int)wWorkListRow[DSRef.Worklist.c_client_worklist.patient_keyColumn.ColumnName],
                                     wOrderKey,
                                     wStudyKey).Data;
                         }
-                        else if (wWorkListRow.Table.Columns.Contains(c_client_worklist.study_keyColumn.ColumnName) && !wWorkListRow.IsNull(c_client_worklist.study_keyColumn.ColumnName))
+                        else if (wWorkListRow.Table.Columns.Contains(DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName) && !wWorkListRow.IsNull(DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName))
                         {
-                            wTempDs = (Worklist)DataStore.GetPatientFolder((int)wWorkListRow[c_client_worklist.patient_keyColumn.ColumnName], (int)wWorkListRow[c_client_worklist.order_keyColumn.ColumnName], (int)wWorkListRow[c_client_worklist.study_keyColumn.ColumnName], ColumnForPatientFolder.ToArray(), false).Data;
+                            wTempDs = (Worklist)DataStore.GetPatientFolder((int)wWorkListRow[DSRef.Worklist.c_client_worklist.patient_keyColumn.ColumnName], (int)wWorkListRow[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName], (int)wWorkListRow[DSRef.Worklist.c_client_worklist.study_keyColumn.ColumnName], ColumnForPatientFolder.ToArray(), false).Data;
                         }
-                        else if (wWorkListRow.Table.TableName != "c_directmessage_inbox" && wWorkListRow.Table.Columns.Contains(c_client_worklist.order_keyColumn.ColumnName) && !wWorkListRow.IsNull(c_client_worklist.order_keyColumn.ColumnName))
+                        else if (wWorkListRow.Table.TableName != "c_directmessage_inbox" && wWorkListRow.Table.Columns.Contains(DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName) && !wWorkListRow.IsNull(DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName))
                         {
-                            wTempDs = (Worklist)DataStore.GetPatientFolder((int)wWorkListRow[c_client_worklist.patient_keyColumn.ColumnName], (int)wWorkListRow[c_client_worklist.order_keyColumn.ColumnName], ColumnForPatientFolder.ToArray(), true).Data;
+                            wTempDs = (Worklist)DataStore.GetPatientFolder((int)wWorkListRow[DSRef.Worklist.c_client_worklist.patient_keyColumn.ColumnName], (int)wWorkListRow[DSRef.Worklist.c_client_worklist.order_keyColumn.ColumnName], ColumnForPatientFolder.ToArray(), true).Data;
                         }
                         else if (wWorkListRow.Table.TableName == "c_directmessage_inbox")
                         {

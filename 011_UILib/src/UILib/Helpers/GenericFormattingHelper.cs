@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace UILib.Helpers
 {

@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace UILib.Helpers
 {

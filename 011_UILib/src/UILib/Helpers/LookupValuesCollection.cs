@@ -8,16 +8,17 @@ using Microsoft.ExceptionMessageBox;
 
 using WCFClient;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.ProcedureCode;
-using WCFClient.ServiceReference.ProcedurePlan;
+using DateTimeOffset = System.DateTimeOffset;
+using static WCFClient.ServiceReference.ProcedureCode;
+using static WCFClient.ServiceReference.ProcedurePlan;
 
 using CommonLib;
 
 using Localization;
 
 using Telerik.WinControls.UI;
-using WCFClient.ServiceReference.ReadingGroup;
-using WCFClient.ServiceReference.Issuer;
+using static WCFClient.ServiceReference.ReadingGroup;
+using static WCFClient.ServiceReference.Issuer;
 using CommonLib.Configuration;
 
 #endregion

@@ -20,6 +20,7 @@ using UILib.Components;
 using WCFClient;
 using WCFClient.Validation;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using UILib.Managers;
 using CommonLib;
 using CommonLib.FlagValues;

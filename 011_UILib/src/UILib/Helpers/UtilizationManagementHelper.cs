@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using CommonLib;
 using CommonLib.Exceptions;
 using CommonLib.Configuration;

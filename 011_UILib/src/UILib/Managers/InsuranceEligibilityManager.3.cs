@@ -14,7 +14,7 @@ using WCFClient;
 
 using TheArtOfDev.HtmlRenderer.WinForms;
 
-using static CommonLib.Interfaces;
+using CommonLib.Interfaces;
 using UILib.Managers;
 using UILib.Helpers;
 using Telerik.WinControls.UI;
@@ -555,7 +555,7 @@ namespace UILib.Managers
       wRequestRow.Table.DataSet.Tables[wResponseTable].Columns[wKeyColumn].ReadOnly = false;
       wRowRes[wKeyColumn] = wRequestRow[wKeyColumn];
       // This ordinal cannot be changed.
-      wRowRes["internal_status"] = (int)InsuranceEligibilityService.EligiblityRequestStatus.ReadyToSend;
+      wRowRes["internal_status"] = (int)EligiblityRequestStatus.ReadyToSend;
       return wRowRes;
     }
 

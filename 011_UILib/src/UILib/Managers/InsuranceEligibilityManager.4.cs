@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using WCFClient;
 using MainApp.Content.Registration.Insurance;
 using System.Windows.Forms;
@@ -76,7 +77,7 @@ namespace UILib.Managers
                                 }
                             }
                         }
-                        object wRemainingDeductible = MainApp.Content.Registration.Insurance.PFRHelper.GetOverride(aStudyContainer, wPatientIns, "remaining_deductable");
+                        object wRemainingDeductible = MainApp.Content.Registration.Insurance.PFRHelper.GetOverride(aStudyContainer, wPatientIns, "remaining_deductable", null);
                         // The response is kept only if the override is 1 or 3 and it completed in
                         // the current month. Any remaining deductible must also be empty or zero
                         // once dots and zeros are stripped: "0.00" counts as zero, "150.00" does

@@ -11,6 +11,7 @@ using Telerik.WinControls.UI;
 using UILib.Helpers;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using System.Linq;
 
 namespace UILib.Managers

@@ -23,6 +23,7 @@ using MainApp.Content.Registration.Insurance;
 using CommonLib;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using CommonLib.Router;
 using MainApp.Content.Registration;
 using Telerik.WinControls.UI;

@@ -9,8 +9,8 @@ using System.Linq;
 using System.Text;
 using WCFClient;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.Patient;
-using WCFClient.ServiceReference.Visit;
+using static WCFClient.ServiceReference.Patient;
+using static WCFClient.ServiceReference.Visit;
 
 namespace UILib.Managers
 {

@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using UILib.Helpers;
 using Localization;
 using UILib.FormUI.Insurance;
@@ -77,12 +78,6 @@ namespace UILib.Managers
 					}
 				}
 			}
-		}
-
-		public class RequestResponse
-		{
-			public Visit.c_eligibility_requestRow  mReq;
-			public Visit.c_eligibility_responseRow mRes;
 		}
 	}
 

@@ -12,6 +12,7 @@ using CommonLib;
 using CommonLib.Interfaces;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using MainApp.Content.Registration.Insurance;
 
 namespace UILib.Managers

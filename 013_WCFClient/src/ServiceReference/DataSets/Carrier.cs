@@ -22,5 +22,22 @@ namespace WCFClient.ServiceReference
                 aCarriers.AcceptChanges();
             }
         }
+
+        public partial class l_carrierDataTable
+        {
+            /// <summary>
+            /// Finds the carrier, fetching it from the server when the lookup lacks it.
+            /// </summary>
+            public l_carrierRow FindBycarrier_code_WithCheck(string aCarrierCode)
+            {
+                l_carrierRow wRow = FindBycarrier_code(aCarrierCode);
+                if (wRow == null && aCarrierCode != null)
+                {
+                    InitCarriersByCarrierCode((Carrier)DataSet, new string[] { aCarrierCode });
+                    wRow = FindBycarrier_code(aCarrierCode);
+                }
+                return wRow;
+            }
+        }
     }
 }

@@ -15,6 +15,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 
 namespace MainApp.Controls.SignalR
 {

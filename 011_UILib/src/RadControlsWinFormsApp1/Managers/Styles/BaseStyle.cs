@@ -28,10 +28,11 @@ using UILib.Managers;
 using UILib.Managers.Styles;
 using WCFClient;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using UILib.Forms;
 
 using System.Configuration;
-using WCFClient.ServiceReference.MModalDocumentModel;
+using static WCFClient.ServiceReference.MModalDocumentModel;
 
 namespace RadControlsWinFormsApp1.Managers.Styles
 {
@@ -1521,7 +1522,7 @@ namespace RadControlsWinFormsApp1.Managers.Styles
             wReportViewer.ServerReport.ReportPath = (@"/" + Config.ReportServerMgmtReportFolderFilter.CurrentValue.Substring(0, lPositionOfCharToFind) + @"/SubReports/DxReporting/DocumentModelPreview"); 
             wReportViewer.ProcessingMode = ProcessingMode.Remote;
             wReportViewer.ShowCredentialPrompts = false;
-            wReportViewer.ServerReport.ReportServerCredentials.NetworkCredentials = DataStore.GetReportServerCredentials(Config.ReportServerUserName, Config.ReportServerPassword);
+            wReportViewer.ServerReport.ReportServerCredentials.NetworkCredentials = DataStore.GetReportServerCredentials(Config.ReportServerUserName.CurrentValue, Config.ReportServerPassword.CurrentValue);
             wReportViewer.ShowBackButton = false;
             wReportViewer.ShowParameterPrompts = false;
             wReportViewer.ShowExportButton = true;

@@ -1,6 +1,6 @@
 using System;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 using System.Windows.Forms;
 using System.Data;
 using WCFClient;

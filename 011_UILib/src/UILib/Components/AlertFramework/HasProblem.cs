@@ -1,7 +1,7 @@
 using System;
 using UILib.Helpers;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 
 namespace UILib.Components.AlertFramework
 {

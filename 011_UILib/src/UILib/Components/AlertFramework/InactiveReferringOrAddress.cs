@@ -3,8 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WCFClient;
 using WCFClient.ServiceReference;
-using WCFClient.DSRef;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 
 namespace UILib.Components.AlertFramework
     {

@@ -3,9 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WCFClient;
-using WCFClient.DSRef;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 
 namespace UILib.Components.AlertFramework
     {

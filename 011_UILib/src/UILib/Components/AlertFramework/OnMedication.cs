@@ -2,9 +2,8 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using WCFClient.DSRef;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 
 namespace UILib.Components.AlertFramework
     {

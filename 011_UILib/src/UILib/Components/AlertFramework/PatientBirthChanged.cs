@@ -1,6 +1,5 @@
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
-using WCFClient.DSRef;
+using static WCFClient.ServiceReference.AlertConfiguration;
 using System.Windows.Forms;
 
 namespace UILib.Components.AlertFramework

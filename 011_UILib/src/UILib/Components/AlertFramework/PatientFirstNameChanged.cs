@@ -1,6 +1,5 @@
 using System.Windows.Forms;
-using WCFClient.DSRef;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 using WCFClient.ServiceReference;
 
 namespace UILib.Components.AlertFramework

@@ -1,6 +1,5 @@
-using WCFClient.DSRef;
 using WCFClient.ServiceReference;
-using WCFClient.ServiceReference.AlertConfiguration;
+using static WCFClient.ServiceReference.AlertConfiguration;
 using System.Windows.Forms;
 
 namespace UILib.Components.AlertFramework

@@ -129,7 +129,7 @@ namespace UILib.Helpers.Images
       mPtrBase = null;
     }
 
-    internal unsafe void BWLevelAdjustment(int x, int y, byte[] mLevelLookup)
+    public unsafe void BWLevelAdjustment(int x, int y, byte[] mLevelLookup)
     {
       try
       {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using Telerik.WinControls.UI;
 using WCFClient.ServiceReference;
+using DateTimeOffset = System.DateTimeOffset;
 using CommonLib.Interfaces;
 using MainApp;
 using CommonLib;
