@@ -8,7 +8,6 @@ namespace PACSIntegrationFramework.Base
 	/// </summary>
 	public abstract class CloseViewSessionCall : BaseCall
 	{
-
 		public CloseViewSessionCall(IntegrationManager aIM, SessionInfo aForm)
 			: base(aIM)
 		{

@@ -8,11 +8,9 @@ namespace PACSIntegrationFramework.Base
 	/// </summary>
 	public abstract class LogoffCall : BaseCall
 	{
-
 		public LogoffCall(IntegrationManager aIM)
 			: base(aIM)
 		{
-
 		}
 
 		public override string Call(object aViewSessionID)

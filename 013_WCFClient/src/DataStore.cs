@@ -182,6 +182,14 @@ namespace WCFClient
 		{
 			return (ServiceReference.UMTooltipData)Execute(typeof(StudyServiceClient), "GetUMTooltipData", aOrderKey);
 		}
+		public static ServiceReference.UserConfig GetUserConfigByUserKey(int aUserKey)
+		{
+			return (ServiceReference.UserConfig)Execute(typeof(StudyServiceClient), "GetUserConfigByUserKey", aUserKey);
+		}
+		public static ServiceReference.UserXUserGroup GetUserGroupsByUserKey(int aUserKey)
+		{
+			return (ServiceReference.UserXUserGroup)Execute(typeof(StudyServiceClient), "GetUserGroupsByUserKey", aUserKey);
+		}
 		public static void InsertIntoUserTable(System.Data.DataSet aData, bool aReplace)
 		{
 			Execute(typeof(StudyServiceClient), "InsertIntoUserTable", aData, aReplace);

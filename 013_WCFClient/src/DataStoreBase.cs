@@ -506,12 +506,12 @@ namespace WCFClient
         }
 
         /// <summary>
-        /// The user settings table of the personnel lookup; CommonLib's Config reads and writes a
-        /// user's rows in it by user key.
+        /// The user settings lookup; CommonLib's Config reads and writes a user's rows in it by
+        /// user key.
         /// </summary>
-        public static Personnel.l_user_configDataTable UserConfig
+        public static UserConfig.l_user_configDataTable UserConfig
         {
-            get { return GetLookupDataSet<Personnel>().l_user_config; }
+            get { return GetLookupDataSet<UserConfig>().l_user_config; }
         }
 
         /// <summary>
@@ -578,7 +578,7 @@ namespace WCFClient
                 }
                 wDataSets.Add(ToTypedDataSet(wData));
             }
-            return (StudyContainer)new StudyContainer().FromArray(wDataSets.ToArray());
+            return StudyContainer.FromArray(wDataSets.ToArray());
         }
 
         /// <summary>

@@ -16,6 +16,9 @@ namespace TheArtOfDev.HtmlRenderer.WinForms
 
         private static readonly Font mFont = SystemFonts.DefaultFont;
 
+        /// <summary>The text last passed to Show, which GetToolTip does not return.</summary>
+        private string mShownText;
+
         public HtmlToolTip()
         {
             OwnerDraw = true;
@@ -33,10 +36,19 @@ namespace TheArtOfDev.HtmlRenderer.WinForms
             return WebUtility.HtmlDecode(wText).Replace("\r", "").Trim('\n');
         }
 
+        public new void Show(string text, IWin32Window window, int x, int y, int duration)
+        {
+            mShownText = text;
+            base.Show(text, window, x, y, duration);
+        }
+
         private void OnToolTipPopup(object sender, PopupEventArgs e)
         {
             _associatedControl = e.AssociatedControl;
-            Size wSize = TextRenderer.MeasureText(ToPlainText(GetToolTip(e.AssociatedControl)), mFont);
+            string wText = GetToolTip(e.AssociatedControl);
+            if (string.IsNullOrEmpty(wText))
+                wText = mShownText;
+            Size wSize = TextRenderer.MeasureText(ToPlainText(wText), mFont);
             e.ToolTipSize = new Size(wSize.Width + 8, wSize.Height + 8);
         }
 

@@ -120,6 +120,7 @@ namespace PACSViewer
             Console.WriteLine(page + " " + string.Join("&", args.AllKeys.Where(k => k != "cPassword").Select(k => k + "=" + args[k])) + " -> " + reply.Split('\n')[0]);
             byte[] bytes = Encoding.UTF8.GetBytes(reply);
             aContext.Response.ContentType = "text/plain; charset=utf-8";
+            aContext.Response.KeepAlive = false;
             aContext.Response.ContentLength64 = bytes.Length;
             aContext.Response.OutputStream.Write(bytes, 0, bytes.Length);
             aContext.Response.Close();

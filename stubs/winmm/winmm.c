@@ -64,6 +64,7 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static int16_t *played;
 static size_t played_frames, played_capacity;
 static unsigned played_rate = 11025, played_channels = 1;
+static char played_path[1024];
 
 /* the stand-in microphone's sound */
 static int16_t *input_samples;
@@ -194,15 +195,21 @@ static void advance(device_t *d)
     if (d->mode == MODE_PLAYING) {
         size_t target = d->start_pos + (size_t)(elapsed * d->rate / 1000.0 * d->speed / 1000.0);
         if (target > d->frames) target = d->frames;
-        if (target > d->pos) {
-            if (played_rate != d->rate || played_channels != d->channels) { played_frames = 0; played_rate = d->rate; played_channels = d->channels; }
+        const char *out = getenv("WINMM_STANDIN_OUTPUT");
+        if (!out) out = "";
+        if (strcmp(out, played_path) || played_rate != d->rate || played_channels != d->channels) {
+            /* a new speaker file starts empty */
+            snprintf(played_path, sizeof played_path, "%s", out);
+            played_frames = 0; played_rate = d->rate; played_channels = d->channels;
+        }
+        if (target > d->pos && *out) {
             size_t n = target - d->pos;
             if (ensure(&played, &played_capacity, (played_frames + n) * d->channels)) {
                 memcpy(played + played_frames * d->channels, d->samples + d->pos * d->channels, n * d->channels * sizeof(int16_t));
                 played_frames += n;
             }
-            d->pos = target;
         }
+        if (target > d->pos) d->pos = target;
         if (d->pos >= d->frames) { d->mode = MODE_STOPPED; flush_played(); }
     } else {
         size_t want = (size_t)(elapsed * d->rate / 1000.0);
@@ -307,7 +314,7 @@ static int command(const char *cmd, char *ret, int retlen)
             d->capacity = d->frames * d->channels;
         }
         d->used = 1; d->id = next_id++;
-        snprintf(d->alias, sizeof d->alias, "%s", alias);
+        snprintf(d->alias, sizeof d->alias, "%.127s", alias);
         char id[32]; snprintf(id, sizeof id, "%u", d->id);
         return reply(ret, retlen, id);
     }
@@ -359,6 +366,8 @@ static int command(const char *cmd, char *ret, int retlen)
         if (n < 4 || strcasecmp(w[2], "to")) return MCIERR_UNRECOGNIZED_KEYWORD;
         stop_run(d);
         size_t p = !strcasecmp(w[3], "start") ? 0 : !strcasecmp(w[3], "end") ? d->frames : to_frames(d, atol(w[3]));
+        /* the length reported in ms is rounded, so seeking to it lands on the last frame */
+        if (p > d->frames && atol(w[3]) <= (long)to_ms(d, d->frames)) p = d->frames;
         if (p > d->frames) return MCIERR_OUTOFRANGE;
         d->pos = p;
         return 0;

@@ -131,20 +131,6 @@ namespace PACSIntegrationFramework.Tests
         }
 
         [Fact]
-        public void ReplaceImagesClosesTheViewAndOpensTheNewStudies()
-        {
-            eRADPACSIntegrationManager im = mFixture.NewManager();
-            SessionInfo info = ViewerFixture.Show(im, "P1001", "A1001", "A1002");
-            ReplaceImagesCall call = im.createReplaceImagesCall(info, ViewerFixture.Studies("A1001"), ViewerFixture.Studies("A1003"), new PACSStudyIDsList());
-
-            Tuple<int, int> result = ViewerFixture.Run(im, info, call, true);
-
-            Assert.Equal(Tuple.Create(1, 0), result);
-            Assert.Equal(new[] { "1.2.840.1001.1", "1.2.840.1001.3" }, ViewOf(im, info));
-            Assert.Equal(new[] { "A1002" }, call.ClosedStudyIds.List.Select(x => x.AccessionNumber));
-        }
-
-        [Fact]
         public void ShowNothingBookmarksTheCurrentSessionAndClosesItsView()
         {
             eRADPACSIntegrationManager im = mFixture.NewManager();

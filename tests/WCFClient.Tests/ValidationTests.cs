@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using CommonLib.Validation;
 using Xunit;
 
@@ -20,6 +21,12 @@ namespace WCFClient.Tests
 
             ArgumentException wError = Assert.Throws<ArgumentException>(() => wRule.Expression = "Sum(no_such_column)");
             Assert.StartsWith("Invalid expression", wError.Message);
+        }
+
+        [Fact]
+        public void ActionChoicesAreTheUIActionsOfWCFClientExe()
+        {
+            Assert.Equal(new[] { "UI_PatientArrived", "UI_PatientCheckingIn" }, new ActionTypeConverter().GetStandardValues(null).Cast<string>().OrderBy(x => x));
         }
     }
 }

@@ -85,9 +85,12 @@ namespace WSNPD.Tests
             s["scheduled_start_date"] = new DateTimeOffset(2025, 6, 2, 9, 0, 0, TimeSpan.Zero);
             s["scheduled_modality_code"] = (object)aModalityCode ?? DBNull.Value;
             study.Tables["c_study"].Rows.Add(s);
-            study.Tables["c_study_item"].Rows.Add(1, 1, null, aBillingCode);
+            DataRow i = study.Tables["c_study_item"].NewRow();
+            i["study_item_key"] = 1;
+            i["study_key"] = 1;
+            i["billing_code"] = aBillingCode;
+            study.Tables["c_study_item"].Rows.Add(i);
             DataRow c = study.Tables["c_study_item_certification"].NewRow();
-            c["study_item_certification_key"] = 1;
             c["study_item_key"] = 1;
             c["billing_code"] = aBillingCode;
             c["cost"] = 1m;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using PIA.SpMikeCtrl;
 using Telerik.WinControls;
 using Telerik.WinControls.UI.Data;
-using WCFClient.ServiceReference.UserConfig;
+using static WCFClient.ServiceReference.UserConfig;
 using UILib.Helpers;
 using AudioLib.Dictation.Devices;
 using CommonLib;
@@ -15,7 +15,7 @@ using Localization;
 #pragma warning disable CS1591
 namespace AudioLib.Dictation.Controls
 {
-    public class FootPedalAssignment : UserControl
+    public partial class FootPedalAssignment : UserControl
     {
         private int mNumberOfDevices;
         private LookupValuesCollection mBindableEnum;

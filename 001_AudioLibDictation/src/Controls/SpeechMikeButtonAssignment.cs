@@ -8,7 +8,7 @@ using CommonLib.Configuration;
 using Telerik.WinControls.UI;
 using UILib.Controls;
 using UILib.Helpers;
-using WCFClient.ServiceReference.UserConfig;
+using static WCFClient.ServiceReference.UserConfig;
 using Telerik.WinControls.UI.Data;
 
 namespace AudioLib.Dictation.Controls

@@ -21,6 +21,7 @@ using Telerik.WinControls.UI;
 using AudioLib.Dictation.MModal;
 using AudioLib.Dictation.Controls;
 using System.Configuration;
+using UserManager = ANYMODALCAPTURECTRLLib.UserManager;
 
 namespace AudioLib.Dictation.Devices {
     /// <summary>

@@ -8,6 +8,7 @@ using UILib;
 using UILib.Helpers;
 using UILib.Managers;
 using WCFClient;
+using GlobalHooks = UILib.GlobalHooks;
 
 namespace AudioLib.Dictation.Devices
 {

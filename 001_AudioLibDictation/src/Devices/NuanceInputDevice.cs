@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using UILib;
 using USBMGRLib;
 using WCFClient;
-using static AudioLib.Dictation.Devices.BaseAudioInputDevice;
+using static AudioLib.Dictation.BaseAudioInputDevice;
 
 namespace AudioLib.Dictation.Devices
 {
@@ -68,7 +68,7 @@ namespace AudioLib.Dictation.Devices
     /// </summary>
     public NuanceInputDevice() : base ()
 		{
-      base.Initialize();
+      Initialize();
       wUpdateTimer.Interval = 100;
 			wUpdateTimer.Tick += new EventHandler(wUpdateTimer_Tick);
 		}

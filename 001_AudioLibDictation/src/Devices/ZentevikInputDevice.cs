@@ -341,6 +341,17 @@ namespace AudioLib.Dictation.Devices
     /// </summary>
     internal static SpeechMikeControlClass mSpeechMikeControl;
 
+    /// <summary>
+    /// Joins this device to the SDK control's button, barcode and connection events.
+    /// </summary>
+    private void Initialize()
+    {
+      mSpeechMikeControl.SPMEventButton += SPMEventButton;
+      mSpeechMikeControl.SPMEventBarcode += mSpeechMikeControl_SPMEventBarcode;
+      mSpeechMikeControl.SPMEventDeviceConnected += SPMEventDeviceConnected;
+      mSpeechMikeControl.SPMEventDeviceDisconnected += SPMEventDeviceDisconnected;
+    }
+
     #endregion Construstor
 
     #region Methods
@@ -585,8 +596,8 @@ namespace AudioLib.Dictation.Devices
 
 
     /// <summary>
-    /// This handler is not hooked up in the code shown here; the public SPMEventBarcode further
-    /// down has an empty body.
+    /// Initialize hooks this handler to the SDK control's barcode event; the public
+    /// SPMEventBarcode further down has an empty body.
     /// </summary>
     private void mSpeechMikeControl_SPMEventBarcode(int lDeviceID, ref string lPtr)
     {

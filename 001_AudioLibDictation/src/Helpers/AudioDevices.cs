@@ -72,6 +72,7 @@ namespace AudioLib.Dictation.Helpers
 		}
 	}
 
+	[Serializable]
 	public class Workstation : ISerializable
 	{
 		private string mWorkstationName = "";
@@ -153,6 +154,7 @@ namespace AudioLib.Dictation.Helpers
 		}
 	}
 
+	[Serializable]
 	public class WorkstationSettings : ISerializable
 	{
 		private Dictionary<string, Workstation> mWorkstationsDictionary = new Dictionary<string, Workstation>();

@@ -339,11 +339,11 @@ namespace AudioLib.Dictation.MCI
 
             if (LastSeekedDirection == SeekDirection.Forward)
             {
-                MciCaptureCtrl.Seek(mAlias, true);
+                MciCaptureCtrl.Seek(mAlias, true, false);
             }
             else if (LastSeekedDirection == SeekDirection.Rewind)
             {
-                MciCaptureCtrl.Seek(mAlias, false);
+                MciCaptureCtrl.Seek(mAlias, false, false);
             }
         }
 

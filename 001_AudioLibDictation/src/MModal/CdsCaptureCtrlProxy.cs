@@ -195,7 +195,10 @@ namespace AudioLib.Dictation.MModal
 				aCaptureFactory.setRecordingDevices(new string[] { Dictation.Devices.InteractiveDevice.Instance.RecordingDevice });
 				aCaptureRecorder = aCaptureProcessor.getRecorder();
 
+				aCaptureRecorder.audioAvailable += aCapture_audioAvailable;
 				audioSource = aCaptureRecorder.getAudioEventSource();
+				audioSource.audioLevel += CdsCaptureCtrlProxy_audioLevel;
+				audioSource.audioAlert += CdsCaptureCtrlProxy_audioAlert;
 				audioSource.requireAudioLevelEvents(audioLevelEventsPeriod);
 				audioSource.setAlertExpiration(audioEventsExpiration);
 
@@ -213,6 +216,8 @@ namespace AudioLib.Dictation.MModal
 				{
 					aCaptureJob = null;
 					aCaptureJob = aCaptureFactory.constructJob(actions);
+					aCaptureJob.stateChanged += captureJob_stateChanged;
+					aCaptureJob.retryCountExceeded += captureJob_retryCountExceeded;
 					aCaptureJob.setExternalId(System.Guid.NewGuid().ToString());
 					aCaptureJob.setReportId(System.Guid.NewGuid().ToString());
 					aCaptureJob.setAuthorId("2.16.840.1.113883.3.21.11740.11831.117499.3264141/A~Author");
@@ -229,6 +234,8 @@ namespace AudioLib.Dictation.MModal
 				{
 					aCaptureJob = null;
 					aCaptureJob = aCaptureFactory.constructJob(actions);
+					aCaptureJob.stateChanged += captureJob_stateChanged;
+					aCaptureJob.retryCountExceeded += captureJob_retryCountExceeded;
 					aCaptureJob.setExternalId(System.Guid.NewGuid().ToString());
 					aCaptureJob.setReportId(System.Guid.NewGuid().ToString());
 					aCaptureJob.setAuthorId("2.16.840.1.113883.3.21.11740.11831.117499.3264141/A~Author");

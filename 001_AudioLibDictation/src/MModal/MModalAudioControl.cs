@@ -392,6 +392,12 @@ namespace AudioLib.Dictation.MModal
         {
         }
 
+        public override void LoadAudio(byte[] aWavBytes)
+        {
+            mAudio = aWavBytes;
+            LoadAudio();
+        }
+
         internal override void LoadAudio()
         {
             mIsAudioLoading = true;

@@ -167,6 +167,19 @@ namespace AudioLib.Dictation.MModal
         {
         }
 
+        private void StartAudioLevelsRegistration()
+        {
+            AudioEventSource source = mASyncRecognizer.getAudioEventSource();
+            source.requireAudioLevelEvents(50);
+            source.audioLevel += MModalInteractiveControl_audioLevel;
+        }
+
+        private void StopAudioLevelsRegistration()
+        {
+            if (mASyncRecognizer != null)
+                mASyncRecognizer.getAudioEventSource().audioLevel -= MModalInteractiveControl_audioLevel;
+        }
+
         public override void Stop()
         {
             base.Stop();

@@ -14,7 +14,21 @@ namespace CommonLib.Interfaces
         /// Values 99 and 999 lie outside the 1–6 run, so they are distinct from the real statuses.
         /// </summary>
         Insufficent = 99,
-        NA = 999
+        NA = 999,
+
+        // Names the eligibility manager (UILib) uses; several name the same stored value.
+        noReturn = 0,
+        Eligible = Approved,
+        Warning = Warnings,
+        NotEligible = Denied,
+        Pending = InProgress,
+        ExceptionFromInsurance = 7,
+        ReverifyNeeded = 8,
+        Details = 9,
+        Unknown = 10,
+        Questionable = 11,
+        Unresolvable = Insufficent,
+        NotKnown = NA
     }
 
 }

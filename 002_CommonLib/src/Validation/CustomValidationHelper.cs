@@ -25,6 +25,8 @@ namespace CommonLib.Validation
         private static StatusComparer mStatusComparer = new StatusComparer();
 
         public static readonly string WarningPrefix = "Warning: ";
+        public static readonly string WarningPrefixOpen = "<Warning>";
+        public static readonly string WarningPrefixClose = "</Warning>";
 
         public CustomValidationHelper(ValidationRuleContainer aContainer, IGenericFiller aFiller)
         {

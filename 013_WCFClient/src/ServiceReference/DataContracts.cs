@@ -152,6 +152,7 @@ namespace WCFClient.ServiceReference {
     public partial class AUCTooltipData {
         [DataMember()] public string ProcedureCode { get; set; }
         [DataMember()] public string HardshipCode { get; set; }
+        [DataMember()] public string[] AdherenceCodes { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -169,6 +170,11 @@ namespace WCFClient.ServiceReference {
         [DataMember()] public bool HasUMFlag { get; set; }
         [DataMember()] public bool IsUMConfirmationRequired { get; set; }
         [DataMember()] public bool WasUMConfirmationReceived { get; set; }
+        [DataMember()] public string ProcedureCode { get; set; }
+        [DataMember()] public string ProcedureDescription { get; set; }
+        [DataMember()] public string LateralityCode { get; set; }
+        [DataMember()] public string UMStatusCode { get; set; }
+        [DataMember()] public string UMResolutionCode { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

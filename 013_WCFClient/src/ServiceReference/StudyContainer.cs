@@ -23,7 +23,7 @@ namespace WCFClient.ServiceReference {
         [DataMember()] public ContactLog contactLog { get; set; }
         [DataMember()] public ImageRequest imageRequest { get; set; }
         [DataMember()] public AuditEvent[] allAuditEvents { get; set; }
-        [DataMember()] public string IntendedUIAction { get; set; }
+        [DataMember()] public ActionTypesMainAction? IntendedUIAction { get; set; }
         
         public MultiStudyContainer MultiStudyContainer { get; set; }
         
@@ -32,16 +32,27 @@ namespace WCFClient.ServiceReference {
         public string mAIPreviousKeyData;
         public System.DateTimeOffset mAIConfigLastChangeDate;
         public ScanDocumentList scanDocumentListForAI;
+        public List<string> mAlreadyWarnedofNonBillingCodeProcedures = new List<string>();
         
         public DataSet[] ToArray() {
             return new DataSet[] { patient, visit, order, study, scanDocument, scanDocumentList, contactLog, imageRequest }.Where(x => x != null).ToArray();
         }
         
         /// <summary>
-        /// Takes each DataSet of the array as the member of its type and points it back at this
-        /// container.
+        /// A container of the DataSets of the array, each taken as the member of its type.
         /// </summary>
-        public IStudyContainer FromArray(DataSet[] aArray) {
+        public static StudyContainer FromArray(DataSet[] aArray) {
+            StudyContainer wContainer = new StudyContainer();
+            wContainer.Fill(aArray);
+            return wContainer;
+        }
+        
+        IStudyContainer IStudyContainer.FromArray(DataSet[] aArray) {
+            Fill(aArray);
+            return this;
+        }
+        
+        private void Fill(DataSet[] aArray) {
             foreach (DataSet wData in aArray) {
                 if (wData is Patient) patient = (Patient)wData;
                 else if (wData is Visit) visit = (Visit)wData;
@@ -53,7 +64,6 @@ namespace WCFClient.ServiceReference {
                 else if (wData is ImageRequest) imageRequest = (ImageRequest)wData;
             }
             SetStudyContainerReferences(this);
-            return this;
         }
         
         public void SetStudyContainerReferences(IStudyContainer aContainer) {
@@ -80,6 +90,10 @@ namespace WCFClient.ServiceReference {
             SetStudyContainerReferences(this);
         }
         
+        string IStudyContainer.IntendedUIAction {
+            get { return IntendedUIAction.HasValue ? IntendedUIAction.Value.ToString() : null; }
+            set { IntendedUIAction = string.IsNullOrEmpty(value) ? (ActionTypesMainAction?)null : (ActionTypesMainAction)Enum.Parse(typeof(ActionTypesMainAction), value); }
+        }
         IMultiStudyContainer IStudyContainer.MultiStudyContainer { get { return MultiStudyContainer; } set { MultiStudyContainer = (MultiStudyContainer)value; } }
         IPatientDS IStudyContainer.patient { get { return patient; } set { patient = (Patient)value; } }
         IVisitDS IStudyContainer.visit { get { return visit; } set { visit = (Visit)value; } }
@@ -92,10 +106,16 @@ namespace WCFClient.ServiceReference {
     }
     
     /// <summary>
-    /// Several study containers handled together (e.g. the studies of one order).
+    /// Several study containers handled together (e.g. the studies of one order), sharing one
+    /// patient.
     /// </summary>
     public partial class MultiStudyContainer : IMultiStudyContainer {
         private readonly List<StudyContainer> mContainers = new List<StudyContainer>();
+        
+        /// <summary>
+        /// The studies of every container in one DataSet, as UpdateMergedStudyTable last built it.
+        /// </summary>
+        public Study MergedStudy { get; private set; }
         
         public void Add(IStudyContainer aStudyContainer, bool aAddAsIs = false) {
             StudyContainer wContainer = (StudyContainer)aStudyContainer;
@@ -106,25 +126,32 @@ namespace WCFClient.ServiceReference {
         }
         
         public void Add(DataSet[] aDataSets) {
-            Add(new StudyContainer().FromArray(aDataSets));
+            Add(StudyContainer.FromArray(aDataSets));
         }
         
         /// <summary>
         /// Every container, those of new (negative key) studies included.
         /// </summary>
-        public IStudyContainer[] ToFullArray() {
+        public StudyContainer[] ToFullArray() {
             return mContainers.ToArray();
         }
         
-        public IStudyContainer getStudyContainer(int aIndex) {
+        public StudyContainer getStudyContainer(int aIndex) {
             return mContainers[aIndex];
         }
         
         /// <summary>
         /// The containers of studies already saved (a non-negative study key).
         /// </summary>
-        public IStudyContainer[] ToArray() {
+        public StudyContainer[] ToArray() {
             return mContainers.Where(x => !IsNew(x)).ToArray();
+        }
+        
+        /// <summary>
+        /// The containers of new studies (a negative study key).
+        /// </summary>
+        public StudyContainer[] ToNegativeArray() {
+            return mContainers.Where(IsNew).ToArray();
         }
         
         public int Count() {
@@ -135,9 +162,39 @@ namespace WCFClient.ServiceReference {
             return mContainers.Count(IsNew);
         }
         
+        /// <summary>
+        /// The patient the containers share (that of the first container), or null.
+        /// </summary>
+        public Patient patient() {
+            return mContainers.Select(x => x.patient).FirstOrDefault(x => x != null);
+        }
+        
+        public void SetPatient(Patient aPatient) {
+            foreach (StudyContainer wContainer in mContainers) {
+                wContainer.patient = aPatient;
+                wContainer.SetStudyContainerReferences(wContainer);
+            }
+        }
+        
+        /// <summary>
+        /// Rebuilds MergedStudy from the studies of every container.
+        /// </summary>
+        public void UpdateMergedStudyTable() {
+            Study wMerged = new Study();
+            wMerged.EnforceConstraints = false;
+            foreach (StudyContainer wContainer in mContainers.Where(x => x.study != null)) {
+                wMerged.Merge(wContainer.study, true, MissingSchemaAction.Ignore);
+            }
+            MergedStudy = wMerged;
+        }
+        
         private static bool IsNew(StudyContainer aContainer) {
             return aContainer.study != null && aContainer.study.PrimaryRow != null && aContainer.study.PrimaryRow.study_key < 0;
         }
+        
+        IStudyContainer[] IMultiStudyContainer.ToFullArray() { return ToFullArray(); }
+        IStudyContainer IMultiStudyContainer.getStudyContainer(int aIndex) { return getStudyContainer(aIndex); }
+        IStudyContainer[] IMultiStudyContainer.ToArray() { return ToArray(); }
     }
     
     public partial class Patient : IPatientDS {

@@ -136,6 +136,12 @@ namespace WCFClient.ServiceReference {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/GetUMTooltipData", ReplyAction="http://tempuri.org/IStudyService/GetUMTooltipDataResponse")]
         WCFClient.ServiceReference.UMTooltipData GetUMTooltipData(int aOrderKey);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/GetUserConfigByUserKey", ReplyAction="http://tempuri.org/IStudyService/GetUserConfigByUserKeyResponse")]
+        WCFClient.ServiceReference.UserConfig GetUserConfigByUserKey(int aUserKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/GetUserGroupsByUserKey", ReplyAction="http://tempuri.org/IStudyService/GetUserGroupsByUserKeyResponse")]
+        WCFClient.ServiceReference.UserXUserGroup GetUserGroupsByUserKey(int aUserKey);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/InsertIntoUserTable", ReplyAction="http://tempuri.org/IStudyService/InsertIntoUserTableResponse")]
         void InsertIntoUserTable(System.Data.DataSet aData, bool aReplace);
         
@@ -361,6 +367,14 @@ namespace WCFClient.ServiceReference {
         
         public WCFClient.ServiceReference.UMTooltipData GetUMTooltipData(int aOrderKey) {
             return base.Channel.GetUMTooltipData(aOrderKey);
+        }
+        
+        public WCFClient.ServiceReference.UserConfig GetUserConfigByUserKey(int aUserKey) {
+            return base.Channel.GetUserConfigByUserKey(aUserKey);
+        }
+        
+        public WCFClient.ServiceReference.UserXUserGroup GetUserGroupsByUserKey(int aUserKey) {
+            return base.Channel.GetUserGroupsByUserKey(aUserKey);
         }
         
         public void InsertIntoUserTable(System.Data.DataSet aData, bool aReplace) {

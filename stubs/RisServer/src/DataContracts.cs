@@ -83,6 +83,7 @@ namespace RisServer
     {
         [DataMember] public string ProcedureCode { get; set; }
         [DataMember] public string HardshipCode { get; set; }
+        [DataMember] public string[] AdherenceCodes { get; set; }
     }
 
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/RisService")]
@@ -100,6 +101,11 @@ namespace RisServer
         [DataMember] public bool HasUMFlag { get; set; }
         [DataMember] public bool IsUMConfirmationRequired { get; set; }
         [DataMember] public bool WasUMConfirmationReceived { get; set; }
+        [DataMember] public string ProcedureCode { get; set; }
+        [DataMember] public string ProcedureDescription { get; set; }
+        [DataMember] public string LateralityCode { get; set; }
+        [DataMember] public string UMStatusCode { get; set; }
+        [DataMember] public string UMResolutionCode { get; set; }
     }
 
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/RisService")]

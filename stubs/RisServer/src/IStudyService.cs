@@ -141,6 +141,12 @@ namespace RisServer
         UMTooltipData GetUMTooltipData(int aOrderKey);
 
         [OperationContract]
+        DataSet GetUserConfigByUserKey(int aUserKey);
+
+        [OperationContract]
+        DataSet GetUserGroupsByUserKey(int aUserKey);
+
+        [OperationContract]
         void InsertIntoUserTable(DataSet aData, bool aReplace);
 
         [OperationContract]

@@ -18,6 +18,9 @@ namespace RisServer
         private readonly DataTable mPricesUnavailable = new DataTable("price_unavailable");
         private readonly Dictionary<string, DataTable> mUserTables = new Dictionary<string, DataTable>();
 
+        /// <summary>The prices reported unavailable so far.</summary>
+        public DataTable PricesUnavailable { get { return mPricesUnavailable; } }
+
         public StudyService(RisData aData)
         {
             mData = aData;
@@ -60,8 +63,8 @@ namespace RisServer
 
         /// <summary>
         /// A lookup DataSet whole, except that the carrier lookup leaves out inactive carriers
-        /// (the client fetches those by code) and the personnel lookup leaves out inactive people
-        /// and the user settings (fetched per person).
+        /// (the client fetches those by code), the personnel lookup leaves out inactive people
+        /// and the user settings (fetched per person) and the group memberships come per user.
         /// </summary>
         public DataSet GetLookupData(string aDataSetName)
         {
@@ -70,6 +73,11 @@ namespace RisServer
                 if (aDataSetName == "Carrier")
                 {
                     return mData.Select("Carrier", "l_carrier", x => !"N".Equals(x["active_flag"] as string));
+                }
+                if (aDataSetName == "UserXUserGroup")
+                {
+                    // Group memberships are fetched per user (GetUserGroupsByUserKey).
+                    return mData.Empty("UserXUserGroup");
                 }
                 if (aDataSetName == "Personnel")
                 {
@@ -118,6 +126,16 @@ namespace RisServer
                 mData.CopyRows(wResult, "Personnel", "l_user_config", x => !x.IsNull("user_key") && wUserKeys.Contains((int)x["user_key"]));
                 return wResult;
             });
+        }
+
+        public DataSet GetUserConfigByUserKey(int aUserKey)
+        {
+            return Locked(() => mData.Select("UserConfig", "l_user_config", x => Is(x, "user_key", aUserKey)));
+        }
+
+        public DataSet GetUserGroupsByUserKey(int aUserKey)
+        {
+            return Locked(() => mData.Select("UserXUserGroup", "l_user_x_user_group", x => Is(x, "user_key", aUserKey)));
         }
 
         /// <summary>
@@ -431,7 +449,12 @@ namespace RisServer
                     {
                         HasUMFlag = Is(x, "um_flag", "Y"),
                         IsUMConfirmationRequired = Is(x, "um_confirmation_required_flag", "Y"),
-                        WasUMConfirmationReceived = Is(x, "um_confirmation_received_flag", "Y")
+                        WasUMConfirmationReceived = Is(x, "um_confirmation_received_flag", "Y"),
+                        ProcedureCode = x["procedure_code"] as string,
+                        ProcedureDescription = x["procedure_description"] as string,
+                        LateralityCode = x["laterality_code"] as string,
+                        UMStatusCode = x["um_status_code"] as string,
+                        UMResolutionCode = x["um_resolution_code"] as string
                     }).ToArray()
                 };
             });
@@ -445,7 +468,13 @@ namespace RisServer
                 string wHardship = wOrder == null ? null : wOrder["auc_hardship_code"] as string;
                 return mData.Get("Study").Tables["c_study"].Rows.Cast<DataRow>()
                     .Where(x => Is(x, "order_key", aOrderKey) && (aStudyKey <= 0 || Is(x, "study_key", aStudyKey)))
-                    .Select(x => new AUCTooltipData() { ProcedureCode = x["procedure_code"] as string, HardshipCode = wHardship }).ToArray();
+                    .Select(x => new AUCTooltipData()
+                    {
+                        ProcedureCode = x["procedure_code"] as string,
+                        HardshipCode = wHardship,
+                        AdherenceCodes = mData.Get("Study").Tables["c_study_item_certification"].Rows.Cast<DataRow>()
+                            .Where(y => Is(y, "study_key", x["study_key"]) && !y.IsNull("auc_adherence_code")).Select(y => (string)y["auc_adherence_code"]).Distinct().ToArray()
+                    }).ToArray();
             });
         }
 

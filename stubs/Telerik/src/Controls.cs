@@ -174,10 +174,11 @@ namespace Telerik.WinControls.UI
         public ToggleState ToggleState
         {
             get { return state; }
-            set { if (state == value) return; state = value; button.FlatStyle = value == ToggleState.On ? FlatStyle.Flat : FlatStyle.Standard; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); }
+            set { if (state == value) return; state = value; button.FlatStyle = value == ToggleState.On ? FlatStyle.Flat : FlatStyle.Standard; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); IsCheckedChanged?.Invoke(this, EventArgs.Empty); }
         }
         public bool IsChecked { get { return state == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
         public event StateChangedEventHandler ToggleStateChanged;
+        public event EventHandler IsCheckedChanged;
     }
     public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
     public class StateChangingEventArgs : CancelEventArgs
@@ -235,13 +236,19 @@ namespace Telerik.WinControls.UI
             ButtonElement = new RadCheckBoxElement();
             RootElement.Children.Add(ButtonElement);
             Host(box);
-            box.CheckStateChanged += (s, e) =>
+            var last = ToggleState.Off;
+            EventHandler changed = (s, e) =>
             {
                 var st = box.CheckState == CheckState.Checked ? ToggleState.On : box.CheckState == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off;
+                if (st == last) return;
+                last = st;
                 ButtonElement.ToggleState = st;
                 ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(st));
                 CheckStateChanged?.Invoke(this, EventArgs.Empty);
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
             };
+            box.CheckStateChanged += changed;
+            box.CheckedChanged += changed;
             box.Click += (s, e) => OnClick(e);
             box.KeyDown += (s, e) => OnKeyDown(e);
         }
@@ -260,6 +267,7 @@ namespace Telerik.WinControls.UI
         public ContentAlignment TextAlignment { get { return box.TextAlign; } set { box.TextAlign = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event EventHandler CheckStateChanged;
+        public event EventHandler CheckedChanged;
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; box.ForeColor = value; } }
     }
 

@@ -279,7 +279,6 @@ namespace Telerik.WinControls
     }
 
     public enum ValueResetFlags { None, Local, All }
-    public enum RadDirection { Left, Right, Up, Down }
     public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
     public enum ChildrenListOptions { Normal, ZOrdered, ReverseOrder, IncludeOnlyVisible }
 
@@ -300,8 +299,14 @@ namespace Telerik.WinControls
     /// <summary>An element that paints: colours, font and smoothing.</summary>
     public class VisualElement : RadElement
     {
-        public virtual Color BackColor { get; set; }
-        public virtual Color ForeColor { get; set; }
+        Color? backColor, foreColor;
+        /// <summary>The theme colour of the element until a colour is set on it.</summary>
+        protected virtual Color DefaultBack { get { return SystemColors.Control; } }
+        protected virtual Color DefaultFore { get { return SystemColors.ControlText; } }
+        public virtual Color BackColor { get { return backColor ?? DefaultBack; } set { backColor = value; Invalidate(); } }
+        public virtual Color ForeColor { get { return foreColor ?? DefaultFore; } set { foreColor = value; Invalidate(); } }
+        internal bool HasBackColor { get { return backColor.HasValue; } }
+        internal bool HasForeColor { get { return foreColor.HasValue; } }
         public virtual Font Font { get; set; } = Control.DefaultFont;
         public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
         public double Opacity { get; set; } = 1;
@@ -328,6 +333,15 @@ namespace Telerik.WinControls
                 OnTextChanged(EventArgs.Empty);
                 OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, old, text));
             }
+        }
+        /// <summary>Takes text already changed elsewhere (a hosted text box): raises TextChanged only.</summary>
+        internal void SetTextQuietly(string value)
+        {
+            if (text == value) return;
+            var old = text;
+            text = value ?? "";
+            OnTextChanged(EventArgs.Empty);
+            OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, old, text));
         }
         public event TextChangingEventHandler TextChanging;
         public event EventHandler TextChanged;
@@ -543,6 +557,8 @@ namespace Telerik.WinControls.Events
 
 namespace Telerik.WinControls.UI
 {
+    public enum RadDirection { Left, Right, Up, Down }
+
     public class StateChangedEventArgs : System.EventArgs
     {
         public StateChangedEventArgs(Telerik.WinControls.Enumerations.ToggleState state) { ToggleState = state; }

@@ -107,10 +107,5 @@ namespace Telerik.WinControls.Data
             }
         }
     }
-    public class GroupDescriptor
-    {
-        public string Expression { get; set; }
-    }
-    public class GroupDescriptorCollection : ObservableCollection<GroupDescriptor> { }
 
 }

@@ -155,7 +155,8 @@ namespace Telerik.WinControls.UI
         int updateLevel;
         Predicate<RadListDataItem> filter;
         SortStyle sortStyle;
-        CurrencyManager currency;
+        IBindingList boundList;
+        object pendingValue;
 
         public RadListElement()
         {
@@ -168,7 +169,6 @@ namespace Telerik.WinControls.UI
         public int ItemHeight { get; set; } = 18;
         public bool CaseSensitiveSort { get; set; }
         public bool AutoSizeItems { get; set; }
-        public bool HorizontalScrollState { get; set; }
         public bool ShowItemToolTips { get; set; } = true;
         public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
         public RadScrollBarElement HScrollBar { get; } = new RadScrollBarElement();
@@ -176,8 +176,7 @@ namespace Telerik.WinControls.UI
         public IList<RadListDataItem> SelectedItems { get { return Items.Where(i => IsSelected(i)).ToList(); } }
         internal PopupEditorElement popupOwner;
         public override ComponentThemableElementTree ElementTree { get { return base.ElementTree ?? popupOwner?.PopupTree; } }
-        bool IsSelected(RadListDataItem i) { return Items.IndexOf(i) == selectedIndex || (SelectionMode != SelectionMode.One && SelectionFlag(i)); }
-        static bool SelectionFlag(RadListDataItem i) { return typeof(RadListDataItem).GetProperty("Selected") != null && i.Selected; }
+        bool IsSelected(RadListDataItem i) { return Items.IndexOf(i) == selectedIndex || (SelectionMode != SelectionMode.One && i.Selected); }
 
         public Predicate<RadListDataItem> Filter { get { return filter; } set { filter = value; OnItemsChanged(); } }
         public string FilterExpression { get; set; }
@@ -186,7 +185,7 @@ namespace Telerik.WinControls.UI
         public object DataSource
         {
             get { return dataSource; }
-            set { if (currency != null) currency.ListChanged -= Currency_ListChanged; dataSource = value; DataLayer.DataSource = value; Bind(); }
+            set { dataSource = value; DataLayer.DataSource = value; Bind(); }
         }
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? ""; if (dataSource != null) Bind(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; if (dataSource != null) Bind(); } }
@@ -196,7 +195,8 @@ namespace Telerik.WinControls.UI
             var oldValue = SelectedValue;
             BeginUpdate();
             Items.Clear();
-            currency = null;
+            if (boundList != null) boundList.ListChanged -= BindingList_ListChanged;
+            boundList = null;
             if (dataSource != null)
             {
                 IList list = dataSource as IList ?? ListBindingHelper.GetList(dataSource) as IList;
@@ -214,19 +214,23 @@ namespace Telerik.WinControls.UI
                         Items.Add(item);
                         ItemDataBound?.Invoke(this, new ListItemDataBoundEventArgs(item));
                     }
-                    if (list is IBindingList bl) bl.ListChanged += BindingList_ListChanged;
+                    boundList = list as IBindingList;
+                    if (boundList != null) boundList.ListChanged += BindingList_ListChanged;
                 }
             }
             selectedIndex = -1;
             EndUpdate();
-            if (Items.Count > 0 && dataSource != null && oldValue == null) SetSelectedIndex(0);
+            var wanted = oldValue ?? pendingValue;
+            if (wanted != null) SelectedValue = wanted;
+            else if (Items.Count > 0 && dataSource != null) SetSelectedIndex(0);
         }
         void BindingList_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.ItemChanged || updateLevel > 0) return;
-            if (ReferenceEquals(DataLayer.DataSource, dataSource)) { var v = SelectedValue; Bind(); if (v != null) SelectedValue = v; }
+            var v = SelectedValue;
+            Bind();
+            if (v != null) SelectedValue = v;
         }
-        void Currency_ListChanged(object sender, ListChangedEventArgs e) { }
         protected virtual RadListDataItem CreateItem(object dataItem) { return new RadListDataItem(); }
 
         internal static object ReadMember(object o, string member)
@@ -263,9 +267,12 @@ namespace Telerik.WinControls.UI
             get { return SelectedItem?.Value; }
             set
             {
+                pendingValue = null;
                 if (value == null || value is DBNull) { SetSelectedIndex(-1); return; }
                 for (int i = 0; i < Items.Count; i++)
                     if (Equals(Items[i].Value, value) || (Items[i].Value != null && Items[i].Value.ToString() == value.ToString())) { SetSelectedIndex(i); return; }
+                // A value not in the list yet is kept and selected once the items are bound.
+                pendingValue = value;
                 SetSelectedIndex(-1);
             }
         }
@@ -359,6 +366,7 @@ namespace Telerik.WinControls.UI
     }
     public delegate void VisualListItemFormattingEventHandler(object sender, VisualItemFormattingEventArgs args);
 
+    public class ScrollBarThumb : LightVisualElement { }
     public class RadScrollBarElement : LightVisualElement
     {
         public int Value { get; set; }
@@ -478,8 +486,8 @@ namespace Telerik.WinControls.UI
             var layout = new StackLayoutElement();
             layout.Children.Add(EditableElement);
             layout.Children.Add(ArrowButton);
-            Children.Add(new FillPrimitive());
             Children.Add(new BorderPrimitive());
+            Children.Add(new FillPrimitive());
             Children.Add(layout);
             EditableElement.Children.Add(TextBox);
             TextBox.TextChanged += (s, e) => { if (!settingText) { OnTextChanged(e); } };
@@ -523,8 +531,9 @@ namespace Telerik.WinControls.UI
             get { return TextBox.Text; }
             set
             {
-                if (style == RadDropDownStyle.DropDownList) { var i = FindStringExact(value ?? ""); SelectedIndex = i; return; }
-                TextBox.Text = value ?? "";
+                var i = FindStringExact(value ?? "");
+                if (style == RadDropDownStyle.DropDownList || i >= 0) SelectedIndex = i;
+                if (style == RadDropDownStyle.DropDown) TextBox.Text = value ?? "";
             }
         }
         public RadDropDownStyle DropDownStyle
@@ -589,7 +598,8 @@ namespace Telerik.WinControls.UI
             arrow.Click += (s, e) => { if (DropDownListElement.IsPopupOpen) DropDownListElement.ClosePopup(); else DropDownListElement.ShowPopup(); };
             box.KeyDown += (s, e) =>
             {
-                if (e.KeyCode == Keys.Down && !e.Alt) { if (SelectedIndex < Items.Count - 1) SelectedIndex++; e.Handled = true; }
+                if (e.Handled) { }
+                else if (e.KeyCode == Keys.Down && !e.Alt) { if (SelectedIndex < Items.Count - 1) SelectedIndex++; e.Handled = true; }
                 else if (e.KeyCode == Keys.Up && !e.Alt) { if (SelectedIndex > 0) SelectedIndex--; e.Handled = true; }
                 else if (e.KeyCode == Keys.Down && e.Alt) DropDownListElement.ShowPopup();
                 OnKeyDown(e);
@@ -785,7 +795,11 @@ namespace Telerik.WinControls.UI
             box.Click += (s, e) => Pick();
             box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Pick(); else if (e.KeyCode == Keys.Escape) owner?.ClosePopup(RadPopupCloseReason.Keyboard); };
             Deactivate += (s, e) => owner?.ClosePopup(RadPopupCloseReason.AppFocusChange);
+            if (owner != null) owner.SelectedIndexChanged += (s, e) => { if (Visible) box.SelectedItem = owner.SelectedItem; };
         }
+        /// <summary>Set for suggestion lists, which must leave the focus in the text the user types.</summary>
+        internal bool NoActivate;
+        protected override bool ShowWithoutActivation { get { return NoActivate; } }
         void Pick()
         {
             if (box.SelectedItem is RadListDataItem it && OwnerDropDownListElement != null)
@@ -835,6 +849,19 @@ namespace Telerik.WinControls.UI
                 }
             };
             DropDownList.PopupClosed += PopupClosed;
+            if (DropDownList.Popup is DropDownPopupForm form) form.NoActivate = true;
+            // While the suggestions show, the arrow keys move through them, Enter takes one and Escape closes them.
+            Owner.TextBox.KeyDown += (s, e) =>
+            {
+                if (!DropDownList.IsPopupOpen) return;
+                var view = DropDownList.ListElement.DataLayer.DataView;
+                var i = view.IndexOf(DropDownList.SelectedItem);
+                if (e.KeyCode == Keys.Down && i < view.Count - 1) DropDownList.SelectedItem = view[i + 1];
+                else if (e.KeyCode == Keys.Up && i > 0) DropDownList.SelectedItem = view[i - 1];
+                else if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) DropDownList.ClosePopup(RadPopupCloseReason.Keyboard);
+                else return;
+                e.Handled = true;
+            };
         }
         public RadDropDownListElement Owner { get; }
         public RadDropDownListElement DropDownList { get; }

@@ -16,6 +16,7 @@ namespace Telerik.WinControls.Primitives
     public class BasePrimitive : VisualElement { }
     public class BorderPrimitive : BasePrimitive
     {
+        protected override Color DefaultFore { get { return SystemColors.ControlDark; } }
         public float Width { get; set; } = 1;
         public GradientStyles GradientStyle { get; set; }
     }

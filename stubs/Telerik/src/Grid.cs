@@ -18,7 +18,6 @@ namespace Telerik.WinControls.UI
 {
     public enum GridViewAutoSizeColumnsMode { None, Fill }
     public enum GridViewClipboardCopyMode { Disable, EnableWithoutHeaderText, EnableAlwaysIncludeHeaderText }
-    public enum GridViewSelectionMode { FullRowSelect, CellSelect }
     public enum SystemRowPosition { Top, Bottom }
     public enum RadGridViewNewRowEnterKeyMode { None, EnterMovesToNextCell, EnterMovesToLastAddedRow, EnterMovesToNextRow }
     public enum PinnedRowPosition { Top, Bottom }
@@ -27,7 +26,6 @@ namespace Telerik.WinControls.UI
     public enum BestFitColumnMode { None, HeaderCells, DataCells, FilterCells, SummaryRowCells, SystemCells, AllCells, DisplayedDataCells, DisplayedCells }
     public enum GridViewCollectionChangedAction { Add, Remove, Replace, Move, Reset, ItemChanged, ItemChanging }
     public enum InsertPosition { BeforeNode, AfterNode }
-    public enum GridViewCheckBoxEditMode { OnValueChange, OnCellValueChange }
 
     public interface IInputEditor
     {
@@ -410,28 +408,17 @@ namespace Telerik.WinControls.UI
         public List<GridViewTemplate> Templates { get; } = new List<GridViewTemplate>();
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
-        public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
         public string Caption { get; set; }
         public int HierarchyLevel { get { return Parent == null ? 0 : Parent.HierarchyLevel + 1; } }
         public bool AllowAddNewRow { get; set; } = true;
         public bool AllowEditRow { get; set; } = true;
         public bool AllowDeleteRow { get; set; } = true;
-        public bool AllowColumnReorder { get; set; } = true;
-        public bool AllowColumnResize { get; set; } = true;
-        public bool AllowRowResize { get; set; } = true;
-        public bool AllowColumnChooser { get; set; } = true;
-        public bool AllowColumnHeaderContextMenu { get; set; } = true;
         public bool AllowCellContextMenu { get; set; } = true;
         public bool EnableFiltering { get; set; }
         public bool EnableSorting { get; set; } = true;
-        public bool EnableGrouping { get; set; }
         public bool EnableCustomFiltering { get; set; }
         public bool EnableCustomSorting { get; set; }
         public bool ShowFilteringRow { get; set; } = true;
-        public bool ShowHeaderCellButtons { get; set; }
-        public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowRowHeaderColumn { get; set; } = true;
-        public bool ShowFilterCellOperatorText { get; set; } = true;
         public bool AutoGenerateColumns { get; set; } = true;
         public bool ReadOnly { get; set; }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
@@ -442,7 +429,6 @@ namespace Telerik.WinControls.UI
         public int RowCount { get { return ChildRows.Count; } }
         public event PropertyChangedEventHandler PropertyChanged;
         public event GridViewCollectionChangedEventHandler RowsChanged;
-        public event GridViewCollectionChangedEventHandler RowsChanging;
 
         public object DataSource { get { return dataSource; } set { dataSource = value; Bind(); } }
         public string DataMember { get { return dataMember; } set { dataMember = value ?? ""; if (dataSource != null) Bind(); } }
@@ -692,10 +678,8 @@ namespace Telerik.WinControls.UI
         public IFormatProvider FormatInfo { get; set; } = CultureInfo.CurrentCulture;
         public string NullValue { get; set; }
         public string Expression { get; set; }
-        public FilteringMode FilteringMode { get; set; }
         public GridViewDataColumn Clone() { return (GridViewDataColumn)MemberwiseClone(); }
     }
-    public enum FilteringMode { ValueMember, DisplayMember }
     public class GridViewTextBoxColumn : GridViewDataColumn
     {
         public GridViewTextBoxColumn() { }
@@ -756,7 +740,6 @@ namespace Telerik.WinControls.UI
         public GridViewCheckBoxColumn() { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(bool); }
-        public GridViewCheckBoxEditMode EditMode { get; set; }
         public override Type GetCellType(GridViewRowInfo row) { return row is GridViewDataRowInfo ? typeof(GridCheckBoxCellElement) : base.GetCellType(row); }
         public override Type GetDefaultEditorType() { return typeof(RadCheckBoxEditor); }
     }
@@ -768,11 +751,9 @@ namespace Telerik.WinControls.UI
         public DateTimePickerFormat Format { get; set; } = DateTimePickerFormat.Short;
         public string CustomFormat { get; set; }
         public DateTimeKind DateTimeKind { get; set; }
-        public GridViewDateTimeEditorType EditorType { get; set; }
         public override Type GetCellType(GridViewRowInfo row) { return row is GridViewDataRowInfo ? typeof(GridDateTimeCellElement) : base.GetCellType(row); }
         public override Type GetDefaultEditorType() { return typeof(RadDateTimeEditor); }
     }
-    public enum GridViewDateTimeEditorType { DateTimePicker, TimePicker }
     public class GridViewDecimalColumn : GridViewDataColumn
     {
         public GridViewDecimalColumn() { DataType = typeof(decimal); }
@@ -813,6 +794,8 @@ namespace Telerik.WinControls.UI
     /// <summary>Base of the grid's visual elements: the grid control they belong to.</summary>
     public class GridVisualElement : LightVisualElement
     {
+        protected override Color DefaultBack { get { return SystemColors.Window; } }
+        protected override Color DefaultFore { get { return SystemColors.WindowText; } }
         internal RadGridView gridControl;
         public virtual RadGridView GridControl { get { return gridControl ?? (Parent as GridVisualElement)?.GridControl ?? ElementTree?.Control as RadGridView; } }
         public RadGridViewElement GridViewElement { get { return GridControl?.GridViewElement; } }
@@ -914,6 +897,7 @@ namespace Telerik.WinControls.UI
         public GridViewInfo ViewInfo { get { return RowInfo?.ViewInfo; } }
         public bool IsCurrent { get { return RowInfo != null && RowInfo.IsCurrent; } }
         public bool IsSelected { get { return RowInfo != null && RowInfo.IsSelected; } }
+        protected override Color DefaultBack { get { return IsCurrent || IsSelected ? SystemColors.Highlight : SystemColors.Window; } }
         public virtual void Initialize(GridViewRowInfo rowInfo) { RowInfo = rowInfo; }
         public virtual void Attach(GridViewRowInfo data, object context) { RowInfo = data; }
         public virtual void Detach() { }

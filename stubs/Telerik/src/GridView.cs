@@ -88,10 +88,7 @@ namespace Telerik.WinControls.UI
         bool Select(GridViewRowInfo row, GridViewColumn column);
         void ClearSelection();
         void SelectAll();
-        void BeginSelection(GridNavigationContext context);
-        void EndSelection();
     }
-    public class GridNavigationContext { }
 
     /// <summary>Moves the current row and column over the visible rows and columns.</summary>
     public class BaseGridNavigator : IGridNavigator
@@ -133,8 +130,6 @@ namespace Telerik.WinControls.UI
         public bool Select(GridViewRowInfo row, GridViewColumn column) { grid.CurrentRow = row; grid.CurrentColumn = column; return true; }
         public void ClearSelection() { grid.ClearSelection(); }
         public void SelectAll() { foreach (var r in grid.ChildRows) r.IsSelected = true; }
-        public void BeginSelection(GridNavigationContext context) { }
-        public void EndSelection() { }
     }
 
     /// <summary>Starts and ends cell edits: asks the column for an editor and writes its value to the cell.</summary>
@@ -188,12 +183,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo[] Rows { get; }
     }
     public delegate void GridViewRowEventHandler(object sender, GridViewRowEventArgs e);
-    public class GridViewRowCancelEventArgs : CancelEventArgs
-    {
-        public GridViewRowCancelEventArgs(GridViewRowInfo row) { Rows = new[] { row }; }
-        public GridViewRowInfo[] Rows { get; }
-    }
-    public delegate void GridViewRowCancelEventHandler(object sender, GridViewRowCancelEventArgs e);
     public class CellFormattingEventArgs : GridViewCellEventArgsBase
     {
         public CellFormattingEventArgs(GridCellElement cell) : base(cell.RowInfo, cell.ColumnInfo) { CellElement = cell; }
@@ -275,27 +264,6 @@ namespace Telerik.WinControls.UI
         public ListChangedType ListChangedType { get; }
     }
     public delegate void GridViewBindingCompleteEventHandler(object sender, GridViewBindingCompleteEventArgs e);
-    public class CurrentRowChangedEventArgs : EventArgs
-    {
-        public CurrentRowChangedEventArgs(GridViewRowInfo oldRow, GridViewRowInfo currentRow) { OldRow = oldRow; CurrentRow = currentRow; }
-        public GridViewRowInfo OldRow { get; }
-        public GridViewRowInfo CurrentRow { get; }
-    }
-    public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
-    public class CurrentRowChangingEventArgs : CancelEventArgs
-    {
-        public CurrentRowChangingEventArgs(GridViewRowInfo currentRow, GridViewRowInfo newRow) { CurrentRow = currentRow; NewRow = newRow; }
-        public GridViewRowInfo CurrentRow { get; }
-        public GridViewRowInfo NewRow { get; }
-    }
-    public delegate void CurrentRowChangingEventHandler(object sender, CurrentRowChangingEventArgs e);
-    public class CurrentColumnChangedEventArgs : EventArgs
-    {
-        public CurrentColumnChangedEventArgs(GridViewColumn oldColumn, GridViewColumn newColumn) { OldColumn = oldColumn; NewColumn = newColumn; }
-        public GridViewColumn OldColumn { get; }
-        public GridViewColumn NewColumn { get; }
-    }
-    public delegate void CurrentColumnChangedEventHandler(object sender, CurrentColumnChangedEventArgs e);
     public class GridViewRowInfoEventArgs : EventArgs { public GridViewRowInfoEventArgs(GridViewRowInfo row) { Row = row; } public GridViewRowInfo Row { get; } }
     public class GridViewSelectionCancelEventArgs : CancelEventArgs { }
 
@@ -345,8 +313,6 @@ namespace Telerik.WinControls.UI
                 e.Cancel = args.Cancel;
             };
             view.CellEndEdit += (s, e) => { if (!syncing) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(CurrentRow, CurrentColumn, null)); };
-            view.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < shownRows.Count && e.ColumnIndex >= 0) CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(shownRows[e.RowIndex], shown[e.ColumnIndex], null)); };
-            view.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.RowIndex < shownRows.Count && e.ColumnIndex >= 0) CellClick?.Invoke(this, new GridViewCellEventArgs(shownRows[e.RowIndex], shown[e.ColumnIndex], null)); };
             view.ColumnHeaderMouseClick += (s, e) =>
             {
                 if (!EnableSorting || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count || !shown[e.ColumnIndex].AllowSort) return;
@@ -357,6 +323,25 @@ namespace Telerik.WinControls.UI
                 SortDescriptors.Add(new SortDescriptor(col.Name, dir));
             };
             view.CellFormatting += View_CellFormatting;
+            view.DataError += (s, e) => e.ThrowException = false;
+            view.CellToolTipTextNeeded += (s, e) =>
+            {
+                // The handlers get the element under the mouse as sender, as the callers expect.
+                if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+                var col = e.ColumnIndex >= 0 ? shown[e.ColumnIndex] : null;
+                GridCellElement cell;
+                if (e.RowIndex >= 0 && col != null) cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
+                else
+                {
+                    var row = e.RowIndex >= 0 ? shownRows[e.RowIndex] : MasterView.TableHeaderRow;
+                    var rowElement = RaiseCreateRow(row);
+                    cell = col != null ? new GridHeaderCellElement(col, rowElement) : e.RowIndex < 0 ? new GridTableHeaderCellElement(null, rowElement) : (GridCellElement)new GridRowHeaderCellElement(null, rowElement);
+                    cell.SetContent();
+                }
+                var args = new ToolTipTextNeededEventArgs(null, e.ToolTipText ?? "");
+                OnToolTipTextNeeded(cell, args);
+                e.ToolTipText = args.ToolTipText;
+            };
             view.CellPainting += View_CellPainting;
             view.KeyDown += (s, e) => { if (behavior != null && behavior.ProcessKey(e)) e.Handled = true; if (!e.Handled) OnKeyDown(e); };
             view.KeyUp += (s, e) => OnKeyUp(e);
@@ -419,9 +404,9 @@ namespace Telerik.WinControls.UI
             var col = shown[e.ColumnIndex];
             var cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
             CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
-            if (!(col is GridViewCheckBoxColumn)) { e.Value = cell.Text; e.FormattingApplied = true; }
-            if (!cell.BackColor.IsEmpty) e.CellStyle.BackColor = cell.BackColor;
-            if (!cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
+            if (!(col is GridViewCheckBoxColumn) && !(view.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)) { e.Value = cell.Text; e.FormattingApplied = true; }
+            if (cell.HasBackColor) e.CellStyle.BackColor = cell.BackColor;
+            if (cell.HasForeColor) e.CellStyle.ForeColor = cell.ForeColor;
             if (cell.Font != null && cell.Font != Control.DefaultFont) e.CellStyle.Font = cell.Font;
         }
         void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
@@ -483,7 +468,11 @@ namespace Telerik.WinControls.UI
                 shown = MasterTemplate.Columns.Where(c => c.IsVisible).ToList<GridViewColumn>();
                 foreach (var c in shown)
                 {
-                    DataGridViewColumn vc = c is GridViewCheckBoxColumn ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                    DataGridViewColumn vc;
+                    if (c is GridViewCheckBoxColumn) vc = new DataGridViewCheckBoxColumn();
+                    else if (c is GridViewComboBoxColumn cb && cb.DataSource != null)
+                        vc = new DataGridViewComboBoxColumn { DataSource = ListBindingHelper.GetList(cb.DataSource), DisplayMember = cb.DisplayMember ?? "", ValueMember = cb.ValueMember ?? "", DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+                    else vc = new DataGridViewTextBoxColumn();
                     vc.HeaderText = c.HeaderText;
                     vc.Name = c.Name;
                     vc.Width = Math.Max(5, c.Width);
@@ -530,7 +519,6 @@ namespace Telerik.WinControls.UI
         public GridViewChildRowCollection ChildRows { get { return MasterTemplate.ChildRows; } }
         public FilterDescriptorCollection FilterDescriptors { get { return MasterTemplate.FilterDescriptors; } }
         public SortDescriptorCollection SortDescriptors { get { return MasterTemplate.SortDescriptors; } }
-        public GroupDescriptorCollection GroupDescriptors { get { return MasterTemplate.GroupDescriptors; } }
         public object DataSource { get { return MasterTemplate.DataSource; } set { MasterTemplate.DataSource = value; } }
         public string DataMember { get { return MasterTemplate.DataMember; } set { MasterTemplate.DataMember = value; } }
         public GridViewRowInfo CurrentRow
@@ -539,23 +527,18 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (currentRow == value) return;
-                var changing = new CurrentRowChangingEventArgs(currentRow, value);
-                CurrentRowChanging?.Invoke(this, changing);
-                if (changing.Cancel) return;
                 if (IsInEditMode) EndEdit();
-                var old = currentRow;
                 currentRow = value;
                 if (value != null && currentColumn == null) currentColumn = MasterTemplate.Columns.FirstOrDefault(c => c.IsVisible);
                 if (!MultiSelect) foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(r == value);
                 SyncCurrent();
-                CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(old, value));
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
             }
         }
         public GridViewColumn CurrentColumn
         {
             get { return currentColumn; }
-            set { if (currentColumn == value) return; var old = currentColumn; currentColumn = value; SyncCurrent(); CurrentColumnChanged?.Invoke(this, new CurrentColumnChangedEventArgs(old, value)); }
+            set { if (currentColumn == value) return; currentColumn = value; SyncCurrent(); }
         }
         internal GridViewCellInfo CurrentCellInfo { get { return currentRow == null || currentColumn == null ? null : currentRow.Cells[currentColumn]; } }
         public GridDataCellElement CurrentCell
@@ -624,9 +607,6 @@ namespace Telerik.WinControls.UI
         public bool CloseEditor() { return EndEdit(); }
         internal void DeleteRow(GridViewRowInfo row)
         {
-            var e = new GridViewRowCancelEventArgs(row);
-            UserDeletingRow?.Invoke(this, e);
-            if (e.Cancel) return;
             row.Delete();
             UserDeletedRow?.Invoke(GridNavigator, new GridViewRowEventArgs(row));
         }
@@ -635,24 +615,14 @@ namespace Telerik.WinControls.UI
         public bool AllowAddNewRow { get { return MasterTemplate.AllowAddNewRow; } set { MasterTemplate.AllowAddNewRow = value; } }
         public bool AllowEditRow { get { return MasterTemplate.AllowEditRow; } set { MasterTemplate.AllowEditRow = value; } }
         public bool AllowDeleteRow { get { return MasterTemplate.AllowDeleteRow; } set { MasterTemplate.AllowDeleteRow = value; } }
-        public bool AllowColumnReorder { get { return MasterTemplate.AllowColumnReorder; } set { MasterTemplate.AllowColumnReorder = value; view.AllowUserToOrderColumns = value; } }
-        public bool AllowColumnResize { get { return MasterTemplate.AllowColumnResize; } set { MasterTemplate.AllowColumnResize = value; view.AllowUserToResizeColumns = value; } }
-        public bool AllowRowResize { get { return MasterTemplate.AllowRowResize; } set { MasterTemplate.AllowRowResize = value; view.AllowUserToResizeRows = value; } }
-        public bool AllowColumnChooser { get; set; }
         public bool AllowCellContextMenu { get; set; } = true;
-        public bool AllowColumnHeaderContextMenu { get; set; } = true;
         public bool EnableFiltering { get { return MasterTemplate.EnableFiltering; } set { MasterTemplate.EnableFiltering = value; } }
         public bool EnableSorting { get { return MasterTemplate.EnableSorting; } set { MasterTemplate.EnableSorting = value; } }
-        public bool EnableGrouping { get { return MasterTemplate.EnableGrouping; } set { MasterTemplate.EnableGrouping = value; } }
         public bool EnableCustomFiltering { get { return MasterTemplate.EnableCustomFiltering; } set { MasterTemplate.EnableCustomFiltering = value; } }
         public bool EnableCustomSorting { get { return MasterTemplate.EnableCustomSorting; } set { MasterTemplate.EnableCustomSorting = value; } }
         public bool EnableCustomDrawing { get; set; }
         public bool EnableFastScrolling { get; set; }
         public bool ShowFilteringRow { get { return MasterTemplate.ShowFilteringRow; } set { MasterTemplate.ShowFilteringRow = value; } }
-        public bool ShowColumnHeaders { get { return view.ColumnHeadersVisible; } set { view.ColumnHeadersVisible = value; } }
-        public bool ShowRowHeaderColumn { get { return view.RowHeadersVisible; } set { view.RowHeadersVisible = value; } }
-        public bool ShowHeaderCellButtons { get; set; }
-        public bool ShowFilterCellOperatorText { get; set; }
         public bool AutoGenerateColumns { get { return MasterTemplate.AutoGenerateColumns; } set { MasterTemplate.AutoGenerateColumns = value; } }
         public bool AutoSizeRows { get; set; }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
@@ -662,28 +632,20 @@ namespace Telerik.WinControls.UI
         }
         public SystemRowPosition AddNewRowPosition { get { return MasterTemplate.AddNewRowPosition; } set { MasterTemplate.AddNewRowPosition = value; } }
         public RadGridViewNewRowEnterKeyMode NewRowEnterKeyMode { get; set; }
-        public GridViewSelectionMode SelectionMode { get; set; }
         public bool MultiSelect { get { return view.MultiSelect; } set { view.MultiSelect = value; } }
         public GridViewClipboardCopyMode ClipboardCopyMode { get { return MasterTemplate.ClipboardCopyMode; } set { MasterTemplate.ClipboardCopyMode = value; } }
         public bool HideSelection { get; set; }
-        public ScrollState HorizontalScrollState { get; set; }
         public void BeginUpdate() { MasterTemplate.BeginUpdate(); }
         public void EndUpdate() { MasterTemplate.EndUpdate(); }
         public void EndUpdate(bool notify) { MasterTemplate.EndUpdate(notify); }
         public void BestFitColumns() { view.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); for (int i = 0; i < shown.Count && i < view.Columns.Count; i++) shown[i].Width = view.Columns[i].Width; }
         public void BestFitColumns(BestFitColumnMode mode) { BestFitColumns(); }
-        public void LoadLayout(string fileName) { }
-        public void SaveLayout(string fileName) { }
-        public void LoadLayout(System.IO.Stream stream) { }
-        public void SaveLayout(System.IO.Stream stream) { }
         public override void Refresh() { MasterTemplate.Refresh(); base.Refresh(); }
 
         public event GridViewCellCancelEventHandler CellBeginEdit;
         public event GridViewCellEventHandler CellEndEdit;
         public event GridViewCellEventHandler CellEditorInitialized;
         public event GridViewCellEventHandler CellValueChanged;
-        public event GridViewCellEventHandler CellClick;
-        public event GridViewCellEventHandler CellDoubleClick;
         public event CellValidatingEventHandler CellValidating;
         public event CellFormattingEventHandler CellFormatting;
         public event GridViewCellPaintEventHandler CellPaint;
@@ -693,18 +655,12 @@ namespace Telerik.WinControls.UI
         public event GridViewCustomFilteringEventHandler CustomFiltering;
         public event GridViewCreateRowEventHandler CreateRow;
         public event GridViewCollectionChangedEventHandler RowsChanged;
-        public event GridViewCollectionChangedEventHandler RowsChanging;
         public event GridViewBindingCompleteEventHandler DataBindingComplete;
-        public event CurrentRowChangedEventHandler CurrentRowChanged;
-        public event CurrentRowChangingEventHandler CurrentRowChanging;
-        public event CurrentColumnChangedEventHandler CurrentColumnChanged;
         public event EventHandler SelectionChanged;
         public event GridViewRowEventHandler UserAddedRow;
         public event GridViewRowEventHandler UserDeletedRow;
-        public event GridViewRowCancelEventHandler UserDeletingRow;
         public event GridViewRowEventHandler DefaultValuesNeeded;
         public event EventHandler ValueChanged;
         public event EventHandler ConditionalFormattingFormShown;
     }
-    public enum ScrollState { AutoHide, AlwaysShow, AlwaysHide }
 }

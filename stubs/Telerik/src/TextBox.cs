@@ -24,7 +24,23 @@ namespace Telerik.WinControls.UI
         public RadTextBoxItem()
         {
             HostedControl = box;
-            box.TextChanged += (s, e) => base.Text = box.Text;
+            box.TextChanged += (s, e) =>
+            {
+                if (reverting) return;
+                // TextChanging handlers see the old and new text; a cancel puts the old text back.
+                var args = new TextChangingEventArgs(accepted, box.Text);
+                OnTextChanging(args);
+                if (args.Cancel)
+                {
+                    var caret = Math.Max(0, box.SelectionStart - (box.Text.Length - accepted.Length));
+                    reverting = true;
+                    try { box.Text = accepted; box.SelectionStart = Math.Min(caret, accepted.Length); }
+                    finally { reverting = false; }
+                    return;
+                }
+                accepted = box.Text;
+                SetTextQuietly(accepted);
+            };
             box.KeyDown += (s, e) => RaiseKeyDown(e);
             box.KeyUp += (s, e) => RaiseKeyUp(e);
             box.KeyPress += (s, e) => RaiseKeyPress(e);
@@ -33,7 +49,9 @@ namespace Telerik.WinControls.UI
             box.LostFocus += (s, e) => RaiseLostFocus();
         }
         public TextBox TextBoxControl { get { return box; } }
-        public override string Text { get { return box.Text; } set { box.Text = value ?? ""; base.Text = box.Text; } }
+        string accepted = "";
+        bool reverting;
+        public override string Text { get { return box.Text; } set { box.Text = value ?? ""; } }
         public int SelectionStart { get { return box.SelectionStart; } set { box.SelectionStart = value; } }
         public int SelectionLength { get { return box.SelectionLength; } set { box.SelectionLength = value; } }
         public string SelectedText { get { return box.SelectedText; } set { box.SelectedText = value; } }
@@ -69,7 +87,11 @@ namespace Telerik.WinControls.UI
         public event PreviewKeyDownEventHandler PreviewKeyDown;
     }
 
-    public class RadEditorElement : LightVisualElement { }
+    public class RadEditorElement : LightVisualElement
+    {
+        protected override Color DefaultBack { get { return SystemColors.Window; } }
+        protected override Color DefaultFore { get { return SystemColors.WindowText; } }
+    }
 
     /// <summary>The text box element: the text box item with its border and fill.</summary>
     public class RadTextBoxElement : RadEditorElement

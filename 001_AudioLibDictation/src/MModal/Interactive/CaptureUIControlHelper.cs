@@ -214,6 +214,29 @@ namespace AudioLib.Dictation.MModal.Interactive
         }
 
         /// <summary>
+        /// Shows a dictation control bound to the device's recognizer, where the last recognized
+        /// text is corrected; re-posted to the device's UI thread like the other dialogs.
+        /// </summary>
+        public static void ShowCorrectionDialog(InteractiveDevice aInteractiveDevice)
+        {
+            if (aInteractiveDevice == null)
+            {
+                return;
+            }
+
+            if (aInteractiveDevice.InvokeRequired == true)
+            {
+                aInteractiveDevice.BeginInvoke(new ShowDialogDelegate(ShowCorrectionDialog), new object[1] { aInteractiveDevice });
+                return;
+            }
+
+            DictationControl wDictationControl = aInteractiveDevice.CaptureUI.constructDictationControl();
+            wDictationControl.setRecognizer(aInteractiveDevice.mASyncRecognizer, aInteractiveDevice.UserManager, aInteractiveDevice.UserSettings);
+
+            ShowCaptureUIHelperForm(wDictationControl, aInteractiveDevice.AudioControl != null ? aInteractiveDevice.AudioControl.Owner : null);
+        }
+
+        /// <summary>
         /// Blocks until the dialog closes and then disposes it, which also disposes the hosted
         /// control. Title follows the control type; every dialog opens at 500 by 500.
         /// </summary>

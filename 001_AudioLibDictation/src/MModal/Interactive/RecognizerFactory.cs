@@ -77,6 +77,7 @@ namespace AudioLib.Dictation.MModal.Interactive
             // Uses the author id of the shared InteractiveDevice.Instance, so that instance must
             // exist before this is called.
             wAsyncRecognizer = wAsyncRecognizerFactory.constructLocalRecognizer4(-3, wServerConnection, wLocalRecognizerConfiguration, wUserManager, InteractiveDevice.Instance.AuthorId);
+            wAsyncRecognizer.resultFinalized += VoiceCommandManager.mASycnRecognizer_resultFinalized;
             return wAsyncRecognizer;
             
         }

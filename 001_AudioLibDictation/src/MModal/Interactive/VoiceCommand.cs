@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Text;
 using System.Text;
+using AudioLib.Dictation.Devices;
 
 namespace AudioLib.Dictation.MModal.Interactive
 {

@@ -65,8 +65,7 @@ namespace AudioLib.Dictation.MModal.Interactive
         public static void AddVoiceCommandWithCustomConfidenceThreshold(string aGrammarId, bool aSuspendOnResult, string aGrammar, float aConfidence)
         {
             // If there is no recognizer the call is dropped and nothing is queued. When one
-            // exists, the work runs on the UI thread through mInteractiveDevice, which may still
-            // be null then.
+            // exists, the work runs on the UI thread through mInteractiveDevice.
             if (InteractiveDevice.Instance.mASyncRecognizer == null)
             {
                 return;

@@ -880,7 +880,7 @@ namespace UILib.Components
 
 				var wDataRow = aRow;
 				bool blnErrorState = false;
-				var wCustomValidationError = ValidationHelper.Validate(aDataTable, wDataRow, wColName, ref blnErrorState, ref aMatchingRule, wPracticeCode, wIntendedUIAction, wExamStatus);
+				var wCustomValidationError = ValidationHelper.Validate(aDataTable, wDataRow, wColName, out blnErrorState, ref aMatchingRule, wPracticeCode, wIntendedUIAction, wExamStatus);
 				if (blnErrorState)
 				{
 					aErrorString = wCustomValidationError;

@@ -283,7 +283,7 @@ namespace UILib.Helpers
         private static bool CheckForLatestAutoCerts(StudyContainer aStudyContainer)
         {
             var wKeys = new List<int>();
-            var wDataset = aStudyContainer.order;
+            System.Data.DataSet wDataset = aStudyContainer.order;
             string wOrderLevel = "order";
             if (!wDataset.ExtendedProperties.Contains("order_level"))
             {

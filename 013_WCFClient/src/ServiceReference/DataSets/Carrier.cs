@@ -23,6 +23,11 @@ namespace WCFClient.ServiceReference
             }
         }
 
+        public static void InitCarriersByCarrierCode(Carrier aCarriers, string aCarrierCode)
+        {
+            InitCarriersByCarrierCode(aCarriers, new string[] { aCarrierCode });
+        }
+
         public partial class l_carrierDataTable
         {
             /// <summary>

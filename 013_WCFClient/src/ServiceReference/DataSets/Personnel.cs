@@ -41,6 +41,19 @@ namespace WCFClient.ServiceReference
             MergeFromServer(DataStore.FindPersonnel(new int[0], new string[] { aUserID }));
         }
 
+        /// <summary>
+        /// Adds the people a patient was referred by before.
+        /// </summary>
+        public void InitPersonnelLookupForPreviousRefs(Patient.c_previous_referringDataTable aPreviousReferring)
+        {
+            int[] wKeys = aPreviousReferring.Where(x => x.RowState != DataRowState.Deleted && !x.Isperson_keyNull() && l_person.FindByperson_key(x.person_key) == null)
+                .Select(x => x.person_key).Distinct().ToArray();
+            if (wKeys.Length > 0)
+            {
+                MergeFromServer(DataStore.FindPersonnel(wKeys, new string[0]));
+            }
+        }
+
         private void MergeFromServer(Personnel aFound)
         {
             lock (mLoadedPersonKeys)

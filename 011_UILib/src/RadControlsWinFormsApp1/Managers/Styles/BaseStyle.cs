@@ -32,7 +32,7 @@ using DateTimeOffset = System.DateTimeOffset;
 using UILib.Forms;
 
 using System.Configuration;
-using static WCFClient.ServiceReference.MModalDocumentModel;
+using static WCFClient.ServiceReference.ReportTemplate;
 
 namespace RadControlsWinFormsApp1.Managers.Styles
 {

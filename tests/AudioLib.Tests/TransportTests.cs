@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using AudioLib.Dictation;
+using AudioLib.Dictation.MCI;
+using Xunit;
+
+namespace AudioLib.Tests
+{
+    /// <summary>
+    /// The pedal/keyboard events of BaseAudioInputDevice driving the MCI audio control on the
+    /// winmm stand-in.
+    /// </summary>
+    [Collection("RisServer")]
+    public class TransportTests
+    {
+        [Fact]
+        public void PedalEventsRecordPlayRewindAndForward()
+        {
+            TestAudio.UseToneAsMicrophone();
+            var wControl = new MciAudioControlSS("ACC-1", null);
+            var wPedal = new BaseAudioInputDevice();
+            try
+            {
+                wControl.SetDictationKey(0);
+                Assert.True(wControl.IsAudioLoaded);
+                wPedal.Activate(wControl);
+
+                BaseAudioInputDevice.SendToggleRecordStop();
+                Assert.True(wControl.IsRecording);
+                TestAudio.Pump(600);
+                BaseAudioInputDevice.SendStopPressed();
+                Assert.False(wControl.IsRecording);
+                Assert.InRange(wControl.AudioLenght, 550, 1500);
+                Assert.Equal(wControl.AudioLenght, wControl.Position);
+
+                // a double rewind press jumps to the start
+                BaseAudioInputDevice.SendRwdPressed();
+                BaseAudioInputDevice.SendRwdPressed();
+                BaseAudioInputDevice.SendRwdReleased();
+                Assert.Equal(0, wControl.Position);
+
+                BaseAudioInputDevice.SendTogglePlayStop();
+                Assert.True(wControl.IsPlaying);
+                TestAudio.Pump(200);
+                BaseAudioInputDevice.SendTogglePlayStop();
+                Assert.False(wControl.IsPlaying);
+                int wPlayedTo = wControl.Position;
+                Assert.InRange(wPlayedTo, 100, 500);
+
+                // holding fast-forward winds on while the timer runs
+                TestAudio.Pump(300);
+                BaseAudioInputDevice.SendFwdPressed();
+                TestAudio.Pump(250);
+                BaseAudioInputDevice.SendFwdReleased();
+                Assert.True(wControl.Position > wPlayedTo);
+
+                // holding rewind winds back
+                int wForwardTo = wControl.Position;
+                TestAudio.Pump(300);
+                BaseAudioInputDevice.SendRwdPressed();
+                TestAudio.Pump(150);
+                BaseAudioInputDevice.SendRwdReleased();
+                Assert.True(wControl.Position < wForwardTo);
+
+                // a double forward press jumps to the end
+                TestAudio.Pump(300);
+                BaseAudioInputDevice.SendFwdPressed();
+                BaseAudioInputDevice.SendFwdPressed();
+                BaseAudioInputDevice.SendFwdReleased();
+                Assert.Equal(wControl.AudioLenght, wControl.Position);
+            }
+            finally
+            {
+                wPedal.AudioControl = null;
+                wControl.Close(WCFClient.ServiceReference.ActionTypesMainAction.AutoSave);
+                wControl.Dispose();
+            }
+        }
+
+        [Fact]
+        public void RecordingIsSavedAsWavAndPlaysBack()
+        {
+            TestAudio.UseToneAsMicrophone();
+            string wExport = Path.Combine(Path.GetTempPath(), "audiolib-tests-recording.wav");
+            string wSpeaker = Path.Combine(Path.GetTempPath(), "audiolib-tests-speaker.wav");
+            var wRecorder = new MciAudioControlSS("ACC-2", null);
+            var wPlayer = new MciAudioControlSS("ACC-2", null);
+            try
+            {
+                wRecorder.SetDictationKey(0);
+                wRecorder.Record();
+                TestAudio.Pump(400);
+                wRecorder.Stop();
+                wRecorder.ExportAudio(wExport);
+
+                byte[] wWav = File.ReadAllBytes(wExport);
+                Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(wWav, 0, 4));
+                Assert.Equal(11025, BitConverter.ToInt32(wWav, 24));
+                short[] wRecorded = TestAudio.Samples(wWav);
+                Assert.InRange(wRecorded.Length, 11025 * 350 / 1000, 11025 * 1200 / 1000);
+                Assert.Contains(wRecorded, s => Math.Abs((int)s) > 10000);
+
+                Environment.SetEnvironmentVariable("WINMM_STANDIN_OUTPUT", wSpeaker);
+                wPlayer.LoadAudio(wWav);
+                Assert.True(wPlayer.IsAudioLoaded);
+                Assert.Equal(wRecorder.AudioLenght, wPlayer.AudioLenght);
+                wPlayer.Play();
+                TestAudio.PumpUntil(() => !wPlayer.IsPlaying, 5000);
+                Assert.Equal(wPlayer.AudioLenght, wPlayer.Position);
+
+                short[] wPlayed = TestAudio.Samples(File.ReadAllBytes(wSpeaker));
+                Assert.Equal(wRecorded, wPlayed);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WINMM_STANDIN_OUTPUT", null);
+                wRecorder.Dispose();
+                wPlayer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void InsertOverwriteToggleDecidesWhetherRecordingLengthensTheDictation()
+        {
+            TestAudio.UseToneAsMicrophone();
+            var wControl = new MciAudioControlSS("ACC-3", null);
+            var wPedal = new BaseAudioInputDevice();
+            try
+            {
+                wControl.SetDictationKey(0);
+                wPedal.Activate(wControl);
+                Assert.Equal(RecordingMode.Insert, wControl.RecordingMode);
+                BaseAudioInputDevice.SendToggleRecordStop();
+                TestAudio.Pump(500);
+                BaseAudioInputDevice.SendStopPressed();
+                int wLength = wControl.AudioLenght;
+
+                // overwriting 200 ms at the start keeps the length
+                BaseAudioInputDevice.SendInsertOverwritePressed();
+                Assert.Equal(RecordingMode.Overwrite, wControl.RecordingMode);
+                wControl.SeekToPosition(0);
+                BaseAudioInputDevice.SendToggleRecordStop();
+                TestAudio.Pump(200);
+                BaseAudioInputDevice.SendStopPressed();
+                Assert.Equal(wLength, wControl.AudioLenght);
+
+                // inserting 200 ms at the start lengthens it
+                BaseAudioInputDevice.SendInsertOverwritePressed();
+                Assert.Equal(RecordingMode.Insert, wControl.RecordingMode);
+                wControl.SeekToPosition(0);
+                BaseAudioInputDevice.SendToggleRecordStop();
+                TestAudio.Pump(200);
+                BaseAudioInputDevice.SendStopPressed();
+                Assert.InRange(wControl.AudioLenght, wLength + 150, wLength + 600);
+            }
+            finally
+            {
+                wPedal.AudioControl = null;
+                wControl.Dispose();
+            }
+        }
+    }
+}
