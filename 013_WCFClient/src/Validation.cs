@@ -20,6 +20,14 @@ namespace WCFClient.Validation
     }
 
     /// <summary>
+    /// A row that gives a column's default value for a new row.
+    /// </summary>
+    public interface IDefault
+    {
+        object GetDefault(string aColumnName, object aContext);
+    }
+
+    /// <summary>
     /// A row that tells which values a column should offer.
     /// </summary>
     public interface IDesiredValues

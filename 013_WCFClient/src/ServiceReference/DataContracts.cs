@@ -22,6 +22,15 @@ namespace WCFClient.ServiceReference {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="GridWSColumnFilter", Namespace="http://schemas.datacontract.org/2004/07/RisService")]
+    public partial class GridWSColumnFilter {
+        [DataMember()] public string ColumnName { get; set; }
+        [DataMember()] public Operation Operation { get; set; }
+        [DataMember()] public bool OperationSpecified { get; set; }
+        [DataMember()] public object[] Values { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [DataContract(Name="ActionTypesDBAction", Namespace="http://schemas.datacontract.org/2004/07/RisService")]
     public enum ActionTypesDBAction {
         [EnumMember()] Any,

@@ -215,7 +215,7 @@ namespace UILib.Helpers {
 		}
 
 		static void editorElement_PopupOpened(object sender, EventArgs e) {
-			((Telerik.WinControls.UI.PopupEditorElement)((Telerik.WinControls.UI.RadDropDownListEditorElement)sender).Popup).Width = Math.Max(200, ((Telerik.WinControls.UI.PopupEditorElement)((Telerik.WinControls.UI.RadDropDownListEditorElement)sender).Popup).Width);
+			((Telerik.WinControls.UI.RadDropDownListEditorElement)sender).Popup.Width = Math.Max(200, ((Telerik.WinControls.UI.RadDropDownListEditorElement)sender).Popup.Width);
 		}
 
 		/// <summary>

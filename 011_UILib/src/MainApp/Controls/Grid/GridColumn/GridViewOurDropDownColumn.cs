@@ -95,7 +95,7 @@ namespace MainApp.Controls.Grid.GridColumn
 
                 // The append helper is created only when auto-complete is on and none exists yet,
                 // so an existing helper is never replaced.
-                if (editorElement.AutoCompleteMode != Telerik.WinControls.UI.AutoCompleteMode.None && editorElement.AutoCompleteAppend == null)
+                if (editorElement.AutoCompleteMode != System.Windows.Forms.AutoCompleteMode.None && editorElement.AutoCompleteAppend == null)
                 {
                     editorElement.AutoCompleteAppend = new Telerik.WinControls.UI.AutoCompleteAppendHelper(editorElement);
                 }
