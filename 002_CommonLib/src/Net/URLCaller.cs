@@ -44,9 +44,11 @@ namespace CommonLib.Net
       System.IO.Stream vOStream = vRequest.GetRequestStream();
       vOStream.Write(vByte, 0, vByte.Length);
       vOStream.Close();
-      HttpWebResponse vResponse = (HttpWebResponse)vRequest.GetResponse();
-      System.IO.StreamReader vSReader = new System.IO.StreamReader(vResponse.GetResponseStream(), vEncodeHandlerHolder);
-      return (vSReader.ReadToEnd());
+      using (HttpWebResponse vResponse = (HttpWebResponse)vRequest.GetResponse())
+      using (System.IO.StreamReader vSReader = new System.IO.StreamReader(vResponse.GetResponseStream(), vEncodeHandlerHolder))
+      {
+        return (vSReader.ReadToEnd());
+      }
     }
   }
 }

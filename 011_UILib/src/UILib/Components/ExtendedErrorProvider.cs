@@ -40,7 +40,7 @@ namespace UILib.Components
 		public List<string>              WarningsDisplayed = new List<string>();
 		#endregion
 
-		private static FieldInfo FieldInfoItems = typeof(ErrorProvider).GetField("items", BindingHelper.NonPublicInstanceFlags);
+		private static FieldInfo FieldInfoItems = typeof(ErrorProvider).GetField("items", BindingHelper.NonPublicInstanceFlags) ?? typeof(ErrorProvider).GetField("controls", BindingHelper.NonPublicInstanceFlags); // Mono names the table "controls"
 		private static PropertyInfo pInfoFrorStudyContainer = null;
 
 		bool                             mBlnValidatingForm;

@@ -22,6 +22,15 @@ namespace UILib.Controls
   {
     public Action GetLookupListAction;
     int mPreviousSelectedIndex;
+
+    /// <summary>
+    /// Only an item of the list may be chosen.
+    /// </summary>
+    public bool EnforceSelectionFromList
+    {
+      get { return DropDownStyle == RadDropDownStyle.DropDownList; }
+      set { DropDownStyle = value ? RadDropDownStyle.DropDownList : RadDropDownStyle.DropDown; }
+    }
     Object wVal;
 
     #region Construction: AutoSize, ApplyTheme, KeyDown

@@ -113,7 +113,7 @@ namespace UILib.Controls {
                 mReflectParentProperty = typeof(System.Windows.Forms.Control).GetProperty("ReflectParent",
                                          System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             }
-            mReflectParentProperty.SetValue(this, null);
+            mReflectParentProperty?.SetValue(this, null);
             base.Parent = null;
         }
 
