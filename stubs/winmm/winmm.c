@@ -94,10 +94,21 @@ static int ensure(int16_t **buf, size_t *cap, size_t need)
 static uint32_t rd32(const unsigned char *p) { return p[0] | (p[1] << 8) | (p[2] << 16) | ((uint32_t)p[3] << 24); }
 static uint16_t rd16(const unsigned char *p) { return p[0] | (p[1] << 8); }
 
+/* Under MONO_IOMAP the program's Windows paths name folders with backslashes: read them the same way. */
+static FILE *open_file(const char *path, const char *mode)
+{
+    if (!getenv("MONO_IOMAP") || !strchr(path, '\\')) return fopen(path, mode);
+    char *p = strdup(path);
+    for (char *c = p; *c; c++) if (*c == '\\') *c = '/';
+    FILE *f = fopen(p, mode);
+    free(p);
+    return f;
+}
+
 /* Reads a PCM WAV file (8 or 16 bit) into interleaved 16-bit samples. */
 static int read_wav(const char *path, int16_t **out, size_t *frames, unsigned *rate, unsigned *channels)
 {
-    FILE *f = fopen(path, "rb");
+    FILE *f = open_file(path, "rb");
     if (!f) return MCIERR_FILE_NOT_FOUND;
     fseek(f, 0, SEEK_END);
     long size = ftell(f);
@@ -132,7 +143,7 @@ static int read_wav(const char *path, int16_t **out, size_t *frames, unsigned *r
 
 static int write_wav(const char *path, const int16_t *s, size_t frames, unsigned rate, unsigned channels)
 {
-    FILE *f = fopen(path, "wb");
+    FILE *f = open_file(path, "wb");
     if (!f) return MCIERR_FILE_WRITE;
     uint32_t bytes = (uint32_t)(frames * channels * 2);
     unsigned char h[44];

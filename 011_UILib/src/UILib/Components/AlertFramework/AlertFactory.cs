@@ -20,15 +20,14 @@ namespace UILib.Components.AlertFramework
         private static readonly List<IAlert> mAlertTypes = new List<IAlert>();
 
         /// <summary>
-        /// Built once per process: every type in the calling assembly that implements IAlert,
+        /// Built once per process: every type in this assembly that implements IAlert,
         /// except the interface itself and the type named "AlertBase", is instantiated with its
         /// parameterless constructor and kept as a shared singleton for all screens.
         /// </summary>
         static AlertFactory()
         {
-            // Assembly.GetCallingAssembly is the assembly that first touches this class, so alerts
-            // defined in other assemblies are not found.
-            foreach (Type lType in Assembly.GetCallingAssembly().GetTypes())
+            // The alerts live beside this class, whichever assembly first touches it.
+            foreach (Type lType in typeof(AlertFactory).Assembly.GetTypes())
             {
                 if (typeof (IAlert).IsAssignableFrom(lType) && !lType.Equals(typeof (IAlert))
                     && lType.Name != "AlertBase")
