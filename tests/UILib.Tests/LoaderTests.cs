@@ -84,7 +84,7 @@ namespace UILib.Tests
             }
         }
 
-        [Fact(Skip = "Under Mono a new AppDomain takes the default domain's application base, which under the test host is the SDK's TestHostNetFramework folder, so UILib is not found there (see /tmp/uil2-faults.md); in the program the default domain is the program's folder.")]
+        [Fact(Skip = "Under Mono a new AppDomain takes the default domain's application base, which under the test host is the SDK's TestHostNetFramework folder, so UILib is not found there; in the program the default domain is the program's folder.")]
         public void AiArbitratorRunsInItsOwnDomainWithTheStoredConfiguration()
         {
             byte[] dll = Compile(

@@ -70,7 +70,7 @@ namespace UILib.Tests
             }
         }
 
-        [Fact(Skip = "The test host process dies (exit 139, no managed exception) in the Telerik grid stand-in once this grid has been built; see /tmp/uil2-faults.md.")]
+        [Fact]
         public void WorklistGridNamesItsColumnsAndPutsTheSelectionColumnFirst()
         {
             var table = new DataTable();

@@ -351,9 +351,9 @@ namespace Telerik.WinControls.UI
         public GridViewDataColumn this[string name] { get { return this.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase)) ?? this.FirstOrDefault(c => string.Equals(c.FieldName, name, StringComparison.OrdinalIgnoreCase)); } }
         public bool Contains(string name) { return this[name] != null; }
         public GridViewDataColumn[] GetColumnByFieldName(string fieldName) { return this.Where(c => c.FieldName == fieldName).ToArray(); }
-        public int IndexOf(GridViewColumn column) { return column is GridViewDataColumn d ? IndexOf(d) : -1; }
-        public bool Contains(GridViewColumn column) { return column is GridViewDataColumn d && Contains(d); }
-        public bool Remove(GridViewColumn column) { return column is GridViewDataColumn d && Remove(d); }
+        public int IndexOf(GridViewColumn column) { return column is GridViewDataColumn d ? base.IndexOf(d) : -1; }
+        public bool Contains(GridViewColumn column) { return column is GridViewDataColumn d && base.Contains(d); }
+        public bool Remove(GridViewColumn column) { return column is GridViewDataColumn d && base.Remove(d); }
         public int IndexOf(string name) { var c = this[name]; return c == null ? -1 : IndexOf(c); }
         public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
         public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
