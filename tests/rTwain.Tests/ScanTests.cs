@@ -56,7 +56,14 @@ namespace rTwain.Tests
             mHelper = new Thread(() => RunMain(all));
             mHelper.SetApartmentState(ApartmentState.STA);
             mHelper.Start();
-            mForm = (Form)Control.FromHandle(new IntPtr(long.Parse(new BinaryReader(Open("rTwainHandle")).ReadString())));
+            // The handle's map exists a moment before the handle is written into it.
+            string wHandle = "";
+            for (int i = 0; i < 200 && wHandle.Length == 0; i++)
+            {
+                Thread.Sleep(i == 0 ? 0 : 50);
+                wHandle = new BinaryReader(Open("rTwainHandle")).ReadString();
+            }
+            mForm = (Form)Control.FromHandle(new IntPtr(long.Parse(wHandle)));
             Send(Messages.WM_USER, Process.GetCurrentProcess().Id);
         }
 
