@@ -30,32 +30,17 @@ namespace CommonLib.Tests
 
         static DataSet PreCertContracts()
         {
-            var ds = new DataSet();
-            DataTable contract = ds.Tables.Add("l_pre_cert_contract");
-            contract.Columns.Add("pre_cert_contract_key", typeof(int));
-            DataTable ruleset = ds.Tables.Add("l_pre_cert_contract_ruleset");
-            ruleset.Columns.Add("pre_cert_contract_ruleset_key", typeof(int));
-            ruleset.Columns.Add("pre_cert_contract_key", typeof(int));
-            ruleset.Columns.Add("active_flag");
-            ruleset.Columns.Add("min_patient_age_in_years", typeof(int));
-            ruleset.Columns.Add("less_than_age_in_years", typeof(int));
-            ds.Relations.Add("FK_l_pre_cert_contract_ruleset_l_pre_cert_contract", contract.Columns[0], ruleset.Columns[1]);
-            foreach (var link in new[] {
-                new[] { "l_pre_cert_contract_x_practice", "practice_code", "FK_l_pre_cert_contract_x_practice_code_l_pre_cert_contract_ruleset" },
-                new[] { "l_pre_cert_contract_x_carrier", "carrier_code", "FK_l_pre_cert_contract_x_carrier_code_l_pre_cert_contract_ruleset" },
-                new[] { "l_pre_cert_contract_x_modality_type", "modality_type_code", "FK_l_pre_cert_contract_x_modality_type_code_l_pre_cert_contract_ruleset" },
-                new[] { "l_pre_cert_contract_x_billing_code", "billing_code", "FK_l_pre_cert_contract_x_billing_code_l_pre_cert_contract_ruleset" },
-                new[] { "l_pre_cert_contract_x_carrier_type", "carrier_type_code", "FK_l_pre_cert_contract_x_carrier_type_l_pre_cert_contract_ruleset" },
-                new[] { "l_pre_cert_contract_x_billing_modality_type", "billing_modality_type_code", "FK_l_pre_cert_contract_x_billing_modality_type_l_pre_cert_contract_ruleset" } })
-            {
-                DataTable t = ds.Tables.Add(link[0]);
-                t.Columns.Add("pre_cert_contract_ruleset_key", typeof(int));
-                t.Columns.Add(link[1]);
-                t.PrimaryKey = new[] { t.Columns[0], t.Columns[1] };
-                ds.Relations.Add(link[2], ruleset.Columns[0], t.Columns[0]);
-            }
+            var ds = new WCFClient.ServiceReference.PreCertContract();
+            DataTable contract = ds.Tables["l_pre_cert_contract"];
+            DataTable ruleset = ds.Tables["l_pre_cert_contract_ruleset"];
             contract.Rows.Add(1);
-            ruleset.Rows.Add(10, 1, "Y", 18, 65);
+            DataRow rules = ruleset.NewRow();
+            rules["pre_cert_contract_ruleset_key"] = 10;
+            rules["pre_cert_contract_key"] = 1;
+            rules["active_flag"] = "Y";
+            rules["min_patient_age_in_years"] = 18;
+            rules["less_than_age_in_years"] = 65;
+            ruleset.Rows.Add(rules);
             ds.Tables["l_pre_cert_contract_x_carrier"].Rows.Add(10, "AETNA");
             ds.Tables["l_pre_cert_contract_x_modality_type"].Rows.Add(10, "MR");
             return ds;
@@ -84,23 +69,31 @@ namespace CommonLib.Tests
         [Fact]
         public void RepeatedBillingCodesAreChargedAtTheAlternatePercentage()
         {
-            var billing = new DataSet();
-            DataTable codes = billing.Tables.Add("l_billing_code");
-            codes.Columns.Add("billing_code");
-            codes.Columns.Add("charge_for_each_unit_flag");
-            codes.Rows.Add("70553", "Y");
-            var study = new DataSet();
-            DataTable certs = study.Tables.Add("c_study_item_certification");
-            certs.Columns.Add("study_item_key", typeof(int));
-            certs.Columns.Add("billing_code");
-            certs.Columns.Add("cost", typeof(decimal));
-            certs.Columns.Add("units", typeof(int));
-            DataRow first = certs.Rows.Add(1, "70553", 200m, 3);
-            DataRow second = certs.Rows.Add(2, "70553", 200m, 1);
+            var billing = new WCFClient.ServiceReference.BillingCode();
+            DataTable codes = billing.Tables["l_billing_code"];
+            DataRow code = codes.NewRow();
+            code["billing_code"] = "70553";
+            code["charge_for_each_unit_flag"] = "Y";
+            codes.Rows.Add(code);
+            var study = new WCFClient.ServiceReference.Study();
+            DataTable certs = study.Tables["c_study_item_certification"];
+            DataRow first = Cert(certs, 1, 3);
+            DataRow second = Cert(certs, 2, 1);
             var billed = new Hashtable();
 
             Assert.Equal(400m, PFRCommonHelper.GetTotalCostForCertDr(first, billing, null, 50, billed));
             Assert.Equal(100m, PFRCommonHelper.GetTotalCostForCertDr(second, billing, null, 50, billed));
+        }
+
+        static DataRow Cert(DataTable aCerts, int aStudyItemKey, int aUnits)
+        {
+            DataRow wRow = aCerts.NewRow();
+            wRow["study_item_key"] = aStudyItemKey;
+            wRow["billing_code"] = "70553";
+            wRow["cost"] = 200m;
+            wRow["units"] = aUnits;
+            aCerts.Rows.Add(wRow);
+            return wRow;
         }
     }
 }

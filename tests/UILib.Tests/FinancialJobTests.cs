@@ -63,9 +63,6 @@ namespace UILib.Tests
         public void OverrideComesFromTheChosenSourceOrTheNextOneWhenThatIsIgnored()
         {
             var visit = new Visit();
-            // The override columns per data item, as the server sends them.
-            visit.c_financial_group.Columns.Add("co_pay_override_source_code", typeof(string));
-            visit.c_financial_group_override.Columns.Add("co_pay", typeof(decimal));
             var group = visit.c_financial_group.Newc_financial_groupRow();
             group["financial_group_key"] = 5;
             group["co_pay_override_source_code"] = "Eligible";
@@ -98,9 +95,6 @@ namespace UILib.Tests
             ins["active_flag"] = "Y";
             patient.c_patient_insurance.Rows.Add(ins);
             var visit = new Visit();
-            // The verification columns of the visit, as the server sends them.
-            visit.c_visit.Columns.Add("insurance_verification_status", typeof(string));
-            visit.c_visit.Columns.Add("ivt_intervention_required_flag", typeof(string));
             var v = visit.c_visit.NewRow();
             v["visit_key"] = 1;
             v["patient_key"] = 1;

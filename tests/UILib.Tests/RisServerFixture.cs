@@ -69,20 +69,13 @@ namespace UILib.Tests
         }
 
         /// <summary>
-        /// Adds a row to the server's table; a column the server's schema lacks is added to it.
+        /// Adds a row to the server's table.
         /// </summary>
         public void AddRow(string aDataSet, string aTable, params object[] aNamesAndValues)
         {
             lock (Data.SyncRoot)
             {
                 DataTable wTable = Data.Get(aDataSet).Tables[aTable];
-                for (int i = 0; i < aNamesAndValues.Length; i += 2)
-                {
-                    if (!wTable.Columns.Contains((string)aNamesAndValues[i]))
-                    {
-                        wTable.Columns.Add((string)aNamesAndValues[i], aNamesAndValues[i + 1].GetType());
-                    }
-                }
                 DataRow wRow = wTable.NewRow();
                 for (int i = 0; i < aNamesAndValues.Length; i += 2)
                 {

@@ -45,7 +45,6 @@ namespace UILib.Tests
         public void ReopenedOrderClosesAgainOnceNoItemAwaitsUM()
         {
             var order = OrderWith("Y", "N", "Y");
-            order.c_order.Columns.Add("UMReopenFlag", typeof(string));
             order.c_order[0]["UMReopenFlag"] = "Y";
             var container = new StudyContainer { order = order };
 
