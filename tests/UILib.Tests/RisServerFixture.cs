@@ -26,14 +26,6 @@ namespace UILib.Tests
             AddRow("Personnel", "l_person", "person_key", 9001, "first_name", "Uma", "last_name", "Tester", "active_flag", "Y");
             AddRow("Personnel", "l_user", "user_key", 9001, "user_id", "uitester", "person_key", 9001, "active_flag", "Y");
 
-            // Alerts: a deceased-patient alert and an age alert (over 65, any procedure).
-            AddRow("AlertConfiguration", "l_alert_configuration", "alert_configuration_code", "DEAD", "alert_generator", "PatientDeceased",
-                "description", "Patient is deceased", "display_order", 2, "audit_flag", "Y", "active_flag", "Y");
-            AddRow("AlertConfiguration", "l_alert_configuration", "alert_configuration_code", "AGE65", "alert_generator", "AgeGreaterThan",
-                "alert_parameters", "65,N", "description", "Over 65", "display_order", 1, "audit_flag", "N", "active_flag", "Y");
-            AddRow("AlertConfiguration", "l_alert_configuration", "alert_configuration_code", "AGE90", "alert_generator", "AgeGreaterThan",
-                "alert_parameters", "90,N", "description", "Over 90", "display_order", 3, "audit_flag", "N", "active_flag", "N");
-
             // Organisation: a region with a chair-enabled practice, its site and two chairs.
             AddRow("Organization", "l_region", "region_code", "EAST", "active_flag", "Y");
             AddRow("Organization", "l_practice", "practice_code", "EPR", "region_code", "EAST", "active_flag", "Y", "chair_enabled_flag", "Y");
