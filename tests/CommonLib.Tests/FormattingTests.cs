@@ -48,6 +48,17 @@ namespace CommonLib.Tests
         }
 
         [Fact]
+        public void AgeStringGivesTheTwoLargestUnits()
+        {
+            DateTime wOn = new DateTime(2024, 3, 15);
+
+            Assert.Equal("43Y 9M", DTHelper.GetAgeStringOnSpecificDate(new DateTime(1980, 6, 10), wOn));
+            Assert.Equal("2M 0W", DTHelper.GetAgeStringOnSpecificDate(new DateTime(2024, 1, 10), wOn));
+            Assert.Equal("2W 0D", DTHelper.GetAgeStringOnSpecificDate(new DateTime(2024, 3, 1), wOn));
+            Assert.Equal("Invalid birth date", DTHelper.GetAgeStringOnSpecificDate(new DateTime(2024, 3, 16), wOn));
+        }
+
+        [Fact]
         public void BmiFromImperialAndMetricText()
         {
             Assert.Equal(string.Format("{0:0.0}", 21.5), BMIHelper.GetBMIString("5ft 10in", "150"));

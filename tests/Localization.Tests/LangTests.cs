@@ -15,6 +15,16 @@ namespace Localization.Tests
         }
 
         [Fact]
+        public void FormatTextsTakeTheArgumentsTheirCallersPass()
+        {
+            Assert.Equal("Smith, John Q", string.Format(Lang.FORMATpatientname201, "John", "Q", "Smith"));
+            Assert.Equal("Smith, John Q 45Y (F)", string.Format(Lang.FORMATpatientnamewithagegender20134, "John", "Q", "Smith", "45Y", "(F)"));
+            Assert.Equal("Insurance is required", string.Format(Lang._0IsRequired1, "Insurance"));
+            Assert.Equal("5 mg of Midazolam", string.Format(Lang._01Of2, 5, "mg", "Midazolam"));
+            Assert.Equal("12 studies pending signature", 12 + Lang.studiespendingsignaturelc);
+        }
+
+        [Fact]
         public void CultureSwitchesLookupsAndFallsBackToTheNeutralText()
         {
             var before = Lang.Culture;
