@@ -43,13 +43,12 @@ namespace WebSupergoo.ABCpdf8
     public static class XSettings
     {
         /// <summary>
-        /// Keeps the key given; PDFsharp, which does the work here, needs none.
+        /// No licence key is valid for this stand-in: every key is refused, as the library refuses
+        /// an invalid one, by throwing, so nothing that needs a licence runs past this call.
         /// </summary>
         public static void InstallRedistributionLicense(string license)
         {
-            License = license;
+            throw new System.Exception("The license could not be installed: the license key is invalid.");
         }
-
-        public static string License { get; private set; }
     }
 }

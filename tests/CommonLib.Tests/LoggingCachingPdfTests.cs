@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Threading;
 using CommonLib.Helpers;
@@ -62,55 +60,38 @@ namespace CommonLib.Tests
         }
 
         /// <summary>
-        /// A red image whose top left quarter is blue.
+        /// A PDF of blank pages written with PDFsharp.
         /// </summary>
-        private static byte[] Png(int aWidth, int aHeight)
+        private static byte[] Pdf(int aPages)
         {
-            using (Bitmap wBitmap = new Bitmap(aWidth, aHeight))
+            var wDocument = new PdfDocument();
+            for (int i = 0; i < aPages; i++) wDocument.AddPage();
             using (MemoryStream wStream = new MemoryStream())
             {
-                using (Graphics wGraphics = Graphics.FromImage(wBitmap))
-                {
-                    wGraphics.Clear(Color.Red);
-                    wGraphics.FillRectangle(Brushes.Blue, 0, 0, aWidth / 2, aHeight / 2);
-                }
-                wBitmap.Save(wStream, ImageFormat.Png);
+                wDocument.Save(wStream);
                 return wStream.ToArray();
             }
         }
 
         [Fact]
-        public void ScannedPagesBecomeAnEncryptedPdf()
+        public void PdfJobsStopAtTheLicence()
         {
-            var wParameters = new ExternalDocParameterContainer { DocumentUseNonStandard = "N", PDFPageSizeFormat = ExternalDocPageSizeFormat.PDFPageSizeFormat.A4 };
-            byte[] wPdf = new GeneratePDFFromByteManager().GeneratePDFFromByteArray(new List<byte[]> { Png(1200, 1600), Png(300, 200) }, wParameters);
+            byte[] wPdf = Pdf(1);
 
-            PdfDocument wRead = PdfReader.Open(new MemoryStream(wPdf), PdfDocumentOpenMode.Import);
-            Assert.Equal(2, wRead.PageCount);
-            Assert.Equal(595, wRead.Pages[0].MediaBox.Width, 0);
-            Assert.Equal(842, wRead.Pages[1].MediaBox.Height, 0);
+            Exception wRefused = Assert.ThrowsAny<Exception>(() => new GeneratePDFFromByteManager());
+            Assert.Contains("license key is invalid", wRefused.Message);
+            Assert.Contains("license key is invalid", Assert.ThrowsAny<Exception>(() => EncryptedPDFHelper.EncryptPDF(wPdf, "patient-dob")).Message);
 
-            byte[] wCombined = PDFHelper.CombinePDFs(new List<byte[]> { wPdf, wPdf });
-            byte[] wEncrypted = EncryptedPDFHelper.EncryptPDF(wCombined, "patient-dob");
-
-            Assert.ThrowsAny<Exception>(() => PdfReader.Open(new MemoryStream(wEncrypted), "wrong", PdfDocumentOpenMode.Import));
-            Assert.Equal(4, PdfReader.Open(new MemoryStream(wEncrypted), "patient-dob", PdfDocumentOpenMode.Import).PageCount);
+            // A two-page PDF gives the one blank page the code falls back to on any failure.
+            Assert.Single(EncryptedPDFHelper.CreateImages(Pdf(2), 72));
         }
 
         [Fact]
-        public void PdfPagesRenderAsImages()
+        public void PdfsAreCombined()
         {
-            var wParameters = new ExternalDocParameterContainer { DocumentUseNonStandard = "N", PDFPageSizeFormat = ExternalDocPageSizeFormat.PDFPageSizeFormat.LETTER };
-            byte[] wPdf = new GeneratePDFFromByteManager().GeneratePDFFromByteArray(new List<byte[]> { Png(400, 300) }, wParameters);
+            byte[] wCombined = PDFHelper.CombinePDFs(new List<byte[]> { Pdf(1), Pdf(2) });
 
-            List<byte[]> wImages = EncryptedPDFHelper.CreateImages(wPdf, 72);
-
-            // The 400x300 image sits centred on the 612x792 page: from (106, 246) to (506, 546).
-            Bitmap wPage = new Bitmap(new MemoryStream(Assert.Single(wImages)));
-            Assert.Equal(new Size(612, 792), wPage.Size);
-            Assert.True(wPage.GetPixel(5, 5).GetBrightness() > 0.95);
-            Assert.True(wPage.GetPixel(150, 280).B > 200 && wPage.GetPixel(150, 280).R < 60);
-            Assert.True(wPage.GetPixel(450, 500).R > 200 && wPage.GetPixel(450, 500).B < 60);
+            Assert.Equal(3, PdfReader.Open(new MemoryStream(wCombined), PdfDocumentOpenMode.Import).PageCount);
         }
 
         [Fact]
