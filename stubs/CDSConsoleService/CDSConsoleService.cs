@@ -18,9 +18,9 @@ namespace CDSConsoleService
         public const string DefaultAddress = "net.tcp://127.0.0.1:18006/CDSService";
 
         // The threads StartAll starts; StopAll also stops the save threads.
-        static readonly string[] AllStartThreads = { "DictationSubmitter", "Dispatcher", "DocumentSubmitter", "ErrorHandler", "Finalizer", "Monitor", "Scheduler" };
-        static readonly string[] SaveThreads = { "SaveDocumentThread", "SaveMacroThread" };
-        static readonly string[] QueueNames = { "Dictated", "Defined", "Scheduled", "Processed", "Transcribed", "Reviewed", "Failed" };
+        static readonly string[] mAllStartThreads = { "DictationSubmitter", "Dispatcher", "DocumentSubmitter", "ErrorHandler", "Finalizer", "Monitor", "Scheduler" };
+        static readonly string[] mSaveThreads = { "SaveDocumentThread", "SaveMacroThread" };
+        static readonly string[] mQueueNames = { "Dictated", "Defined", "Scheduled", "Processed", "Transcribed", "Reviewed", "Failed" };
 
         readonly object mLock = new object();
         readonly string mJobFile;
@@ -33,10 +33,10 @@ namespace CDSConsoleService
         public CDSService(string aJobFile)
         {
             mJobFile = aJobFile;
-            foreach (string name in AllStartThreads.Concat(SaveThreads))
-                mThreads[name] = false;
-            foreach (string name in QueueNames)
-                mQueues[name] = new List<string>();
+            foreach (string wName in mAllStartThreads.Concat(mSaveThreads))
+                mThreads[wName] = false;
+            foreach (string wName in mQueueNames)
+                mQueues[wName] = new List<string>();
             Poll();
         }
 
@@ -45,15 +45,15 @@ namespace CDSConsoleService
         /// </summary>
         void Poll()
         {
-            DataSet jobs = new DataSet();
-            jobs.ReadXml(mJobFile);
+            DataSet wJobs = new DataSet();
+            wJobs.ReadXml(mJobFile);
             lock (mLock)
             {
-                foreach (DataRow row in jobs.Tables["Job"].Rows)
+                foreach (DataRow wRow in wJobs.Tables["Job"].Rows)
                 {
-                    string job = (string)row["JobId"];
-                    if (!mBypassed.Contains(job) && !mQueues.Values.Any(q => q.Contains(job)))
-                        mQueues[(string)row["Queue"]].Add(job);
+                    string wJob = (string)wRow["JobId"];
+                    if (!mBypassed.Contains(wJob) && !mQueues.Values.Any(q => q.Contains(wJob)))
+                        mQueues[(string)wRow["Queue"]].Add(wJob);
                 }
                 mLastPoll = DateTime.Now;
             }
@@ -63,8 +63,8 @@ namespace CDSConsoleService
         {
             lock (mLock)
             {
-                foreach (string name in aNames)
-                    mThreads[name] = aRunning;
+                foreach (string wName in aNames)
+                    mThreads[wName] = aRunning;
             }
             Console.WriteLine((aRunning ? "Started " : "Stopped ") + string.Join(", ", aNames));
         }
@@ -73,12 +73,12 @@ namespace CDSConsoleService
         {
             lock (mLock)
             {
-                foreach (string job in aJobs)
+                foreach (string wJob in aJobs)
                 {
-                    foreach (List<string> queue in mQueues.Values)
-                        queue.Remove(job);
-                    if (!mBypassed.Contains(job))
-                        mBypassed.Add(job);
+                    foreach (List<string> wQueue in mQueues.Values)
+                        wQueue.Remove(wJob);
+                    if (!mBypassed.Contains(wJob))
+                        mBypassed.Add(wJob);
                 }
             }
             Console.WriteLine("Bypassed CDS for jobs " + string.Join(", ", aJobs));
@@ -106,17 +106,17 @@ namespace CDSConsoleService
                 return new RetrieveState { OfflineWorkflowEnabled = mOfflineWorkflow, LastPoll = mLastPoll };
         }
 
-        public CDSState GetStatus(bool getDictatedItems, bool getDefinedItems, bool getScheduledItems, bool getProcessedItems, bool getTranscribedItems, bool getReviewedItems, bool getFailedItems)
+        public CDSState GetStatus(bool aGetDictatedItems, bool aGetDefinedItems, bool aGetScheduledItems, bool aGetProcessedItems, bool aGetTranscribedItems, bool aGetReviewedItems, bool aGetFailedItems)
         {
-            bool[] wanted = { getDictatedItems, getDefinedItems, getScheduledItems, getProcessedItems, getTranscribedItems, getReviewedItems, getFailedItems };
+            bool[] wWanted = { aGetDictatedItems, aGetDefinedItems, aGetScheduledItems, aGetProcessedItems, aGetTranscribedItems, aGetReviewedItems, aGetFailedItems };
             lock (mLock)
             {
-                CDSState state = new CDSState();
-                state.Threads = mThreads.Select(t => new JobThreadState { Name = t.Key, IsRunning = t.Value }).ToArray();
+                CDSState wState = new CDSState();
+                wState.Threads = mThreads.Select(t => new JobThreadState { Name = t.Key, IsRunning = t.Value }).ToArray();
                 // Every queue is listed; its items only when asked for.
-                state.Queues = QueueNames.Select((name, i) => new JobQueue { Name = name, Items = wanted[i] ? mQueues[name].ToArray() : null }).ToArray();
-                state.BypassedJobs = mBypassed.ToArray();
-                return state;
+                wState.Queues = mQueueNames.Select((name, i) => new JobQueue { Name = name, Items = wWanted[i] ? mQueues[name].ToArray() : null }).ToArray();
+                wState.BypassedJobs = mBypassed.ToArray();
+                return wState;
             }
         }
 
@@ -124,13 +124,13 @@ namespace CDSConsoleService
         {
             lock (mLock)
             {
-                foreach (List<string> queue in mQueues.Values)
-                    queue.Clear();
+                foreach (List<string> wQueue in mQueues.Values)
+                    wQueue.Clear();
             }
             Console.WriteLine("Queues reset");
         }
 
-        public void StartAll() { SetThreads(true, AllStartThreads); }
+        public void StartAll() { SetThreads(true, mAllStartThreads); }
         public void StartDictationSubmitter() { SetThreads(true, "DictationSubmitter"); }
         public void StartDispatcher() { SetThreads(true, "Dispatcher"); }
         public void StartDocumentSubmitter() { SetThreads(true, "DocumentSubmitter"); }
@@ -140,7 +140,7 @@ namespace CDSConsoleService
         public void StartSaveDocumentThread() { SetThreads(true, "SaveDocumentThread"); }
         public void StartSaveMacroThread() { SetThreads(true, "SaveMacroThread"); }
         public void StartScheduler() { SetThreads(true, "Scheduler"); }
-        public void StopAll() { SetThreads(false, AllStartThreads.Concat(SaveThreads).ToArray()); }
+        public void StopAll() { SetThreads(false, mAllStartThreads.Concat(mSaveThreads).ToArray()); }
         public void StopDictationSubmitter() { SetThreads(false, "DictationSubmitter"); }
         public void StopDispatcher() { SetThreads(false, "Dispatcher"); }
         public void StopDocumentSubmitter() { SetThreads(false, "DocumentSubmitter"); }
@@ -154,10 +154,10 @@ namespace CDSConsoleService
         /// </summary>
         public static ServiceHost Start(string aAddress, string aJobFile)
         {
-            ServiceHost host = new ServiceHost(new CDSService(aJobFile));
-            host.AddServiceEndpoint(typeof(ICDSService), new NetTcpBinding(SecurityMode.None), aAddress);
-            host.Open();
-            return host;
+            ServiceHost wHost = new ServiceHost(new CDSService(aJobFile));
+            wHost.AddServiceEndpoint(typeof(ICDSService), new NetTcpBinding(SecurityMode.None), aAddress);
+            wHost.Open();
+            return wHost;
         }
 
         /// <summary>
@@ -165,10 +165,10 @@ namespace CDSConsoleService
         /// </summary>
         static void Main(string[] args)
         {
-            string address = args.Length > 0 ? args[0] : DefaultAddress;
-            string jobFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "jobs.xml");
-            ServiceHost host = Start(address, jobFile);
-            Console.WriteLine("CDS console service listening on " + address);
+            string wAddress = args.Length > 0 ? args[0] : DefaultAddress;
+            string wJobFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "jobs.xml");
+            ServiceHost wHost = Start(wAddress, wJobFile);
+            Console.WriteLine("CDS console service listening on " + wAddress);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }

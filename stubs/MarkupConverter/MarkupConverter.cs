@@ -9,20 +9,20 @@ namespace MarkupConverter
 {
     public class MarkupConverter
     {
-        public string ConvertRtfToHtml(string rtfText)
+        public string ConvertRtfToHtml(string aRtfText)
         {
-            var lHtml = new StringBuilder();
-            var lSettings = new XmlWriterSettings { OmitXmlDeclaration = true, ConformanceLevel = ConformanceLevel.Fragment };
-            using (var lWriter = XmlWriter.Create(lHtml, lSettings))
+            var wHtml = new StringBuilder();
+            var wSettings = new XmlWriterSettings { OmitXmlDeclaration = true, ConformanceLevel = ConformanceLevel.Fragment };
+            using (var wWriter = XmlWriter.Create(wHtml, wSettings))
             {
-                RtfPipe.Rtf.ToHtml(rtfText, lWriter, new RtfPipe.RtfHtmlSettings());
+                RtfPipe.Rtf.ToHtml(aRtfText, wWriter, new RtfPipe.RtfHtmlSettings());
             }
 
-            var lSource = new XmlDocument();
-            lSource.LoadXml(lHtml.ToString());
-            var lTarget = new XmlDocument();
-            lTarget.AppendChild(Convert(lSource.DocumentElement, lTarget));
-            return lTarget.OuterXml;
+            var wSource = new XmlDocument();
+            wSource.LoadXml(wHtml.ToString());
+            var wTarget = new XmlDocument();
+            wTarget.AppendChild(Convert(wSource.DocumentElement, wTarget));
+            return wTarget.OuterXml;
         }
 
         private static XmlNode Convert(XmlNode aNode, XmlDocument aTarget)
@@ -32,35 +32,35 @@ namespace MarkupConverter
                 return aTarget.ImportNode(aNode, false);
             }
 
-            string lName = aNode.LocalName.ToLowerInvariant();
-            string lStyle = null;
-            if (lName == "strong" || lName == "b")
+            string wName = aNode.LocalName.ToLowerInvariant();
+            string wStyle = null;
+            if (wName == "strong" || wName == "b")
             {
-                lStyle = "font-weight:bold";
+                wStyle = "font-weight:bold";
             }
-            else if (lName == "em" || lName == "i")
+            else if (wName == "em" || wName == "i")
             {
-                lStyle = "font-style:italic";
+                wStyle = "font-style:italic";
             }
-            else if (lName == "u")
+            else if (wName == "u")
             {
-                lStyle = "text-decoration:underline";
+                wStyle = "text-decoration:underline";
             }
 
-            XmlElement lElement = aTarget.CreateElement(lStyle != null ? "SPAN" : lName.ToUpperInvariant());
-            if (lStyle != null)
+            XmlElement wElement = aTarget.CreateElement(wStyle != null ? "SPAN" : wName.ToUpperInvariant());
+            if (wStyle != null)
             {
-                lElement.SetAttribute("STYLE", lStyle);
+                wElement.SetAttribute("STYLE", wStyle);
             }
-            foreach (XmlAttribute lAttribute in aNode.Attributes)
+            foreach (XmlAttribute wAttribute in aNode.Attributes)
             {
-                lElement.SetAttribute(lAttribute.LocalName.ToUpperInvariant(), lAttribute.Value);
+                wElement.SetAttribute(wAttribute.LocalName.ToUpperInvariant(), wAttribute.Value);
             }
-            foreach (XmlNode lChild in aNode.ChildNodes)
+            foreach (XmlNode wChild in aNode.ChildNodes)
             {
-                lElement.AppendChild(Convert(lChild, aTarget));
+                wElement.AppendChild(Convert(wChild, aTarget));
             }
-            return lElement;
+            return wElement;
         }
     }
 }

@@ -23,41 +23,41 @@ namespace NPDService
         /// </summary>
         public NPDServiceStub(string aFeeFile)
         {
-            foreach (string line in File.ReadAllLines(aFeeFile))
+            foreach (string wLine in File.ReadAllLines(aFeeFile))
             {
-                string[] cols = line.Split(',');
-                if (cols.Length == 9 && cols[0] != "ClientID")
+                string[] wCols = wLine.Split(',');
+                if (wCols.Length == 9 && wCols[0] != "ClientID")
                 {
-                    mFees.Add(cols);
+                    mFees.Add(wCols);
                 }
             }
         }
 
-        public GetExpectedAllowedAmountResponse GetExpectedAllowedAmount(GetExpectedAllowedAmountRequest request)
+        public GetExpectedAllowedAmountResponse GetExpectedAllowedAmount(GetExpectedAllowedAmountRequest aRequest)
         {
-            GetExpectedAllowedAmountRequestBody b = request.Body;
-            string result = "-1";
-            if (b.DOS.HasValue)
+            GetExpectedAllowedAmountRequestBody wBody = aRequest.Body;
+            string wResult = "-1";
+            if (wBody.DOS.HasValue)
             {
-                DateTime dos = b.DOS.Value.Date;
-                foreach (string[] f in mFees)
+                DateTime wDos = wBody.DOS.Value.Date;
+                foreach (string[] wFee in mFees)
                 {
-                    if (f[0] == b.ClientID && f[1] == b.INSCO && f[2] == b.HospitalGrpNum && f[3] == b.SiteCode
-                        && f[4] == b.ChargeCPTCode && f[5] == b.ChargeModifier1
-                        && dos >= DateTime.ParseExact(f[6], "yyyy-MM-dd", CultureInfo.InvariantCulture)
-                        && dos <= DateTime.ParseExact(f[7], "yyyy-MM-dd", CultureInfo.InvariantCulture))
+                    if (wFee[0] == wBody.ClientID && wFee[1] == wBody.INSCO && wFee[2] == wBody.HospitalGrpNum && wFee[3] == wBody.SiteCode
+                        && wFee[4] == wBody.ChargeCPTCode && wFee[5] == wBody.ChargeModifier1
+                        && wDos >= DateTime.ParseExact(wFee[6], "yyyy-MM-dd", CultureInfo.InvariantCulture)
+                        && wDos <= DateTime.ParseExact(wFee[7], "yyyy-MM-dd", CultureInfo.InvariantCulture))
                     {
-                        result = decimal.Parse(f[8], CultureInfo.InvariantCulture).ToString("0.00", CultureInfo.InvariantCulture);
+                        wResult = decimal.Parse(wFee[8], CultureInfo.InvariantCulture).ToString("0.00", CultureInfo.InvariantCulture);
                         break;
                     }
                 }
             }
-            Console.WriteLine("GetExpectedAllowedAmount " + b.ClientID + "/" + b.INSCO + "/" + b.HospitalGrpNum + "/" + b.SiteCode
-                + " " + b.DOS + " " + b.ChargeCPTCode + "/" + b.ChargeModifier1 + " -> " + result);
-            GetExpectedAllowedAmountResponse response = new GetExpectedAllowedAmountResponse();
-            response.Body = new GetExpectedAllowedAmountResponseBody();
-            response.Body.GetExpectedAllowedAmountResult = result;
-            return response;
+            Console.WriteLine("GetExpectedAllowedAmount " + wBody.ClientID + "/" + wBody.INSCO + "/" + wBody.HospitalGrpNum + "/" + wBody.SiteCode
+                + " " + wBody.DOS + " " + wBody.ChargeCPTCode + "/" + wBody.ChargeModifier1 + " -> " + wResult);
+            GetExpectedAllowedAmountResponse wResponse = new GetExpectedAllowedAmountResponse();
+            wResponse.Body = new GetExpectedAllowedAmountResponseBody();
+            wResponse.Body.GetExpectedAllowedAmountResult = wResult;
+            return wResponse;
         }
 
         /// <summary>
@@ -65,10 +65,10 @@ namespace NPDService
         /// </summary>
         public static ServiceHost Start(string aAddress, string aFeeFile)
         {
-            ServiceHost host = new ServiceHost(new NPDServiceStub(aFeeFile));
-            host.AddServiceEndpoint(typeof(clsNPDServiceSoap), new BasicHttpBinding(), aAddress);
-            host.Open();
-            return host;
+            ServiceHost wHost = new ServiceHost(new NPDServiceStub(aFeeFile));
+            wHost.AddServiceEndpoint(typeof(clsNPDServiceSoap), new BasicHttpBinding(), aAddress);
+            wHost.Open();
+            return wHost;
         }
 
         /// <summary>
@@ -76,10 +76,10 @@ namespace NPDService
         /// </summary>
         static void Main(string[] args)
         {
-            string address = args.Length > 0 ? args[0] : DefaultAddress;
-            string feeFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fees.csv");
-            ServiceHost host = Start(address, feeFile);
-            Console.WriteLine("NPD pricing stand-in listening on " + address);
+            string wAddress = args.Length > 0 ? args[0] : DefaultAddress;
+            string wFeeFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fees.csv");
+            ServiceHost wHost = Start(wAddress, wFeeFile);
+            Console.WriteLine("NPD pricing stand-in listening on " + wAddress);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }

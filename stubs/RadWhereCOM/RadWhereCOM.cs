@@ -9,21 +9,20 @@ using System.Xml;
 
 namespace Commissure.PACSConnector
 {
-    public delegate void RWC_AccessionNumbersChangedHandler(string siteName, string accessionNumbers, int status, bool isAddendum, string plainText, string richText);
-    public delegate void RWC_ReportOpenedHandler(string siteName, string accessionNumbers, int status, bool isAddendum, string plainText, string richText);
-    public delegate void RWC_ReportChangedHandler(string siteName, string accessionNumbers, int status, bool isAddendum, string plainText, string richText);
-    public delegate void RWC_ReportClosedHandler(string siteName, string accessionNumbers, int status, bool isAddendum, string plainText, string richText);
-    public delegate void RWC_AudioTranscribedHandler(bool TextRecognized);
+    public delegate void RWC_AccessionNumbersChangedHandler(string aSiteName, string aAccessionNumbers, int aStatus, bool aIsAddendum, string aPlainText, string aRichText);
+    public delegate void RWC_ReportOpenedHandler(string aSiteName, string aAccessionNumbers, int aStatus, bool aIsAddendum, string aPlainText, string aRichText);
+    public delegate void RWC_ReportChangedHandler(string aSiteName, string aAccessionNumbers, int aStatus, bool aIsAddendum, string aPlainText, string aRichText);
+    public delegate void RWC_ReportClosedHandler(string aSiteName, string aAccessionNumbers, int aStatus, bool aIsAddendum, string aPlainText, string aRichText);
+    public delegate void RWC_AudioTranscribedHandler(bool aTextRecognized);
     public delegate void RWC_DictationStartedHandler();
     public delegate void RWC_DictationStoppedHandler();
     public delegate void RWC_TerminatedHandler();
-    public delegate void RWC_UserLoggedInHandler(string userName);
-    public delegate void RWC_UserLoggedOutHandler(string userName);
+    public delegate void RWC_UserLoggedInHandler(string aUserName);
+    public delegate void RWC_UserLoggedOutHandler(string aUserName);
 
     public class RadWhereCOM
     {
         // Report status values carried by the report events.
-        public const int StatusNone = 0;
         public const int StatusDraft = 1;
         public const int StatusPrelim = 2;
         public const int StatusSigned = 3;
@@ -78,10 +77,10 @@ namespace Commissure.PACSConnector
 
         public bool RestrictedWorkflow { get; set; }
 
-        public void Start(ref bool started)
+        public void Start(ref bool aStarted)
         {
             mStarted = true;
-            started = true;
+            aStarted = true;
         }
 
         public bool Terminate()
@@ -97,14 +96,14 @@ namespace Commissure.PACSConnector
             return true;
         }
 
-        public bool LoginEx(string userName, string password)
+        public bool LoginEx(string aUserName, string aPassword)
         {
-            if (!mStarted || string.IsNullOrEmpty(userName) || LoggedIn)
+            if (!mStarted || string.IsNullOrEmpty(aUserName) || LoggedIn)
             {
                 return false;
             }
-            mUsername = userName;
-            UserLoggedIn?.Invoke(userName);
+            mUsername = aUserName;
+            UserLoggedIn?.Invoke(aUserName);
             return true;
         }
 
@@ -115,72 +114,72 @@ namespace Commissure.PACSConnector
             {
                 return false;
             }
-            string lUserName = mUsername;
+            string wUserName = mUsername;
             mUsername = string.Empty;
-            UserLoggedOut?.Invoke(lUserName);
+            UserLoggedOut?.Invoke(wUserName);
             return true;
         }
 
-        public bool OpenReport(string siteName, string accessionNumbers)
+        public bool OpenReport(string aSiteName, string aAccessionNumbers)
         {
-            return Open(siteName, accessionNumbers, false);
+            return Open(aSiteName, aAccessionNumbers, false);
         }
 
         /// <summary>
         /// Opens the report of the orders read-only: it can be closed or cancelled, not saved or signed.
         /// </summary>
-        public bool PreviewOrders(string siteName, string accessionNumbers)
+        public bool PreviewOrders(string aSiteName, string aAccessionNumbers)
         {
-            return Open(siteName, accessionNumbers, true);
+            return Open(aSiteName, aAccessionNumbers, true);
         }
 
         /// <summary>
         /// Closes the open report: signed, as preliminary, or else kept as a draft.
         /// </summary>
-        public bool CloseReport(bool sign, bool prelim)
+        public bool CloseReport(bool aSign, bool aPrelim)
         {
             if (mAccessionNumbers.Length == 0)
             {
                 return false;
             }
-            Report lReport = GetReport(mAccessionNumbers);
+            Report wReport = GetReport(mAccessionNumbers);
             if (!mIsPreview)
             {
-                if (mIsAddendum && !sign)
+                if (mIsAddendum && !aSign)
                 {
                     // An addendum to a signed report can only be signed or cancelled.
                     return false;
                 }
-                lReport.Status = sign ? StatusSigned : (prelim ? StatusPrelim : StatusDraft);
-                Store(mAccessionNumbers, lReport);
+                wReport.Status = aSign ? StatusSigned : (aPrelim ? StatusPrelim : StatusDraft);
+                Store(mAccessionNumbers, wReport);
             }
-            else if (sign || prelim)
+            else if (aSign || aPrelim)
             {
                 return false;
             }
-            RaiseClosed(lReport);
+            RaiseClosed(wReport);
             return true;
         }
 
         /// <summary>
         /// Saves the open report as a draft, closing it when asked.
         /// </summary>
-        public bool SaveReport(bool close)
+        public bool SaveReport(bool aClose)
         {
             if (mAccessionNumbers.Length == 0 || mIsPreview || mIsAddendum)
             {
                 return false;
             }
-            Report lReport = GetReport(mAccessionNumbers);
-            lReport.Status = StatusDraft;
-            Store(mAccessionNumbers, lReport);
-            if (close)
+            Report wReport = GetReport(mAccessionNumbers);
+            wReport.Status = StatusDraft;
+            Store(mAccessionNumbers, wReport);
+            if (aClose)
             {
-                RaiseClosed(lReport);
+                RaiseClosed(wReport);
             }
             else
             {
-                ReportChanged?.Invoke(mSiteName, mAccessionNumbers, lReport.Status, mIsAddendum, lReport.PlainText, lReport.RichText);
+                ReportChanged?.Invoke(mSiteName, mAccessionNumbers, wReport.Status, mIsAddendum, wReport.PlainText, wReport.RichText);
             }
             return true;
         }
@@ -188,53 +187,53 @@ namespace Commissure.PACSConnector
         /// <summary>
         /// Closes the open report without saving; with discard, its stored draft is deleted too.
         /// </summary>
-        public bool CancelReport(bool discard)
+        public bool CancelReport(bool aDiscard)
         {
             if (mAccessionNumbers.Length == 0)
             {
                 return false;
             }
-            Report lReport = GetReport(mAccessionNumbers);
-            if (discard && !mIsPreview && lReport.Status != StatusSigned)
+            Report wReport = GetReport(mAccessionNumbers);
+            if (aDiscard && !mIsPreview && wReport.Status != StatusSigned)
             {
                 lock (sReportsLock)
                 {
                     sReports.Remove(mAccessionNumbers);
                 }
-                lReport = new Report();
+                wReport = new Report();
             }
-            RaiseClosed(lReport);
+            RaiseClosed(wReport);
             return true;
         }
 
-        private bool Open(string siteName, string accessionNumbers, bool preview)
+        private bool Open(string aSiteName, string aAccessionNumbers, bool aPreview)
         {
-            if (!LoggedIn || mAccessionNumbers.Length > 0 || string.IsNullOrEmpty(accessionNumbers))
+            if (!LoggedIn || mAccessionNumbers.Length > 0 || string.IsNullOrEmpty(aAccessionNumbers))
             {
                 return false;
             }
-            Report lReport = GetReport(accessionNumbers);
-            mSiteName = siteName ?? string.Empty;
-            mAccessionNumbers = accessionNumbers;
-            mIsPreview = preview;
+            Report wReport = GetReport(aAccessionNumbers);
+            mSiteName = aSiteName ?? string.Empty;
+            mAccessionNumbers = aAccessionNumbers;
+            mIsPreview = aPreview;
             // Opening a signed report starts an addendum to it.
-            mIsAddendum = !preview && lReport.Status == StatusSigned;
-            if (!preview)
+            mIsAddendum = !aPreview && wReport.Status == StatusSigned;
+            if (!aPreview)
             {
-                ReportOpened?.Invoke(mSiteName, mAccessionNumbers, lReport.Status, mIsAddendum, lReport.PlainText, lReport.RichText);
+                ReportOpened?.Invoke(mSiteName, mAccessionNumbers, wReport.Status, mIsAddendum, wReport.PlainText, wReport.RichText);
             }
-            AccessionNumbersChanged?.Invoke(mSiteName, mAccessionNumbers, lReport.Status, mIsAddendum, lReport.PlainText, lReport.RichText);
+            AccessionNumbersChanged?.Invoke(mSiteName, mAccessionNumbers, wReport.Status, mIsAddendum, wReport.PlainText, wReport.RichText);
             return true;
         }
 
         private void RaiseClosed(Report aReport)
         {
-            string lAccessionNumbers = mAccessionNumbers;
-            bool lIsAddendum = mIsAddendum;
+            string wAccessionNumbers = mAccessionNumbers;
+            bool wIsAddendum = mIsAddendum;
             mAccessionNumbers = string.Empty;
             mIsAddendum = false;
             mIsPreview = false;
-            ReportClosed?.Invoke(mSiteName, lAccessionNumbers, aReport.Status, lIsAddendum, aReport.PlainText, aReport.RichText);
+            ReportClosed?.Invoke(mSiteName, wAccessionNumbers, aReport.Status, wIsAddendum, aReport.PlainText, aReport.RichText);
         }
 
         private static Report GetReport(string aAccessionNumbers)
@@ -245,10 +244,10 @@ namespace Commissure.PACSConnector
                 {
                     sReports = LoadReports();
                 }
-                Report lStored;
-                if (sReports.TryGetValue(aAccessionNumbers, out lStored))
+                Report wStored;
+                if (sReports.TryGetValue(aAccessionNumbers, out wStored))
                 {
-                    return new Report { Status = lStored.Status, PlainText = lStored.PlainText, RichText = lStored.RichText };
+                    return new Report { Status = wStored.Status, PlainText = wStored.PlainText, RichText = wStored.RichText };
                 }
                 return new Report();
             }
@@ -268,27 +267,27 @@ namespace Commissure.PACSConnector
         /// </summary>
         private static Dictionary<string, Report> LoadReports()
         {
-            var lReports = new Dictionary<string, Report>();
-            string lPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ReportsFileName);
-            if (!File.Exists(lPath))
+            var wReports = new Dictionary<string, Report>();
+            string wPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ReportsFileName);
+            if (!File.Exists(wPath))
             {
-                lPath = Path.Combine(Path.GetDirectoryName(typeof(RadWhereCOM).Assembly.Location), ReportsFileName);
+                wPath = Path.Combine(Path.GetDirectoryName(typeof(RadWhereCOM).Assembly.Location), ReportsFileName);
             }
-            if (File.Exists(lPath))
+            if (File.Exists(wPath))
             {
-                var lDocument = new XmlDocument();
-                lDocument.Load(lPath);
-                foreach (XmlElement lElement in lDocument.SelectNodes("/Reports/Report"))
+                var wDocument = new XmlDocument();
+                wDocument.Load(wPath);
+                foreach (XmlElement wElement in wDocument.SelectNodes("/Reports/Report"))
                 {
-                    lReports[lElement.GetAttribute("Accession")] = new Report
+                    wReports[wElement.GetAttribute("Accession")] = new Report
                     {
-                        Status = int.Parse(lElement.GetAttribute("Status")),
-                        PlainText = lElement.SelectSingleNode("PlainText")?.InnerText ?? string.Empty,
-                        RichText = lElement.SelectSingleNode("RichText")?.InnerText ?? string.Empty
+                        Status = int.Parse(wElement.GetAttribute("Status")),
+                        PlainText = wElement.SelectSingleNode("PlainText")?.InnerText ?? string.Empty,
+                        RichText = wElement.SelectSingleNode("RichText")?.InnerText ?? string.Empty
                     };
                 }
             }
-            return lReports;
+            return wReports;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace ReportServerStub
     {
         [OperationContract(Action = ReportingService.Namespace + "/GetItemDefinition")]
         [XmlSerializerFormat(SupportFaults = true)]
-        GetItemDefinitionResponse GetItemDefinition(GetItemDefinitionRequest request);
+        GetItemDefinitionResponse GetItemDefinition(GetItemDefinitionRequest aRequest);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -38,19 +38,19 @@ namespace ReportServerStub
         /// Returns the bytes of the definition file the item path names. An unknown item is a
         /// fault, as on the report server.
         /// </summary>
-        public GetItemDefinitionResponse GetItemDefinition(GetItemDefinitionRequest request)
+        public GetItemDefinitionResponse GetItemDefinition(GetItemDefinitionRequest aRequest)
         {
-            string itemPath = request.ItemPath ?? "";
-            string file = Path.GetFullPath(Path.Combine(mReportsFolder, itemPath.TrimStart('/').Replace('/', Path.DirectorySeparatorChar) + ".rdl"));
-            if (!file.StartsWith(mReportsFolder + Path.DirectorySeparatorChar) || !File.Exists(file))
+            string wItemPath = aRequest.ItemPath ?? "";
+            string wFile = Path.GetFullPath(Path.Combine(mReportsFolder, wItemPath.TrimStart('/').Replace('/', Path.DirectorySeparatorChar) + ".rdl"));
+            if (!wFile.StartsWith(mReportsFolder + Path.DirectorySeparatorChar) || !File.Exists(wFile))
             {
-                Console.WriteLine("GetItemDefinition " + itemPath + " -> not found");
-                throw new FaultException("The item '" + itemPath + "' cannot be found.");
+                Console.WriteLine("GetItemDefinition " + wItemPath + " -> not found");
+                throw new FaultException("The item '" + wItemPath + "' cannot be found.");
             }
-            GetItemDefinitionResponse response = new GetItemDefinitionResponse();
-            response.Definition = File.ReadAllBytes(file);
-            Console.WriteLine("GetItemDefinition " + itemPath + " -> " + response.Definition.Length + " bytes");
-            return response;
+            GetItemDefinitionResponse wResponse = new GetItemDefinitionResponse();
+            wResponse.Definition = File.ReadAllBytes(wFile);
+            Console.WriteLine("GetItemDefinition " + wItemPath + " -> " + wResponse.Definition.Length + " bytes");
+            return wResponse;
         }
 
         /// <summary>
@@ -58,12 +58,12 @@ namespace ReportServerStub
         /// </summary>
         public static ServiceHost Start(string aAddress, string aReportsFolder)
         {
-            BasicHttpBinding binding = new BasicHttpBinding();
-            binding.MaxReceivedMessageSize = 50000000;
-            ServiceHost host = new ServiceHost(new ReportingService(aReportsFolder));
-            host.AddServiceEndpoint(typeof(IReportingService), binding, aAddress);
-            host.Open();
-            return host;
+            BasicHttpBinding wBinding = new BasicHttpBinding();
+            wBinding.MaxReceivedMessageSize = 50000000;
+            ServiceHost wHost = new ServiceHost(new ReportingService(aReportsFolder));
+            wHost.AddServiceEndpoint(typeof(IReportingService), wBinding, aAddress);
+            wHost.Open();
+            return wHost;
         }
 
         /// <summary>
@@ -72,10 +72,10 @@ namespace ReportServerStub
         /// </summary>
         static void Main(string[] args)
         {
-            string address = ConfigurationManager.AppSettings["Address"];
-            string reportsFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ReportsFolder"]);
-            ServiceHost host = Start(address, reportsFolder);
-            Console.WriteLine("Report server stand-in listening on " + address + ", reports in " + reportsFolder);
+            string wAddress = ConfigurationManager.AppSettings["Address"];
+            string wReportsFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ReportsFolder"]);
+            ServiceHost wHost = Start(wAddress, wReportsFolder);
+            Console.WriteLine("Report server stand-in listening on " + wAddress + ", reports in " + wReportsFolder);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }
