@@ -1,9 +1,9 @@
 // Stand-in for the eRAD PACS viewer, the host program that 004 PACSIntegrationFramework's eRADPACS
 // integration drives through its iface pages (/iface/*.jsp, as CommonLib.PACSHelper lays them out).
-// It keeps login sessions, open views, the workstation lock, the cache list and received key strings
-// in memory, over the accounts of users.txt and the studies of studies.txt beside the exe, and
-// answers in the viewer's text format ("#RESULT: OK" / "#RESULT: FAILED" and "#ERROR: <text>",
-// data lines tab-separated). It listens on 127.0.0.1 only.
+// It keeps login sessions and open views in memory, over the accounts of users.txt and the studies
+// of studies.txt beside the exe, answers in the viewer's text format ("#RESULT: OK" /
+// "#RESULT: FAILED" and "#ERROR: <text>", data lines tab-separated) and logs each request with the
+// first line of its answer on the console. It listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -19,34 +19,20 @@ namespace PACSViewer
     {
         public const int DefaultPort = 18004;
 
-        /// <summary>
-        /// One request as the viewer got it: the page name and its query and form fields.
-        /// </summary>
-        public class Request
-        {
-            public string Page;
-            public NameValueCollection Arguments;
-        }
-
         readonly HttpListener mListener = new HttpListener();
         readonly Dictionary<string, string> mUsers = new Dictionary<string, string>();
         readonly List<string[]> mStudies = new List<string[]>();
         readonly Dictionary<string, string> mSessions = new Dictionary<string, string>();
         readonly object mLock = new object();
         int mViewCounter;
-
-        public readonly List<Request> Requests = new List<Request>();
         /// <summary>View id to the study uids it shows.</summary>
-        public readonly Dictionary<string, string[]> Views = new Dictionary<string, string[]>();
-        public readonly List<string> Cached = new List<string>();
-        public readonly List<string> Keys = new List<string>();
-        public bool Locked { get; private set; }
+        readonly Dictionary<string, string[]> mViews = new Dictionary<string, string[]>();
 
         public ViewerStub(int aPort, string aDataDirectory)
         {
-            foreach (string[] cols in Lines(Path.Combine(aDataDirectory, "users.txt")))
+            foreach (string[] wCols in Lines(Path.Combine(aDataDirectory, "users.txt")))
             {
-                mUsers[cols[0]] = cols[1];
+                mUsers[wCols[0]] = wCols[1];
             }
             mStudies.AddRange(Lines(Path.Combine(aDataDirectory, "studies.txt")));
             mListener.Prefixes.Add("http://127.0.0.1:" + aPort + "/");
@@ -59,70 +45,50 @@ namespace PACSViewer
 
         public static ViewerStub Start(int aPort, string aDataDirectory)
         {
-            ViewerStub stub = new ViewerStub(aPort, aDataDirectory);
-            stub.mListener.Start();
-            new Thread(stub.Serve) { IsBackground = true }.Start();
-            return stub;
-        }
-
-        /// <summary>
-        /// Forgets every login session, as the viewer does when restarted.
-        /// </summary>
-        public void ExpireSessions()
-        {
-            lock (mLock)
-            {
-                mSessions.Clear();
-            }
-        }
-
-        public Request Last(string aPage)
-        {
-            lock (mLock)
-            {
-                return Requests.LastOrDefault(x => x.Page == aPage);
-            }
+            ViewerStub wStub = new ViewerStub(aPort, aDataDirectory);
+            wStub.mListener.Start();
+            new Thread(wStub.Serve) { IsBackground = true }.Start();
+            return wStub;
         }
 
         void Serve()
         {
             while (mListener.IsListening)
             {
-                HttpListenerContext context;
+                HttpListenerContext wContext;
                 try
                 {
-                    context = mListener.GetContext();
+                    wContext = mListener.GetContext();
                 }
                 catch (Exception)
                 {
                     return;
                 }
-                ThreadPool.QueueUserWorkItem(_ => Answer(context));
+                ThreadPool.QueueUserWorkItem(_ => Answer(wContext));
             }
         }
 
         void Answer(HttpListenerContext aContext)
         {
-            NameValueCollection args = new NameValueCollection(aContext.Request.QueryString);
-            string body = new StreamReader(aContext.Request.InputStream, Encoding.UTF8).ReadToEnd();
-            foreach (string pair in body.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            NameValueCollection wArgs = new NameValueCollection(aContext.Request.QueryString);
+            string wBody = new StreamReader(aContext.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            foreach (string wPair in wBody.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string[] kv = pair.Split(new[] { '=' }, 2);
-                args[Uri.UnescapeDataString(kv[0])] = kv.Length > 1 ? Uri.UnescapeDataString(kv[1].Replace('+', ' ')) : "";
+                string[] wKv = wPair.Split(new[] { '=' }, 2);
+                wArgs[Uri.UnescapeDataString(wKv[0])] = wKv.Length > 1 ? Uri.UnescapeDataString(wKv[1].Replace('+', ' ')) : "";
             }
-            string page = aContext.Request.Url.AbsolutePath.Split('/').Last();
-            string reply;
+            string wPage = aContext.Request.Url.AbsolutePath.Split('/').Last();
+            string wReply;
             lock (mLock)
             {
-                Requests.Add(new Request { Page = page, Arguments = args });
-                reply = Handle(page, args);
+                wReply = Handle(wPage, wArgs);
             }
-            Console.WriteLine(page + " " + string.Join("&", args.AllKeys.Where(k => k != "cPassword").Select(k => k + "=" + args[k])) + " -> " + reply.Split('\n')[0]);
-            byte[] bytes = Encoding.UTF8.GetBytes(reply);
+            Console.WriteLine(wPage + " " + string.Join("&", wArgs.AllKeys.Where(k => k != "cPassword").Select(k => k + "=" + wArgs[k])) + " -> " + wReply.Split('\n')[0]);
+            byte[] wBytes = Encoding.UTF8.GetBytes(wReply);
             aContext.Response.ContentType = "text/plain; charset=utf-8";
             aContext.Response.KeepAlive = false;
-            aContext.Response.ContentLength64 = bytes.Length;
-            aContext.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            aContext.Response.ContentLength64 = wBytes.Length;
+            aContext.Response.OutputStream.Write(wBytes, 0, wBytes.Length);
             aContext.Response.Close();
         }
 
@@ -145,62 +111,56 @@ namespace PACSViewer
         {
             if (aPage == "loginUser.jsp")
             {
-                string password;
-                if (aArgs["cUser"] == null || !mUsers.TryGetValue(aArgs["cUser"], out password) || password != aArgs["cPassword"])
+                string wPassword;
+                if (aArgs["cUser"] == null || !mUsers.TryGetValue(aArgs["cUser"], out wPassword) || wPassword != aArgs["cPassword"])
                 {
                     return Failed("Invalid user name or password");
                 }
-                string session = Guid.NewGuid().ToString("N");
-                mSessions[session] = aArgs["cUser"];
-                return OkValue(session);
+                string wSession = Guid.NewGuid().ToString("N");
+                mSessions[wSession] = aArgs["cUser"];
+                return OkValue(wSession);
             }
             if (aPage == "xkeys.jsp")
             {
-                Keys.Add(aArgs["cKeys"]);
                 return Ok(new string[0]);
             }
-            string sessionId = aArgs["sessionid"];
-            if (sessionId == null || !mSessions.ContainsKey(sessionId))
+            string wSessionId = aArgs["sessionid"];
+            if (wSessionId == null || !mSessions.ContainsKey(wSessionId))
             {
                 return Failed("Invalid login session id");
             }
             switch (aPage)
             {
                 case "logoutUser.jsp":
-                    mSessions.Remove(sessionId);
+                    mSessions.Remove(wSessionId);
                     return Ok(new string[0]);
                 case "worklist.jsp":
                     return Ok(mStudies.Where(x => (String.IsNullOrEmpty(aArgs["qf_PAID"]) || x[0] == aArgs["qf_PAID"]) && (String.IsNullOrEmpty(aArgs["qf_ACCN"]) || x[1] == aArgs["qf_ACCN"])).Select(x => x[2]));
                 case "getpbs.jsp":
-                    string[] uids = (aArgs["SYUI"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                    string unknown = uids.FirstOrDefault(u => !mStudies.Any(x => x[2] == u));
-                    if (uids.Length == 0 || unknown != null)
+                    string[] wUids = (aArgs["SYUI"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string wUnknown = wUids.FirstOrDefault(u => !mStudies.Any(x => x[2] == u));
+                    if (wUids.Length == 0 || wUnknown != null)
                     {
-                        return Failed("Unknown study " + unknown);
+                        return Failed("Unknown study " + wUnknown);
                     }
-                    string view = "view" + (++mViewCounter);
-                    Views[view] = uids;
-                    return OkValue(view);
+                    string wView = "view" + (++mViewCounter);
+                    mViews[wView] = wUids;
+                    return OkValue(wView);
                 case "closeView.jsp":
-                    if (aArgs["cView"] == null || !Views.Remove(aArgs["cView"]))
+                    if (aArgs["cView"] == null || !mViews.Remove(aArgs["cView"]))
                     {
                         return Failed("Unknown view session " + aArgs["cView"]);
                     }
                     return Ok(new string[0]);
                 case "lockWorkstation.jsp":
-                    Locked = true;
-                    return Ok(new string[0]);
                 case "unlockWorkstation.jsp":
-                    Locked = false;
                     return Ok(new string[0]);
                 case "getState.jsp":
-                    return Ok(Views.Select(x => x.Key + "\t" + string.Join(",", x.Value)));
+                    return Ok(mViews.Select(x => x.Key + "\t" + string.Join(",", x.Value)));
                 case "cacheStudies.jsp":
                     // A value is cached when a study has it as accession number or study uid.
-                    string delimiter = String.IsNullOrEmpty(aArgs["cDelimiter"]) ? "," : aArgs["cDelimiter"];
-                    Cached.Clear();
-                    Cached.AddRange((aArgs["cList"] ?? "").Split(new[] { delimiter }, StringSplitOptions.RemoveEmptyEntries).Where(v => mStudies.Any(x => x[1] == v || x[2] == v)));
-                    return Ok(Cached);
+                    string wDelimiter = String.IsNullOrEmpty(aArgs["cDelimiter"]) ? "," : aArgs["cDelimiter"];
+                    return Ok((aArgs["cList"] ?? "").Split(new[] { wDelimiter }, StringSplitOptions.RemoveEmptyEntries).Where(v => mStudies.Any(x => x[1] == v || x[2] == v)));
                 default:
                     return Failed("Unknown page " + aPage);
             }
@@ -217,10 +177,10 @@ namespace PACSViewer
         /// </summary>
         static void Main(string[] args)
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : DefaultPort;
-            string data = args.Length > 1 ? args[1] : AppDomain.CurrentDomain.BaseDirectory;
-            Start(port, data);
-            Console.WriteLine("PACS viewer stand-in listening on http://127.0.0.1:" + port + "/");
+            int wPort = args.Length > 0 ? int.Parse(args[0]) : DefaultPort;
+            string wData = args.Length > 1 ? args[1] : AppDomain.CurrentDomain.BaseDirectory;
+            Start(wPort, wData);
+            Console.WriteLine("PACS viewer stand-in listening on http://127.0.0.1:" + wPort + "/");
             Thread.Sleep(Timeout.Infinite);
         }
     }

@@ -34,8 +34,7 @@ namespace PACSIntegrationFramework.Tests
             Assert.True(loggedIn.WaitOne(15000));
             cache.doCache(data);
 
-            Assert.Equal(new[] { "A1002", "A1003", "A9999" }, mFixture.Viewer.Last("cacheStudies.jsp").Arguments["cList"].Split(';'));
-            Assert.Equal(new[] { "A1002", "A1003" }, mFixture.Viewer.Cached);
+            Assert.Contains("cList=A1002;A1003;A9999", mFixture.Logged("cacheStudies.jsp").Last());
             Assert.Equal(new[] { 9999 }, cache.CacheFailures);
         }
 
@@ -46,7 +45,7 @@ namespace PACSIntegrationFramework.Tests
 
             new RisExt().PassRISExternalAction(" NextStudy ");
 
-            Assert.Equal("ExternalCallLib.NextStudy", mFixture.Viewer.Keys.Last());
+            Assert.StartsWith("xkeys.jsp cKeys=ExternalCallLib.NextStudy ->", mFixture.Logged("xkeys.jsp").Last());
             Assert.Throws<NullReferenceException>(() => new RisExt().PassRISExternalAction(null));
         }
     }

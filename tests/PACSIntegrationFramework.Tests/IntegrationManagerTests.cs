@@ -20,7 +20,7 @@ namespace PACSIntegrationFramework.Tests
 
         string[] ViewOf(IntegrationManager aIM, SessionInfo aInfo)
         {
-            return mFixture.Viewer.Views[aIM.OpenedViewSessionIDs[aInfo.Key].ViewSessionId.ToString()];
+            return ViewerFixture.View(aIM, aIM.OpenedViewSessionIDs[aInfo.Key].ViewSessionId.ToString());
         }
 
         [Fact]
@@ -31,7 +31,7 @@ namespace PACSIntegrationFramework.Tests
             SessionInfo info = ViewerFixture.Show(im, "P1001", "A1001", "A1002");
 
             Assert.NotNull(im.LoginSessionID);
-            Assert.Equal(im.LoginSessionID.ToString(), mFixture.Viewer.Last("getpbs.jsp").Arguments["sessionid"]);
+            Assert.Contains("sessionid=" + im.LoginSessionID, mFixture.Logged("getpbs.jsp").Last());
             Assert.Equal(new[] { "1.2.840.1001.1", "1.2.840.1001.2" }, ViewOf(im, info));
             Assert.True(info.Status.HasFlag(StatusFlags.Opened));
             Assert.Equal(new[] { "A1001" }, info.OpenedCurrentStudies.List.Select(x => x.AccessionNumber));
@@ -45,13 +45,13 @@ namespace PACSIntegrationFramework.Tests
             eRADPACSIntegrationManager im = mFixture.NewManager();
             ViewerFixture.Show(im, "P1001", "A1001");
             object firstSession = im.LoginSessionID;
-            mFixture.Viewer.ExpireSessions();
+            mFixture.RestartViewer();
 
             SessionInfo info = ViewerFixture.Show(im, "P2002", "A2001");
 
             Assert.NotEqual(firstSession, im.LoginSessionID);
-            Assert.Contains(mFixture.Viewer.Requests, x => x.Page == "worklist.jsp" && x.Arguments["qf_ACCN"] == "A2001" && x.Arguments["sessionid"] == firstSession.ToString());
-            Assert.Equal(im.LoginSessionID.ToString(), mFixture.Viewer.Last("getpbs.jsp").Arguments["sessionid"]);
+            Assert.Contains(mFixture.Logged("worklist.jsp"), x => x.Contains("qf_ACCN=A2001") && x.Contains("sessionid=" + firstSession) && x.EndsWith("-> #RESULT: FAILED"));
+            Assert.Contains("sessionid=" + im.LoginSessionID, mFixture.Logged("getpbs.jsp").Last());
             Assert.Equal(new[] { "1.2.840.2002.1" }, ViewOf(im, info));
         }
 
@@ -81,9 +81,9 @@ namespace PACSIntegrationFramework.Tests
             im.Reply(call.TransactionID, new System.Collections.Generic.Dictionary<string, object> { { "status", "1" }, { "reason", "" } });
 
             Assert.Equal(Tuple.Create(1, 0), result);
-            Assert.True(mFixture.Viewer.Locked);
+            Assert.EndsWith("-> #RESULT: OK", mFixture.Logged("lockWorkstation.jsp").Last());
             Assert.Equal(Tuple.Create(1, 0), ViewerFixture.Run(im, null, im.createUnlockWorkstationCall(null)));
-            Assert.False(mFixture.Viewer.Locked);
+            Assert.EndsWith("-> #RESULT: OK", mFixture.Logged("unlockWorkstation.jsp").Last());
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace PACSIntegrationFramework.Tests
             Tuple<int, int> result = ViewerFixture.Run(im, info, im.createAppendImagesCall(info, ViewerFixture.Studies("A1003")));
 
             Assert.Equal(Tuple.Create(1, 0), result);
-            Assert.False(mFixture.Viewer.Views.ContainsKey(oldView));
+            Assert.Null(ViewerFixture.View(im, oldView));
             Assert.Equal(new[] { "1.2.840.1001.1", "1.2.840.1001.3" }, ViewOf(im, info));
             Assert.Contains(info.OpenedPriorStudies.List, x => x.AccessionNumber == "A1003");
         }
@@ -107,13 +107,13 @@ namespace PACSIntegrationFramework.Tests
             eRADPACSIntegrationManager im = mFixture.NewManager();
             SessionInfo info = ViewerFixture.Show(im, "P1001", "A1001");
             im.LoginSessionID = null;
-            int logins = mFixture.Viewer.Requests.Count(x => x.Page == "loginUser.jsp");
+            int logins = mFixture.Logged("loginUser.jsp").Length;
 
             Tuple<int, int> result = ViewerFixture.Run(im, info, im.createAppendImagesCall(info, ViewerFixture.Studies("A1002")));
 
             Assert.Equal(Tuple.Create(1, 0), result);
-            Assert.Equal("radiologist", mFixture.Viewer.Last("loginUser.jsp").Arguments["cUser"]);
-            Assert.Equal(logins + 1, mFixture.Viewer.Requests.Count(x => x.Page == "loginUser.jsp"));
+            Assert.Contains("cUser=radiologist", mFixture.Logged("loginUser.jsp").Last());
+            Assert.Equal(logins + 1, mFixture.Logged("loginUser.jsp").Length);
             Assert.Contains("1.2.840.1001.2", ViewOf(im, info));
         }
 
@@ -142,7 +142,7 @@ namespace PACSIntegrationFramework.Tests
             Assert.Same(info, im.BookmarkedSessions[info.Key]);
             Assert.False(string.IsNullOrEmpty(info.BookmarkID));
             Assert.Null(info.ViewSessionId);
-            Assert.False(mFixture.Viewer.Views.ContainsKey(view));
+            Assert.Null(ViewerFixture.View(im, view));
         }
 
         [Fact]

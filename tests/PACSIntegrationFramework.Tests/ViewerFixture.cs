@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using CommonLib;
 using CommonLib.Configuration;
@@ -11,14 +13,17 @@ using Xunit;
 namespace PACSIntegrationFramework.Tests
 {
     /// <summary>
-    /// The PACS viewer stand-in on the port of the tests' PACSServers.xml, shared by every test.
+    /// The PACS viewer stand-in on the port of the tests' PACSServers.xml, shared by every test,
+    /// with its console log kept.
     /// </summary>
     public class ViewerFixture : IDisposable
     {
-        public readonly ViewerStub Viewer = ViewerStub.Start(18104, AppDomain.CurrentDomain.BaseDirectory);
+        ViewerStub mViewer = ViewerStub.Start(18104, AppDomain.CurrentDomain.BaseDirectory);
+        readonly StringWriter mLog = new StringWriter();
 
         public ViewerFixture()
         {
+            Console.SetOut(TextWriter.Synchronized(mLog));
             DataTable systemConfig = new DataTable();
             systemConfig.Columns.Add("system_config_code");
             systemConfig.Columns.Add("value");
@@ -36,6 +41,35 @@ namespace PACSIntegrationFramework.Tests
             im.setCredentials("radiologist", "pacs123".ToSecureString());
             im.CurrentPACSServer = "PACS1";
             return im;
+        }
+
+        /// <summary>
+        /// The viewer's log lines for a page, oldest first: "page name=value&amp;... -> first answer line".
+        /// </summary>
+        public string[] Logged(string aPage)
+        {
+            return mLog.ToString().Split('\n').Where(x => x.StartsWith(aPage + " ")).ToArray();
+        }
+
+        /// <summary>
+        /// Restarts the viewer, which forgets its login sessions and views.
+        /// </summary>
+        public void RestartViewer()
+        {
+            mViewer.Dispose();
+            mViewer = ViewerStub.Start(18104, AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        /// <summary>
+        /// The study uids of a view as the viewer's state lists them, asked through the manager;
+        /// null when the view is not open.
+        /// </summary>
+        public static string[] View(IntegrationManager aIM, string aViewId)
+        {
+            eRADGetStateCall call = (eRADGetStateCall)aIM.createGetStateCall();
+            Assert.Equal(Tuple.Create(1, 0), Run(aIM, null, call));
+            DataRow row = call.State.Rows.Cast<DataRow>().FirstOrDefault(x => x["view"].ToString() == aViewId);
+            return row == null ? null : row["studies"].ToString().Split(',');
         }
 
         public static PACSStudyIDsList Studies(params string[] aAccessionNumbers)
@@ -77,7 +111,7 @@ namespace PACSIntegrationFramework.Tests
 
         public void Dispose()
         {
-            Viewer.Dispose();
+            mViewer.Dispose();
         }
     }
 
