@@ -1,6 +1,14 @@
+using System;
+using System.Data;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using CommonLib.FlagValues;
 using MainApp.WLFlags.FlageValues;
+using MainApp.WLFlags.GridColumn;
+using TheArtOfDev.HtmlRenderer.WinForms;
+using UILib.Controls;
 using Xunit;
 
 namespace UILib.Tests
@@ -41,6 +49,39 @@ namespace UILib.Tests
             Assert.Equal(FlagValue.GetLocalizedDisplayName(FlagValue.FlagExamStat) + " (s)", FlagImageMap.GetFlagToolTip(null, new Point(3, 5), "sn", 100));
             Assert.Equal(FlagValue.GetLocalizedDisplayName(FlagValue.FlagNotes) + " (n)", FlagImageMap.GetFlagToolTip(null, new Point(20, 5), "sn", 100));
             Assert.Equal("", FlagImageMap.GetFlagToolTip(null, new Point(40, 5), "sn", 100));
+        }
+
+        [Fact]
+        public void HoveringAFlagCellInAGridShowsTheFlagUnderTheMouse()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Flags");
+            table.Rows.Add("sn");
+            string shown = null;
+            Action<HtmlToolTip, Control, DataRow, Point> onShown = (tip, control, row, point) => shown = tip.GetToolTip(control);
+            GridFlagCellElement.FlagTooltipShown += onShown;
+            try
+            {
+                using (var form = new Form())
+                using (var grid = new RGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false })
+                {
+                    grid.Columns.Add(new GridFlagColumn("Flags") { Width = 100 });
+                    grid.DataSource = table;
+                    form.Controls.Add(grid);
+                    form.Show();
+                    // The grid shows the flags' icons, not their letters.
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    Assert.Equal("", view.Rows[0].Cells[0].FormattedValue);
+
+                    Rectangle cell = view.GetCellDisplayRectangle(0, 0, false);
+                    typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.None, 0, cell.X + 20, cell.Y + 5, 0) });
+                }
+            }
+            finally
+            {
+                GridFlagCellElement.FlagTooltipShown -= onShown;
+            }
+            Assert.Equal(FlagValue.GetLocalizedDisplayName(FlagValue.FlagNotes) + " (n)", shown);
         }
     }
 }

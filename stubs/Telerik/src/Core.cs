@@ -105,7 +105,12 @@ namespace Telerik.WinControls
     /// <summary>The tree an element belongs to: the control that hosts it and its root.</summary>
     public class ComponentThemableElementTree
     {
-        public ComponentThemableElementTree(Control control) { Control = control; RootElement = new RootRadElement { tree = this }; }
+        public ComponentThemableElementTree(Control control)
+        {
+            Control = control;
+            RootElement = new RootRadElement { tree = this };
+            control.HandleCreated += (s, e) => ThemeResolutionService.ApplyCurrent(control);
+        }
         public Control Control { get; }
         public RootRadElement RootElement { get; }
         public void Invalidate() { Control?.Invalidate(); }
@@ -270,6 +275,8 @@ namespace Telerik.WinControls
         protected virtual void OnMouseEnter(EventArgs e) { MouseEnter?.Invoke(this, e); }
         protected virtual void OnMouseLeave(EventArgs e) { MouseLeave?.Invoke(this, e); }
         protected virtual void OnMouseHover(EventArgs e) { MouseHover?.Invoke(this, e); }
+        internal void RaiseMouseMove(MouseEventArgs e) { OnMouseMove(e); }
+        internal void RaiseMouseLeave() { OnMouseLeave(EventArgs.Empty); }
         protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
         protected override void DisposeManagedResources()
         {
@@ -303,8 +310,8 @@ namespace Telerik.WinControls
         /// <summary>The theme colour of the element until a colour is set on it.</summary>
         protected virtual Color DefaultBack { get { return SystemColors.Control; } }
         protected virtual Color DefaultFore { get { return SystemColors.ControlText; } }
-        public virtual Color BackColor { get { return backColor ?? DefaultBack; } set { backColor = value; Invalidate(); } }
-        public virtual Color ForeColor { get { return foreColor ?? DefaultFore; } set { foreColor = value; Invalidate(); } }
+        public virtual Color BackColor { get { return backColor ?? ThemeResolutionService.ThemeColor(DefaultBack); } set { backColor = value; Invalidate(); } }
+        public virtual Color ForeColor { get { return foreColor ?? ThemeResolutionService.ThemeColor(DefaultFore); } set { foreColor = value; Invalidate(); } }
         internal bool HasBackColor { get { return backColor.HasValue; } }
         internal bool HasForeColor { get { return foreColor.HasValue; } }
         public virtual Font Font { get; set; } = Control.DefaultFont;
@@ -390,12 +397,75 @@ namespace Telerik.WinControls
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
 
 
-    /// <summary>Theme names: the stand-in has one look, so this only remembers the chosen name.</summary>
+    /// <summary>Themes. A theme package of the stand-in is a text file of lines "SystemColourName=#RRGGBB"
+    /// (Resources/ThemeNormal.tssp and ThemeDark.tssp ship with it); the application theme's colours stand in
+    /// for those system colours in the elements and in the controls of each element tree, and setting the
+    /// theme re-colours the open forms.</summary>
     public static class ThemeResolutionService
     {
-        public static string ApplicationThemeName { get; set; }
+        static readonly Dictionary<string, Dictionary<string, Color>> themes = new Dictionary<string, Dictionary<string, Color>>(StringComparer.OrdinalIgnoreCase);
+        static Dictionary<string, Color> current = new Dictionary<string, Color>();
+        static string applicationThemeName;
+        public static string ApplicationThemeName
+        {
+            get { return applicationThemeName; }
+            set
+            {
+                applicationThemeName = value;
+                var previous = current;
+                current = value != null && themes.TryGetValue(value, out var theme) ? theme : new Dictionary<string, Color>();
+                foreach (Form form in Application.OpenForms) Apply(form, previous);
+            }
+        }
         public static bool AllowAnimations { get; set; }
-        public static bool LoadPackageFile(string file) { return System.IO.File.Exists(file); }
+        /// <summary>Reads the package and keeps its colours under the file's name.</summary>
+        public static bool LoadPackageFile(string file)
+        {
+            if (!System.IO.File.Exists(file)) return false;
+            var colours = new Dictionary<string, Color>();
+            foreach (var line in System.IO.File.ReadAllLines(file))
+            {
+                var parts = line.Split('=');
+                if (parts.Length == 2) colours[parts[0].Trim()] = ColorTranslator.FromHtml(parts[1].Trim());
+            }
+            themes[System.IO.Path.GetFileNameWithoutExtension(file.Replace('\\', '/'))] = colours;
+            return true;
+        }
+        /// <summary>The theme's colour for a system colour; other colours stay.</summary>
+        internal static Color ThemeColor(Color color) { return color.IsSystemColor && current.TryGetValue(color.Name, out var c) ? c : color; }
+        internal static void ApplyCurrent(Control control) { Apply(control, current); }
+        /// <summary>The current theme's colour for the system colour that the colour is, or that the previous theme gave.</summary>
+        static Color Swap(Color color, Dictionary<string, Color> previous)
+        {
+            string name = color.IsSystemColor ? color.Name : null;
+            foreach (var p in previous) if (name == null && p.Value == color) name = p.Key;
+            return name == null ? color : current.TryGetValue(name, out var c) ? c : Color.FromName(name);
+        }
+        static void Apply(DataGridViewCellStyle style, Dictionary<string, Color> previous)
+        {
+            style.BackColor = Swap(style.BackColor, previous);
+            style.ForeColor = Swap(style.ForeColor, previous);
+            style.SelectionBackColor = Swap(style.SelectionBackColor, previous);
+            style.SelectionForeColor = Swap(style.SelectionForeColor, previous);
+        }
+        /// <summary>Re-colours the control and the controls under it.</summary>
+        static void Apply(Control control, Dictionary<string, Color> previous)
+        {
+            var back = Swap(control.BackColor, previous);
+            if (back != control.BackColor) control.BackColor = back;
+            var fore = Swap(control.ForeColor, previous);
+            if (fore != control.ForeColor) control.ForeColor = fore;
+            if (control is DataGridView grid)
+            {
+                grid.EnableHeadersVisualStyles = false;
+                grid.BackgroundColor = Swap(grid.BackgroundColor, previous);
+                grid.GridColor = Swap(grid.GridColor, previous);
+                Apply(grid.DefaultCellStyle, previous);
+                Apply(grid.ColumnHeadersDefaultCellStyle, previous);
+                Apply(grid.RowHeadersDefaultCellStyle, previous);
+            }
+            foreach (Control child in control.Controls) Apply(child, previous);
+        }
     }
 
     public static class ControlHelper

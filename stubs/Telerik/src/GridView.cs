@@ -282,6 +282,7 @@ namespace Telerik.WinControls.UI
         bool syncing;
         List<GridViewColumn> shown = new List<GridViewColumn>();
         List<GridViewRowInfo> shownRows = new List<GridViewRowInfo>();
+        GridCellElement formattedCell, mouseCell;
 
         public RadGridView()
         {
@@ -359,13 +360,13 @@ namespace Telerik.WinControls.UI
                 ContextMenuOpening?.Invoke(this, args);
                 if (!args.Cancel && args.ContextMenu != null && args.ContextMenu.Items.Count > 0) args.ContextMenu.Show(view, e.Location);
             };
-            view.MouseClick += (s, e) => OnMouseClick(e);
+            view.MouseClick += (s, e) => { OnMouseClick(e); mouseCell?.PerformClick(); };
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.Click += (s, e) => OnClick(e);
-            view.MouseMove += (s, e) => OnMouseMove(e);
+            view.MouseMove += (s, e) => { OnMouseMove(e); View_CellMouseMove(e); };
             view.MouseEnter += (s, e) => OnMouseEnter(e);
-            view.MouseLeave += (s, e) => OnMouseLeave(e);
+            view.MouseLeave += (s, e) => { OnMouseLeave(e); SetMouseCell(null); };
             view.Enter += (s, e) => OnEnter(e);
             view.Leave += (s, e) => OnLeave(e);
             view.GotFocus += (s, e) => OnGotFocus(e);
@@ -385,17 +386,48 @@ namespace Telerik.WinControls.UI
             var v = shownRows[e.RowIndex].GetValue(shown[e.ColumnIndex]);
             e.Value = shown[e.ColumnIndex] is GridViewCheckBoxColumn ? (object)(v is bool b && b) : v;
         }
+        /// <summary>Draws the cell element's image at its alignment over the cell, then hands on to CellPaint.</summary>
         void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (!EnableCustomDrawing || CellPaint == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
+            var cell = formattedCell != null && formattedCell.RowInfo == shownRows[e.RowIndex] && formattedCell.ColumnInfo == shown[e.ColumnIndex] ? formattedCell : TableElement.GetCellElement(shownRows[e.RowIndex], shown[e.ColumnIndex]);
+            var custom = EnableCustomDrawing && CellPaint != null;
+            if (cell.Image == null && !custom) return;
             e.PaintBackground(e.CellBounds, true);
             e.PaintContent(e.CellBounds);
-            var cell = TableElement.GetCellElement(shownRows[e.RowIndex], shown[e.ColumnIndex]);
-            var state = e.Graphics.Save();
-            e.Graphics.TranslateTransform(e.CellBounds.X, e.CellBounds.Y);
-            CellPaint(this, new GridViewCellPaintEventArgs(cell, e.Graphics));
-            e.Graphics.Restore(state);
+            if (cell.Image != null)
+            {
+                var a = (int)(cell.ImageAlignment == 0 ? ContentAlignment.MiddleLeft : cell.ImageAlignment);
+                var b = e.CellBounds;
+                var size = cell.Image.Size;
+                int x = (a & 0x111) != 0 ? b.X : (a & 0x222) != 0 ? b.X + (b.Width - size.Width) / 2 : b.Right - size.Width;
+                int y = a < 0x10 ? b.Y : a < 0x100 ? b.Y + (b.Height - size.Height) / 2 : b.Bottom - size.Height;
+                e.Graphics.DrawImage(cell.Image, x, y, size.Width, size.Height);
+            }
+            if (custom)
+            {
+                var state = e.Graphics.Save();
+                e.Graphics.TranslateTransform(e.CellBounds.X, e.CellBounds.Y);
+                CellPaint(this, new GridViewCellPaintEventArgs(cell, e.Graphics));
+                e.Graphics.Restore(state);
+            }
             e.Handled = true;
+        }
+        /// <summary>Raises the mouse events of the cell element under the mouse, at the point within the cell.</summary>
+        void View_CellMouseMove(MouseEventArgs e)
+        {
+            var hit = view.HitTest(e.X, e.Y);
+            if (hit.RowIndex < 0 || hit.ColumnIndex < 0 || hit.RowIndex >= shownRows.Count || hit.ColumnIndex >= shown.Count) { SetMouseCell(null); return; }
+            if (mouseCell == null || mouseCell.RowInfo != shownRows[hit.RowIndex] || mouseCell.ColumnInfo != shown[hit.ColumnIndex]) SetMouseCell(TableElement.GetCellElement(shownRows[hit.RowIndex], shown[hit.ColumnIndex]));
+            var bounds = view.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
+            mouseCell.IsMouseDown = e.Button != MouseButtons.None;
+            mouseCell.RaiseMouseMove(new MouseEventArgs(e.Button, e.Clicks, e.X - bounds.X, e.Y - bounds.Y, e.Delta));
+        }
+        void SetMouseCell(GridCellElement cell)
+        {
+            if (cell == mouseCell) return;
+            mouseCell?.RaiseMouseLeave();
+            mouseCell = cell;
         }
         /// <summary>Shows the text and colours the cell element has after the CellFormatting handlers.</summary>
         void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -404,7 +436,8 @@ namespace Telerik.WinControls.UI
             var col = shown[e.ColumnIndex];
             var cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
             CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
-            if (!(col is GridViewCheckBoxColumn) && !(view.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)) { e.Value = cell.Text; e.FormattingApplied = true; }
+            formattedCell = cell;
+            if (!(col is GridViewCheckBoxColumn) && !(view.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)) { e.Value = cell.DrawText ? cell.Text : ""; e.FormattingApplied = true; }
             if (cell.HasBackColor) e.CellStyle.BackColor = cell.BackColor;
             if (cell.HasForeColor) e.CellStyle.ForeColor = cell.ForeColor;
             if (cell.Font != null && cell.Font != Control.DefaultFont) e.CellStyle.Font = cell.Font;
