@@ -57,13 +57,12 @@ namespace rTwain.Tests
             mHelper.SetApartmentState(ApartmentState.STA);
             mHelper.Start();
             // The handle's map exists a moment before the handle is written into it.
-            string wHandle = "";
-            for (int i = 0; i < 200 && wHandle.Length == 0; i++)
+            long wHandle = 0;
+            for (int i = 0; i < 200 && !long.TryParse(new BinaryReader(Open("rTwainHandle")).ReadString(), out wHandle); i++)
             {
-                Thread.Sleep(i == 0 ? 0 : 50);
-                wHandle = new BinaryReader(Open("rTwainHandle")).ReadString();
+                Thread.Sleep(50);
             }
-            mForm = (Form)Control.FromHandle(new IntPtr(long.Parse(wHandle)));
+            mForm = (Form)Control.FromHandle(new IntPtr(wHandle));
             Send(Messages.WM_USER, Process.GetCurrentProcess().Id);
         }
 
