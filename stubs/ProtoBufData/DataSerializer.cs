@@ -1,4 +1,4 @@
-// Stand-in for ProtoBuf.Data: DataSets written to and read from a stream of protocol buffers,
+// Stand-in for ProtoBuf.Data: DataSets read from a stream of protocol buffers,
 // with protobuf-net doing the encoding. One message holds every DataSet (name, tables, columns
 // with their types, rows) and a block of extended-property bytes.
 using System;
@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using ProtoBuf;
 
 namespace ProtoBuf.Data
@@ -22,35 +21,8 @@ namespace ProtoBuf.Data
 
     public static class DataSerializer
     {
-        public static void SerializeDataSets(Stream stream, ProbuferDataSetContainer container)
-        {
-            ContainerMessage wMessage = new ContainerMessage { ExtendedProperties = container.ExtendedProperties };
-            foreach (DataSet wDataSet in container.mDataSets)
-            {
-                DataSetMessage wDataSetMessage = new DataSetMessage { Name = wDataSet.DataSetName };
-                foreach (DataTable wTable in wDataSet.Tables)
-                {
-                    TableMessage wTableMessage = new TableMessage { Name = wTable.TableName };
-                    wTableMessage.Columns.AddRange(wTable.Columns.Cast<DataColumn>().Select(x => new ColumnMessage { Name = x.ColumnName, Type = x.DataType.FullName }));
-                    foreach (DataRow wRow in wTable.Rows)
-                    {
-                        if (wRow.RowState == DataRowState.Deleted)
-                        {
-                            continue;
-                        }
-                        RowMessage wRowMessage = new RowMessage();
-                        wRowMessage.Values.AddRange(wTable.Columns.Cast<DataColumn>().Select(x => ValueMessage.From(wRow[x])));
-                        wTableMessage.Rows.Add(wRowMessage);
-                    }
-                    wDataSetMessage.Tables.Add(wTableMessage);
-                }
-                wMessage.DataSets.Add(wDataSetMessage);
-            }
-            Serializer.Serialize(stream, wMessage);
-        }
-
         /// <summary>
-        /// Reads the message SerializeDataSets wrote; rows come back unchanged (accepted).
+        /// Reads one message; rows come back unchanged (accepted).
         /// </summary>
         public static ProbuferDataSetContainer DeserializeDataSets(Stream stream)
         {
@@ -131,38 +103,6 @@ namespace ProtoBuf.Data
         [ProtoMember(4)] public double Real;
         [ProtoMember(5)] public bool Flag;
         [ProtoMember(6)] public byte[] Bytes;
-
-        public static ValueMessage From(object aValue)
-        {
-            if (aValue == null || aValue == DBNull.Value)
-            {
-                return new ValueMessage { IsNull = true };
-            }
-            switch (Type.GetTypeCode(aValue.GetType()))
-            {
-                case TypeCode.Boolean: return new ValueMessage { Flag = (bool)aValue };
-                case TypeCode.Byte:
-                case TypeCode.SByte:
-                case TypeCode.Int16:
-                case TypeCode.UInt16:
-                case TypeCode.Int32:
-                case TypeCode.UInt32:
-                case TypeCode.Int64: return new ValueMessage { Whole = Convert.ToInt64(aValue) };
-                case TypeCode.Single:
-                case TypeCode.Double: return new ValueMessage { Real = Convert.ToDouble(aValue) };
-                case TypeCode.DateTime: return new ValueMessage { Whole = ((DateTime)aValue).ToBinary() };
-                case TypeCode.String: return new ValueMessage { Text = (string)aValue };
-            }
-            if (aValue is byte[])
-            {
-                return new ValueMessage { Bytes = (byte[])aValue };
-            }
-            if (aValue is TimeSpan)
-            {
-                return new ValueMessage { Whole = ((TimeSpan)aValue).Ticks };
-            }
-            return new ValueMessage { Text = Convert.ToString(aValue, CultureInfo.InvariantCulture) };
-        }
 
         public object To(Type aType)
         {

@@ -111,7 +111,6 @@ namespace Microsoft.Reporting.WinForms
 
         public PaperSize PaperSize { get; private set; }
         public Margins Margins { get; private set; }
-        public bool IsLandscape { get { return PaperSize.Width > PaperSize.Height; } }
     }
 
     public sealed class ReportServerCredentials

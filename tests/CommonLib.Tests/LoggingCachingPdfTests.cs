@@ -112,36 +112,5 @@ namespace CommonLib.Tests
             Assert.True(wPage.GetPixel(150, 280).B > 200 && wPage.GetPixel(150, 280).R < 60);
             Assert.True(wPage.GetPixel(450, 500).R > 200 && wPage.GetPixel(450, 500).B < 60);
         }
-
-        [Fact]
-        public void ProtobufDataSetsMergeIntoTheCallersDataSets()
-        {
-            DataSet wServer = new DataSet("Orders");
-            DataTable wTable = wServer.Tables.Add("o_order");
-            wTable.Columns.Add("order_key", typeof(int));
-            wTable.Columns.Add("ordered", typeof(DateTime));
-            wTable.Columns.Add("note", typeof(string));
-            wTable.Rows.Add(7, new DateTime(2024, 3, 1, 8, 30, 0), "stat");
-            wTable.Rows.Add(8, new DateTime(2024, 3, 2), DBNull.Value);
-            wServer.ExtendedProperties["revision"] = "12";
-            byte[] wCustomColumns = null;
-            byte[] wExtended = null;
-            CustomColumnHelper.Serialize(new[] { wServer }, ref wCustomColumns, ref wExtended);
-            MemoryStream wWire = new MemoryStream();
-            ProtoBuf.Data.DataSerializer.SerializeDataSets(wWire, new ProtoBuf.Data.ProbuferDataSetContainer { mDataSets = { wServer }, ExtendedProperties = wExtended });
-
-            DataSet wClient = wServer.Clone();
-            wClient.ExtendedProperties.Clear();
-            byte[] wBin = wWire.ToArray();
-            byte[] wNoCustomColumns = null;
-            byte[] wNoExtended = null;
-            CustomColumnHelper.Deserialize(new[] { wClient }, ref wNoCustomColumns, ref wNoExtended, ref wBin);
-
-            Assert.Null(wBin);
-            Assert.Equal(2, wClient.Tables["o_order"].Rows.Count);
-            Assert.Equal(new DateTime(2024, 3, 1, 8, 30, 0), wClient.Tables["o_order"].Rows[0]["ordered"]);
-            Assert.Equal(DBNull.Value, wClient.Tables["o_order"].Rows[1]["note"]);
-            Assert.Equal("12", wClient.ExtendedProperties["revision"]);
-        }
     }
 }

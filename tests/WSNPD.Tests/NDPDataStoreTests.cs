@@ -19,7 +19,6 @@ namespace WSNPD.Tests
     public class PricingServers : IDisposable
     {
         public readonly RisData Data = new RisData(AppDomain.CurrentDomain.BaseDirectory);
-        public readonly StudyService Ris;
         readonly ServiceHost mRisHost;
         readonly ServiceHost mNpdHost;
 
@@ -34,8 +33,7 @@ namespace WSNPD.Tests
             AddRow("BillingCode", "l_billing_code", "billing_code", "74160NP", "allow_amount_to_collect_with_valid_insurance_flag", "N");
             AddRow("FeeSchedule", "l_fee_schedule", "fee_schedule_key", 1201, "site_code", "NPDX", "carrier_code", "2056NP", "billing_code", "74160", "fee_amount", 205.00m);
 
-            Ris = new StudyService(Data);
-            mRisHost = new ServiceHost(Ris);
+            mRisHost = new ServiceHost(new StudyService(Data));
             NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
             binding.MaxReceivedMessageSize = int.MaxValue;
             binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
@@ -191,17 +189,29 @@ namespace WSNPD.Tests
         [Fact]
         public void MissingPriceIsReportedOncePerProcess()
         {
-            // 70450 has no price for the carrier's number 2056, only for the default 100.
-            Assert.Equal(150.00m, Price(false, "NPD1", "2056NP", StudyItem("70450"), null, 77));
-            NDPDataStore.ClearCache();
-            Assert.Equal(150.00m, Price(false, "NPD1", "2056NP", StudyItem("70450"), null, 78));
-            // 70460 has no price at all.
-            Assert.Equal(-1m, Price(false, "NPD1", "2056NP", StudyItem("70460"), null, 79));
+            // The server logs each report on its console.
+            StringWriter log = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(log));
+            try
+            {
+                // 70450 has no price for the carrier's number 2056, only for the default 100.
+                Assert.Equal(150.00m, Price(false, "NPD1", "2056NP", StudyItem("70450"), null, 77));
+                NDPDataStore.ClearCache();
+                Assert.Equal(150.00m, Price(false, "NPD1", "2056NP", StudyItem("70450"), null, 78));
+                // 70460 has no price at all.
+                Assert.Equal(-1m, Price(false, "NPD1", "2056NP", StudyItem("70460"), null, 79));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
 
-            DataRow[] reports = mServers.Ris.PricesUnavailable.Select("carrier_code = '2056NP'", "billing_code");
+            string[] reports = log.ToString().Split('\n').Where(x => x.StartsWith("Price unavailable:") && x.Contains("carrier 2056NP")).ToArray();
             Assert.Equal(2, reports.Length);
-            Assert.Equal(new object[] { 77, "NPD1", "70450", "0", 150.00m }, new[] { reports[0]["eligibility_request_key"], reports[0]["site_code"], reports[0]["billing_code"], reports[0]["modifier_code"], reports[0]["found_cost"] });
-            Assert.Equal(new object[] { "70460", -1m }, new[] { reports[1]["billing_code"], reports[1]["found_cost"] });
+            Assert.Equal("Price unavailable: site NPD1, carrier 2056NP, code 70450, modifier 0, found 150.00", reports[0]);
+            Assert.StartsWith("Price unavailable: site NPD1, carrier 2056NP, code 70460, modifier ", reports[1]);
+            Assert.EndsWith(", found -1", reports[1]);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for Enterprise Library 5 Caching (Microsoft.Practices.EnterpriseLibrary.Caching):
-// CacheFactory and a cache manager that holds items in memory, drops expired ones, scavenges the
-// least recently used when full, and keeps a copy in isolated storage when the configured
+// CacheFactory and a cache manager that holds items in memory, scavenges the least recently used
+// when full, and keeps a copy in isolated storage when the configured
 // backing store is an isolated-storage one, so the items outlive the process.
 using System;
 using System.Collections.Generic;
@@ -10,9 +10,7 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using Microsoft.Practices.EnterpriseLibrary.Caching.Configuration;
-using Microsoft.Practices.EnterpriseLibrary.Caching.Expirations;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Caching
@@ -33,10 +31,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
     public interface ICacheManager
     {
         int Count { get; }
-        object this[string key] { get; }
         void Add(string key, object value);
-        void Add(string key, object value, params ICacheItemExpiration[] expirations);
-        bool Contains(string key);
         object GetData(string key);
         void Remove(string key);
         void Flush();
@@ -47,23 +42,16 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
     {
         public string Key;
         public object Value;
-        public ICacheItemExpiration[] Expirations;
         [NonSerialized]
         public DateTime LastAccessed;
-
-        public bool HasExpired(DateTime aNow)
-        {
-            return Expirations != null && Expirations.Any(x => x.HasExpired(LastAccessed, aNow));
-        }
     }
 
-    public class CacheManager : ICacheManager, IDisposable
+    public class CacheManager : ICacheManager
     {
         private readonly Dictionary<string, CacheEntry> mItems = new Dictionary<string, CacheEntry>();
         private readonly int mMaximumElements;
         private readonly int mNumberToRemove;
         private readonly IsolatedStorageBackingStore mStore;
-        private readonly Timer mPollTimer;
 
         internal CacheManager(CacheManagerData aData, BackingStoreData aStore)
         {
@@ -78,8 +66,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
                     mItems[wEntry.Key] = wEntry;
                 }
             }
-            int wPoll = Math.Max(1, aData.ExpirationPollFrequencyInSeconds) * 1000;
-            mPollTimer = new Timer(x => RemoveExpired(), null, wPoll, wPoll);
         }
 
         public int Count
@@ -93,26 +79,16 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
             }
         }
 
-        public object this[string key]
-        {
-            get { return GetData(key); }
-        }
-
-        public void Add(string key, object value)
-        {
-            Add(key, value, new ICacheItemExpiration[0]);
-        }
-
         /// <summary>
         /// Replaces any item under the same key.
         /// </summary>
-        public void Add(string key, object value, params ICacheItemExpiration[] expirations)
+        public void Add(string key, object value)
         {
             if (string.IsNullOrEmpty(key))
             {
                 throw new ArgumentException("The key must not be empty", "key");
             }
-            CacheEntry wEntry = new CacheEntry { Key = key, Value = value, Expirations = expirations, LastAccessed = DateTime.Now };
+            CacheEntry wEntry = new CacheEntry { Key = key, Value = value, LastAccessed = DateTime.Now };
             lock (mItems)
             {
                 if (mStore != null)
@@ -127,15 +103,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
             }
         }
 
-        public bool Contains(string key)
-        {
-            lock (mItems)
-            {
-                CacheEntry wEntry;
-                return mItems.TryGetValue(key, out wEntry) && !wEntry.HasExpired(DateTime.Now);
-            }
-        }
-
         public object GetData(string key)
         {
             lock (mItems)
@@ -145,13 +112,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
                 {
                     return null;
                 }
-                DateTime wNow = DateTime.Now;
-                if (wEntry.HasExpired(wNow))
-                {
-                    RemoveEntry(key);
-                    return null;
-                }
-                wEntry.LastAccessed = wNow;
+                wEntry.LastAccessed = DateTime.Now;
                 return wEntry.Value;
             }
         }
@@ -183,18 +144,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
             }
         }
 
-        private void RemoveExpired()
-        {
-            lock (mItems)
-            {
-                DateTime wNow = DateTime.Now;
-                foreach (CacheEntry wEntry in mItems.Values.Where(x => x.HasExpired(wNow)).ToList())
-                {
-                    RemoveEntry(wEntry.Key);
-                }
-            }
-        }
-
         /// <summary>
         /// Drops the least recently used items.
         /// </summary>
@@ -204,11 +153,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching
             {
                 RemoveEntry(wEntry.Key);
             }
-        }
-
-        public void Dispose()
-        {
-            mPollTimer.Dispose();
         }
     }
 

@@ -29,7 +29,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching.Configuration
                 CacheManagers.Add(new CacheManagerData
                 {
                     Name = Attr(wAdd, "name"),
-                    ExpirationPollFrequencyInSeconds = int.Parse(Attr(wAdd, "expirationPollFrequencyInSeconds", "60")),
                     MaximumElementsInCacheBeforeScavenging = int.Parse(Attr(wAdd, "maximumElementsInCacheBeforeScavenging", "1000")),
                     NumberToRemoveWhenScavenging = int.Parse(Attr(wAdd, "numberToRemoveWhenScavenging", "10")),
                     BackingStoreName = Attr(wAdd, "backingStoreName"),
@@ -50,7 +49,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Caching.Configuration
     internal class CacheManagerData
     {
         public string Name { get; set; }
-        public int ExpirationPollFrequencyInSeconds { get; set; }
         public int MaximumElementsInCacheBeforeScavenging { get; set; }
         public int NumberToRemoveWhenScavenging { get; set; }
         public string BackingStoreName { get; set; }

@@ -18,9 +18,6 @@ namespace RisServer
         private readonly DataTable mPricesUnavailable = new DataTable("price_unavailable");
         private readonly Dictionary<string, DataTable> mUserTables = new Dictionary<string, DataTable>();
 
-        /// <summary>The prices reported unavailable so far.</summary>
-        public DataTable PricesUnavailable { get { return mPricesUnavailable; } }
-
         public StudyService(RisData aData)
         {
             mData = aData;
