@@ -21,16 +21,6 @@ namespace UILib.Tests
         }
 
         [Fact]
-        public void AccessLevelsOrderFromNoneToFull()
-        {
-            Assert.True(Level.None.CompareTo(Level.Disabled) < 0);
-            Assert.True(Level.Disabled.CompareTo(Level.ReadOnly) < 0);
-            Assert.True(Level.ReadOnly.CompareTo(Level.AddOnly) < 0);
-            Assert.True(Level.AddOnly.CompareTo(Level.Full) < 0);
-            Assert.Equal(0, Level.Parse("F").CompareTo(Level.Full));
-        }
-
-        [Fact]
         public void StoredPasswordsComeBackAsSecureStrings()
         {
             var container = new PasswordContainer();

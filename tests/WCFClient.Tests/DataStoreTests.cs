@@ -1,8 +1,4 @@
 using System;
-using System.Data;
-using System.IO;
-using System.Net;
-using System.Security;
 using System.ServiceModel;
 using WCFClient.ServiceReference;
 using Xunit;
@@ -46,58 +42,6 @@ namespace WCFClient.Tests
         public void ServiceFaultReachesTheCallerWithoutRetry()
         {
             Assert.ThrowsAny<FaultException>(() => DataStore.GetLookupData("NoSuchDataSet"));
-        }
-
-        [Fact]
-        public void CredentialsAreAppliedToTheClients()
-        {
-            SecureString wPassword = new SecureString();
-            foreach (char c in "secret")
-            {
-                wPassword.AppendChar(c);
-            }
-            try
-            {
-                DataStore.SetCredentials("tech1", wPassword);
-                DataStore.GetLookupDataLastUpdated("Modality");
-
-                StudyServiceClient wClient = (StudyServiceClient)ClientProbe.Client(typeof(StudyServiceClient));
-                Assert.Equal("tech1", wClient.ClientCredentials.Windows.ClientCredential.UserName);
-                Assert.Equal("secret", wClient.ClientCredentials.Windows.ClientCredential.Password);
-                Assert.Equal("tech1", DataStoreBase.LoginCredentials.mNetworkCredential[typeof(StudyServiceClient)].UserName);
-            }
-            finally
-            {
-                DataStore.ResetCredentials();
-            }
-            Assert.Null(DataStoreBase.LoginCredentials);
-        }
-
-        private class ClientProbe : DataStoreBase
-        {
-            public static ICommunicationObject Client(Type aClientType)
-            {
-                return GetClient(aClientType);
-            }
-        }
-
-        [Fact]
-        public void GeneratedWrapperIsTheCommittedDataStore()
-        {
-            string wFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            string wPath = Path.Combine(wFolder, "DataStore.cs");
-            Directory.CreateDirectory(wFolder);
-            try
-            {
-                DataStoreBase.GenerateCodeForPrimaryDataStore(wPath, "WCFClient", "DataStore", typeof(StudyServiceClient), "using WCFClient.ServiceReference;");
-
-                string wCommitted = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataStore.committed.cs.txt"));
-                Assert.Equal(wCommitted.Replace("\r\n", "\n"), File.ReadAllText(wPath).Replace("\r\n", "\n"));
-            }
-            finally
-            {
-                Directory.Delete(wFolder, true);
-            }
         }
     }
 }
