@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Data;
+using System.Diagnostics;
 using System.Linq;
 using System.IO;
 using System.IO.Compression;
@@ -27,12 +28,12 @@ namespace UILib.Tests
         }
 
         /// <summary>
-        /// Compiles a small library of the tests' own, as the server would hold it.
+        /// Compiles a small library (or program) of the tests' own, as the server would hold it.
         /// </summary>
-        private static byte[] Compile(string aSource, params string[] aReferences)
+        private static byte[] Compile(bool aExe, string aSource, params string[] aReferences)
         {
-            string output = Path.Combine(Path.GetTempPath(), "uil2-" + Guid.NewGuid().ToString("N") + ".dll");
-            var options = new CompilerParameters(aReferences) { OutputAssembly = output, GenerateInMemory = false };
+            string output = Path.Combine(Path.GetTempPath(), "uil2-" + Guid.NewGuid().ToString("N") + (aExe ? ".exe" : ".dll"));
+            var options = new CompilerParameters(aReferences) { OutputAssembly = output, GenerateInMemory = false, GenerateExecutable = aExe };
             options.ReferencedAssemblies.Add("System.dll");
             options.ReferencedAssemblies.Add("System.Data.dll");
             options.ReferencedAssemblies.Add("System.Xml.dll");
@@ -46,7 +47,7 @@ namespace UILib.Tests
         [Fact]
         public void CdImportClientIsLoadedFromTheZipTheServerHolds()
         {
-            byte[] dll = Compile(
+            byte[] dll = Compile(false,
                 "namespace CDImportLib { public class CDImportClient : ICDImportClient { readonly string mDrive;" +
                 " public CDImportClient(string aDrive) { mDrive = aDrive; } public string GetVersion() { return \"2.1 reading \" + mDrive; } } }",
                 typeof(CDImportLib.ICDImportClient).Assembly.Location);
@@ -84,10 +85,10 @@ namespace UILib.Tests
             }
         }
 
-        [Fact(Skip = "Under Mono a new AppDomain takes the default domain's application base, which under the test host is the SDK's TestHostNetFramework folder, so UILib is not found there; in the program the default domain is the program's folder.")]
+        [Fact]
         public void AiArbitratorRunsInItsOwnDomainWithTheStoredConfiguration()
         {
-            byte[] dll = Compile(
+            byte[] dll = Compile(false,
                 "namespace AIArbitrator { public class AIArbitrator {" +
                 " public string IsAutoAddSelectEnabled(string aEndpoint, System.Data.DataSet aConfig) {" +
                 " return System.AppDomain.CurrentDomain.FriendlyName + \":\" + aConfig.Tables[\"GeneralConfig\"].Rows[0][\"auto_add_select\"]; } } }");
@@ -98,7 +99,23 @@ namespace UILib.Tests
             ConfigFileHelper.UpdateSystemLevelConfigurationFile("AIArbitrator.dll", dll, "AIArbitrator-1.0.dll");
             ConfigFileHelper.UpdateSystemLevelConfigurationFile("AIArbitratorConfig", config);
 
-            Assert.Equal("ArbitratorDomain:Y", AIArbitrationHelper.IsAutoAddSelectEnabled());
+            // Under Mono a new domain takes the default domain's folder, which under the test host is
+            // not the test's own, so UILib would not be found there; the helper is asked from a
+            // program in the test's folder, as it is in the real program.
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "uil2-arbitration.exe");
+            File.WriteAllBytes(exe, Compile(true,
+                "class Ask { static void Main() { var t = new System.Data.DataTable(); t.Columns.Add(\"system_config_code\"); t.Columns.Add(\"value\");" +
+                " CommonLib.Configuration.Config.Initialize(t); System.Console.Write(UILib.Helpers.AIArbitrationHelper.IsAutoAddSelectEnabled()); } }",
+                typeof(AIArbitrationHelper).Assembly.Location, typeof(Config).Assembly.Location));
+            File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, exe + ".config", true);
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process ask = Process.Start(start))
+            {
+                string answer = ask.StandardOutput.ReadToEnd();
+                ask.WaitForExit();
+                // The loader first prints how many milliseconds it took to load the library.
+                Assert.Equal("ArbitratorDomain:Y", answer.Split('\n').Last());
+            }
         }
     }
 }
