@@ -99,6 +99,9 @@ namespace PowerScribeIntegretion
         /// <returns>Return true if successfuly; else false</returns>
         public static bool Start(string aRisUserId, bool aIsUserSynchRequired)
         {
+            // Cache
+            mRisUserId = aRisUserId;
+
             if (!IsStarted)
             {
                 lock (IsStartedLock)
@@ -123,9 +126,6 @@ namespace PowerScribeIntegretion
             else
             {
                 System.Console.WriteLine("Unable to start PowerScribe");
-
-                // Cache
-                mRisUserId = aRisUserId;
                 return false;
             }
         }

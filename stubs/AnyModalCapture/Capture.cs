@@ -1,7 +1,8 @@
 // Stands in for the M*Modal capture COM library (ANYMODALCAPTURECTRLLib): capture factory,
 // processor, recorder, jobs, local-storage and live-upload actions, audio event source.
 // A plain stand-in: the recorder keeps its state and positions in milliseconds on the clock,
-// records silence (16-bit mono PCM, 11025 samples per second) and stores a job's audio as a
+// records what the stand-in microphone hears (the WAV file named by WINMM_STANDIN_INPUT, as for
+// the winmm stand-in; 16-bit mono PCM, 11025 samples per second) and stores a job's audio as a
 // WAV file under the job's local storage name.
 using System;
 using System.Collections.Generic;
@@ -78,8 +79,6 @@ namespace ANYMODALCAPTURECTRLLib
             if (mJob != null)
                 jobReady?.Invoke(this, mJob.getJobId());
         }
-
-        internal void RaiseDraft(string aDraft) { draftAvailable?.Invoke(this, aDraft); }
     }
 
     /// <summary>A capture job: ids and state 1 created .. 8 interrupted.</summary>
@@ -98,9 +97,7 @@ namespace ANYMODALCAPTURECTRLLib
         public void setExternalId(string aId) { mExternalId = aId ?? ""; }
         public string getExternalId() { return mExternalId; }
         public void setReportId(string aId) { mReportId = aId ?? ""; }
-        public string getReportId() { return mReportId; }
         public void setAuthorId(string aId) { mAuthorId = aId ?? ""; }
-        public string getAuthorId() { return mAuthorId; }
         public string getJobId() { return mJobId; }
         public int getState() { return mState; }
 
@@ -159,47 +156,48 @@ namespace ANYMODALCAPTURECTRLLib
         public float getInputLevel() { return mInput; }
         public float getSnr() { return mSnr; }
 
-        /// <summary>Raised while recording: the stand-in microphone hears silence.</summary>
+        /// <summary>Raised when recording starts, at the silence level.</summary>
         internal void RaiseLevel() { if (mLevelPeriod > 0) audioLevel?.Invoke(this, mSilence); }
-        internal void RaiseAlert(int aAlert) { audioAlert?.Invoke(this, aAlert); }
     }
 
     /// <summary>
-    /// Recorder states: 1 inactive, 2 idle, 3 recording, 4 playing. Positions are milliseconds.
-    /// rePosition(rate) winds at rate times real time (negative rewinds) until rePosition(0).
+    /// Recorder states: 1 inactive, 2 idle, 3 recording, 4 playing. Positions are milliseconds;
+    /// the audio is kept as 16-bit mono samples. Recording hears the stand-in microphone and
+    /// overwrites or inserts at the position. rePosition(rate) winds at rate times real time
+    /// (negative rewinds) until rePosition(0).
     /// </summary>
     public class CaptureRecorder
     {
         internal const int SamplesPerSec = 11025;
         private readonly AudioEventSource mSource = new AudioEventSource();
         private readonly Stopwatch mClock = Stopwatch.StartNew();
+        private readonly List<short> mSamples = new List<short>();
         private int mState = 2;
-        private int mLength;          // ms
-        private int mPosition;        // ms
+        private int mPosition;        // samples
         private long mRunStart;       // clock ms when the current run began
         private int mRunStartPos;
+        private int mRunDone;         // samples recorded in the current run
         private float mRate;          // playback speed or winding rate
-        private bool mWinding;
         private bool mInsert;
         internal CaptureProcessor Processor;
         public event _ICaptureRecorderEvents_audioAvailableEventHandler audioAvailable;
 
         public AudioEventSource getAudioEventSource() { return mSource; }
         public int getState() { Advance(); return mState; }
-        public int getMaxPos() { Advance(); return mLength; }
-        public int getCurrentPos() { Advance(); return mPosition; }
+        public int getMaxPos() { Advance(); return ToMs(mSamples.Count); }
+        public int getCurrentPos() { Advance(); return ToMs(mPosition); }
 
         public void setCurrentPos(int aPosition)
         {
             Advance();
-            mPosition = Math.Max(0, Math.Min(mLength, aPosition));
+            mPosition = Math.Max(0, Math.Min(mSamples.Count, (int)((long)aPosition * SamplesPerSec / 1000)));
             if (mState == 4) Start(4, mRate);
         }
 
         public void startPlayback2(float aSpeed)
         {
             Advance();
-            if (mPosition >= mLength) return;
+            if (mPosition >= mSamples.Count) return;
             Start(4, aSpeed <= 0 ? 1f : aSpeed);
         }
 
@@ -207,7 +205,7 @@ namespace ANYMODALCAPTURECTRLLib
         public void startRecording(int aRecordType)
         {
             stop();
-            if (aRecordType == 2) mLength = mPosition;
+            if (aRecordType == 2) mSamples.RemoveRange(mPosition, mSamples.Count - mPosition);
             mInsert = aRecordType == 1;
             Start(3, 1f);
             mSource.RaiseLevel();
@@ -218,11 +216,9 @@ namespace ANYMODALCAPTURECTRLLib
             Advance();
             if (aRate == 0)
             {
-                mWinding = false;
                 if (mState == 4) mState = 2;
                 return;
             }
-            mWinding = true;
             Start(4, aRate);
         }
 
@@ -230,7 +226,6 @@ namespace ANYMODALCAPTURECTRLLib
         {
             bool wasRecording = getState() == 3;
             mState = 2;
-            mWinding = false;
             if (wasRecording)
             {
                 Processor?.SaveCurrentJob();
@@ -240,8 +235,10 @@ namespace ANYMODALCAPTURECTRLLib
 
         public void concludeRecording() { stop(); }
 
-        internal void Load(int aLengthMs) { mState = 2; mLength = aLengthMs; mPosition = 0; }
-        internal int Length { get { Advance(); return mLength; } }
+        internal void Load(short[] aSamples) { mState = 2; mSamples.Clear(); mSamples.AddRange(aSamples); mPosition = 0; }
+        internal byte[] Wave { get { Advance(); return Wav.Image(mSamples); } }
+
+        private static int ToMs(int aSamples) { return (int)((long)aSamples * 1000 / SamplesPerSec); }
 
         private void Start(int aState, float aRate)
         {
@@ -249,25 +246,54 @@ namespace ANYMODALCAPTURECTRLLib
             mRate = aRate;
             mRunStart = mClock.ElapsedMilliseconds;
             mRunStartPos = mPosition;
+            mRunDone = 0;
         }
 
         private void Advance()
         {
             if (mState != 3 && mState != 4) return;
-            long now = mClock.ElapsedMilliseconds;
-            int elapsed = (int)(now - mRunStart);
+            long wElapsed = mClock.ElapsedMilliseconds - mRunStart;
             if (mState == 3)
             {
-                int wNew = mRunStartPos + elapsed;
-                int wGrowth = mInsert ? wNew - mPosition : Math.Max(0, wNew - mLength);
-                mLength += Math.Max(0, wGrowth);
-                mPosition = wNew;
+                int wCount = (int)(wElapsed * SamplesPerSec / 1000) - mRunDone;
+                if (wCount <= 0) return;
+                short[] wHeard = Microphone.Hear(wCount);
+                int wOverwritten = mInsert ? 0 : Math.Min(wCount, mSamples.Count - mPosition);
+                for (int i = 0; i < wOverwritten; i++) mSamples[mPosition + i] = wHeard[i];
+                mSamples.InsertRange(mPosition + wOverwritten, new ArraySegment<short>(wHeard, wOverwritten, wCount - wOverwritten));
+                mPosition += wCount;
+                mRunDone += wCount;
                 return;
             }
-            int wPos = mRunStartPos + (int)(elapsed * mRate);
-            if (wPos >= mLength) { mPosition = mLength; mState = 2; mWinding = false; }
-            else if (wPos <= 0) { mPosition = 0; mState = 2; mWinding = false; }
+            int wPos = mRunStartPos + (int)(wElapsed * mRate * SamplesPerSec / 1000);
+            if (wPos >= mSamples.Count) { mPosition = mSamples.Count; mState = 2; }
+            else if (wPos <= 0 && mRate < 0) { mPosition = 0; mState = 2; }
             else mPosition = wPos;
+        }
+    }
+
+    /// <summary>
+    /// The stand-in microphone, as the winmm stand-in's: the WAV file named by the environment
+    /// variable WINMM_STANDIN_INPUT, looped; silence when it is unset.
+    /// </summary>
+    internal static class Microphone
+    {
+        private static string mPath;
+        private static short[] mSound = new short[0];
+        private static long mCursor;
+
+        internal static short[] Hear(int aCount)
+        {
+            string wPath = Environment.GetEnvironmentVariable("WINMM_STANDIN_INPUT");
+            if (wPath != mPath)
+            {
+                mPath = wPath;
+                mCursor = 0;
+                mSound = string.IsNullOrEmpty(wPath) ? new short[0] : Wav.Samples(File.ReadAllBytes(wPath));
+            }
+            var wHeard = new short[aCount];
+            for (int i = 0; i < aCount && mSound.Length > 0; i++) wHeard[i] = mSound[mCursor++ % mSound.Length];
+            return wHeard;
         }
     }
 
@@ -281,19 +307,17 @@ namespace ANYMODALCAPTURECTRLLib
         public void setCurrentJob(CaptureJob aJob)
         {
             mJob = aJob;
-            mRecorder.Load(0);
+            mRecorder.Load(new short[0]);
             aJob.SetState(2);
             SaveCurrentJob();
         }
-
-        public CaptureJob getCurrentJob() { return mJob; }
 
         /// <summary>Loads the job's audio from a WAV-bearing edit stream file.</summary>
         public void loadJobFromFile3(CaptureJob aJob, string aFileName, bool aAppend, bool aKeepFile)
         {
             byte[] wWav = File.ReadAllBytes(aFileName);
             mJob = aJob;
-            mRecorder.Load(Wav.LengthMs(wWav));
+            mRecorder.Load(Wav.Samples(wWav));
             aJob.SetState(2);
             SaveCurrentJob();
             if (!aKeepFile) File.Delete(aFileName);
@@ -313,43 +337,55 @@ namespace ANYMODALCAPTURECTRLLib
         {
             string wFile = mJob?.StorageFile;
             if (wFile != null)
-                File.WriteAllBytes(wFile, Wav.Silence(mRecorder.Length, CaptureRecorder.SamplesPerSec));
+                File.WriteAllBytes(wFile, mRecorder.Wave);
         }
     }
 
-    /// <summary>16-bit mono PCM WAV helpers.</summary>
+    /// <summary>16-bit mono PCM WAV at CaptureRecorder.SamplesPerSec.</summary>
     internal static class Wav
     {
-        public static byte[] Silence(int aMs, int aRate)
+        public static byte[] Image(List<short> aSamples)
         {
-            int wBytes = (int)((long)aMs * aRate / 1000) * 2;
+            int wBytes = aSamples.Count * 2;
+            int wRate = CaptureRecorder.SamplesPerSec;
             using (var wStream = new MemoryStream())
             using (var w = new BinaryWriter(wStream))
             {
                 w.Write(new[] { (byte)'R', (byte)'I', (byte)'F', (byte)'F' }); w.Write(36 + wBytes);
                 w.Write(new[] { (byte)'W', (byte)'A', (byte)'V', (byte)'E', (byte)'f', (byte)'m', (byte)'t', (byte)' ' });
-                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(aRate); w.Write(aRate * 2); w.Write((short)2); w.Write((short)16);
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(wRate); w.Write(wRate * 2); w.Write((short)2); w.Write((short)16);
                 w.Write(new[] { (byte)'d', (byte)'a', (byte)'t', (byte)'a' }); w.Write(wBytes);
-                w.Write(new byte[wBytes]);
+                foreach (short wSample in aSamples) w.Write(wSample);
                 w.Flush();
                 return wStream.ToArray();
             }
         }
 
-        /// <summary>Length in ms of a RIFF WAVE image; 0 for anything else.</summary>
-        public static int LengthMs(byte[] aWav)
+        /// <summary>The samples of an 8- or 16-bit PCM RIFF WAVE image, channels mixed, at SamplesPerSec; none for anything else.</summary>
+        public static short[] Samples(byte[] aWav)
         {
-            if (aWav == null || aWav.Length < 44 || aWav[0] != 'R' || aWav[8] != 'W') return 0;
-            int wByteRate = 0, wData = 0, wOffset = 12;
+            if (aWav == null || aWav.Length < 44 || aWav[0] != 'R' || aWav[8] != 'W') return new short[0];
+            int wChannels = 1, wRate = 0, wBits = 16, wData = 0, wDataLen = 0, wOffset = 12;
             while (wOffset + 8 <= aWav.Length)
             {
                 string wId = System.Text.Encoding.ASCII.GetString(aWav, wOffset, 4);
                 int wLen = BitConverter.ToInt32(aWav, wOffset + 4);
-                if (wId == "fmt ") wByteRate = BitConverter.ToInt32(aWav, wOffset + 16);
-                if (wId == "data") wData = Math.Min(wLen, aWav.Length - wOffset - 8);
+                if (wId == "fmt ") { wChannels = BitConverter.ToInt16(aWav, wOffset + 10); wRate = BitConverter.ToInt32(aWav, wOffset + 12); wBits = BitConverter.ToInt16(aWav, wOffset + 22); }
+                if (wId == "data") { wData = wOffset + 8; wDataLen = Math.Min(wLen, aWav.Length - wData); }
                 wOffset += 8 + wLen + (wLen & 1);
             }
-            return wByteRate == 0 ? 0 : (int)((long)wData * 1000 / wByteRate);
+            if (wRate == 0 || wChannels <= 0 || (wBits != 8 && wBits != 16)) return new short[0];
+            int wFrameBytes = wChannels * wBits / 8;
+            long wFrames = wDataLen / wFrameBytes;
+            var wSamples = new short[wFrames * CaptureRecorder.SamplesPerSec / wRate];
+            for (int i = 0; i < wSamples.Length; i++)
+            {
+                int wFrame = wData + (int)((long)i * wRate / CaptureRecorder.SamplesPerSec) * wFrameBytes, wSum = 0;
+                for (int c = 0; c < wChannels; c++)
+                    wSum += wBits == 16 ? BitConverter.ToInt16(aWav, wFrame + 2 * c) : (aWav[wFrame + c] - 128) << 8;
+                wSamples[i] = (short)(wSum / wChannels);
+            }
+            return wSamples;
         }
     }
 

@@ -69,7 +69,7 @@ namespace AnyModalEditCtrl2Lib
             int wMoved = (int)((mClock.ElapsedMilliseconds - mRunStart) * Speed);
             int wPos = mRunStartPos + (Reverse ? -wMoved : wMoved);
             if (wPos >= Length) { mPosition = Length; mPlaying = false; }
-            else if (wPos <= 0) { mPosition = 0; mPlaying = false; }
+            else if (wPos <= 0 && Reverse) { mPosition = 0; mPlaying = false; }
             else mPosition = wPos;
         }
 
@@ -97,7 +97,6 @@ namespace AxAnyModalEditCtrl2Lib
     public class AxCdsEditorCtrl : Control
     {
         private readonly AudioPlayer mPlayer = new AudioPlayer();
-        private string mPlaybackDevice = "Stand-in Speaker";
 
         public AxCdsEditorCtrl() { Name = "axCdsEditorCtrl"; }
 
@@ -106,8 +105,8 @@ namespace AxAnyModalEditCtrl2Lib
 
         public IAudioPlayer GetAudioPlayer() { return mPlayer; }
         public object GetAvailablePlaybackDevices() { return new object[] { "Stand-in Speaker" }; }
-        public void SetPlaybackDevice(string aDevice) { if (!string.IsNullOrEmpty(aDevice)) mPlaybackDevice = aDevice; }
-        public string PlaybackDeviceName { get { return mPlaybackDevice; } }
+        /// <summary>The stand-in has its one speaker, whichever is chosen.</summary>
+        public void SetPlaybackDevice(string aDevice) { }
 
         public void LoadAudioFromMemory(ref object aAudio) { mPlayer.Load((byte[])aAudio); }
         public void AudioStreamingComplete() { mPlayer.Complete = true; }

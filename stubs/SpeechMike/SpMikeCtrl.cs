@@ -34,17 +34,17 @@ namespace PIA.SpMikeCtrl
         spmcPLAY_START = 107, spmcPLAY_STARTReleased = 108
     }
 
-    public enum spmDeviceID { spmALL_DEVICES = 0, spmSPEECHMIKE_II = 1, spmSPEECHMIKE_III = 2, spmFOOT_CONTROLLER = 3 }
+    public enum spmDeviceID { spmFOOT_CONTROLLER = 3 }
     public enum DataDeviceType { All = 0, SpeechMikeII = 1, SpeechMikeIII = 2, FootPedal = 3 }
     public enum SpeechMikeDevice { SpeechMike = 0, SpeechMikeInsOvrButton = 1 }
     public enum spmLEDColor { spmLEDColorRed = 0, spmLEDColorGreen = 1 }
-    public enum spmLEDState { spmLEDStateOff = 0, spmLEDStateOn = 1, spmLEDStateSlowBlink = 2, spmLEDStateFastBlink = 3 }
+    public enum spmLEDState { spmLEDStateOff = 0, spmLEDStateOn = 1, spmLEDStateSlowBlink = 2 }
     public enum spmBarcodeMode { spmBarcodeModeText = 0, spmBarcodeModeEvent = 1 }
-    public enum spmBatteryStatus { spmBatteryOk = 0, spmBatteryLow = 1, spmBatteryCharging = 2 }
-    public enum spmDockStatus { spmUndocked = 0, spmDocked = 1 }
-    public enum spmFirmwareTransferError { spmFirmwareTransferOk = 0, spmFirmwareTransferFailed = 1 }
-    public enum spmWirelessStatus { spmWirelessConnected = 0, spmWirelessDisconnected = 1 }
-    public enum spmMotionControlEvent { spmMotionNone = 0, spmMotionPickedUp = 1, spmMotionLaidDown = 2 }
+    public enum spmBatteryStatus { }
+    public enum spmDockStatus { }
+    public enum spmFirmwareTransferError { }
+    public enum spmWirelessStatus { }
+    public enum spmMotionControlEvent { }
 
     public delegate void _DSpeechMikeControlEvents_SPMEventButtonEventHandler(int lDeviceID, spmControlDeviceEvent EventId);
     public delegate void _DSpeechMikeControlEvents_SPMEventBarcodeEventHandler(int lDeviceID, ref string lPtr);
@@ -105,13 +105,6 @@ namespace PIA.SpMikeCtrl
             foreach (var wControl in ActiveControls()) wControl.RaiseDisconnected(aDeviceId);
         }
 
-        public static void DisconnectAll()
-        {
-            List<Device> wAll;
-            lock (Devices) wAll = new List<Device>(Devices);
-            foreach (var wDevice in wAll) Disconnect(wDevice.Id);
-        }
-
         /// <summary>A button press or release on a microphone.</summary>
         public static void Press(int aDeviceId, spmControlDeviceEvent aEvent)
         {
@@ -138,12 +131,6 @@ namespace PIA.SpMikeCtrl
         {
             if (Find(aDeviceId).BarcodeMode != spmBarcodeMode.spmBarcodeModeEvent) return;
             foreach (var wControl in ActiveControls()) wControl.RaiseBarcode(aDeviceId, aBarcode);
-        }
-
-        public static spmLEDState GetLED(int aDeviceId, SpeechMikeDevice aLed, spmLEDColor aColor)
-        {
-            spmLEDState wState;
-            return Find(aDeviceId).Leds.TryGetValue(aLed + "/" + aColor, out wState) ? wState : spmLEDState.spmLEDStateOff;
         }
 
         internal static Device Find(int aDeviceId)

@@ -197,6 +197,8 @@ static void flush_played(void)
     if (path && *path) write_wav(path, played, played_frames, played_rate, played_channels);
 }
 
+static unsigned to_ms(device_t *d, size_t frames);
+
 /* Brings a playing or recording device up to the present moment. */
 static void advance(device_t *d)
 {
@@ -205,7 +207,8 @@ static void advance(device_t *d)
     if (elapsed < 0) elapsed = 0;
     if (d->mode == MODE_PLAYING) {
         size_t target = d->start_pos + (size_t)(elapsed * d->rate / 1000.0 * d->speed / 1000.0);
-        if (target > d->frames) target = d->frames;
+        /* position and length are told in whole ms: once they read equal, playing has ended */
+        if (target > d->frames || to_ms(d, target) >= to_ms(d, d->frames)) target = d->frames;
         const char *out = getenv("WINMM_STANDIN_OUTPUT");
         if (!out) out = "";
         if (strcmp(out, played_path) || played_rate != d->rate || played_channels != d->channels) {

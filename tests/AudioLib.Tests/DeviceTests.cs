@@ -1,4 +1,8 @@
+using System;
+using System.Windows.Forms;
+using AudioLib.Dictation.Controls;
 using AudioLib.Dictation.Devices;
+using AudioLib.Dictation.MCI;
 using CommonLib;
 using CommonLib.Configuration;
 using CoreScanner;
@@ -89,6 +93,127 @@ namespace AudioLib.Tests
                 DictationEvents.NextSection -= wHandler;
                 PowerMicHardware.Disconnect(wMic);
             }
+        }
+        [Fact]
+        public void APedalSetInTheEditorRunsItsNewFunction()
+        {
+            TestAudio.UseToneAsMicrophone();
+            string[] wStored = { Config.GetFootPedalFunction1(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue,
+                Config.GetFootPedalFunction2(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue,
+                Config.GetFootPedalFunction3(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue };
+            var wMike = new ZentevikInputDevice();
+            int wPedals = SpeechMikeHardware.Connect(DataDeviceType.FootPedal);
+            var wControl = new MciAudioControlSS("ACC-7", null);
+            var wForm = new Form();
+            var wEditor = new FootPedalAssignment { PersonnelDS = DataStoreBase.UserConfig, SaveToCurrentUser = true };
+            wEditor.SetUserKey(DataStoreBase.UserKey);
+            wForm.Controls.Add(wEditor);
+            try
+            {
+                wForm.Show();
+                wControl.SetDictationKey(0);
+                wMike.Activate(wControl);
+
+                // the stored defaults are no choices of the editor: each pedal the device has is chosen
+                spmControlDeviceEvent[] wChoices = { spmControlDeviceEvent.spmcRECORD_TOGGLE, spmControlDeviceEvent.spmcPLAY_START, spmControlDeviceEvent.spmcREWIND_TOGGLE };
+                for (int i = 0; i < 3; i++)
+                    ((UILib.Controls.RDropDownBox)wEditor.Controls.Find("mPedal" + (i + 1) + "DropDownList", true)[0]).SelectedValue = wChoices[i];
+                Assert.Equal("spmcRECORD_TOGGLE", Config.GetFootPedalFunction1(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue);
+                wEditor.SavePedalFunctionsToDevice();
+
+                SpeechMikeHardware.PressPedal(wPedals, 1);
+                Assert.True(wControl.IsRecording);
+                SpeechMikeHardware.PressPedal(wPedals, 1);
+                Assert.False(wControl.IsRecording);
+            }
+            finally
+            {
+                Config.SetFootPedalFunction1(DataStoreBase.UserConfig, DataStoreBase.UserKey, wStored[0]);
+                Config.SetFootPedalFunction2(DataStoreBase.UserConfig, DataStoreBase.UserKey, wStored[1]);
+                Config.SetFootPedalFunction3(DataStoreBase.UserConfig, DataStoreBase.UserKey, wStored[2]);
+                wMike.Deactivate();
+                SpeechMikeHardware.Disconnect(wPedals);
+                wMike.Dispose();
+                wForm.Dispose();
+                wControl.Dispose();
+            }
+        }
+
+        [Fact]
+        public void F8OnTheKeyboardTogglesRecording()
+        {
+            TestAudio.UseToneAsMicrophone();
+            var wControl = new MciAudioControlSS("ACC-8", null);
+            var wKeyboard = new KeyboardInputDevice();
+            var wKeys = new UILib.GlobalHooks.Keyboard.KeyMessageFilter();
+            try
+            {
+                wControl.SetDictationKey(0);
+                wKeyboard.Activate(wControl);
+                wKeyboard.ReserveShortcuts();
+
+                Message wDown = Message.Create(IntPtr.Zero, 0x100, (IntPtr)(int)Keys.F8, IntPtr.Zero);
+                Message wUp = Message.Create(IntPtr.Zero, 0x101, (IntPtr)(int)Keys.F8, IntPtr.Zero);
+                wKeys.PreFilterMessage(ref wDown);
+                wKeys.PreFilterMessage(ref wUp);
+                Assert.True(wControl.IsRecording);
+                TestAudio.Pump(300);
+                wKeys.PreFilterMessage(ref wDown);
+                wKeys.PreFilterMessage(ref wUp);
+                Assert.False(wControl.IsRecording);
+                Assert.InRange(wControl.AudioLenght, 250, 1000);
+            }
+            finally
+            {
+                wKeyboard.UnReserveShortcuts();
+                wKeyboard.Deactivate();
+                wKeyboard.Dispose();
+                wControl.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TransportStripButtonsRecordAndPlay()
+        {
+            TestAudio.UseToneAsMicrophone();
+            var wControl = new MciAudioControlSS("ACC-9", null);
+            var wForm = new Form();
+            var wStrip = new GuiInputDevice();
+            wForm.Controls.Add(wStrip);
+            try
+            {
+                wForm.Show();
+                wControl.SetDictationKey(0);
+                wStrip.Activate(wControl);
+                Control wRec = wStrip.Controls.Find("btnRec", true)[0].Controls[0];
+                Control wPlay = wStrip.Controls.Find("btnPlay", true)[0].Controls[0];
+                Control wStop = wStrip.Controls.Find("btnStop", true)[0].Controls[0];
+
+                Press(wRec, true);
+                Assert.True(wControl.IsRecording);
+                TestAudio.Pump(400);
+                Assert.True(((AudioControlButton)wRec.Parent).IsActive);
+                Press(wStop, false);
+                Assert.False(wControl.IsRecording);
+                Assert.InRange(wControl.AudioLenght, 350, 1200);
+
+                wControl.Position = 0;
+                Press(wPlay, false);
+                Assert.True(wControl.IsPlaying);
+            }
+            finally
+            {
+                wStrip.Deactivate();
+                wForm.Dispose();
+                wControl.Dispose();
+            }
+        }
+
+        /// <summary>A left mouse button pressed (or released) on a strip button.</summary>
+        static void Press(Control aButton, bool aDown)
+        {
+            var wArgs = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            typeof(Control).GetMethod(aDown ? "OnMouseDown" : "OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(aButton, new object[] { wArgs });
         }
     }
 }

@@ -82,7 +82,7 @@ namespace AudioLib.Tests
         {
             TestAudio.UseToneAsMicrophone();
             string wExport = Path.Combine(Path.GetTempPath(), "audiolib-tests-recording.wav");
-            string wSpeaker = Path.Combine(Path.GetTempPath(), "audiolib-tests-speaker.wav");
+            string wSpeaker = Path.Combine(Path.GetTempPath(), "audiolib-tests-speaker-" + Guid.NewGuid() + ".wav");
             var wRecorder = new MciAudioControlSS("ACC-2", null);
             var wPlayer = new MciAudioControlSS("ACC-2", null);
             try
@@ -114,6 +114,7 @@ namespace AudioLib.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("WINMM_STANDIN_OUTPUT", null);
+                File.Delete(wSpeaker);
                 wRecorder.Dispose();
                 wPlayer.Dispose();
             }

@@ -41,7 +41,6 @@ namespace PowerScribeIntegretion.Tests
 
         static void StartAndLogin(string aUser)
         {
-            PowerScribeInterface.RisUserName = aUser;
             Assert.True(PowerScribeInterface.Start(aUser, true));
             Assert.True(PowerScribeInterface.Login(aUser, "secret"));
         }

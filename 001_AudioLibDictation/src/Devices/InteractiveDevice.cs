@@ -298,6 +298,7 @@ namespace AudioLib.Dictation.Devices {
                 this.Deactivate();
             }
             Logger.WriteVerbose("Interactive Device: Activating...");
+            if (this.mAmeSpeechControl == null) VoiceCommandManager.ConnectSpeechControl(this);
             this.mAudioControl = aAudioControl;
             this.mAmeSpeechControl.AudioReplacementEnabled = true;
             if (aAudioControl != null) {

@@ -1013,7 +1013,7 @@ namespace AudioLib.Dictation.Devices
 
     /// <summary>
     /// Every button event is first passed raw to the base class and then mapped to a specific
-    /// action. Events with no case in the switch, such as pedal codes, reach only the base class.
+    /// action. Events with no case in the switch reach only the base class.
     /// </summary>
     public void SPMEventButton(int lDeviceID, spmControlDeviceEvent EventId)
     {
@@ -1059,9 +1059,11 @@ namespace AudioLib.Dictation.Devices
           SendCommandReleased();
           break;
         case spmControlDeviceEvent.spmEventPlay:
+        case spmControlDeviceEvent.spmcPLAY_START:
           SendPlayPressed();
           break;
         case spmControlDeviceEvent.spmEventPlayRelease:
+        case spmControlDeviceEvent.spmcPLAY_STARTReleased:
           SendPlayReleased();
           break;
         case spmControlDeviceEvent.spmEventTrigger:
@@ -1078,15 +1080,20 @@ namespace AudioLib.Dictation.Devices
           break;
         // Stop is handled by the base class, not by a configurable handler.
         case spmControlDeviceEvent.spmEventStop: //stop
+        case spmControlDeviceEvent.spmcESTOP:
+        case spmControlDeviceEvent.spmcESTOP_TOGGLE:
           BaseAudioInputDevice.SendStopPressed();
           break;
         case spmControlDeviceEvent.spmEventStopRelease:
+        case spmControlDeviceEvent.spmcESTOPReleased:
           BaseAudioInputDevice.SendStopReleased();
           break;
         case spmControlDeviceEvent.spmEventRec:
+        case spmControlDeviceEvent.spmcRECORD_START:
           SendRecordPressed();
           break;
         case spmControlDeviceEvent.spmEventRecRelease:
+        case spmControlDeviceEvent.spmcRECORD_STARTReleased:
           SendRecordReleased();
           break;
         case spmControlDeviceEvent.spmEventInsOvr:
@@ -1107,6 +1114,13 @@ namespace AudioLib.Dictation.Devices
           break;
         case spmControlDeviceEvent.spmEventFfRelease:
           SendFwdReleased();
+          break;
+        // Messages a foot-controller pedal is set to send (FootPedalAssignment).
+        case spmControlDeviceEvent.spmcRECORD_TOGGLE:
+          BaseAudioInputDevice.SendToggleRecordStop();
+          break;
+        case spmControlDeviceEvent.spmcREWIND_TOGGLE:
+          BaseAudioInputDevice.SendToggleRwdPressed();
           break;
       }
 

@@ -88,7 +88,7 @@ namespace AudioLib.Dictation.MCI
             get { return MciCaptureCtrl.PlayBackSpeed; }
             // The incoming speed is a factor scaled to an integer per mille, e.g. 1.5 becomes
             // 1500; the getter returns the proxy's value unscaled.
-            set { MciCaptureCtrl.PlayBackSpeed = (int)(value * 1000.0f); }
+            set { MciCaptureCtrl.SetPlayBackSpeed(mAlias, (int)(value * 1000.0f)); }
         }
 
         public override string PlaybackDevice

@@ -287,23 +287,24 @@ namespace AudioLib.Dictation.MCI
 			{
 				return _speed;
 			}
-			set
-			{
+		}
+
+		public void SetPlayBackSpeed(string aAlias, int aSpeed)
+		{
 				// Values outside 3–4353 are ignored without an error, and the previous speed
 				// stays.
-				if ((value >= 3) && (value <= 4353))
+				if ((aSpeed >= 3) && (aSpeed <= 4353))
 				{
-					_speed = value;
+					_speed = aSpeed;
 
 					// move to wanted position first
-					string cmd = string.Format("set 1 speed {1}", _handle, _speed);
+					string cmd = string.Format("set {0} speed {1}", aAlias, _speed);
 					_err = SafeNativeMethods.mciSendString(cmd, null, 0, _handle);
 					if (_err != 0)
 					{
 						ThrowException(_err);
 					}
 				}
-			}
 		}
 
 		/// <summary>

@@ -112,7 +112,7 @@ namespace Telerik.WinControls.UI
     {
         readonly ComponentThemableElementTree elementTree;
         string themeClassName;
-        public RadForm() { elementTree = new ComponentThemableElementTree(this); FormElement = new RadFormElement(); elementTree.RootElement.Children.Add(FormElement); }
+        public RadForm() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); elementTree = new ComponentThemableElementTree(this); FormElement = new RadFormElement(); elementTree.RootElement.Children.Add(FormElement); }
         public RootRadElement RootElement { get { return elementTree.RootElement; } }
         public ComponentThemableElementTree ElementTree { get { return elementTree; } }
         public RadFormElement FormElement { get; }

@@ -681,7 +681,7 @@ namespace Telerik.WinControls.UI
         /// <summary>Raises SelectedIndexChanging; true cancels the change.</summary>
         protected virtual bool OnSelectedIndexChanging(object sender, int newIndex) { var e = new PositionChangingCancelEventArgs(newIndex); SelectedIndexChanging?.Invoke(this, e); return e.Cancel; }
         protected virtual void OnSelectedIndexChanged(object sender, int newIndex) { SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(newIndex)); }
-        protected virtual void OnSelectedValueChanged(object sender, int newIndex, object oldValue, object newValue) { SelectedValueChanged?.Invoke(this, EventArgs.Empty); }
+        protected virtual void OnSelectedValueChanged(object sender, int newIndex, object oldValue, object newValue) { SelectedValueChanged?.Invoke(this, new ValueChangedEventArgs(newIndex, newValue, oldValue)); }
 
         public event PositionChangingEventHandler SelectedIndexChanging;
         public event PositionChangedEventHandler SelectedIndexChanged;

@@ -14,6 +14,19 @@ namespace AudioLib.Dictation.MModal.Interactive
         }
 
         /// <summary>
+        /// Gives the device a recognizer for the signed-in user (unless it has one) and a speech
+        /// control whose command and correction events reach the handlers of this class.
+        /// </summary>
+        internal static void ConnectSpeechControl(InteractiveDevice aDevice)
+        {
+            if (aDevice.mASyncRecognizer == null)
+                aDevice.mASyncRecognizer = RecognizerFactory.constructRecognizer("", WCFClient.DataStoreBase.UserName, "", "");
+            aDevice.mAmeSpeechControl = new AmeSpeechControl();
+            aDevice.mAmeSpeechControl.commandExecuted += mAmeSpeechControl_commandExecuted;
+            aDevice.mAmeSpeechControl.performCorrection += mAmeSpeechControl_performCorrection;
+        }
+
+        /// <summary>
         /// The value a recognized grammar rule set for aDetailName (e.g. "commandId" from
         /// {this.commandId='...'}); null when the rule set none.
         /// </summary>
