@@ -121,6 +121,33 @@ namespace AudioLib.Tests
         }
 
         [Fact]
+        public void PlaybackSpeedReachesTheDictationItIsSetOn()
+        {
+            var wSamples = new short[11025 * 2];
+            var wFirst = new MciAudioControlSS("ACC-4", null);
+            var wSecond = new MciAudioControlSS("ACC-5", null);
+            try
+            {
+                wFirst.SetDictationKey(-5, TestAudio.Wav(wSamples, 11025));
+                wSecond.SetDictationKey(-5, TestAudio.Wav(wSamples, 11025));
+                TestAudio.PumpUntil(() => wFirst.IsAudioLoaded && wSecond.IsAudioLoaded, 5000);
+
+                wSecond.PlaybackSpeed = 2.0f;
+                var wClock = System.Diagnostics.Stopwatch.StartNew();
+                wSecond.Play();
+                TestAudio.Pump(500);
+                long wElapsed = wClock.ElapsedMilliseconds;
+                Assert.InRange(wSecond.Position, wElapsed * 3 / 2, 2000);
+            }
+            finally
+            {
+                wSecond.PlaybackSpeed = 1.0f;
+                wFirst.Dispose();
+                wSecond.Dispose();
+            }
+        }
+
+        [Fact]
         public void InsertOverwriteToggleDecidesWhetherRecordingLengthensTheDictation()
         {
             TestAudio.UseToneAsMicrophone();
