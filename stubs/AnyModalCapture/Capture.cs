@@ -393,7 +393,6 @@ namespace ANYMODALCAPTURECTRLLib
     {
         CaptureProcessor constructCaptureProcessor2(int aRecordingDevice, int aPlaybackDevice);
         object constructLocalStorageAction3(string aFileName, object aPassword, object aReserved);
-        EditStreamLiveUploadAction constructEditStreamLiveUploadAction(serverConnection aConnection);
         void setRecordingDevices(string[] aDevices);
         CaptureJob constructJob(IAction[] aActions);
         void convertEditStreamFile(string aEditStreamFile, string aWavFile, bool aOverwrite);
@@ -424,7 +423,6 @@ namespace ANYMODALCAPTURECTRLLib
             return new LocalStorageAction(aFileName);
         }
 
-        public EditStreamLiveUploadAction constructEditStreamLiveUploadAction(serverConnection aConnection) { return new EditStreamLiveUploadAction(aConnection); }
         public void setRecordingDevices(string[] aDevices) { mRecordingDevices = aDevices ?? new string[0]; }
         public CaptureJob constructJob(IAction[] aActions) { return new CaptureJob(aActions); }
         public void convertEditStreamFile(string aEditStreamFile, string aWavFile, bool aOverwrite) { File.Copy(aEditStreamFile, aWavFile, aOverwrite); }
