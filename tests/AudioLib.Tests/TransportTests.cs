@@ -82,7 +82,7 @@ namespace AudioLib.Tests
         {
             TestAudio.UseToneAsMicrophone();
             string wExport = Path.Combine(Path.GetTempPath(), "audiolib-tests-recording.wav");
-            string wSpeaker = Path.Combine(Path.GetTempPath(), "audiolib-tests-speaker.wav");
+            string wSpeaker = Path.Combine(Path.GetTempPath(), "audiolib-tests-speaker-" + Guid.NewGuid() + ".wav");
             var wRecorder = new MciAudioControlSS("ACC-2", null);
             var wPlayer = new MciAudioControlSS("ACC-2", null);
             try
@@ -114,8 +114,36 @@ namespace AudioLib.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("WINMM_STANDIN_OUTPUT", null);
+                File.Delete(wSpeaker);
                 wRecorder.Dispose();
                 wPlayer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PlaybackSpeedReachesTheDictationItIsSetOn()
+        {
+            var wSamples = new short[11025 * 2];
+            var wFirst = new MciAudioControlSS("ACC-4", null);
+            var wSecond = new MciAudioControlSS("ACC-5", null);
+            try
+            {
+                wFirst.SetDictationKey(-5, TestAudio.Wav(wSamples, 11025));
+                wSecond.SetDictationKey(-5, TestAudio.Wav(wSamples, 11025));
+                TestAudio.PumpUntil(() => wFirst.IsAudioLoaded && wSecond.IsAudioLoaded, 5000);
+
+                wSecond.PlaybackSpeed = 2.0f;
+                var wClock = System.Diagnostics.Stopwatch.StartNew();
+                wSecond.Play();
+                TestAudio.Pump(500);
+                long wElapsed = wClock.ElapsedMilliseconds;
+                Assert.InRange(wSecond.Position, wElapsed * 3 / 2, 2000);
+            }
+            finally
+            {
+                wSecond.PlaybackSpeed = 1.0f;
+                wFirst.Dispose();
+                wSecond.Dispose();
             }
         }
 
