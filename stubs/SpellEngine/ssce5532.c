@@ -4,10 +4,13 @@
  * one word per line, read from the main lexicon path/files and the user lexicon path/files the
  * caller sets (backslashes are taken as '/'); lexicon id 0 is the session's temporary lexicon
  * (name ""). Words are checked case-insensitively against every lexicon; suggestions are the
- * lexicon words closest by edit distance. The Windows control-checking calls (which need a
- * window handle) do nothing and report success.
+ * lexicon words closest by edit distance. The control-checking calls hand the control's window to
+ * SpellEngine.ControlCheck (SpellEngine.dll, beside this library) through the Mono runtime that
+ * loaded this library; it marks the control's misspelt words.
  */
+#define _GNU_SOURCE /* dladdr */
 #include <ctype.h>
+#include <dlfcn.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -263,7 +266,39 @@ short SSCE_Suggest(short sid, const char *word, short depth, char *buf, int bufS
     return (short)n;
 }
 
-/* Checking a Windows control needs its window; here nothing is marked. */
-short SSCE_CheckCtrlDlg(void *parent, void *ctrlWin, short selTextOnly) { (void)parent; (void)ctrlWin; (void)selTextOnly; return 0; }
-int SSCE_CheckCtrlBackgroundRecheckAll(void *ctrlWin, unsigned int options, unsigned int markColor) { (void)ctrlWin; (void)options; (void)markColor; return 0; }
-int SSCE_CheckCtrlBackgroundNotify(void *ctrlWin, unsigned int options, unsigned int markColor) { (void)ctrlWin; (void)options; (void)markColor; return 0; }
+/* The Mono embedding calls the control checks use; the runtime that loads this library has them. */
+extern void *mono_domain_get(void);
+extern void *mono_domain_assembly_open(void *domain, const char *name);
+extern void *mono_assembly_get_image(void *assembly);
+extern void *mono_class_from_name(void *image, const char *nameSpace, const char *name);
+extern void *mono_class_get_method_from_name(void *klass, const char *name, int paramCount);
+extern void *mono_runtime_invoke(void *method, void *obj, void **params, void **exc);
+extern void *mono_object_unbox(void *obj);
+
+/* Checks the control's text (its selection only when selTextOnly) and marks each misspelt word in
+   markColor; returns OK_RSLT, or a negative value when the window is no rich edit control. */
+static int checkCtrl(void *ctrlWin, int selTextOnly, unsigned int options, unsigned int markColor)
+{
+    static void *method;
+    if (!method) {
+        Dl_info info;
+        char path[PATH_SZ];
+        if (!dladdr((void *)checkCtrl, &info)) return FILE_OPEN_ERR;
+        snprintf(path, PATH_SZ - 16, "%s", info.dli_fname);
+        char *slash = strrchr(path, '/');
+        strcpy(slash ? slash + 1 : path, "SpellEngine.dll");
+        void *assembly = mono_domain_assembly_open(mono_domain_get(), path);
+        void *klass = assembly ? mono_class_from_name(mono_assembly_get_image(assembly), "SpellEngine", "ControlCheck") : NULL;
+        method = klass ? mono_class_get_method_from_name(klass, "Check", 4) : NULL;
+        if (!method) return FILE_OPEN_ERR;
+    }
+    void *exc = NULL;
+    void *args[] = { &ctrlWin, &selTextOnly, &options, &markColor };
+    void *result = mono_runtime_invoke(method, NULL, args, &exc);
+    return exc || !result ? -1 : *(int *)mono_object_unbox(result);
+}
+
+/* Without a dialog to step through, the misspelt words are marked in red (COLORREF 0x0000FF). */
+short SSCE_CheckCtrlDlg(void *parent, void *ctrlWin, short selTextOnly) { (void)parent; return (short)checkCtrl(ctrlWin, selTextOnly, 0, 0x0000FF); }
+int SSCE_CheckCtrlBackgroundRecheckAll(void *ctrlWin, unsigned int options, unsigned int markColor) { return checkCtrl(ctrlWin, 0, options, markColor); }
+int SSCE_CheckCtrlBackgroundNotify(void *ctrlWin, unsigned int options, unsigned int markColor) { return checkCtrl(ctrlWin, 0, options, markColor); }

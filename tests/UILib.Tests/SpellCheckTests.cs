@@ -1,7 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using Sentry;
+using UILib.Controls.SpellCheck;
 using Xunit;
 
 namespace UILib.Tests
@@ -47,6 +50,27 @@ namespace UILib.Tests
 
             Assert.Contains("jdoe", words);
             Assert.Equal((short)SpellingCheckerEngine.returnValues.textOK, SpellingCheckerEngine.CheckWord(sid, "jdoe", ref other));
+        }
+
+        [Fact]
+        public void MisspeltWordInASpellCheckedBoxIsMarked()
+        {
+            using (var form = new Form())
+            {
+                var box = new SentryEnabledRichTextBox();
+                // The box's first use points the engine at the program's folder; the test's lexicon is beside it.
+                SpellingCheckerEngine.SetMainLexPath(AppDomain.CurrentDomain.BaseDirectory + "\\SpellChecker\\en-US");
+                form.Controls.Add(box);
+                form.Show();
+                box.SpellCheckEnabled = true;
+
+                box.Text = "Normal pateint";
+
+                box.Select(7, 7);
+                Assert.Equal(box.RTB1MarkColor.ToArgb(), box.SelectionColor.ToArgb());
+                box.Select(0, 6);
+                Assert.Equal(box.ForeColor.ToArgb(), box.SelectionColor.ToArgb());
+            }
         }
     }
 }
