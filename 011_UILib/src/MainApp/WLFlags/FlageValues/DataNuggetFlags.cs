@@ -1,22 +1,10 @@
-using System.Collections;
-
 namespace MainApp.WLFlags.FlageValues
 {
     /// <summary>
-    /// The flag list of the data nuggets. It keeps its own table, apart from the worklist flags of
-    /// FlagValue; no nugget flag is defined yet, so InitFlags registers none.
+    /// The flag list of the data nuggets. No nugget flag is named anywhere, so it adds none to the
+    /// flags of its base, and InitFlags is the base's.
     /// </summary>
     public class DataNuggetFlags : FlagValuesBase
     {
-        private static readonly Hashtable mIndexByNuggetFlagName = new Hashtable();
-
-        public DataNuggetFlags()
-        {
-            mIndexByName = mIndexByNuggetFlagName;
-        }
-
-        public static new void InitFlags()
-        {
-        }
     }
 }

@@ -50,9 +50,15 @@ namespace UILib.Helpers.RadGrid
             return string.Join("<br>", Split(aCategories));
         }
 
+        /// <summary>
+        /// The letter of the badge under the point (each badge takes 16 px from the left), or ""
+        /// past the last badge. Example: X=20 over "Lung, Bone" gives "B".
+        /// </summary>
         public static string GetFlagQuickKey(Point aPoint, string aFlags, int aColumnWidth)
         {
-            return "";
+            string[] wCategories = Split(aFlags);
+            int wIndex = aPoint.X / (mThumbWidth + mPadding);
+            return aPoint.X >= 0 && wIndex < wCategories.Length ? wCategories[wIndex].Substring(0, 1).ToUpper() : "";
         }
     }
 }
