@@ -364,7 +364,7 @@ namespace Telerik.WinControls.UI
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.Click += (s, e) => OnClick(e);
-            view.MouseMove += (s, e) => { OnMouseMove(e); View_CellMouseMove(e); };
+            view.MouseMove += (s, e) => { View_CellMouseMove(e); OnMouseMove(e); };
             view.MouseEnter += (s, e) => OnMouseEnter(e);
             view.MouseLeave += (s, e) => { OnMouseLeave(e); SetMouseCell(null); };
             view.Enter += (s, e) => OnEnter(e);
