@@ -109,7 +109,7 @@ namespace Telerik.WinControls
         {
             Control = control;
             RootElement = new RootRadElement { tree = this };
-            control.HandleCreated += (s, e) => ThemeResolutionService.ApplyCurrent(control);
+            control.HandleCreated += (aSender, aArgs) => ThemeResolutionService.ApplyCurrent(control);
         }
         public Control Control { get; }
         public RootRadElement RootElement { get; }
@@ -275,7 +275,7 @@ namespace Telerik.WinControls
         protected virtual void OnMouseEnter(EventArgs e) { MouseEnter?.Invoke(this, e); }
         protected virtual void OnMouseLeave(EventArgs e) { MouseLeave?.Invoke(this, e); }
         protected virtual void OnMouseHover(EventArgs e) { MouseHover?.Invoke(this, e); }
-        internal void RaiseMouseMove(MouseEventArgs e) { OnMouseMove(e); }
+        internal void RaiseMouseMove(MouseEventArgs aArgs) { OnMouseMove(aArgs); }
         internal void RaiseMouseLeave() { OnMouseLeave(EventArgs.Empty); }
         protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
         protected override void DisposeManagedResources()
@@ -403,68 +403,68 @@ namespace Telerik.WinControls
     /// theme re-colours the open forms.</summary>
     public static class ThemeResolutionService
     {
-        static readonly Dictionary<string, Dictionary<string, Color>> themes = new Dictionary<string, Dictionary<string, Color>>(StringComparer.OrdinalIgnoreCase);
-        static Dictionary<string, Color> current = new Dictionary<string, Color>();
-        static string applicationThemeName;
+        static readonly Dictionary<string, Dictionary<string, Color>> mThemes = new Dictionary<string, Dictionary<string, Color>>(StringComparer.OrdinalIgnoreCase);
+        static Dictionary<string, Color> mCurrent = new Dictionary<string, Color>();
+        static string mApplicationThemeName;
         public static string ApplicationThemeName
         {
-            get { return applicationThemeName; }
+            get { return mApplicationThemeName; }
             set
             {
-                applicationThemeName = value;
-                var previous = current;
-                current = value != null && themes.TryGetValue(value, out var theme) ? theme : new Dictionary<string, Color>();
-                foreach (Form form in Application.OpenForms) Apply(form, previous);
+                mApplicationThemeName = value;
+                var wPrevious = mCurrent;
+                mCurrent = value != null && mThemes.TryGetValue(value, out var wTheme) ? wTheme : new Dictionary<string, Color>();
+                foreach (Form wForm in Application.OpenForms) Apply(wForm, wPrevious);
             }
         }
         public static bool AllowAnimations { get; set; }
         /// <summary>Reads the package and keeps its colours under the file's name.</summary>
-        public static bool LoadPackageFile(string file)
+        public static bool LoadPackageFile(string aFile)
         {
-            if (!System.IO.File.Exists(file)) return false;
-            var colours = new Dictionary<string, Color>();
-            foreach (var line in System.IO.File.ReadAllLines(file))
+            if (!System.IO.File.Exists(aFile)) return false;
+            var wColours = new Dictionary<string, Color>();
+            foreach (var wLine in System.IO.File.ReadAllLines(aFile))
             {
-                var parts = line.Split('=');
-                if (parts.Length == 2) colours[parts[0].Trim()] = ColorTranslator.FromHtml(parts[1].Trim());
+                var wParts = wLine.Split('=');
+                if (wParts.Length == 2) wColours[wParts[0].Trim()] = ColorTranslator.FromHtml(wParts[1].Trim());
             }
-            themes[System.IO.Path.GetFileNameWithoutExtension(file.Replace('\\', '/'))] = colours;
+            mThemes[System.IO.Path.GetFileNameWithoutExtension(aFile.Replace('\\', '/'))] = wColours;
             return true;
         }
         /// <summary>The theme's colour for a system colour; other colours stay.</summary>
-        internal static Color ThemeColor(Color color) { return color.IsSystemColor && current.TryGetValue(color.Name, out var c) ? c : color; }
-        internal static void ApplyCurrent(Control control) { Apply(control, current); }
+        internal static Color ThemeColor(Color aColor) { return aColor.IsSystemColor && mCurrent.TryGetValue(aColor.Name, out var wColor) ? wColor : aColor; }
+        internal static void ApplyCurrent(Control aControl) { Apply(aControl, mCurrent); }
         /// <summary>The current theme's colour for the system colour that the colour is, or that the previous theme gave.</summary>
-        static Color Swap(Color color, Dictionary<string, Color> previous)
+        static Color Swap(Color aColor, Dictionary<string, Color> aPrevious)
         {
-            string name = color.IsSystemColor ? color.Name : null;
-            foreach (var p in previous) if (name == null && p.Value == color) name = p.Key;
-            return name == null ? color : current.TryGetValue(name, out var c) ? c : Color.FromName(name);
+            string wName = aColor.IsSystemColor ? aColor.Name : null;
+            foreach (var wPair in aPrevious) if (wName == null && wPair.Value == aColor) wName = wPair.Key;
+            return wName == null ? aColor : mCurrent.TryGetValue(wName, out var wColor) ? wColor : Color.FromName(wName);
         }
-        static void Apply(DataGridViewCellStyle style, Dictionary<string, Color> previous)
+        static void Apply(DataGridViewCellStyle aStyle, Dictionary<string, Color> aPrevious)
         {
-            style.BackColor = Swap(style.BackColor, previous);
-            style.ForeColor = Swap(style.ForeColor, previous);
-            style.SelectionBackColor = Swap(style.SelectionBackColor, previous);
-            style.SelectionForeColor = Swap(style.SelectionForeColor, previous);
+            aStyle.BackColor = Swap(aStyle.BackColor, aPrevious);
+            aStyle.ForeColor = Swap(aStyle.ForeColor, aPrevious);
+            aStyle.SelectionBackColor = Swap(aStyle.SelectionBackColor, aPrevious);
+            aStyle.SelectionForeColor = Swap(aStyle.SelectionForeColor, aPrevious);
         }
         /// <summary>Re-colours the control and the controls under it.</summary>
-        static void Apply(Control control, Dictionary<string, Color> previous)
+        static void Apply(Control aControl, Dictionary<string, Color> aPrevious)
         {
-            var back = Swap(control.BackColor, previous);
-            if (back != control.BackColor) control.BackColor = back;
-            var fore = Swap(control.ForeColor, previous);
-            if (fore != control.ForeColor) control.ForeColor = fore;
-            if (control is DataGridView grid)
+            var wBack = Swap(aControl.BackColor, aPrevious);
+            if (wBack != aControl.BackColor) aControl.BackColor = wBack;
+            var wFore = Swap(aControl.ForeColor, aPrevious);
+            if (wFore != aControl.ForeColor) aControl.ForeColor = wFore;
+            if (aControl is DataGridView wGrid)
             {
-                grid.EnableHeadersVisualStyles = false;
-                grid.BackgroundColor = Swap(grid.BackgroundColor, previous);
-                grid.GridColor = Swap(grid.GridColor, previous);
-                Apply(grid.DefaultCellStyle, previous);
-                Apply(grid.ColumnHeadersDefaultCellStyle, previous);
-                Apply(grid.RowHeadersDefaultCellStyle, previous);
+                wGrid.EnableHeadersVisualStyles = false;
+                wGrid.BackgroundColor = Swap(wGrid.BackgroundColor, aPrevious);
+                wGrid.GridColor = Swap(wGrid.GridColor, aPrevious);
+                Apply(wGrid.DefaultCellStyle, aPrevious);
+                Apply(wGrid.ColumnHeadersDefaultCellStyle, aPrevious);
+                Apply(wGrid.RowHeadersDefaultCellStyle, aPrevious);
             }
-            foreach (Control child in control.Controls) Apply(child, previous);
+            foreach (Control wChild in aControl.Controls) Apply(wChild, aPrevious);
         }
     }
 

@@ -282,7 +282,7 @@ namespace Telerik.WinControls.UI
         bool syncing;
         List<GridViewColumn> shown = new List<GridViewColumn>();
         List<GridViewRowInfo> shownRows = new List<GridViewRowInfo>();
-        GridCellElement formattedCell, mouseCell;
+        GridCellElement mFormattedCell, mMouseCell;
 
         public RadGridView()
         {
@@ -360,7 +360,7 @@ namespace Telerik.WinControls.UI
                 ContextMenuOpening?.Invoke(this, args);
                 if (!args.Cancel && args.ContextMenu != null && args.ContextMenu.Items.Count > 0) args.ContextMenu.Show(view, e.Location);
             };
-            view.MouseClick += (s, e) => { OnMouseClick(e); mouseCell?.PerformClick(); };
+            view.MouseClick += (s, e) => { OnMouseClick(e); mMouseCell?.PerformClick(); };
             view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.Click += (s, e) => OnClick(e);
@@ -390,44 +390,44 @@ namespace Telerik.WinControls.UI
         void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-            var cell = formattedCell != null && formattedCell.RowInfo == shownRows[e.RowIndex] && formattedCell.ColumnInfo == shown[e.ColumnIndex] ? formattedCell : TableElement.GetCellElement(shownRows[e.RowIndex], shown[e.ColumnIndex]);
-            var custom = EnableCustomDrawing && CellPaint != null;
-            if (cell.Image == null && !custom) return;
+            var wCell = mFormattedCell != null && mFormattedCell.RowInfo == shownRows[e.RowIndex] && mFormattedCell.ColumnInfo == shown[e.ColumnIndex] ? mFormattedCell : TableElement.GetCellElement(shownRows[e.RowIndex], shown[e.ColumnIndex]);
+            var wCustom = EnableCustomDrawing && CellPaint != null;
+            if (wCell.Image == null && !wCustom) return;
             e.PaintBackground(e.CellBounds, true);
             e.PaintContent(e.CellBounds);
-            if (cell.Image != null)
+            if (wCell.Image != null)
             {
-                var a = (int)(cell.ImageAlignment == 0 ? ContentAlignment.MiddleLeft : cell.ImageAlignment);
-                var b = e.CellBounds;
-                var size = cell.Image.Size;
-                int x = (a & 0x111) != 0 ? b.X : (a & 0x222) != 0 ? b.X + (b.Width - size.Width) / 2 : b.Right - size.Width;
-                int y = a < 0x10 ? b.Y : a < 0x100 ? b.Y + (b.Height - size.Height) / 2 : b.Bottom - size.Height;
-                e.Graphics.DrawImage(cell.Image, x, y, size.Width, size.Height);
+                var wAlign = (int)(wCell.ImageAlignment == 0 ? ContentAlignment.MiddleLeft : wCell.ImageAlignment);
+                var wBounds = e.CellBounds;
+                var wSize = wCell.Image.Size;
+                int wX = (wAlign & 0x111) != 0 ? wBounds.X : (wAlign & 0x222) != 0 ? wBounds.X + (wBounds.Width - wSize.Width) / 2 : wBounds.Right - wSize.Width;
+                int wY = wAlign < 0x10 ? wBounds.Y : wAlign < 0x100 ? wBounds.Y + (wBounds.Height - wSize.Height) / 2 : wBounds.Bottom - wSize.Height;
+                e.Graphics.DrawImage(wCell.Image, wX, wY, wSize.Width, wSize.Height);
             }
-            if (custom)
+            if (wCustom)
             {
-                var state = e.Graphics.Save();
+                var wState = e.Graphics.Save();
                 e.Graphics.TranslateTransform(e.CellBounds.X, e.CellBounds.Y);
-                CellPaint(this, new GridViewCellPaintEventArgs(cell, e.Graphics));
-                e.Graphics.Restore(state);
+                CellPaint(this, new GridViewCellPaintEventArgs(wCell, e.Graphics));
+                e.Graphics.Restore(wState);
             }
             e.Handled = true;
         }
         /// <summary>Raises the mouse events of the cell element under the mouse, at the point within the cell.</summary>
-        void View_CellMouseMove(MouseEventArgs e)
+        void View_CellMouseMove(MouseEventArgs aArgs)
         {
-            var hit = view.HitTest(e.X, e.Y);
-            if (hit.RowIndex < 0 || hit.ColumnIndex < 0 || hit.RowIndex >= shownRows.Count || hit.ColumnIndex >= shown.Count) { SetMouseCell(null); return; }
-            if (mouseCell == null || mouseCell.RowInfo != shownRows[hit.RowIndex] || mouseCell.ColumnInfo != shown[hit.ColumnIndex]) SetMouseCell(TableElement.GetCellElement(shownRows[hit.RowIndex], shown[hit.ColumnIndex]));
-            var bounds = view.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
-            mouseCell.IsMouseDown = e.Button != MouseButtons.None;
-            mouseCell.RaiseMouseMove(new MouseEventArgs(e.Button, e.Clicks, e.X - bounds.X, e.Y - bounds.Y, e.Delta));
+            var wHit = view.HitTest(aArgs.X, aArgs.Y);
+            if (wHit.RowIndex < 0 || wHit.ColumnIndex < 0 || wHit.RowIndex >= shownRows.Count || wHit.ColumnIndex >= shown.Count) { SetMouseCell(null); return; }
+            if (mMouseCell == null || mMouseCell.RowInfo != shownRows[wHit.RowIndex] || mMouseCell.ColumnInfo != shown[wHit.ColumnIndex]) SetMouseCell(TableElement.GetCellElement(shownRows[wHit.RowIndex], shown[wHit.ColumnIndex]));
+            var wBounds = view.GetCellDisplayRectangle(wHit.ColumnIndex, wHit.RowIndex, false);
+            mMouseCell.IsMouseDown = aArgs.Button != MouseButtons.None;
+            mMouseCell.RaiseMouseMove(new MouseEventArgs(aArgs.Button, aArgs.Clicks, aArgs.X - wBounds.X, aArgs.Y - wBounds.Y, aArgs.Delta));
         }
-        void SetMouseCell(GridCellElement cell)
+        void SetMouseCell(GridCellElement aCell)
         {
-            if (cell == mouseCell) return;
-            mouseCell?.RaiseMouseLeave();
-            mouseCell = cell;
+            if (aCell == mMouseCell) return;
+            mMouseCell?.RaiseMouseLeave();
+            mMouseCell = aCell;
         }
         /// <summary>Shows the text and colours the cell element has after the CellFormatting handlers.</summary>
         void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -436,7 +436,7 @@ namespace Telerik.WinControls.UI
             var col = shown[e.ColumnIndex];
             var cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
             CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
-            formattedCell = cell;
+            mFormattedCell = cell;
             if (!(col is GridViewCheckBoxColumn) && !(view.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)) { e.Value = cell.DrawText ? cell.Text : ""; e.FormattingApplied = true; }
             if (cell.HasBackColor) e.CellStyle.BackColor = cell.BackColor;
             if (cell.HasForeColor) e.CellStyle.ForeColor = cell.ForeColor;
