@@ -275,27 +275,27 @@ extern void *mono_class_get_method_from_name(void *klass, const char *name, int 
 extern void *mono_runtime_invoke(void *method, void *obj, void **params, void **exc);
 extern void *mono_object_unbox(void *obj);
 
-/* Checks the control's text (its selection only when selTextOnly) and marks each misspelt word in
-   markColor; returns OK_RSLT, or a negative value when the window is no rich edit control. */
-static int checkCtrl(void *ctrlWin, int selTextOnly, unsigned int options, unsigned int markColor)
+/* Checks the control's text (its selection only when aSelTextOnly) and marks each misspelt word in
+   aMarkColor; returns OK_RSLT, or a negative value when the window is no rich edit control. */
+static int checkCtrl(void *aCtrlWin, int aSelTextOnly, unsigned int aOptions, unsigned int aMarkColor)
 {
-    static void *method;
-    if (!method) {
-        Dl_info info;
-        char path[PATH_SZ];
-        if (!dladdr((void *)checkCtrl, &info)) return FILE_OPEN_ERR;
-        snprintf(path, PATH_SZ - 16, "%s", info.dli_fname);
-        char *slash = strrchr(path, '/');
-        strcpy(slash ? slash + 1 : path, "SpellEngine.dll");
-        void *assembly = mono_domain_assembly_open(mono_domain_get(), path);
-        void *klass = assembly ? mono_class_from_name(mono_assembly_get_image(assembly), "SpellEngine", "ControlCheck") : NULL;
-        method = klass ? mono_class_get_method_from_name(klass, "Check", 4) : NULL;
-        if (!method) return FILE_OPEN_ERR;
+    static void *mMethod;
+    if (!mMethod) {
+        Dl_info wInfo;
+        char wPath[PATH_SZ];
+        if (!dladdr((void *)checkCtrl, &wInfo)) return FILE_OPEN_ERR;
+        snprintf(wPath, PATH_SZ - 16, "%s", wInfo.dli_fname);
+        char *wSlash = strrchr(wPath, '/');
+        strcpy(wSlash ? wSlash + 1 : wPath, "SpellEngine.dll");
+        void *wAssembly = mono_domain_assembly_open(mono_domain_get(), wPath);
+        void *wClass = wAssembly ? mono_class_from_name(mono_assembly_get_image(wAssembly), "SpellEngine", "ControlCheck") : NULL;
+        mMethod = wClass ? mono_class_get_method_from_name(wClass, "Check", 4) : NULL;
+        if (!mMethod) return FILE_OPEN_ERR;
     }
-    void *exc = NULL;
-    void *args[] = { &ctrlWin, &selTextOnly, &options, &markColor };
-    void *result = mono_runtime_invoke(method, NULL, args, &exc);
-    return exc || !result ? -1 : *(int *)mono_object_unbox(result);
+    void *wExc = NULL;
+    void *wArgs[] = { &aCtrlWin, &aSelTextOnly, &aOptions, &aMarkColor };
+    void *wResult = mono_runtime_invoke(mMethod, NULL, wArgs, &wExc);
+    return wExc || !wResult ? -1 : *(int *)mono_object_unbox(wResult);
 }
 
 /* Without a dialog to step through, the misspelt words are marked in red (COLORREF 0x0000FF). */
