@@ -35,9 +35,6 @@ namespace UILib.Tests
             AddRow("Modality", "l_modality", "modality_code", "RFSCT", "site_code", "RFSSITE");
             AddRow("AUCStatus", "l_auc_status", "auc_status_code", "PENDING", "final_flag", "N");
             AddRow("AUCStatus", "l_auc_status", "auc_status_code", "ADHERES", "final_flag", "Y");
-            // Financial overrides: where an override comes from, highest display order first.
-            AddRow("FinancialOverrideSource", "l_financial_override_source", "source_code", "Manual", "description", "Entered by staff", "display_order", 1);
-            AddRow("FinancialOverrideSource", "l_financial_override_source", "source_code", "Eligible", "description", "Eligibility response", "display_order", 2);
             AddRow("Chair", "l_chair", "chair_key", 501, "chair_code", "READ1", "description", "Reading room 1", "practice_code", "EPR", "active_flag", "Y", "display_order", 1);
             AddRow("Chair", "l_chair", "chair_key", 502, "chair_code", "READ2", "description", "Reading room 2", "practice_code", "EPR", "active_flag", "Y", "display_order", 2);
             AddRow("Chair", "l_chair", "chair_key", 503, "chair_code", "OLD", "description", "Old reading room", "practice_code", "EPR", "active_flag", "N", "display_order", 3);

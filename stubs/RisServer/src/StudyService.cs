@@ -301,6 +301,11 @@ namespace RisServer
             int[] wVisitKeys = ToInts(wOrders, "visit_key");
             DataRow[] wVisits = mData.CopyRows(wVisit, "Visit", "c_visit", x => wVisitKeys.Contains((int)x["visit_key"]));
             mData.CopyRows(wVisit, "Visit", "c_visit_x_patient_insurance", x => wVisitKeys.Contains((int)x["visit_key"]));
+            int[] wGroupKeys = ToInts(mData.CopyRows(wVisit, "Visit", "c_financial_group", x => Is(x, "visit_key", x["visit_key"]) && wVisitKeys.Contains((int)x["visit_key"])), "financial_group_key");
+            foreach (string wTable in new string[] { "c_financial_group_override", "c_financial_group_x_procedure_billing_code" })
+            {
+                mData.CopyRows(wVisit, "Visit", wTable, x => Is(x, "financial_group_key", x["financial_group_key"]) && wGroupKeys.Contains((int)x["financial_group_key"]));
+            }
             int[] wPatientKeys = ToInts(wOrders, "patient_key").Concat(ToInts(wVisits, "patient_key")).Distinct().ToArray();
             mData.CopyRows(wPatient, "Patient", "c_patient", x => wPatientKeys.Contains((int)x["patient_key"]));
             foreach (string wTable in new string[] { "c_patient_insurance", "c_patient_x_flag", "c_patient_medication", "c_patient_drug_allergy", "c_patient_problem_list" })
