@@ -218,6 +218,10 @@ namespace WCFClient
 		{
 			Execute(typeof(StudyServiceClient), "UpdateConfigFile", aConfigFile);
 		}
+		public static void UpdateStudyData(ServiceReference.ActionTypesMainAction aMainAction, ServiceReference.StudyContainer aStudyData)
+		{
+			Execute(typeof(StudyServiceClient), "UpdateStudyData", aMainAction, aStudyData);
+		}
 		public static void UpdateTraceData(ServiceReference.TraceInfo[] aTraceInfo)
 		{
 			Execute(typeof(StudyServiceClient), "UpdateTraceData", (object)aTraceInfo);

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
+using CommonLib;
 using MainApp.Controls.SignalR;
 using UILib.Components;
 using UILib.Helpers;
@@ -43,6 +44,7 @@ namespace MainApp
             ClientSize = new Size(1100, 700);
             WMIMainWindowManager.MainWindow = this;
             CtrHelper.MainShell = this;
+            RadMessageBoxHelper.Initialize(this);
 
             mWorklist.Dock = DockStyle.Fill;
             mWorklist.StudyLoaded += x => SetStatus("Study " + x + " loaded");
@@ -69,12 +71,28 @@ namespace MainApp
             base.OnLoad(e);
             mWorklist.LoadWorklist();
             SetStatus(mWorklist.Grid.Rows.Count + " studies in the worklist");
+            SignalRHelper.UrlCheck.ContinueWith(x => BeginInvoke(new Action(mWorklist.RegisterCurrentStudy)));
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             LeavePacs();
+            CloseDictation();
             base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Ctrl+S saves the loaded study.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message aMsg, Keys aKeyData)
+        {
+            if (aKeyData == (Keys.Control | Keys.S) && mWorklist.CurrentStudy != null)
+            {
+                mWorklist.SaveCurrentStudy();
+                SetStatus("Study " + mWorklist.CurrentStudy["accession_number"] + " saved");
+                return true;
+            }
+            return base.ProcessCmdKey(ref aMsg, aKeyData);
         }
 
         protected override void WndProc(ref Message m)

@@ -5,8 +5,12 @@ using System.Windows.Forms;
 using CommonLib;
 using CommonLib.Configuration;
 using CommonLib.FlagValues;
+using CommonLib.Validation;
 using MainApp.WLFlags.FlageValues;
 using RadControlsWinFormsApp1.Managers;
+using UILib.Components;
+using UILib.Controls;
+using UILib.Helpers;
 using UILib.Managers;
 using WCFClient;
 using WCFClient.ServiceReference;
@@ -52,8 +56,10 @@ namespace MainApp
         }
 
         /// <summary>
-        /// Loads the system and paragraph settings into CommonLib's Config and builds the worklist
-        /// flag table, whose rights the signed-in user's access levels grant.
+        /// Loads the system and paragraph settings into CommonLib's Config, builds the worklist flag
+        /// table, whose rights the signed-in user's access levels grant, and the validation rules
+        /// of the server's lookup for the error providers and grids; chairs get stamped on the
+        /// studies saved.
         /// </summary>
         public static void LoadConfiguration()
         {
@@ -63,6 +69,13 @@ namespace MainApp
 
             FlagValuesBase.AuthRequest += x => AccessManager.GetAccessLevel(x) != Level.None;
             FlagValue.InitFlags();
+
+            ValidationRuleContainer wRules = new ValidationRuleContainer();
+            wRules.Initialize(DataStoreBase.GetLookupDataSet("ValidationRule").Data, null, ValidationRowAdapter.BuildFromValidationLookup);
+            ExtendedErrorProvider.ValidationHelper = RadGridHelper.ValidationHelper = ToolStripErrorDropDown.ValidationHelper = new CustomValidationHelper(wRules, null);
+
+            DataStoreBase.WebServiceCallStarted -= ChairManager.DataStore_WebServiceCallStarted;
+            DataStoreBase.WebServiceCallStarted += ChairManager.DataStore_WebServiceCallStarted;
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using CommonLib.FlagValues;
+using CommonLib.Interfaces;
 using MainApp.Controls.SignalR;
 using MainApp.WLFlags.GridColumn;
 using Telerik.WinControls.UI;
@@ -16,14 +18,14 @@ namespace MainApp
     /// <summary>
     /// The main window's content: the worklist of the server's studies with the flag and alert
     /// columns. Selecting a study loads it from the server, runs the alert engine over it and
-    /// registers it for the server's notifications.
+    /// registers it for the server's notifications of changes to its patient.
     /// </summary>
-    public class WorklistContent : UserControl
+    public class WorklistContent : UserControl, IComponents
     {
-        public const string DBActionStudyUpdated = "StudyUpdated";
-
         private readonly RGridView mGrid = new RGridView();
+        private readonly Container mComponents = new Container();
         private StudyContainer mStudyContainer;
+        private DataRow mCurrentStudy;
 
         /// <summary>
         /// Raised after a study was loaded, with its accession number.
@@ -64,6 +66,39 @@ namespace MainApp
         public RGridView Grid
         {
             get { return mGrid; }
+        }
+
+        /// <summary>
+        /// The worklist row of the study loaded last.
+        /// </summary>
+        public DataRow CurrentStudy
+        {
+            get { return mCurrentStudy; }
+        }
+
+        public IContainer Components
+        {
+            get { return mComponents; }
+        }
+
+        public bool HasLoaded
+        {
+            get { return mGrid.DataSource != null; }
+        }
+
+        // The worklist has no referring physician to prompt for.
+        public int PromptForReferring(string aInitSearch, object aSourceBox)
+        {
+            return 0;
+        }
+
+        public void PromptForReferring(int aUserKey)
+        {
+        }
+
+        public int UnknownReferringDisplayAndSearch(int aUserKey)
+        {
+            return 0;
         }
 
         /// <summary>
@@ -136,22 +171,55 @@ namespace MainApp
         private void Grid_SelectionChanged(object sender, EventArgs e)
         {
             DataRowView wItem = mGrid.CurrentRow == null ? null : mGrid.CurrentRow.DataBoundItem as DataRowView;
-            if (wItem == null)
+            // The grid's rows go while the worklist is disposed: that selects no study.
+            if (wItem == null || Disposing)
             {
                 return;
             }
             DataRow wRow = wItem.Row;
-            SignalRHelper.UnRegister(this);
+            mCurrentStudy = wRow;
             mStudyContainer = DataStore.GetStudyDataByKey(ActionTypesMainAction.RetrieveStudy, FillBy.StudyKey, wRow["study_key"].ToString(), null, false, Environment.MachineName);
 
             AlertFactory.EvaluateAlerts(this, null);
-            SignalRHelper.Register(this, (int)wRow["patient_key"], wRow["patient_id"].ToString(), wRow["issuer_of_patient_id"].ToString(), DBActionStudyUpdated, (int)wRow["order_key"], (int)wRow["study_key"], wRow["accession_number"].ToString());
+            // Before SignalRHelper's check of the hub's address is done a registration would be
+            // dropped; the main window registers the current study once the check is done.
+            if (SignalRHelper.UrlCheck.IsCompleted)
+            {
+                RegisterCurrentStudy();
+            }
 
             Action<string> wLoaded = StudyLoaded;
             if (wLoaded != null)
             {
                 wLoaded(wRow["accession_number"].ToString());
             }
+        }
+
+        /// <summary>
+        /// Saves the loaded study back to the server (as the current study opened); the server
+        /// tells the other windows registered for its patient.
+        /// </summary>
+        public void SaveCurrentStudy()
+        {
+            if (mStudyContainer != null)
+            {
+                DataStore.UpdateStudyData(ActionTypesMainAction.OpenCurrentStudy, mStudyContainer);
+            }
+        }
+
+        /// <summary>
+        /// Registers the current study's patient for the server's notifications in place of the
+        /// study registered before.
+        /// </summary>
+        public void RegisterCurrentStudy()
+        {
+            DataRow wRow = mCurrentStudy;
+            if (wRow == null)
+            {
+                return;
+            }
+            SignalRHelper.UnRegister(this);
+            SignalRHelper.Register(this, (int)wRow["patient_key"], wRow["patient_id"].ToString(), wRow["issuer_of_patient_id"].ToString(), ActionTypesDBAction.PatientModified.ToString(), (int)wRow["order_key"], (int)wRow["study_key"], wRow["accession_number"].ToString());
         }
     }
 }

@@ -49,7 +49,7 @@ namespace PACSIntegrationFramework.eRADPACS
                 Control c = owner as Control;
                 DialogResult result = (c != null && c.InvokeRequired) ? (DialogResult)c.Invoke(new Func<DialogResult>(() => dialog.ShowMe(c))) : dialog.ShowMe(owner);
                 mUserName = dialog.UserName;
-                mPassword = dialog.Password;
+                mPassword = dialog.txtPassword.SecureTextBoxHelper.GetSecurePassword().ToManagedString();
                 return result == DialogResult.OK;
             }
             finally

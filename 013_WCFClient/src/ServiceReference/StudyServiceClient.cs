@@ -133,6 +133,9 @@ namespace WCFClient.ServiceReference {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/GetStudyDataByKey", ReplyAction="http://tempuri.org/IStudyService/GetStudyDataByKeyResponse")]
         WCFClient.ServiceReference.StudyContainer GetStudyDataByKey(WCFClient.ServiceReference.ActionTypesMainAction aMainAction, WCFClient.ServiceReference.FillBy aFillBy, string aKey, string[] aTables, bool aLock, string aMachineName);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/UpdateStudyData", ReplyAction="http://tempuri.org/IStudyService/UpdateStudyDataResponse")]
+        void UpdateStudyData(WCFClient.ServiceReference.ActionTypesMainAction aMainAction, WCFClient.ServiceReference.StudyContainer aStudyData);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IStudyService/GetUMTooltipData", ReplyAction="http://tempuri.org/IStudyService/GetUMTooltipDataResponse")]
         WCFClient.ServiceReference.UMTooltipData GetUMTooltipData(int aOrderKey);
         
@@ -363,6 +366,10 @@ namespace WCFClient.ServiceReference {
         
         public WCFClient.ServiceReference.StudyContainer GetStudyDataByKey(WCFClient.ServiceReference.ActionTypesMainAction aMainAction, WCFClient.ServiceReference.FillBy aFillBy, string aKey, string[] aTables, bool aLock, string aMachineName) {
             return base.Channel.GetStudyDataByKey(aMainAction, aFillBy, aKey, aTables, aLock, aMachineName);
+        }
+        
+        public void UpdateStudyData(WCFClient.ServiceReference.ActionTypesMainAction aMainAction, WCFClient.ServiceReference.StudyContainer aStudyData) {
+            base.Channel.UpdateStudyData(aMainAction, aStudyData);
         }
         
         public WCFClient.ServiceReference.UMTooltipData GetUMTooltipData(int aOrderKey) {

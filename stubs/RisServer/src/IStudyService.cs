@@ -138,6 +138,9 @@ namespace RisServer
         StudyContainer GetStudyDataByKey(string aMainAction, string aFillBy, string aKey, string[] aTables, bool aLock, string aMachineName);
 
         [OperationContract]
+        void UpdateStudyData(string aMainAction, StudyContainer aStudyData);
+
+        [OperationContract]
         UMTooltipData GetUMTooltipData(int aOrderKey);
 
         [OperationContract]

@@ -320,6 +320,24 @@ namespace RisServer
         }
 
         /// <summary>
+        /// Stores the container's study rows over the stored ones; the notification hub is told of
+        /// each.
+        /// </summary>
+        public void UpdateStudyData(string aMainAction, StudyContainer aStudyData)
+        {
+            string wApiKey = GetDBActionSignalRServiceAPIKey();
+            Locked(() =>
+            {
+                mData.Get("Study").Tables["c_study"].Merge(aStudyData.study.Tables["c_study"], false, MissingSchemaAction.Ignore);
+                mData.Touch("Study");
+                foreach (DataRow wRow in aStudyData.study.Tables["c_study"].Rows)
+                {
+                    HubNotifier.StudyChanged(mData, wRow, aMainAction, wApiKey);
+                }
+            });
+        }
+
+        /// <summary>
         /// The same data as GetStudyDataByKey, each DataSet as its XML (schema and diffgram).
         /// </summary>
         public StudyContainerDTO GetBinaryStudyDataByKey(string aMainAction, string aFillBy, string aKey, string[] aTables, bool aLock, string aMachineName)

@@ -2,7 +2,10 @@
 // HttpListener on 127.0.0.1 speaking the server side of the long-polling transport that the
 // Microsoft.AspNet.SignalR.Client 2.x hub client uses (negotiate, connect, start, poll, send,
 // abort, ping). The hub keeps each connection's registrations (RegisterAction/UnRegisterAction)
-// and Notify pushes a Notification to the connections whose registrations match.
+// and Notify pushes a Notification to the connections whose registrations match; the
+// application server calls Notify through "notify?db_action=…&patient_id=…&issuer_of_patient_id=…
+// &order_key=…&study_key=…&accession_number=…&action_key=…". Registrations and pushes are
+// written to the console.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,6 +135,7 @@ namespace SignalRHub
                 }
                 Monitor.PulseAll(mLock);
             }
+            Console.WriteLine("Notify({0}, {1}/{2}, acc {3}, key {4}) went to {5} connection(s)", aDbAction, aPatientId, aIssuerOfPatientId, aAccessionNumber, aLatestActionKey, wCount);
             return wCount;
         }
 
@@ -179,6 +183,11 @@ namespace SignalRHub
                         return;
                     case "ping":
                         Reply(aContext, new JObject(new JProperty("Response", "pong")));
+                        return;
+                    case "notify":
+                        System.Collections.Specialized.NameValueCollection wQuery = aContext.Request.QueryString;
+                        int wCount = Notify(wQuery["db_action"], wQuery["patient_id"], wQuery["issuer_of_patient_id"], int.Parse(wQuery["order_key"]), int.Parse(wQuery["study_key"]), wQuery["accession_number"], long.Parse(wQuery["action_key"]));
+                        Reply(aContext, 200, "text/plain", wCount.ToString());
                         return;
                 }
 
@@ -307,6 +316,7 @@ namespace SignalRHub
                     aConnection.mRegistrations.Add(wRegistration);
                 }
                 wResult.Add("R", wRegistration.mId);
+                Console.WriteLine("RegisterAction #{0}: {1} order {2} study {3} patient {4}/{5} acc {6}", wRegistration.mId, wRegistration.mDbAction, wRegistration.mOrderKey, wRegistration.mStudyKey, wRegistration.mPatientId, wRegistration.mIssuerOfPatientId, wRegistration.mAccessionNumber);
             }
             else if (string.Equals(wMethod, "UnRegisterAction", StringComparison.OrdinalIgnoreCase))
             {
@@ -318,6 +328,7 @@ namespace SignalRHub
                         x.mPatientId == wRegistration.mPatientId && x.mIssuerOfPatientId == wRegistration.mIssuerOfPatientId &&
                         x.mAccessionNumber == wRegistration.mAccessionNumber);
                 }
+                Console.WriteLine("UnRegisterAction: {0} study {1} acc {2}", wRegistration.mDbAction, wRegistration.mStudyKey, wRegistration.mAccessionNumber);
             }
             else
             {

@@ -362,6 +362,7 @@ namespace MainApp.Controls.SignalR
         private static bool mValidURL = false;
         private static Control mMainControl = null;
         private static string mURL = "";
+        public static Task UrlCheck { get; private set; } = Task.FromResult(false);
 
         /// <summary>
         /// The reachability check runs in the background, so mValidURL stays false until it
@@ -375,7 +376,7 @@ namespace MainApp.Controls.SignalR
 
             if (!String.IsNullOrEmpty(mURL))
             {
-                IsUrlReachable(mURL).ContinueWith((task) =>
+                UrlCheck = IsUrlReachable(mURL).ContinueWith((task) =>
                 {
                     mValidURL = task.Result;
                     Debug.WriteLine("URL {0} Valid? {1}", mURL, mValidURL);
@@ -636,10 +637,8 @@ namespace MainApp.Controls.SignalR
             var l_todelete = new List<RegistrationStruct>();
             foreach (RegistrationStruct l_registrationStruct in mRegistrations)
             {
-                // A null control combined with a null guid also matches guid-only registrations,
-                // so a guid-based call with no guid removes them.
                 if ((ReferenceEquals(l_registrationStruct.mCtr, aCtr)) ||
-                    (l_registrationStruct.mContentGuid == aContentGuid))
+                    (aContentGuid != null && l_registrationStruct.mContentGuid == aContentGuid))
                 {
                     // With no action given, every matching registration except ScanDocAssociated
                     // is removed; that one is removed only when named.
