@@ -321,7 +321,7 @@ namespace RisServer
 
         /// <summary>
         /// Stores the container's study rows over the stored ones; the notification hub is told of
-        /// each.
+        /// the saved study, the container's primary (first) one.
         /// </summary>
         public void UpdateStudyData(string aMainAction, StudyContainer aStudyData)
         {
@@ -330,10 +330,7 @@ namespace RisServer
             {
                 mData.Get("Study").Tables["c_study"].Merge(aStudyData.study.Tables["c_study"], false, MissingSchemaAction.Ignore);
                 mData.Touch("Study");
-                foreach (DataRow wRow in aStudyData.study.Tables["c_study"].Rows)
-                {
-                    HubNotifier.StudyChanged(mData, wRow, aMainAction, wApiKey);
-                }
+                HubNotifier.StudyChanged(mData, aStudyData.study.Tables["c_study"].Rows[0], aMainAction, wApiKey);
             });
         }
 
