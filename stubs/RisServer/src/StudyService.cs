@@ -322,6 +322,21 @@ namespace RisServer
         }
 
         /// <summary>
+        /// Stores the container's study rows over the stored ones; the notification hub is told of
+        /// the saved study, the container's primary (first) one.
+        /// </summary>
+        public void UpdateStudyData(string aMainAction, StudyContainer aStudyData)
+        {
+            string wApiKey = GetDBActionSignalRServiceAPIKey();
+            Locked(() =>
+            {
+                mData.Get("Study").Tables["c_study"].Merge(aStudyData.study.Tables["c_study"], false, MissingSchemaAction.Ignore);
+                mData.Touch("Study");
+                HubNotifier.StudyChanged(mData, aStudyData.study.Tables["c_study"].Rows[0], aMainAction, wApiKey);
+            });
+        }
+
+        /// <summary>
         /// The same data as GetStudyDataByKey, each DataSet as its XML (schema and diffgram).
         /// </summary>
         public StudyContainerDTO GetBinaryStudyDataByKey(string aMainAction, string aFillBy, string aKey, string[] aTables, bool aLock, string aMachineName)
