@@ -28,9 +28,11 @@ namespace MainApp.Tests
     public class MainAppFixture : IDisposable
     {
         public readonly ServiceHost Host = RisServer.Program.Start("net.tcp://127.0.0.1:18114/RisServer/StudyService");
-        public readonly ViewerStub Viewer = ViewerStub.Start(18621, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PACSViewer"));
+        public readonly ViewerStub Viewer = ViewerStub.Start(18621, AppDomain.CurrentDomain.BaseDirectory);
         public readonly MainShell Shell;
         public readonly bool StartStudyRegistered;
+        public string StartAlert;
+        private readonly System.Windows.Forms.Timer mCloser = new System.Windows.Forms.Timer { Interval = 100 };
 
         public MainAppFixture()
         {
@@ -38,13 +40,32 @@ namespace MainApp.Tests
             Assert.True(Program.SignIn("jdoe", "".ToSecureString()));
             Program.LoadConfiguration();
             Shell = new MainShell();
+            // The worklist's patients have the FALL flag: its alert box opens at start and when
+            // such a patient's study is selected; the first one's text is kept.
+            mCloser.Tick += (s, e) =>
+            {
+                Form wBox = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != Shell && x.Visible && x.Text != "PACS Login");
+                if (wBox != null)
+                {
+                    StartAlert = StartAlert ?? wBox.Text + " " + string.Join(" ", Texts(wBox));
+                    wBox.Close();
+                }
+            };
+            mCloser.Start();
             Shell.Show();
             // The study selected at start is registered once SignalRHelper's address check is done.
             StartStudyRegistered = MainShellTests.PumpUntil(() => SignalRHub.Hub.Registrations.Any(x => x.mDbAction == "PatientModified" && x.mAccessionNumber == "A0501"));
+            MainShellTests.PumpUntil(() => StartAlert != null, 5000);
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Texts(Control aControl)
+        {
+            return aControl.Controls.Cast<Control>().SelectMany(x => new[] { x.Text }.Concat(Texts(x)));
         }
 
         public void Dispose()
         {
+            mCloser.Dispose();
             Shell.Close();
             Shell.Dispose();
             SignalRHub.Hub.Stop();
@@ -97,24 +118,9 @@ namespace MainApp.Tests
         }
 
         [Fact]
-        public void MessageBoxesBegunWithoutAControlOpenOnTheMainWindow()
+        public void APatientFlagAlertOpensItsBoxOnTheMainWindowAtStart()
         {
-            string wShown = null;
-            System.Windows.Forms.Timer wCloser = new System.Windows.Forms.Timer { Interval = 100 };
-            wCloser.Tick += (s, e) =>
-            {
-                Form wBox = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != mShell && x.Text == "Patient alert");
-                if (wBox != null)
-                {
-                    wShown = string.Join(" ", wBox.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(x.Controls.Cast<Control>())).Select(x => x.Text));
-                    wBox.Close();
-                }
-            };
-            wCloser.Start();
-            RadMessageBoxHelper.BeginShowMessageBox("The patient is at risk of falling.", "Patient alert", MessageBoxButtons.OK);
-            Assert.True(PumpUntil(() => wShown != null));
-            wCloser.Dispose();
-            Assert.Contains("The patient is at risk of falling.", wShown);
+            Assert.Contains("Fall risk", mApp.StartAlert);
         }
 
         [Fact]
@@ -134,12 +140,18 @@ namespace MainApp.Tests
                 }
             };
             wTyper.Start();
+            // The viewer logs each request it answers on the console.
+            StringWriter wLog = new StringWriter();
+            TextWriter wOut = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(wLog));
             Task wShow = mShell.ShowStudyInPacs();
             Assert.True(PumpUntil(() => wShow.IsCompleted, 20000));
             wTyper.Dispose();
+            Console.SetOut(wOut);
 
-            Assert.Equal("radiologist", mApp.Viewer.Last("loginUser.jsp").Arguments["cUser"]);
-            Assert.Contains(mApp.Viewer.Views.Values, x => x.Contains("1.2.840.301.502"));
+            string[] wLines = wLog.ToString().Split('\n');
+            Assert.Contains(wLines, x => x.StartsWith("loginUser.jsp ") && x.Contains("cUser=radiologist") && x.EndsWith("-> #RESULT: OK"));
+            Assert.Contains(wLines, x => x.Contains("1.2.840.301.502") && x.EndsWith("-> #RESULT: OK"));
         }
 
         [Fact]
