@@ -129,10 +129,6 @@ namespace Telerik.WinControls.UI
     {
         public BorderPrimitive Border { get; } = new BorderPrimitive();
     }
-    public class RadFormTitleBarElement : LightVisualElement
-    {
-        public RadButtonElement CloseButton { get; } = new RadButtonElement();
-    }
 
     /// <summary>A push button: a hosted Windows Forms button whose clicks are the control's clicks.</summary>
     public class RadButtonBase : RadControl, IButtonControl
@@ -165,7 +161,6 @@ namespace Telerik.WinControls.UI
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; button.ForeColor = value; } }
     }
     public class RadButton : RadButtonBase { public Size ImageScalingSize { get; set; } }
-    public class RadRepeatButton : RadButtonBase { }
 
     public class RadToggleButton : RadButtonBase
     {
@@ -181,12 +176,6 @@ namespace Telerik.WinControls.UI
         public event EventHandler IsCheckedChanged;
     }
     public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
-    public class StateChangingEventArgs : CancelEventArgs
-    {
-        public StateChangingEventArgs(ToggleState oldValue, ToggleState newValue, bool cancel) : base(cancel) { OldValue = oldValue; NewValue = newValue; }
-        public ToggleState OldValue { get; }
-        public ToggleState NewValue { get; }
-    }
 
     /// <summary>A text label: a hosted Windows Forms label.</summary>
     public class RadLabel : RadControl
@@ -284,8 +273,6 @@ namespace Telerik.WinControls.UI
         public bool ReadOnly { get; set; }
         public ContentAlignment CheckAlignment { get; set; }
     }
-    public class RadCheckmark : LightVisualElement { public CheckPrimitive CheckElement { get; } = new CheckPrimitive(); }
-    public class CheckPrimitive : LightVisualElement { }
     public class RadRadioButtonElement : RadToggleButtonElement { }
 
     /// <summary>A radio button: a hosted Windows Forms radio button.</summary>
@@ -352,7 +339,6 @@ namespace Telerik.WinControls.UI
     }
     public class GroupBoxHeaderElement : LightVisualElement { public TextPrimitive TextPrimitive { get; } = new TextPrimitive(); public GroupBoxHeaderElement() { } }
     public class GroupBoxContentElement : LightVisualElement { }
-    public class GroupBoxFooterElement : LightVisualElement { }
 
     /// <summary>A panel with an element tree.</summary>
     public class RadPanel : RadControl
@@ -384,7 +370,6 @@ namespace Telerik.WinControls.UI
         public Color SeparatorColor2 { get; set; }
         public Color SeparatorColor3 { get; set; }
         public Color SeparatorColor4 { get; set; }
-        public ProgressBarStyle ProgressBarStyle { get { return bar.Style; } set { bar.Style = value; } }
     }
 
     /// <summary>A numeric editor: a hosted Windows Forms up-down box.</summary>
@@ -420,7 +405,6 @@ namespace Telerik.WinControls.UI
         public DateTimePickerFormat Format { get { return picker.Format; } set { picker.Format = value; } }
         public string CustomFormat { get { return picker.CustomFormat; } set { picker.CustomFormat = value; } }
         public bool ShowUpDown { get { return picker.ShowUpDown; } set { picker.ShowUpDown = value; } }
-        public bool ShowCheckBox { get { return picker.ShowCheckBox; } set { picker.ShowCheckBox = value; } }
         public bool Checked { get { return picker.Checked; } set { picker.Checked = value; } }
         public string NullText { get; set; }
         public event EventHandler ValueChanged;
@@ -437,7 +421,7 @@ namespace Telerik.WinControls.UI
         public Size DropDownMinSize { get; set; }
     }
     public class RadDateTimePickerDropDown : RadPopupControlBase { public HorizontalPopupAlignment HorizontalPopupAlignment { get; set; } }
-    public class RadCalendar : RadControl { public bool ShowFooter { get; set; } public bool ShowTodayButton { get; set; } }
+    public class RadCalendar : RadControl { }
     public class RadClock : RadControl { public LightVisualElement ClockElement { get; } = new LightVisualElement(); }
 
     /// <summary>A colour editor: a text box showing the colour and a button that opens the colour dialog.</summary>
@@ -482,7 +466,6 @@ namespace Telerik.WinControls.UI
         public Color Value { get; set; }
         public RadTextBoxItem TextBoxItem { get; } = new RadTextBoxItem();
     }
-    public class RadColorBoxEditorElement : LightVisualElement { }
     public class RadColorDialog : Component
     {
         public RadColorDialogForm ColorDialogForm { get; } = new RadColorDialogForm();

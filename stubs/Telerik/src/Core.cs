@@ -10,14 +10,14 @@ using System.Windows.Forms;
 namespace Telerik.WinControls
 {
     public enum ElementVisibility { Visible, Hidden, Collapsed }
-    public enum GradientStyles { Solid, Linear, Radial, Glass, OfficeGlass, OfficeGlassRect, Vista, Gel, Bevel }
+    public enum GradientStyles { Solid }
     public enum DisplayStyle { None, Text, Image, ImageAndText }
     public enum RadDropDownStyle { DropDown, DropDownList }
     public enum RadMessageIcon { None, Info, Question, Exclamation, Error }
-    public enum UseSystemSkinMode { Inherit, YesLocal, YesInheritable, NoLocal, NoInheritable }
-    public enum ValueSource { Unknown, DefaultValue, Inherited, DefaultValueOverride, Style, Local, PropertyBinding, LocalFromBinding, Animation }
-    public enum ValueUpdateResult { NotUpdated, Updating, UpdatedNotChanged, Updated, Canceled }
-    public enum ElementState { Constructed, Loading, Loaded, Unloaded, Disposed }
+    public enum UseSystemSkinMode { Inherit, NoLocal }
+    public enum ValueSource { Unknown, DefaultValue, Style, Local }
+    public enum ValueUpdateResult { Updating, UpdatedNotChanged, Updated, Canceled }
+    public enum ElementState { Loading, Loaded, Disposed }
 
     /// <summary>Base of every element: disposal in two steps that derived classes override.</summary>
     public class DisposableObject : IDisposable
@@ -95,11 +95,6 @@ namespace Telerik.WinControls
         {
             RadPropertyChanged?.Invoke(this, e);
         }
-        protected virtual void OnNotifyPropertyChanged(string propertyName)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
-        internal void SetNamed(string name, object value) { SetValue(new RadProperty(name, typeof(object)), value); }
     }
 
     /// <summary>The tree an element belongs to: the control that hosts it and its root.</summary>
@@ -274,7 +269,6 @@ namespace Telerik.WinControls
         protected virtual void OnMouseMove(MouseEventArgs e) { MouseMove?.Invoke(this, e); }
         protected virtual void OnMouseEnter(EventArgs e) { MouseEnter?.Invoke(this, e); }
         protected virtual void OnMouseLeave(EventArgs e) { MouseLeave?.Invoke(this, e); }
-        protected virtual void OnMouseHover(EventArgs e) { MouseHover?.Invoke(this, e); }
         internal void RaiseMouseMove(MouseEventArgs aArgs) { OnMouseMove(aArgs); }
         internal void RaiseMouseLeave() { OnMouseLeave(EventArgs.Empty); }
         protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
@@ -286,8 +280,8 @@ namespace Telerik.WinControls
     }
 
     public enum ValueResetFlags { None, Local, All }
-    public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
-    public enum ChildrenListOptions { Normal, ZOrdered, ReverseOrder, IncludeOnlyVisible }
+    public enum BorderBoxStyle { FourBorders }
+    public enum ChildrenListOptions { Normal, IncludeOnlyVisible }
 
 
     /// <summary>The root element a RadControl hosts.</summary>
@@ -301,7 +295,6 @@ namespace Telerik.WinControls
     }
 
     public class ElementShape { }
-    public class RoundRectShape : ElementShape { public RoundRectShape() { } public RoundRectShape(int radius) { Radius = radius; } public int Radius { get; set; } }
 
     /// <summary>An element that paints: colours, font and smoothing.</summary>
     public class VisualElement : RadElement
@@ -319,7 +312,6 @@ namespace Telerik.WinControls
         public double Opacity { get; set; } = 1;
     }
 
-    public class RadComponentElement : VisualElement { }
 
     /// <summary>An element the user can act on: text, image, click and key events.</summary>
     public class RadItem : VisualElement
@@ -490,15 +482,6 @@ namespace Telerik.WinControls
             if (modifiers != Modifiers || keys.Length != KeyMappings.Length) return false;
             for (int i = 0; i < keys.Length; i++) if (keys[i] != KeyMappings[i]) return false;
             return true;
-        }
-        public string GetDisplayText()
-        {
-            var parts = new List<string>();
-            if ((Modifiers & Keys.Control) != 0) parts.Add("Ctrl");
-            if ((Modifiers & Keys.Alt) != 0) parts.Add("Alt");
-            if ((Modifiers & Keys.Shift) != 0) parts.Add("Shift");
-            foreach (var k in KeyMappings) parts.Add(k.ToString());
-            return string.Join("+", parts);
         }
     }
     public class RadShortcutCollection : Collection<RadShortcut>

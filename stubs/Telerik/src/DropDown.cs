@@ -40,7 +40,7 @@ namespace Telerik.WinControls.UI
 {
     public enum SizingMode { None, RightBottom, UpDown, UpDownAndRightBottom }
     public enum RadPopupCloseReason { Keyboard, Mouse, CloseCalled, AppFocusChange, ParentClosed }
-    public enum HorizontalPopupAlignment { LeftToLeft, LeftToRight, RightToLeft, RightToRight }
+    public enum HorizontalPopupAlignment { LeftToRight, RightToLeft }
     public enum VerticalPopupAlignment { TopToTop, TopToBottom, BottomToTop, BottomToBottom }
 
     public class RadPopupClosedEventArgs : EventArgs
@@ -99,7 +99,6 @@ namespace Telerik.WinControls.UI
         public override string ToString() { return Text; }
     }
 
-    public class DescriptionTextListDataItem : RadListDataItem { }
 
     public class RadListDataItemCollection : Collection<RadListDataItem>
     {
@@ -321,10 +320,6 @@ namespace Telerik.WinControls.UI
             for (int i = Math.Max(0, startIndex); i < Items.Count; i++) if (Items[i].Text.StartsWith(s, StringComparison.CurrentCultureIgnoreCase)) return i;
             return -1;
         }
-        public RadListDataItem FindItemExact(string text, bool caseSensitive)
-        {
-            return Items.FirstOrDefault(i => string.Equals(i.Text, text, caseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase));
-        }
         public void Refresh() { OnItemsChanged(); }
 
         internal event EventHandler ItemsChanged;
@@ -334,7 +329,6 @@ namespace Telerik.WinControls.UI
         public event ListItemDataBindingEventHandler ItemDataBinding;
         public event ListItemDataBoundEventHandler ItemDataBound;
         public event VisualListItemFormattingEventHandler VisualItemFormatting;
-        internal void RaiseFormatting(RadListVisualItem v) { VisualItemFormatting?.Invoke(this, new VisualItemFormattingEventArgs(v)); }
     }
 
     public class ListItemDataBindingEventArgs : EventArgs
@@ -350,7 +344,6 @@ namespace Telerik.WinControls.UI
         public RadListDataItem NewItem { get; }
     }
     public delegate void ListItemDataBoundEventHandler(object sender, ListItemDataBoundEventArgs args);
-    public class CreatingVisualListItemEventArgs : EventArgs { public RadListVisualItem VisualItem { get; set; } }
 
     /// <summary>How one list item is painted.</summary>
     public class RadListVisualItem : LightVisualElement
@@ -775,7 +768,6 @@ namespace Telerik.WinControls.UI
             if (Visible) { PopupManager.Default.LastActivatedPopup = this; PopupOpened?.Invoke(this, EventArgs.Empty); }
             else PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled));
         }
-        internal bool RaiseOpening() { var e = new CancelEventArgs(); PopupOpening?.Invoke(this, e); return !e.Cancel; }
     }
     public class PopupBehavior : IDisposable { public void Dispose() { } }
     public class PopupCloseInfo { public PopupCloseInfo(RadPopupCloseReason reason, object context) { CloseReason = reason; Context = context; } public RadPopupCloseReason CloseReason { get; } public object Context { get; } public bool Closed { get; set; } }

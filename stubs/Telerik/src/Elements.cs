@@ -12,7 +12,7 @@ using Telerik.WinControls.Enumerations;
 
 namespace Telerik.WinControls.Primitives
 {
-    public enum TextResizeMode { None, Stretch }
+    public enum TextResizeMode { None }
     public class BasePrimitive : VisualElement { }
     public class BorderPrimitive : BasePrimitive
     {
@@ -37,7 +37,7 @@ namespace Telerik.WinControls.Primitives
         public bool TextWrap { get; set; }
     }
     public class ImagePrimitive : BasePrimitive { public Image Image { get; set; } public ImageScaling ImageScaling { get; set; } }
-    public enum ImageScaling { None, SizeToFit }
+    public enum ImageScaling { None }
     public class ArrowPrimitive : BasePrimitive { }
 }
 
@@ -52,9 +52,6 @@ namespace Telerik.WinControls.Layouts
         public static void SetDock(RadElement element, Dock dock) { docks.Remove(element); docks.Add(element, dock); }
         public static Dock GetDock(RadElement element) { return docks.TryGetValue(element, out var d) ? (Dock)d : Dock.Left; }
     }
-    public class StackLayoutPanel : LayoutPanel { public Orientation Orientation { get; set; } public bool EqualChildrenWidth { get; set; } public bool EqualChildrenHeight { get; set; } }
-    public class BoxLayout : LayoutPanel { public Orientation Orientation { get; set; } }
-    public class WrapLayoutPanel : LayoutPanel { }
 }
 
 namespace Telerik.WinControls.Elements
@@ -68,7 +65,6 @@ namespace Telerik.WinControls.UI
     {
         public Orientation Orientation { get; set; }
     }
-    public class DockLayoutElement : Telerik.WinControls.Layouts.DockLayoutPanel { }
 
     /// <summary>A clickable element with text and image.</summary>
     public class RadButtonItem : LightVisualElement
@@ -86,8 +82,6 @@ namespace Telerik.WinControls.UI
         public RadButtonElement(string text) { Text = text; }
         public RadButtonElement(string text, Image image) { Text = text; Image = image; }
     }
-    public class RadImageButtonElement : RadButtonElement { }
-    public class RadRepeatButtonElement : RadButtonElement { }
 
     /// <summary>A menu entry: text, image, check state, sub-items and a click.</summary>
     public class RadMenuItemBase : RadButtonItem
@@ -119,9 +113,6 @@ namespace Telerik.WinControls.UI
         }
     }
     public class RadMenuSeparatorItem : RadMenuItemBase { }
-    public class RadMenuHeaderItem : RadMenuItemBase { public RadMenuHeaderItem() { } public RadMenuHeaderItem(string text) { Text = text; } }
-    public class RadMenuComboItem : RadMenuItemBase { public RadDropDownListElement ComboBoxElement { get; } = new RadDropDownListElement(); }
-    public class RadMenuContentItem : RadMenuItemBase { public RadElement ContentElement { get; set; } }
 
     static class MenuBuilder
     {
@@ -316,12 +307,12 @@ namespace Telerik.WinControls.UI
     }
     public class RadPageViewEventArgs : EventArgs { public RadPageViewEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
     public class RadPageViewCancelEventArgs : CancelEventArgs { public RadPageViewCancelEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
-    public enum StripViewItemFitMode { None, Fill, Shrink, ShrinkAndFill, FillHeight }
+    public enum StripViewItemFitMode { None, Fill }
     public enum StripViewItemAlignment { Near, Center, Far }
-    public enum StripViewButtons { None, Scroll, Close, ItemList, All, Auto, LeftScroll, RightScroll, VS2005Style }
+    public enum StripViewButtons { None, Scroll, Close, All, Auto }
     public enum StripViewAlignment { Top, Left, Right, Bottom }
-    public enum PageViewItemSizeMode { Individual, EqualWidth, EqualHeight, EqualSize }
-    public enum PageViewContentOrientation { Auto, Horizontal, Vertical180, Vertical270 }
+    public enum PageViewItemSizeMode { EqualHeight }
+    public enum PageViewContentOrientation { Auto, Horizontal }
     public class RadPageViewElement : LightVisualElement
     {
         public PageViewItemSizeMode ItemSizeMode { get; set; }
@@ -335,7 +326,6 @@ namespace Telerik.WinControls.UI
         public StripViewButtons StripButtons { get; set; }
         public StripViewAlignment StripAlignment { get; set; }
     }
-    public class RadPageViewStripItem : LightVisualElement { }
 
     /// <summary>A container split into panels: a hosted Windows Forms split container for two panels.</summary>
     public class RadSplitContainer : RadControl
@@ -400,7 +390,7 @@ namespace Telerik.WinControls.UI
         public Telerik.WinControls.UI.Docking.SplitPanelSizeMode SizeMode { get; set; }
     }
 
-    public enum RadStatusBarLayoutStyle { Stack, Overflow }
+    public enum RadStatusBarLayoutStyle { Stack }
     /// <summary>A status bar: a hosted Windows Forms status strip built from its items.</summary>
     public class RadStatusStrip : RadControl
     {
@@ -425,10 +415,8 @@ namespace Telerik.WinControls.UI
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
         public RadStatusBarLayoutStyle LayoutStyle { get; set; }
         public void SetSpring(RadElement element, bool value) { }
-        public bool SizingGrip { get { return strip.SizingGrip; } set { strip.SizingGrip = value; } }
     }
     public class RadStatusBarPanelElement : LightVisualElement { }
-    public class CommandBarSeparator : RadItem { }
 
     /// <summary>A command bar: a hosted Windows Forms tool strip.</summary>
     public class RadCommandBar : RadControl
@@ -446,16 +434,11 @@ namespace Telerik.WinControls.UI
     {
         readonly PropertyGrid grid = new PropertyGrid();
         public RadPropertyGrid() { Host(grid); }
-        public object SelectedObject { get { return grid.SelectedObject; } set { grid.SelectedObject = value; } }
-        public object[] SelectedObjects { get { return grid.SelectedObjects; } set { grid.SelectedObjects = value; } }
-        public bool ToolbarVisible { get { return grid.ToolbarVisible; } set { grid.ToolbarVisible = value; } }
-        public bool HelpVisible { get { return grid.HelpVisible; } set { grid.HelpVisible = value; } }
         public PropertyGridSortOrder SortOrder { get; set; }
         public event PropertyGridItemEditorInitializedEventHandler EditorInitialized;
     }
     public enum PropertyGridSortOrder { None, Ascending, Descending }
     public class PropertyGridItem { public string Name { get; set; } public object Value { get; set; } public string Label { get; set; } }
-    public class PropertyGridItemValueChangedEventArgs : EventArgs { public PropertyGridItem Item { get; set; } }
     public class PropertyGridItemEditorInitializedEventArgs : EventArgs
     {
         public PropertyGridItemEditorInitializedEventArgs(PropertyGridItem item, IValueEditor editor) { Item = item; Editor = editor; }
@@ -496,7 +479,7 @@ namespace Telerik.WinControls.UI
         public object Value { get; set; }
     }
 
-    public enum FadeAnimationType { None, FadeIn, FadeOut }
+    public enum FadeAnimationType { None }
     /// <summary>A small notice window in the corner of the screen that closes itself after a delay.</summary>
     public class RadDesktopAlert : Component
     {
@@ -526,7 +509,7 @@ namespace Telerik.WinControls.UI
         protected override void Dispose(bool disposing) { IsDisposed = true; base.Dispose(disposing); }
         internal void RaiseClosed(RadPopupCloseReason reason) { DesktopAlertManager.Instance.Unregister(this); Closed?.Invoke(this, new RadPopupClosedEventArgs(reason)); }
     }
-    public enum AlertScreenPosition { TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight, Manual }
+    public enum AlertScreenPosition { TopLeft, TopRight, BottomLeft, BottomRight, Manual }
     public class DesktopAlertPopup : RadPopupControlBase
     {
         readonly RadDesktopAlert alert;

@@ -12,9 +12,9 @@ using Telerik.WinControls.UI.Export.ExcelML;
 
 namespace Telerik.WinControls.UI.Export
 {
-    public enum HiddenOption { DoNotExport, ExportAlways, ExportAsHidden }
-    public enum SummariesOption { ExportAll, ExportOnlyTop, ExportOnlyBottom, DoNotExport }
-    public enum DisplayFormatType { None, GeneralDate, LongDate, MediumDate, ShortDate, LongTime, MediumTime, ShortTime, Currency, Standard, Scientific, Percent, Fixed, GeneralNumber, Text, CustomFormatString }
+    public enum HiddenOption { DoNotExport }
+    public enum SummariesOption { DoNotExport }
+    public enum DisplayFormatType { None, Currency, Standard, Percent, Text, CustomFormatString }
 
     /// <summary>Common part of the exporters: which rows and columns of the grid go out, as text.</summary>
     public abstract class GridExportBase
@@ -122,10 +122,10 @@ namespace Telerik.WinControls.UI.Export
 
 namespace Telerik.WinControls.UI.Export.ExcelML
 {
-    public enum InteriorPatternType { None, Solid, Gray75, Gray50, Gray25 }
+    public enum InteriorPatternType { None, Solid }
     public enum HorizontalAlignmentType { Automatic, Left, Center, Right, Fill, Justify }
     public enum VerticalAlignmentType { Automatic, Top, Center, Bottom, Justify }
-    public class FontStyleElement { public bool Bold { get; set; } public bool Italic { get; set; } public bool Underline { get; set; } public int Size { get; set; } public Color Color { get; set; } public string FontName { get; set; } }
+    public class FontStyleElement { public bool Bold { get; set; } public bool Underline { get; set; } public int Size { get; set; } public Color Color { get; set; } }
     public class InteriorStyleElement { public Color Color { get; set; } public InteriorPatternType Pattern { get; set; } }
     public class AlignmentStyleElement { public HorizontalAlignmentType HorizontalAlignment { get; set; } public VerticalAlignmentType VerticalAlignment { get; set; } public bool WrapText { get; set; } }
     public class NumberFormatElement { public string FormatType { get; set; } }

@@ -17,15 +17,15 @@ using Telerik.WinControls.Enumerations;
 namespace Telerik.WinControls.UI
 {
     public enum GridViewAutoSizeColumnsMode { None, Fill }
-    public enum GridViewClipboardCopyMode { Disable, EnableWithoutHeaderText, EnableAlwaysIncludeHeaderText }
+    public enum GridViewClipboardCopyMode { Disable }
     public enum SystemRowPosition { Top, Bottom }
-    public enum RadGridViewNewRowEnterKeyMode { None, EnterMovesToNextCell, EnterMovesToLastAddedRow, EnterMovesToNextRow }
+    public enum RadGridViewNewRowEnterKeyMode { None, EnterMovesToLastAddedRow }
     public enum PinnedRowPosition { Top, Bottom }
     public enum PinnedColumnPosition { None, Left, Right }
-    public enum GridUINotifyAction { Reset, DataChanged, StateChanged, ColumnLayoutChanged, RowHeightChanged, ResetView }
-    public enum BestFitColumnMode { None, HeaderCells, DataCells, FilterCells, SummaryRowCells, SystemCells, AllCells, DisplayedDataCells, DisplayedCells }
-    public enum GridViewCollectionChangedAction { Add, Remove, Replace, Move, Reset, ItemChanged, ItemChanging }
-    public enum InsertPosition { BeforeNode, AfterNode }
+    public enum GridUINotifyAction { Reset, StateChanged }
+    public enum BestFitColumnMode { None, AllCells }
+    public enum GridViewCollectionChangedAction { Add, Remove, Replace, Move, Reset, ItemChanged }
+    public enum InsertPosition { AfterNode }
 
     public interface IInputEditor
     {
@@ -72,7 +72,6 @@ namespace Telerik.WinControls.UI
         public event CancelEventHandler Validating;
         public event EventHandler Validated;
         protected virtual void OnValueChanged() { ValueChanged?.Invoke(this, EventArgs.Empty); }
-        protected virtual void OnValueChanging(ValueChangingEventArgs e) { ValueChanging?.Invoke(this, e); }
     }
     public abstract class BaseGridEditor : BaseInputEditor
     {
@@ -272,13 +271,10 @@ namespace Telerik.WinControls.UI
         }
     }
     public class GridViewDataRowInfo : GridViewRowInfo { public GridViewDataRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
-    public class GridViewHierarchyRowInfo : GridViewDataRowInfo { public GridViewHierarchyRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
     public class GridViewSystemRowInfo : GridViewRowInfo { public GridViewSystemRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } public override bool IsSystem { get { return true; } } }
     public class GridViewNewRowInfo : GridViewSystemRowInfo { public GridViewNewRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
     public class GridViewFilteringRowInfo : GridViewSystemRowInfo { public GridViewFilteringRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
     public class GridViewTableHeaderRowInfo : GridViewSystemRowInfo { public GridViewTableHeaderRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
-    public class GridViewSummaryRowInfo : GridViewSystemRowInfo { public GridViewSummaryRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
-    public class GridViewGroupRowInfo : GridViewSystemRowInfo { public GridViewGroupRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
 
     public class GridViewRowCollection : Collection<GridViewRowInfo>
     {
@@ -595,7 +591,6 @@ namespace Telerik.WinControls.UI
         public void BeginUpdate() { update++; }
         public void EndUpdate() { EndUpdate(true); }
         public void EndUpdate(bool notify) { if (update > 0) update--; Refresh(); }
-        class Deferred : IDisposable { readonly GridViewTemplate t; public Deferred(GridViewTemplate t) { this.t = t; } public void Dispose() { t.EndUpdate(); } }
         public void BestFitColumns() { Owner?.BestFitColumns(); }
         public void BestFitColumns(BestFitColumnMode mode) { Owner?.BestFitColumns(); }
         protected void OnPropertyChanged(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
@@ -789,7 +784,6 @@ namespace Telerik.WinControls.UI
         public MaskType MaskType { get; set; }
         public override Type GetDefaultEditorType() { return typeof(RadMaskedEditBoxEditor); }
     }
-    public class GridViewHyperlinkColumn : GridViewDataColumn { public GridViewHyperlinkColumn() { } public GridViewHyperlinkColumn(string fieldName) : base(fieldName) { } }
 
     /// <summary>Base of the grid's visual elements: the grid control they belong to.</summary>
     public class GridVisualElement : LightVisualElement
@@ -877,7 +871,6 @@ namespace Telerik.WinControls.UI
     public class GridCheckBoxCellElement : GridDataCellElement { public GridCheckBoxCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
     public class GridImageCellElement : GridDataCellElement { public GridImageCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
     public class GridDateTimeCellElement : GridDataCellElement { public GridDateTimeCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridCommandCellElement : GridDataCellElement { public GridCommandCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } public RadButtonElement CommandButton { get; } = new RadButtonElement(); }
     public class GridFilterCellElement : GridDataCellElement
     {
         public GridFilterCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
@@ -907,7 +900,6 @@ namespace Telerik.WinControls.UI
     public class GridDataRowElement : GridRowElement { }
     public class GridTableHeaderRowElement : GridRowElement { }
     public class GridFilterRowElement : GridRowElement { }
-    public class GridNewRowElement : GridRowElement { }
 
     /// <summary>Makes cell elements for a row element.</summary>
     public class CellElementProvider

@@ -189,7 +189,6 @@ namespace Telerik.WinControls.UI
         public GridCellElement CellElement { get; }
     }
     public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
-    public class RowFormattingEventArgs : EventArgs { public RowFormattingEventArgs(GridRowElement row) { RowElement = row; } public GridRowElement RowElement { get; } }
     public class GridViewCellPaintEventArgs : EventArgs
     {
         public GridViewCellPaintEventArgs(GridCellElement cell, Graphics graphics) { Cell = cell; Graphics = graphics; }
@@ -240,14 +239,6 @@ namespace Telerik.WinControls.UI
         public GridRowElement RowElement { get; set; }
     }
     public delegate void GridViewCreateRowEventHandler(object sender, GridViewCreateRowEventArgs e);
-    public class GridViewCreateCellEventArgs : EventArgs
-    {
-        public GridViewCreateCellEventArgs(GridRowElement row, GridViewColumn column, Type cellType) { Row = row; Column = column; CellType = cellType; }
-        public GridRowElement Row { get; }
-        public GridViewColumn Column { get; }
-        public Type CellType { get; set; }
-        public GridCellElement CellElement { get; set; }
-    }
     public class GridViewCollectionChangedEventArgs : EventArgs
     {
         public GridViewCollectionChangedEventArgs(GridViewTemplate template, GridViewCollectionChangedAction action, object item) { GridViewTemplate = template; Action = action; NewItems = item == null ? new object[0] : new[] { item }; OldItems = NewItems; }
@@ -264,8 +255,6 @@ namespace Telerik.WinControls.UI
         public ListChangedType ListChangedType { get; }
     }
     public delegate void GridViewBindingCompleteEventHandler(object sender, GridViewBindingCompleteEventArgs e);
-    public class GridViewRowInfoEventArgs : EventArgs { public GridViewRowInfoEventArgs(GridViewRowInfo row) { Row = row; } public GridViewRowInfo Row { get; } }
-    public class GridViewSelectionCancelEventArgs : CancelEventArgs { }
 
     /// <summary>The grid: master template, current row and column, selection, editing and the events of each.</summary>
     public class RadGridView : RadControl

@@ -204,11 +204,5 @@ namespace Telerik.WinControls.UI
         public event EventHandler ReadOnlyChanged;
     }
 
-    public class RadMaskedEditBox : RadTextBox
-    {
-        public string Mask { get; set; }
-        public MaskType MaskType { get; set; }
-        public object Value { get { return Text; } set { Text = value?.ToString(); } }
-    }
-    public enum MaskType { None, DateTime, Numeric, Standard, Regex, IP, EMail, TimeSpan, FreeFormDateTime }
+    public enum MaskType { None, DateTime, Numeric, Standard, Regex, IP, TimeSpan }
 }
