@@ -207,7 +207,6 @@ namespace Telerik.WinControls
         public event MouseEventHandler MouseMove;
         public event EventHandler MouseEnter;
         public event EventHandler MouseLeave;
-        public event EventHandler MouseHover;
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;

@@ -41,7 +41,6 @@ namespace Telerik.WinControls.UI
     public enum SizingMode { None, RightBottom, UpDown, UpDownAndRightBottom }
     public enum RadPopupCloseReason { Keyboard, Mouse, CloseCalled, AppFocusChange, ParentClosed }
     public enum HorizontalPopupAlignment { LeftToRight, RightToLeft }
-    public enum VerticalPopupAlignment { TopToTop, TopToBottom, BottomToTop, BottomToBottom }
 
     public class RadPopupClosedEventArgs : EventArgs
     {
@@ -436,7 +435,6 @@ namespace Telerik.WinControls.UI
         public int DefaultItemsCountInDropDown { get; set; } = 6;
         public bool DropDownAnimationEnabled { get; set; }
         public HorizontalPopupAlignment HorizontalPopupAlignment { get; set; }
-        public VerticalPopupAlignment VerticalPopupAlignment { get; set; }
         public event PositionChangedEventHandler SelectedIndexChanged;
         public event PositionChangingEventHandler SelectedIndexChanging;
         public event ValueChangedEventHandler SelectedValueChanged;

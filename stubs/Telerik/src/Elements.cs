@@ -303,7 +303,6 @@ namespace Telerik.WinControls.UI
         public RadPageViewItem(RadPageViewPage page) { Page = page; }
         public RadPageViewPage Page { get; }
         public bool IsSelected { get { return Page.Owner?.SelectedPage == Page; } }
-        public RadButtonElement CloseButton { get; } = new RadButtonElement();
     }
     public class RadPageViewEventArgs : EventArgs { public RadPageViewEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
     public class RadPageViewCancelEventArgs : CancelEventArgs { public RadPageViewCancelEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }

@@ -128,13 +128,11 @@ namespace Telerik.WinControls.UI.Export.ExcelML
     public class FontStyleElement { public bool Bold { get; set; } public bool Underline { get; set; } public int Size { get; set; } public Color Color { get; set; } }
     public class InteriorStyleElement { public Color Color { get; set; } public InteriorPatternType Pattern { get; set; } }
     public class AlignmentStyleElement { public HorizontalAlignmentType HorizontalAlignment { get; set; } public VerticalAlignmentType VerticalAlignment { get; set; } public bool WrapText { get; set; } }
-    public class NumberFormatElement { public string FormatType { get; set; } }
     public class SingleStyleElement
     {
         public FontStyleElement FontStyle { get; } = new FontStyleElement();
         public InteriorStyleElement InteriorStyle { get; } = new InteriorStyleElement();
         public AlignmentStyleElement AlignmentElement { get; } = new AlignmentStyleElement();
-        public NumberFormatElement NumberFormat { get; } = new NumberFormatElement();
         public int Height { get; set; }
         internal string[] Values { get; set; } = new string[0];
     }
