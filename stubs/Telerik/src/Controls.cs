@@ -23,11 +23,9 @@ namespace Telerik.WinControls
         protected virtual void CreateChildItems(RadElement parent) { }
         public RootRadElement RootElement { get { return elementTree.RootElement; } }
         public ComponentThemableElementTree ElementTree { get { return elementTree; } }
-        public string ThemeName { get; set; }
         public virtual string ThemeClassName { get { return themeClassName ?? GetType().FullName; } set { themeClassName = value; } }
         public bool EnableTheming { get; set; } = true;
         public bool Focusable { get { return TabStop; } set { TabStop = value; foreach (Control c in Controls) c.TabStop = value; } }
-        public bool EnableAnalytics { get; set; }
         public bool ShowItemToolTips { get; set; } = true;
         public ImageList ImageList { get; set; }
         public RadElement GetChildAt(int index) { return RootElement.GetChildAt(index); }
@@ -83,7 +81,6 @@ namespace Telerik.WinControls
     public class RadMessageBox
     {
         private static Form radMessageBoxForm;
-        public static string ThemeName { get; set; }
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
@@ -116,10 +113,8 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement { get { return elementTree.RootElement; } }
         public ComponentThemableElementTree ElementTree { get { return elementTree; } }
         public RadFormElement FormElement { get; }
-        public string ThemeName { get; set; }
         public virtual string ThemeClassName { get { return themeClassName ?? GetType().FullName; } set { themeClassName = value; } }
         public bool AllowResize { get; set; } = true;
-        public bool EnableAnalytics { get; set; }
         public Padding BorderWidth { get; set; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -203,16 +198,12 @@ namespace Telerik.WinControls.UI
         public Image Image { get { return label.Image; } set { label.Image = value; } }
         public ContentAlignment ImageAlignment { get { return label.ImageAlign; } set { label.ImageAlign = value; } }
         public TextImageRelation TextImageRelation { get; set; }
-        public bool BorderVisible { get { return label.BorderStyle != BorderStyle.None; } set { label.BorderStyle = value ? BorderStyle.FixedSingle : BorderStyle.None; } }
-        public bool TextWrap { get; set; }
         public bool UseMnemonic { get { return label.UseMnemonic; } set { label.UseMnemonic = value; } }
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; label.ForeColor = value; } }
     }
 
     public class RadLabelElement : LightVisualElement
     {
-        public bool TextWrap { get; set; }
-        public bool BorderVisible { get; set; }
     }
     public class LabelElement : LightVisualElement { }
 
@@ -252,7 +243,6 @@ namespace Telerik.WinControls.UI
         public bool Checked { get { return box.Checked; } set { box.Checked = value; } }
         public bool IsChecked { get { return box.Checked; } set { box.Checked = value; } }
         public CheckState CheckState { get { return box.CheckState; } set { box.CheckState = value; } }
-        public ContentAlignment CheckAlignment { get { return box.CheckAlign; } set { box.CheckAlign = value; } }
         public ContentAlignment TextAlignment { get { return box.TextAlign; } set { box.TextAlign = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event EventHandler CheckStateChanged;
@@ -271,7 +261,6 @@ namespace Telerik.WinControls.UI
     {
         public bool Checked { get { return IsChecked; } set { IsChecked = value; } }
         public bool ReadOnly { get; set; }
-        public ContentAlignment CheckAlignment { get; set; }
     }
     public class RadRadioButtonElement : RadToggleButtonElement { }
 
@@ -311,14 +300,11 @@ namespace Telerik.WinControls.UI
         public GroupBoxElement GroupBoxElement { get; }
         public RadGroupBoxStyle GroupBoxStyle { get; set; }
         public string HeaderText { get { return Text; } set { Text = value; } }
-        public HeaderAlignment HeaderAlignment { get; set; }
-        public HeaderPosition HeaderPosition { get; set; }
         public Padding HeaderMargin { get; set; }
         public string HeaderImageKey { get; set; }
         public int HeaderImageIndex { get; set; } = -1;
         public string FooterImageKey { get; set; }
         public int FooterImageIndex { get; set; } = -1;
-        public ContentAlignment HeaderTextAlignment { get; set; }
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -329,8 +315,6 @@ namespace Telerik.WinControls.UI
             TextRenderer.DrawText(e.Graphics, Text, Font, new Point(6, 0), ForeColor);
         }
     }
-    public enum HeaderAlignment { Near, Center, Far }
-    public enum HeaderPosition { Top, Right, Bottom, Left }
     public class GroupBoxElement : LightVisualElement
     {
         public GroupBoxHeaderElement Header { get; } = new GroupBoxHeaderElement();
@@ -362,7 +346,6 @@ namespace Telerik.WinControls.UI
         public ProgressOrientation ProgressOrientation { get; set; }
         public int Minimum { get { return bar.Minimum; } set { bar.Minimum = value; } }
         public int Maximum { get { return bar.Maximum; } set { bar.Maximum = value; } }
-        public int Step { get { return bar.Step; } set { bar.Step = value; } }
         public int ImageIndex { get; set; } = -1;
         public string ImageKey { get; set; }
         public ImageLayout ImageLayout { get; set; }
@@ -380,10 +363,7 @@ namespace Telerik.WinControls.UI
         public decimal Value { get { return box.Value; } set { box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, value)); } }
         public decimal Minimum { get { return box.Minimum; } set { box.Minimum = value; } }
         public decimal Maximum { get { return box.Maximum; } set { box.Maximum = value; } }
-        public decimal Step { get { return box.Increment; } set { box.Increment = value; } }
-        public int DecimalPlaces { get { return box.DecimalPlaces; } set { box.DecimalPlaces = value; } }
         public bool ReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
-        public bool ShowUpDownButtons { get; set; } = true;
         public event EventHandler ValueChanged;
     }
 
@@ -400,11 +380,8 @@ namespace Telerik.WinControls.UI
         }
         public RadDateTimePickerElement DateTimePickerElement { get; }
         public DateTime Value { get { return picker.Value; } set { picker.Value = value; } }
-        public DateTime MinDate { get { return picker.MinDate; } set { picker.MinDate = value; } }
-        public DateTime MaxDate { get { return picker.MaxDate; } set { picker.MaxDate = value; } }
         public DateTimePickerFormat Format { get { return picker.Format; } set { picker.Format = value; } }
         public string CustomFormat { get { return picker.CustomFormat; } set { picker.CustomFormat = value; } }
-        public bool ShowUpDown { get { return picker.ShowUpDown; } set { picker.ShowUpDown = value; } }
         public bool Checked { get { return picker.Checked; } set { picker.Checked = value; } }
         public string NullText { get; set; }
         public event EventHandler ValueChanged;
@@ -469,14 +446,11 @@ namespace Telerik.WinControls.UI
     public class RadColorDialog : Component
     {
         public RadColorDialogForm ColorDialogForm { get; } = new RadColorDialogForm();
-        public Color SelectedColor { get; set; }
     }
     public class RadColorDialogForm : Form
     {
         public RadColorSelector RadColorSelector { get; } = new RadColorSelector();
-        public Color SelectedColor { get; set; }
         public bool ShowBasicColors { get; set; } = true;
-        public bool AllowEditHEXValue { get; set; }
         public bool ShowCustomColors { get; set; }
         public bool AllowColorSaving { get; set; }
     }
@@ -485,8 +459,6 @@ namespace Telerik.WinControls.UI
         public bool ShowProfessionalColors { get; set; }
         public bool ShowCustomColors { get; set; }
         public bool ShowBasicColors { get; set; }
-        public bool AllowEditHEXValue { get; set; }
         public bool AllowColorSaving { get; set; }
-        public Color SelectedColor { get; set; }
     }
 }

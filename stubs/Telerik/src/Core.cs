@@ -17,7 +17,6 @@ namespace Telerik.WinControls
     public enum UseSystemSkinMode { Inherit, NoLocal }
     public enum ValueSource { Unknown, DefaultValue, Style, Local }
     public enum ValueUpdateResult { Updating, UpdatedNotChanged, Updated, Canceled }
-    public enum ElementState { Loading, Loaded, Disposed }
 
     /// <summary>Base of every element: disposal in two steps that derived classes override.</summary>
     public class DisposableObject : IDisposable
@@ -199,7 +198,6 @@ namespace Telerik.WinControls
         public ContentAlignment Alignment { get; set; }
         public bool RightToLeft { get; set; }
         public int ZIndex { get; set; }
-        public ElementState ElementState { get; set; } = ElementState.Loaded;
         public virtual string ToolTipText { get; set; }
 
         public event MouseEventHandler MouseDown;
@@ -217,8 +215,6 @@ namespace Telerik.WinControls
         protected virtual SizeF ArrangeOverride(SizeF finalSize) { return finalSize; }
         public void Measure(SizeF availableSize) { DesiredSize = MeasureOverride(availableSize); }
         public void Arrange(RectangleF finalRect) { ArrangeOverride(finalRect.Size); }
-        public virtual void InvalidateMeasure() { }
-        public void InvalidateMeasure(bool recursive) { }
         public virtual void Invalidate() { ElementTree?.Invalidate(); }
         public virtual bool Focus() { IsFocused = true; ElementTree?.Control?.Focus(); return true; }
         public void SuspendLayout() { }
@@ -289,7 +285,6 @@ namespace Telerik.WinControls
         public bool ApplyShapeToControl { get; set; }
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
-        public ElementShape Shape { get; set; }
         public override ComponentThemableElementTree ElementTree { get { return tree; } }
     }
 
@@ -307,7 +302,6 @@ namespace Telerik.WinControls
         internal bool HasBackColor { get { return backColor.HasValue; } }
         internal bool HasForeColor { get { return foreColor.HasValue; } }
         public virtual Font Font { get; set; } = Control.DefaultFont;
-        public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
         public double Opacity { get; set; } = 1;
     }
 
@@ -383,7 +377,6 @@ namespace Telerik.WinControls
         public ToolTipTextNeededEventArgs(ToolTip toolTip, string toolTipText) { ToolTip = toolTip; ToolTipText = toolTipText; }
         public ToolTip ToolTip { get; }
         public string ToolTipText { get; set; }
-        public Point Offset { get; set; }
     }
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
 
@@ -547,12 +540,7 @@ namespace Telerik.WinControls.UI
     public class UIItemBase : RadItem
     {
         public virtual Color BorderColor { get; set; }
-        public bool DrawFill { get; set; }
-        public bool DrawBorder { get; set; }
         public GradientStyles GradientStyle { get; set; }
-        public Color BackColor2 { get; set; }
-        public Color BackColor3 { get; set; }
-        public Color BackColor4 { get; set; }
         public float BorderWidth { get; set; }
         public BorderBoxStyle BorderBoxStyle { get; set; }
         public GradientStyles BorderGradientStyle { get; set; }
@@ -582,11 +570,7 @@ namespace Telerik.WinControls.UI
         public Color BorderRightShadowColor { get; set; }
         public Color BorderTopShadowColor { get; set; }
         public Color BorderBottomShadowColor { get; set; }
-        public float GradientPercentage { get; set; }
-        public float GradientPercentage2 { get; set; }
-        public int NumberOfColors { get; set; }
         public bool DrawText { get; set; } = true;
-        public bool TextWrap { get; set; }
         public Image BackgroundImage { get; set; }
         public ImageLayout BackgroundImageLayout { get; set; }
         public int ImageIndex { get; set; } = -1;

@@ -91,7 +91,6 @@ namespace Telerik.WinControls.UI
         public Color BackColor { get; set; }
         public ContentAlignment TextAlignment { get; set; }
         public TextImageRelation TextImageRelation { get; set; }
-        public string DescriptionText { get; set; }
         public bool IsVisible { get; set; } = true;
         public int RowIndex { get { return Owner == null ? -1 : Owner.Items.IndexOf(this); } }
         public RadListVisualItem VisualItem { get; internal set; }
@@ -169,7 +168,6 @@ namespace Telerik.WinControls.UI
         public bool AutoSizeItems { get; set; }
         public bool ShowItemToolTips { get; set; } = true;
         public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
-        public RadScrollBarElement HScrollBar { get; } = new RadScrollBarElement();
         public bool SuspendSelectionEvents { get; set; }
         public IList<RadListDataItem> SelectedItems { get { return Items.Where(i => IsSelected(i)).ToList(); } }
         internal PopupEditorElement popupOwner;
@@ -177,7 +175,6 @@ namespace Telerik.WinControls.UI
         bool IsSelected(RadListDataItem i) { return Items.IndexOf(i) == selectedIndex || (SelectionMode != SelectionMode.One && i.Selected); }
 
         public Predicate<RadListDataItem> Filter { get { return filter; } set { filter = value; OnItemsChanged(); } }
-        public string FilterExpression { get; set; }
         public SortStyle SortStyle { get { return sortStyle; } set { sortStyle = value; OnItemsChanged(); } }
 
         public object DataSource
@@ -364,8 +361,6 @@ namespace Telerik.WinControls.UI
         public int Value { get; set; }
         public int Minimum { get; set; }
         public int Maximum { get; set; }
-        public int SmallChange { get; set; } = 1;
-        public int LargeChange { get; set; } = 10;
         public event EventHandler ValueChanged;
         public event ScrollEventHandler Scroll;
     }
@@ -429,11 +424,8 @@ namespace Telerik.WinControls.UI
         }
         protected virtual void OnPopupClosed(RadPopupClosedEventArgs e) { PopupClosed?.Invoke(this, e); }
         public Size DropDownMinSize { get; set; }
-        public Size DropDownMaxSize { get; set; }
         public SizingMode DropDownSizingMode { get; set; }
         public int DropDownHeight { get; set; } = 106;
-        public int DefaultItemsCountInDropDown { get; set; } = 6;
-        public bool DropDownAnimationEnabled { get; set; }
         public HorizontalPopupAlignment HorizontalPopupAlignment { get; set; }
         public event PositionChangedEventHandler SelectedIndexChanged;
         public event PositionChangingEventHandler SelectedIndexChanging;
@@ -508,12 +500,9 @@ namespace Telerik.WinControls.UI
         public Predicate<RadListDataItem> Filter { get { return ListElement.Filter; } set { ListElement.Filter = value; } }
         public SortStyle SortStyle { get { return ListElement.SortStyle; } set { ListElement.SortStyle = value; } }
         public bool SuspendSelectionEvents { get { return ListElement.SuspendSelectionEvents; } set { ListElement.SuspendSelectionEvents = value; } }
-        public bool CaseSensitive { get; set; }
         public int MaxLength { get { return TextBox.MaxLength; } set { TextBox.MaxLength = value; } }
         public string NullText { get { return TextBox.NullText; } set { TextBox.NullText = value; } }
         public bool ReadOnly { get; set; }
-        public bool SelectNextOnDoubleClick { get; set; }
-        public bool EnableMouseWheel { get; set; } = true;
         public Padding BorderThickness { get; set; }
         public int ItemHeight { get { return ListElement.ItemHeight; } set { ListElement.ItemHeight = value; } }
         public int MaxDropDownItems { get; set; }
@@ -635,8 +624,6 @@ namespace Telerik.WinControls.UI
         public System.Windows.Forms.AutoCompleteMode AutoCompleteMode { get { return DropDownListElement.AutoCompleteMode; } set { DropDownListElement.AutoCompleteMode = value; } }
         public SortStyle SortStyle { get { return DropDownListElement.SortStyle; } set { DropDownListElement.SortStyle = value; } }
         public Predicate<RadListDataItem> Filter { get { return DropDownListElement.Filter; } set { DropDownListElement.Filter = value; } }
-        public string FilterExpression { get; set; }
-        public bool CaseSensitive { get { return DropDownListElement.CaseSensitive; } set { DropDownListElement.CaseSensitive = value; } }
         public int MaxLength { get { return DropDownListElement.MaxLength; } set { DropDownListElement.MaxLength = value; } }
         public string NullText { get { return DropDownListElement.NullText; } set { DropDownListElement.NullText = value; } }
         public bool ReadOnly { get { return DropDownListElement.ReadOnly; } set { DropDownListElement.ReadOnly = value; DropDownListElement.TextBox.ReadOnly = value; arrow.Enabled = !value; } }
@@ -651,12 +638,7 @@ namespace Telerik.WinControls.UI
         public int DropDownHeight { get { return DropDownListElement.DropDownHeight; } set { DropDownListElement.DropDownHeight = value; } }
         public SizingMode DropDownSizingMode { get { return DropDownListElement.DropDownSizingMode; } set { DropDownListElement.DropDownSizingMode = value; } }
         public Size DropDownMinSize { get { return DropDownListElement.DropDownMinSize; } set { DropDownListElement.DropDownMinSize = value; } }
-        public Size DropDownMaxSize { get { return DropDownListElement.DropDownMaxSize; } set { DropDownListElement.DropDownMaxSize = value; } }
-        public int DefaultItemsCountInDropDown { get { return DropDownListElement.DefaultItemsCountInDropDown; } set { DropDownListElement.DefaultItemsCountInDropDown = value; } }
-        public bool DropDownAnimationEnabled { get; set; }
         public int MaxDropDownItems { get; set; }
-        public bool SelectNextOnDoubleClick { get; set; }
-        public bool EnableMouseWheel { get; set; } = true;
         public int ItemHeight { get { return DropDownListElement.ItemHeight; } set { DropDownListElement.ItemHeight = value; } }
         public override string Text { get { return DropDownListElement.Text; } set { DropDownListElement.Text = value; } }
         public virtual int FindStringExact(string s) { return DropDownListElement.FindStringExact(s); }

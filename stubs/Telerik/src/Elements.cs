@@ -22,21 +22,13 @@ namespace Telerik.WinControls.Primitives
     }
     public class FillPrimitive : BasePrimitive
     {
-        public Color BackColor2 { get; set; }
-        public Color BackColor3 { get; set; }
-        public Color BackColor4 { get; set; }
         public GradientStyles GradientStyle { get; set; }
-        public float GradientPercentage { get; set; }
-        public float GradientPercentage2 { get; set; }
-        public int NumberOfColors { get; set; }
     }
     public class TextPrimitive : BasePrimitive
     {
         public string Text { get; set; }
         public ContentAlignment TextAlignment { get; set; }
-        public bool TextWrap { get; set; }
     }
-    public class ImagePrimitive : BasePrimitive { public Image Image { get; set; } public ImageScaling ImageScaling { get; set; } }
     public enum ImageScaling { None }
     public class ArrowPrimitive : BasePrimitive { }
 }
@@ -72,7 +64,6 @@ namespace Telerik.WinControls.UI
         public Telerik.WinControls.Primitives.BorderPrimitive BorderElement { get; } = new Telerik.WinControls.Primitives.BorderPrimitive();
         public Telerik.WinControls.Primitives.FillPrimitive ButtonFillElement { get; } = new Telerik.WinControls.Primitives.FillPrimitive();
         public Telerik.WinControls.Primitives.TextPrimitive TextElement { get; } = new Telerik.WinControls.Primitives.TextPrimitive();
-        public Telerik.WinControls.Primitives.ImagePrimitive ImagePrimitive { get; } = new Telerik.WinControls.Primitives.ImagePrimitive();
         public bool ShowBorder { get; set; } = true;
         public DialogResult DialogResult { get; set; }
     }
@@ -102,7 +93,6 @@ namespace Telerik.WinControls.UI
         public bool IsChecked { get { return ToggleState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
         public bool CheckOnClick { get; set; }
         public ToggleState ToggleState { get; set; }
-        public string DescriptionText { get; set; }
         public Image Icon { get { return Image; } set { Image = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event CancelEventHandler DropDownOpening;
@@ -157,7 +147,6 @@ namespace Telerik.WinControls.UI
         public RadContextMenu(IContainer container) { container?.Add(this); }
         public RadItemOwnerCollection Items { get { return DropDown.Items; } }
         public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
-        public string ThemeName { get; set; }
         public ImageList ImageList { get; set; }
         public void Show(Control control, Point location) { DropDown.Show(control, location); }
         public void Show(Control control, int x, int y) { DropDown.Show(control, new Point(x, y)); }
@@ -191,7 +180,6 @@ namespace Telerik.WinControls.UI
 
     public class RadSplitButtonElement : RadDropDownButtonElement
     {
-        public RadItem DefaultItem { get; set; }
     }
     public class RadDropDownButtonElement : RadButtonElement
     {
@@ -221,7 +209,6 @@ namespace Telerik.WinControls.UI
     public class RadSplitButton : RadDropDownButton
     {
         protected override RadDropDownButtonElement CreateButtonElement() { return new RadSplitButtonElement(); }
-        public RadItem DefaultItem { get; set; }
     }
 
     /// <summary>A tabbed view: a hosted Windows Forms tab control whose tabs are the pages.</summary>
@@ -372,9 +359,7 @@ namespace Telerik.WinControls.UI
     {
         public SplitPanelSizeInfo SizeInfo { get; } = new SplitPanelSizeInfo();
         public bool Collapsed { get; set; }
-        public SplitPanelElement SplitPanelElement { get; } = new SplitPanelElement();
     }
-    public class SplitPanelElement : LightVisualElement { }
     public class SplitContainerElement : LightVisualElement
     {
         public SplitContainerElement() { Children.Add(new Telerik.WinControls.Primitives.FillPrimitive()); Children.Add(new Telerik.WinControls.Primitives.BorderPrimitive()); }
@@ -425,7 +410,7 @@ namespace Telerik.WinControls.UI
         public List<CommandBarRowElement> Rows { get { return CommandBarElement.Rows; } }
     }
     public class RadCommandBarElement : LightVisualElement { public List<CommandBarRowElement> Rows { get; } = new List<CommandBarRowElement>(); }
-    public class CommandBarRowElement : LightVisualElement { public List<CommandBarStripElement> Strips { get; } = new List<CommandBarStripElement>(); }
+    public class CommandBarRowElement : LightVisualElement { }
     public class CommandBarStripElement : LightVisualElement { public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection(); }
 
     /// <summary>A property grid: a hosted Windows Forms property grid.</summary>
@@ -454,7 +439,6 @@ namespace Telerik.WinControls.UI
         public RadRichTextEditor() { Host(box); }
         public override string Text { get { return box.Text; } set { box.Text = value; } }
         public bool IsReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
-        public string Rtf { get { return box.Rtf; } set { box.Rtf = value; } }
         public Telerik.WinForms.Documents.Model.RadDocument Document { get { return new Telerik.WinForms.Documents.Model.RadDocument { Text = box.Text }; } set { box.Text = value?.Text ?? ""; } }
     }
 
@@ -499,7 +483,6 @@ namespace Telerik.WinControls.UI
         public double Opacity { get; set; } = 1;
         public Size FixedSize { get; set; }
         public AlertScreenPosition ScreenPosition { get; set; } = AlertScreenPosition.BottomRight;
-        public string ThemeName { get; set; }
         public RadItemCollection ButtonItems { get; } = new RadItemCollection();
         public void Show() { Popup.ShowAlert(); DesktopAlertManager.Instance.Register(this); }
         public void Hide() { Popup.ClosePopup(RadPopupCloseReason.CloseCalled); }

@@ -127,7 +127,7 @@ namespace Telerik.WinControls.UI.Export.ExcelML
     public enum VerticalAlignmentType { Automatic, Top, Center, Bottom, Justify }
     public class FontStyleElement { public bool Bold { get; set; } public bool Underline { get; set; } public int Size { get; set; } public Color Color { get; set; } }
     public class InteriorStyleElement { public Color Color { get; set; } public InteriorPatternType Pattern { get; set; } }
-    public class AlignmentStyleElement { public HorizontalAlignmentType HorizontalAlignment { get; set; } public VerticalAlignmentType VerticalAlignment { get; set; } public bool WrapText { get; set; } }
+    public class AlignmentStyleElement { public HorizontalAlignmentType HorizontalAlignment { get; set; } public VerticalAlignmentType VerticalAlignment { get; set; } }
     public class SingleStyleElement
     {
         public FontStyleElement FontStyle { get; } = new FontStyleElement();

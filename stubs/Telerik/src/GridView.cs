@@ -143,7 +143,6 @@ namespace Telerik.WinControls.UI
         public bool BeginEdit() { return grid.BeginEdit(); }
         public bool EndEdit() { return grid.EndEdit(); }
         public bool CancelEdit() { return grid.CancelEdit(); }
-        public bool CloseEditor() { return grid.EndEdit(); }
         public IInputEditor GetDefaultEditor(GridViewColumn column) { return column.GetDefaultEditor(); }
     }
 
@@ -626,7 +625,6 @@ namespace Telerik.WinControls.UI
             if (editor != null) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(currentRow, currentColumn, editor));
             return true;
         }
-        public bool CloseEditor() { return EndEdit(); }
         internal void DeleteRow(GridViewRowInfo row)
         {
             row.Delete();
