@@ -288,7 +288,6 @@ namespace Telerik.WinControls
         public override ComponentThemableElementTree ElementTree { get { return tree; } }
     }
 
-    public class ElementShape { }
 
     /// <summary>An element that paints: colours, font and smoothing.</summary>
     public class VisualElement : RadElement

@@ -411,7 +411,6 @@ namespace Telerik.WinControls.UI
     }
     public class RadCommandBarElement : LightVisualElement { public List<CommandBarRowElement> Rows { get; } = new List<CommandBarRowElement>(); }
     public class CommandBarRowElement : LightVisualElement { }
-    public class CommandBarStripElement : LightVisualElement { public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection(); }
 
     /// <summary>A property grid: a hosted Windows Forms property grid.</summary>
     public class RadPropertyGrid : RadControl
