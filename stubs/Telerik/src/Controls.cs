@@ -13,63 +13,63 @@ namespace Telerik.WinControls
     /// <summary>A control that owns an element tree; the visible work is done by hosted Windows Forms controls.</summary>
     public class RadControl : ScrollableControl, ISupportInitialize
     {
-        readonly ComponentThemableElementTree elementTree;
-        string themeClassName;
+        readonly ComponentThemableElementTree mElementTree;
+        string mThemeClassName;
         public RadControl()
         {
-            elementTree = new ComponentThemableElementTree(this);
-            CreateChildItems(elementTree.RootElement);
+            mElementTree = new ComponentThemableElementTree(this);
+            CreateChildItems(mElementTree.RootElement);
         }
-        protected virtual void CreateChildItems(RadElement parent) { }
-        public RootRadElement RootElement { get { return elementTree.RootElement; } }
-        public ComponentThemableElementTree ElementTree { get { return elementTree; } }
-        public virtual string ThemeClassName { get { return themeClassName ?? GetType().FullName; } set { themeClassName = value; } }
+        protected virtual void CreateChildItems(RadElement aParent) { }
+        public RootRadElement RootElement { get { return mElementTree.RootElement; } }
+        public ComponentThemableElementTree ElementTree { get { return mElementTree; } }
+        public virtual string ThemeClassName { get { return mThemeClassName ?? GetType().FullName; } set { mThemeClassName = value; } }
         public bool EnableTheming { get; set; } = true;
-        public bool Focusable { get { return TabStop; } set { TabStop = value; foreach (Control c in Controls) c.TabStop = value; } }
+        public bool Focusable { get { return TabStop; } set { TabStop = value; foreach (Control wC in Controls) wC.TabStop = value; } }
         public bool ShowItemToolTips { get; set; } = true;
         public ImageList ImageList { get; set; }
-        public RadElement GetChildAt(int index) { return RootElement.GetChildAt(index); }
+        public RadElement GetChildAt(int aIndex) { return RootElement.GetChildAt(aIndex); }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
-        protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
+        protected virtual void OnToolTipTextNeeded(object aSender, ToolTipTextNeededEventArgs aArgs) { ToolTipTextNeeded?.Invoke(aSender, aArgs); }
         public void SuspendUpdate() { SuspendLayout(); }
         public void ResumeUpdate() { ResumeLayout(); }
-        internal void Host(Control c) { c.Dock = DockStyle.Fill; Controls.Add(c); }
+        internal void Host(Control aC) { aC.Dock = DockStyle.Fill; Controls.Add(aC); }
 
-        readonly System.Collections.Generic.Dictionary<RadElement, Control> hostedElements = new System.Collections.Generic.Dictionary<RadElement, Control>();
+        readonly System.Collections.Generic.Dictionary<RadElement, Control> mHostedElements = new System.Collections.Generic.Dictionary<RadElement, Control>();
         /// <summary>Buttons and check boxes that callers put into a layout panel of the tree are shown as
         /// Windows Forms buttons and check boxes docked beside the hosted control; their clicks click the element.</summary>
-        internal void HostElements(RadElement root)
+        internal void HostElements(RadElement aRoot)
         {
-            var all = new System.Collections.Generic.List<RadElement> { root };
-            all.AddRange(root.GetDescendants());
-            foreach (var e in all)
+            var wAll = new System.Collections.Generic.List<RadElement> { aRoot };
+            wAll.AddRange(aRoot.GetDescendants());
+            foreach (var wElement in wAll)
             {
-                if (!(e.Parent is Telerik.WinControls.Layouts.LayoutPanel) || !(e is UI.RadButtonItem item) || hostedElements.ContainsKey(e)) continue;
-                Control c;
-                if (e is UI.RadToggleButtonElement toggle)
+                if (!(wElement.Parent is Telerik.WinControls.Layouts.LayoutPanel) || !(wElement is UI.RadButtonItem wItem) || mHostedElements.ContainsKey(wElement)) continue;
+                Control wC;
+                if (wElement is UI.RadToggleButtonElement wToggle)
                 {
-                    var box = new CheckBox { Text = item.Text, AutoSize = true, Checked = toggle.IsChecked };
-                    box.CheckedChanged += (s, a) => toggle.IsChecked = box.Checked;
-                    toggle.ToggleStateChanged += (s, a) => box.Checked = toggle.IsChecked;
-                    c = box;
+                    var wBox = new CheckBox { Text = wItem.Text, AutoSize = true, Checked = wToggle.IsChecked };
+                    wBox.CheckedChanged += (s, a) => wToggle.IsChecked = wBox.Checked;
+                    wToggle.ToggleStateChanged += (s, a) => wBox.Checked = wToggle.IsChecked;
+                    wC = wBox;
                 }
                 else
                 {
-                    var button = new Button { Text = item.Text, Image = item.Image, FlatStyle = FlatStyle.Flat, TabStop = false };
-                    button.Width = Math.Max(22, TextRenderer.MeasureText(item.Text ?? "", Font).Width + 12 + (item.Image?.Width ?? 0));
-                    button.Click += (s, a) => item.PerformClick();
-                    c = button;
+                    var wButton = new Button { Text = wItem.Text, Image = wItem.Image, FlatStyle = FlatStyle.Flat, TabStop = false };
+                    wButton.Width = Math.Max(22, TextRenderer.MeasureText(wItem.Text ?? "", Font).Width + 12 + (wItem.Image?.Width ?? 0));
+                    wButton.Click += (s, a) => wItem.PerformClick();
+                    wC = wButton;
                 }
-                c.Dock = Telerik.WinControls.Layouts.DockLayoutPanel.GetDock(e) == Telerik.WinControls.Layouts.Dock.Left ? DockStyle.Left : DockStyle.Right;
-                c.Visible = e.Visibility == ElementVisibility.Visible;
-                item.TextChanged += (s, a) => c.Text = item.Text;
-                item.RadPropertyChanged += (s, a) => { if (a.Property == RadElement.VisibilityProperty) c.Visible = e.Visibility == ElementVisibility.Visible; };
-                hostedElements[e] = c;
-                Controls.Add(c);
+                wC.Dock = Telerik.WinControls.Layouts.DockLayoutPanel.GetDock(wElement) == Telerik.WinControls.Layouts.Dock.Left ? DockStyle.Left : DockStyle.Right;
+                wC.Visible = wElement.Visibility == ElementVisibility.Visible;
+                wItem.TextChanged += (s, a) => wC.Text = wItem.Text;
+                wItem.RadPropertyChanged += (s, a) => { if (a.Property == RadElement.VisibilityProperty) wC.Visible = wElement.Visibility == ElementVisibility.Visible; };
+                mHostedElements[wElement] = wC;
+                Controls.Add(wC);
             }
-            foreach (Control c in Controls) if (c.Dock == DockStyle.Fill) c.BringToFront();
+            foreach (Control wC in Controls) if (wC.Dock == DockStyle.Fill) wC.BringToFront();
         }
     }
 
@@ -80,17 +80,17 @@ namespace Telerik.WinControls
 
     public class RadMessageBox
     {
-        private static Form radMessageBoxForm;
-        public static DialogResult Show(string text) { return MessageBox.Show(text); }
-        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) { return MessageBox.Show(text, caption, buttons, ToIcon(icon)); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(text, caption, buttons, ToIcon(icon), defaultButton); }
-        public static DialogResult Show(IWin32Window parent, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) { return MessageBox.Show(parent, text, caption, buttons, ToIcon(icon)); }
-        public static DialogResult Show(IWin32Window parent, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(parent, text, caption, buttons, ToIcon(icon), defaultButton); }
-        static MessageBoxIcon ToIcon(RadMessageIcon icon)
+        private static Form mRadMessageBoxForm;
+        public static DialogResult Show(string aText) { return MessageBox.Show(aText); }
+        public static DialogResult Show(string aText, string aCaption) { return MessageBox.Show(aText, aCaption); }
+        public static DialogResult Show(string aText, string aCaption, MessageBoxButtons aButtons) { return MessageBox.Show(aText, aCaption, aButtons); }
+        public static DialogResult Show(string aText, string aCaption, MessageBoxButtons aButtons, RadMessageIcon aIcon) { return MessageBox.Show(aText, aCaption, aButtons, ToIcon(aIcon)); }
+        public static DialogResult Show(string aText, string aCaption, MessageBoxButtons aButtons, RadMessageIcon aIcon, MessageBoxDefaultButton aDefaultButton) { return MessageBox.Show(aText, aCaption, aButtons, ToIcon(aIcon), aDefaultButton); }
+        public static DialogResult Show(IWin32Window aParent, string aText, string aCaption, MessageBoxButtons aButtons, RadMessageIcon aIcon) { return MessageBox.Show(aParent, aText, aCaption, aButtons, ToIcon(aIcon)); }
+        public static DialogResult Show(IWin32Window aParent, string aText, string aCaption, MessageBoxButtons aButtons, RadMessageIcon aIcon, MessageBoxDefaultButton aDefaultButton) { return MessageBox.Show(aParent, aText, aCaption, aButtons, ToIcon(aIcon), aDefaultButton); }
+        static MessageBoxIcon ToIcon(RadMessageIcon aIcon)
         {
-            switch (icon)
+            switch (aIcon)
             {
                 case RadMessageIcon.Info: return MessageBoxIcon.Information;
                 case RadMessageIcon.Question: return MessageBoxIcon.Question;
@@ -107,13 +107,13 @@ namespace Telerik.WinControls.UI
     /// <summary>A form with the element tree of a RadControl.</summary>
     public class RadForm : Form, ISupportInitialize
     {
-        readonly ComponentThemableElementTree elementTree;
-        string themeClassName;
-        public RadForm() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); elementTree = new ComponentThemableElementTree(this); FormElement = new RadFormElement(); elementTree.RootElement.Children.Add(FormElement); }
-        public RootRadElement RootElement { get { return elementTree.RootElement; } }
-        public ComponentThemableElementTree ElementTree { get { return elementTree; } }
+        readonly ComponentThemableElementTree mElementTree;
+        string mThemeClassName;
+        public RadForm() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); mElementTree = new ComponentThemableElementTree(this); FormElement = new RadFormElement(); mElementTree.RootElement.Children.Add(FormElement); }
+        public RootRadElement RootElement { get { return mElementTree.RootElement; } }
+        public ComponentThemableElementTree ElementTree { get { return mElementTree; } }
         public RadFormElement FormElement { get; }
-        public virtual string ThemeClassName { get { return themeClassName ?? GetType().FullName; } set { themeClassName = value; } }
+        public virtual string ThemeClassName { get { return mThemeClassName ?? GetType().FullName; } set { mThemeClassName = value; } }
         public bool AllowResize { get; set; } = true;
         public Padding BorderWidth { get; set; }
         public virtual void BeginInit() { }
@@ -128,78 +128,78 @@ namespace Telerik.WinControls.UI
     /// <summary>A push button: a hosted Windows Forms button whose clicks are the control's clicks.</summary>
     public class RadButtonBase : RadControl, IButtonControl
     {
-        protected readonly Button button = new Button { FlatStyle = FlatStyle.Standard };
+        protected readonly Button mButton = new Button { FlatStyle = FlatStyle.Standard };
         public RadButtonBase()
         {
             ButtonElement = CreateButtonElement();
             RootElement.Children.Add(ButtonElement);
-            Host(button);
-            button.Click += (s, e) => { ButtonElement.CallDoClick(e); OnClick(e); };
-            button.MouseDown += (s, e) => OnMouseDown(e);
-            button.MouseUp += (s, e) => OnMouseUp(e);
-            button.KeyDown += (s, e) => OnKeyDown(e);
-            button.MouseEnter += (s, e) => OnMouseEnter(e);
-            button.MouseLeave += (s, e) => OnMouseLeave(e);
+            Host(mButton);
+            mButton.Click += (s, e) => { ButtonElement.CallDoClick(e); OnClick(e); };
+            mButton.MouseDown += (s, e) => OnMouseDown(e);
+            mButton.MouseUp += (s, e) => OnMouseUp(e);
+            mButton.KeyDown += (s, e) => OnKeyDown(e);
+            mButton.MouseEnter += (s, e) => OnMouseEnter(e);
+            mButton.MouseLeave += (s, e) => OnMouseLeave(e);
         }
         protected virtual RadButtonElement CreateButtonElement() { return new RadButtonElement(); }
         public RadButtonElement ButtonElement { get; }
-        public override string Text { get { return base.Text; } set { base.Text = value; button.Text = value; ButtonElement.Text = value; } }
-        public Image Image { get { return button.Image; } set { button.Image = value; } }
-        public ContentAlignment ImageAlignment { get { return button.ImageAlign; } set { button.ImageAlign = value; } }
-        public ContentAlignment TextAlignment { get { return button.TextAlign; } set { button.TextAlign = value; } }
-        public TextImageRelation TextImageRelation { get { return button.TextImageRelation; } set { button.TextImageRelation = value; } }
+        public override string Text { get { return base.Text; } set { base.Text = value; mButton.Text = value; ButtonElement.Text = value; } }
+        public Image Image { get { return mButton.Image; } set { mButton.Image = value; } }
+        public ContentAlignment ImageAlignment { get { return mButton.ImageAlign; } set { mButton.ImageAlign = value; } }
+        public ContentAlignment TextAlignment { get { return mButton.TextAlign; } set { mButton.TextAlign = value; } }
+        public TextImageRelation TextImageRelation { get { return mButton.TextImageRelation; } set { mButton.TextImageRelation = value; } }
         public DisplayStyle DisplayStyle { get; set; }
-        public DialogResult DialogResult { get { return button.DialogResult; } set { button.DialogResult = value; } }
-        public void NotifyDefault(bool value) { }
-        public void PerformClick() { button.PerformClick(); }
-        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; button.BackColor = value; } }
-        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; button.ForeColor = value; } }
+        public DialogResult DialogResult { get { return mButton.DialogResult; } set { mButton.DialogResult = value; } }
+        public void NotifyDefault(bool aValue) { }
+        public void PerformClick() { mButton.PerformClick(); }
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; mButton.BackColor = value; } }
+        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; mButton.ForeColor = value; } }
     }
     public class RadButton : RadButtonBase { public Size ImageScalingSize { get; set; } }
 
     public class RadToggleButton : RadButtonBase
     {
-        ToggleState state;
-        public RadToggleButton() { button.Click += (s, e) => ToggleState = state == ToggleState.On ? ToggleState.Off : ToggleState.On; }
+        ToggleState mState;
+        public RadToggleButton() { mButton.Click += (s, e) => ToggleState = mState == ToggleState.On ? ToggleState.Off : ToggleState.On; }
         public ToggleState ToggleState
         {
-            get { return state; }
-            set { if (state == value) return; state = value; button.FlatStyle = value == ToggleState.On ? FlatStyle.Flat : FlatStyle.Standard; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); IsCheckedChanged?.Invoke(this, EventArgs.Empty); }
+            get { return mState; }
+            set { if (mState == value) return; mState = value; mButton.FlatStyle = value == ToggleState.On ? FlatStyle.Flat : FlatStyle.Standard; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); IsCheckedChanged?.Invoke(this, EventArgs.Empty); }
         }
-        public bool IsChecked { get { return state == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
+        public bool IsChecked { get { return mState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event EventHandler IsCheckedChanged;
     }
-    public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs args);
+    public delegate void StateChangedEventHandler(object aSender, StateChangedEventArgs aArgs);
 
     /// <summary>A text label: a hosted Windows Forms label.</summary>
     public class RadLabel : RadControl
     {
-        readonly Label label = new Label { AutoSize = false, BackColor = Color.Transparent };
+        readonly Label mLabel = new Label { AutoSize = false, BackColor = Color.Transparent };
         public RadLabel()
         {
             LabelElement = new RadLabelElement();
             RootElement.Children.Add(LabelElement);
-            Host(label);
+            Host(mLabel);
             AutoSize = true;
-            label.Click += (s, e) => OnClick(e);
-            label.DoubleClick += (s, e) => OnDoubleClick(e);
-            label.MouseDown += (s, e) => OnMouseDown(e);
-            label.MouseUp += (s, e) => OnMouseUp(e);
-            label.MouseEnter += (s, e) => OnMouseEnter(e);
-            label.MouseLeave += (s, e) => OnMouseLeave(e);
-            label.MouseMove += (s, e) => OnMouseMove(e);
-            LabelElement.TextChanged += (s, e) => { label.Text = LabelElement.Text; base.Text = LabelElement.Text; if (AutoSize) Size = PreferredSize; };
+            mLabel.Click += (s, e) => OnClick(e);
+            mLabel.DoubleClick += (s, e) => OnDoubleClick(e);
+            mLabel.MouseDown += (s, e) => OnMouseDown(e);
+            mLabel.MouseUp += (s, e) => OnMouseUp(e);
+            mLabel.MouseEnter += (s, e) => OnMouseEnter(e);
+            mLabel.MouseLeave += (s, e) => OnMouseLeave(e);
+            mLabel.MouseMove += (s, e) => OnMouseMove(e);
+            LabelElement.TextChanged += (s, e) => { mLabel.Text = LabelElement.Text; base.Text = LabelElement.Text; if (AutoSize) Size = PreferredSize; };
         }
         public RadLabelElement LabelElement { get; }
         public override string Text { get { return LabelElement.Text; } set { LabelElement.Text = value; } }
-        public override Size GetPreferredSize(Size proposedSize) { var s = TextRenderer.MeasureText(label.Text ?? "", Font); return new Size(s.Width + 4, s.Height + 2); }
-        public ContentAlignment TextAlignment { get { return label.TextAlign; } set { label.TextAlign = value; } }
-        public Image Image { get { return label.Image; } set { label.Image = value; } }
-        public ContentAlignment ImageAlignment { get { return label.ImageAlign; } set { label.ImageAlign = value; } }
+        public override Size GetPreferredSize(Size aProposedSize) { var wS = TextRenderer.MeasureText(mLabel.Text ?? "", Font); return new Size(wS.Width + 4, wS.Height + 2); }
+        public ContentAlignment TextAlignment { get { return mLabel.TextAlign; } set { mLabel.TextAlign = value; } }
+        public Image Image { get { return mLabel.Image; } set { mLabel.Image = value; } }
+        public ContentAlignment ImageAlignment { get { return mLabel.ImageAlign; } set { mLabel.ImageAlign = value; } }
         public TextImageRelation TextImageRelation { get; set; }
-        public bool UseMnemonic { get { return label.UseMnemonic; } set { label.UseMnemonic = value; } }
-        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; label.ForeColor = value; } }
+        public bool UseMnemonic { get { return mLabel.UseMnemonic; } set { mLabel.UseMnemonic = value; } }
+        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; mLabel.ForeColor = value; } }
     }
 
     public class RadLabelElement : LightVisualElement
@@ -210,50 +210,50 @@ namespace Telerik.WinControls.UI
     /// <summary>A check box: a hosted Windows Forms check box with a three-way toggle state.</summary>
     public class RadCheckBox : RadControl
     {
-        readonly CheckBox box = new CheckBox();
+        readonly CheckBox mBox = new CheckBox();
         public RadCheckBox()
         {
             ButtonElement = new RadCheckBoxElement();
             RootElement.Children.Add(ButtonElement);
-            Host(box);
-            var last = ToggleState.Off;
-            EventHandler changed = (s, e) =>
+            Host(mBox);
+            var wLast = ToggleState.Off;
+            EventHandler wChanged = (s, e) =>
             {
-                var st = box.CheckState == CheckState.Checked ? ToggleState.On : box.CheckState == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off;
-                if (st == last) return;
-                last = st;
-                ButtonElement.ToggleState = st;
-                ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(st));
+                var wSt = mBox.CheckState == CheckState.Checked ? ToggleState.On : mBox.CheckState == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off;
+                if (wSt == wLast) return;
+                wLast = wSt;
+                ButtonElement.ToggleState = wSt;
+                ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(wSt));
                 CheckStateChanged?.Invoke(this, EventArgs.Empty);
                 CheckedChanged?.Invoke(this, EventArgs.Empty);
             };
-            box.CheckStateChanged += changed;
-            box.CheckedChanged += changed;
-            box.Click += (s, e) => OnClick(e);
-            box.KeyDown += (s, e) => OnKeyDown(e);
+            mBox.CheckStateChanged += wChanged;
+            mBox.CheckedChanged += wChanged;
+            mBox.Click += (s, e) => OnClick(e);
+            mBox.KeyDown += (s, e) => OnKeyDown(e);
         }
         public RadCheckBoxElement ButtonElement { get; }
         public ControlBehavior Behavior { get; } = new ControlBehavior();
-        public override string Text { get { return base.Text; } set { base.Text = value; box.Text = value; } }
+        public override string Text { get { return base.Text; } set { base.Text = value; mBox.Text = value; } }
         public ToggleState ToggleState
         {
-            get { return box.CheckState == CheckState.Checked ? ToggleState.On : box.CheckState == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off; }
-            set { box.CheckState = value == ToggleState.On ? CheckState.Checked : value == ToggleState.Indeterminate ? CheckState.Indeterminate : CheckState.Unchecked; }
+            get { return mBox.CheckState == CheckState.Checked ? ToggleState.On : mBox.CheckState == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off; }
+            set { mBox.CheckState = value == ToggleState.On ? CheckState.Checked : value == ToggleState.Indeterminate ? CheckState.Indeterminate : CheckState.Unchecked; }
         }
-        public bool Checked { get { return box.Checked; } set { box.Checked = value; } }
-        public bool IsChecked { get { return box.Checked; } set { box.Checked = value; } }
-        public CheckState CheckState { get { return box.CheckState; } set { box.CheckState = value; } }
-        public ContentAlignment TextAlignment { get { return box.TextAlign; } set { box.TextAlign = value; } }
+        public bool Checked { get { return mBox.Checked; } set { mBox.Checked = value; } }
+        public bool IsChecked { get { return mBox.Checked; } set { mBox.Checked = value; } }
+        public CheckState CheckState { get { return mBox.CheckState; } set { mBox.CheckState = value; } }
+        public ContentAlignment TextAlignment { get { return mBox.TextAlign; } set { mBox.TextAlign = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event EventHandler CheckStateChanged;
         public event EventHandler CheckedChanged;
-        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; box.ForeColor = value; } }
+        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; mBox.ForeColor = value; } }
     }
 
     public class RadToggleButtonElement : RadButtonElement
     {
-        ToggleState toggleState;
-        public ToggleState ToggleState { get { return toggleState; } set { if (toggleState == value) return; toggleState = value; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); } }
+        ToggleState mToggleState;
+        public ToggleState ToggleState { get { return mToggleState; } set { if (mToggleState == value) return; mToggleState = value; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value)); } }
         public event StateChangedEventHandler ToggleStateChanged;
         public bool IsChecked { get { return ToggleState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
     }
@@ -267,27 +267,27 @@ namespace Telerik.WinControls.UI
     /// <summary>A radio button: a hosted Windows Forms radio button.</summary>
     public class RadRadioButton : RadControl
     {
-        readonly RadioButton box = new RadioButton();
+        readonly RadioButton mBox = new RadioButton();
         public RadRadioButton()
         {
             ButtonElement = new RadRadioButtonElement();
             RootElement.Children.Add(ButtonElement);
-            Host(box);
-            box.CheckedChanged += (s, e) =>
+            Host(mBox);
+            mBox.CheckedChanged += (s, e) =>
             {
                 ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState));
                 CheckedChanged?.Invoke(this, EventArgs.Empty);
             };
-            box.Click += (s, e) => OnClick(e);
+            mBox.Click += (s, e) => OnClick(e);
         }
         public RadRadioButtonElement ButtonElement { get; }
-        public override string Text { get { return base.Text; } set { base.Text = value; box.Text = value; } }
-        public ToggleState ToggleState { get { return box.Checked ? ToggleState.On : ToggleState.Off; } set { box.Checked = value == ToggleState.On; } }
-        public bool IsChecked { get { return box.Checked; } set { box.Checked = value; } }
-        public bool Checked { get { return box.Checked; } set { box.Checked = value; } }
+        public override string Text { get { return base.Text; } set { base.Text = value; mBox.Text = value; } }
+        public ToggleState ToggleState { get { return mBox.Checked ? ToggleState.On : ToggleState.Off; } set { mBox.Checked = value == ToggleState.On; } }
+        public bool IsChecked { get { return mBox.Checked; } set { mBox.Checked = value; } }
+        public bool Checked { get { return mBox.Checked; } set { mBox.Checked = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event EventHandler CheckedChanged;
-        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; box.ForeColor = value; } }
+        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; mBox.ForeColor = value; } }
     }
 
     public enum RadGroupBoxStyle { Standard, Office, Card }
@@ -306,13 +306,13 @@ namespace Telerik.WinControls.UI
         public string FooterImageKey { get; set; }
         public int FooterImageIndex { get; set; } = -1;
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void OnPaint(PaintEventArgs aArgs)
         {
-            base.OnPaint(e);
-            var h = (int)e.Graphics.MeasureString("X", Font).Height;
-            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, h / 2, Width - 1, Height - h / 2 - 1);
-            using (var b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, 6, 0, TextRenderer.MeasureText(Text ?? "", Font).Width, h);
-            TextRenderer.DrawText(e.Graphics, Text, Font, new Point(6, 0), ForeColor);
+            base.OnPaint(aArgs);
+            var wH = (int)aArgs.Graphics.MeasureString("X", Font).Height;
+            aArgs.Graphics.DrawRectangle(SystemPens.ControlDark, 0, wH / 2, Width - 1, Height - wH / 2 - 1);
+            using (var wB = new SolidBrush(BackColor)) aArgs.Graphics.FillRectangle(wB, 6, 0, TextRenderer.MeasureText(Text ?? "", Font).Width, wH);
+            TextRenderer.DrawText(aArgs.Graphics, Text, Font, new Point(6, 0), ForeColor);
         }
     }
     public class GroupBoxElement : LightVisualElement
@@ -339,13 +339,13 @@ namespace Telerik.WinControls.UI
     /// <summary>A progress bar: a hosted Windows Forms progress bar.</summary>
     public class RadProgressBar : RadControl
     {
-        readonly ProgressBar bar = new ProgressBar();
-        public RadProgressBar() { Host(bar); }
-        public int Value1 { get { return bar.Value; } set { bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value)); } }
+        readonly ProgressBar mBar = new ProgressBar();
+        public RadProgressBar() { Host(mBar); }
+        public int Value1 { get { return mBar.Value; } set { mBar.Value = Math.Max(mBar.Minimum, Math.Min(mBar.Maximum, value)); } }
         public int Value2 { get; set; }
         public ProgressOrientation ProgressOrientation { get; set; }
-        public int Minimum { get { return bar.Minimum; } set { bar.Minimum = value; } }
-        public int Maximum { get { return bar.Maximum; } set { bar.Maximum = value; } }
+        public int Minimum { get { return mBar.Minimum; } set { mBar.Minimum = value; } }
+        public int Maximum { get { return mBar.Maximum; } set { mBar.Maximum = value; } }
         public int ImageIndex { get; set; } = -1;
         public string ImageKey { get; set; }
         public ImageLayout ImageLayout { get; set; }
@@ -358,31 +358,31 @@ namespace Telerik.WinControls.UI
     /// <summary>A numeric editor: a hosted Windows Forms up-down box.</summary>
     public class RadSpinEditor : RadControl
     {
-        readonly NumericUpDown box = new NumericUpDown();
-        public RadSpinEditor() { Host(box); box.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e); }
-        public decimal Value { get { return box.Value; } set { box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, value)); } }
-        public decimal Minimum { get { return box.Minimum; } set { box.Minimum = value; } }
-        public decimal Maximum { get { return box.Maximum; } set { box.Maximum = value; } }
-        public bool ReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
+        readonly NumericUpDown mBox = new NumericUpDown();
+        public RadSpinEditor() { Host(mBox); mBox.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e); }
+        public decimal Value { get { return mBox.Value; } set { mBox.Value = Math.Max(mBox.Minimum, Math.Min(mBox.Maximum, value)); } }
+        public decimal Minimum { get { return mBox.Minimum; } set { mBox.Minimum = value; } }
+        public decimal Maximum { get { return mBox.Maximum; } set { mBox.Maximum = value; } }
+        public bool ReadOnly { get { return mBox.ReadOnly; } set { mBox.ReadOnly = value; } }
         public event EventHandler ValueChanged;
     }
 
     /// <summary>A date editor: a hosted Windows Forms date picker.</summary>
     public class RadDateTimePicker : RadControl
     {
-        readonly DateTimePicker picker = new DateTimePicker();
+        readonly DateTimePicker mPicker = new DateTimePicker();
         public RadDateTimePicker()
         {
             DateTimePickerElement = new RadDateTimePickerElement();
             RootElement.Children.Add(DateTimePickerElement);
-            Host(picker);
-            picker.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e);
+            Host(mPicker);
+            mPicker.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e);
         }
         public RadDateTimePickerElement DateTimePickerElement { get; }
-        public DateTime Value { get { return picker.Value; } set { picker.Value = value; } }
-        public DateTimePickerFormat Format { get { return picker.Format; } set { picker.Format = value; } }
-        public string CustomFormat { get { return picker.CustomFormat; } set { picker.CustomFormat = value; } }
-        public bool Checked { get { return picker.Checked; } set { picker.Checked = value; } }
+        public DateTime Value { get { return mPicker.Value; } set { mPicker.Value = value; } }
+        public DateTimePickerFormat Format { get { return mPicker.Format; } set { mPicker.Format = value; } }
+        public string CustomFormat { get { return mPicker.CustomFormat; } set { mPicker.CustomFormat = value; } }
+        public bool Checked { get { return mPicker.Checked; } set { mPicker.Checked = value; } }
         public string NullText { get; set; }
         public event EventHandler ValueChanged;
     }
@@ -404,30 +404,30 @@ namespace Telerik.WinControls.UI
     /// <summary>A colour editor: a text box showing the colour and a button that opens the colour dialog.</summary>
     public class RadColorBox : RadControl
     {
-        readonly Panel swatch = new Panel { Dock = DockStyle.Left, Width = 20, BorderStyle = BorderStyle.FixedSingle };
-        readonly Button pick = new Button { Dock = DockStyle.Right, Width = 22, Text = "..." };
-        Color value;
+        readonly Panel mSwatch = new Panel { Dock = DockStyle.Left, Width = 20, BorderStyle = BorderStyle.FixedSingle };
+        readonly Button mPick = new Button { Dock = DockStyle.Right, Width = 22, Text = "..." };
+        Color mValue;
         public RadColorBox()
         {
             ColorBoxElement = new RadColorBoxElement();
             RootElement.Children.Add(ColorBoxElement);
-            Controls.Add(swatch);
-            Controls.Add(pick);
-            pick.Click += (s, e) =>
+            Controls.Add(mSwatch);
+            Controls.Add(mPick);
+            mPick.Click += (s, e) =>
             {
-                using (var d = new ColorDialog { Color = Value })
-                    if (d.ShowDialog(this) == DialogResult.OK) Value = d.Color;
+                using (var wD = new ColorDialog { Color = Value })
+                    if (wD.ShowDialog(this) == DialogResult.OK) Value = wD.Color;
             };
         }
         public RadColorBoxElement ColorBoxElement { get; }
         public Color Value
         {
-            get { return value; }
+            get { return mValue; }
             set
             {
-                if (this.value == value) return;
-                this.value = value;
-                swatch.BackColor = value;
+                if (this.mValue == value) return;
+                this.mValue = value;
+                mSwatch.BackColor = value;
                 ColorBoxElement.Value = value;
                 ValueChanged?.Invoke(this, EventArgs.Empty);
             }

@@ -42,99 +42,99 @@ namespace Telerik.WinControls
 
     public class RadProperty
     {
-        public RadProperty(string name, Type type) { Name = name; PropertyType = type; }
+        public RadProperty(string aName, Type aType) { Name = aName; PropertyType = aType; }
         public string Name { get; }
         public Type PropertyType { get; }
-        public static RadProperty Register(string name, Type propertyType, Type ownerType, object metadata) { return new RadProperty(name, propertyType); }
+        public static RadProperty Register(string aName, Type aPropertyType, Type aOwnerType, object aMetadata) { return new RadProperty(aName, aPropertyType); }
     }
 
     public class RadPropertyValue
     {
-        public RadPropertyValue(RadProperty property) { Property = property; }
+        public RadPropertyValue(RadProperty aProperty) { Property = aProperty; }
         public RadProperty Property { get; }
         public object Value { get; set; }
     }
 
     public class RadPropertyChangedEventArgs : EventArgs
     {
-        public RadPropertyChangedEventArgs(RadProperty property, object oldValue, object newValue) { Property = property; OldValue = oldValue; NewValue = newValue; }
+        public RadPropertyChangedEventArgs(RadProperty aProperty, object aOldValue, object aNewValue) { Property = aProperty; OldValue = aOldValue; NewValue = aNewValue; }
         public RadProperty Property { get; }
         public object OldValue { get; }
         public object NewValue { get; }
     }
-    public delegate void RadPropertyChangedEventHandler(object sender, RadPropertyChangedEventArgs e);
+    public delegate void RadPropertyChangedEventHandler(object aSender, RadPropertyChangedEventArgs aArgs);
 
     /// <summary>Holds named property values and raises OnPropertyChanged when one changes.</summary>
     public class RadObject : DisposableObject, INotifyPropertyChanged
     {
-        readonly Dictionary<string, RadPropertyValue> values = new Dictionary<string, RadPropertyValue>();
+        readonly Dictionary<string, RadPropertyValue> mValues = new Dictionary<string, RadPropertyValue>();
         public event PropertyChangedEventHandler PropertyChanged;
         public event RadPropertyChangedEventHandler RadPropertyChanged;
 
-        public object GetValue(RadProperty property)
+        public object GetValue(RadProperty aProperty)
         {
-            return values.TryGetValue(property.Name, out var v) ? v.Value : null;
+            return mValues.TryGetValue(aProperty.Name, out var wV) ? wV.Value : null;
         }
-        public ValueUpdateResult SetValue(RadProperty property, object value)
+        public ValueUpdateResult SetValue(RadProperty aProperty, object aValue)
         {
-            if (!values.TryGetValue(property.Name, out var v)) values[property.Name] = v = new RadPropertyValue(property);
-            return SetValueCore(v, null, value, ValueSource.Local);
+            if (!mValues.TryGetValue(aProperty.Name, out var wV)) mValues[aProperty.Name] = wV = new RadPropertyValue(aProperty);
+            return SetValueCore(wV, null, aValue, ValueSource.Local);
         }
-        protected virtual ValueUpdateResult SetValueCore(RadPropertyValue propVal, object propModifier, object newValue, ValueSource source)
+        protected virtual ValueUpdateResult SetValueCore(RadPropertyValue aPropVal, object aPropModifier, object aNewValue, ValueSource aSource)
         {
-            object old = propVal.Value;
-            newValue = CoerceValue(propVal, newValue);
-            if (Equals(old, newValue)) return ValueUpdateResult.UpdatedNotChanged;
-            propVal.Value = newValue;
-            OnPropertyChanged(new RadPropertyChangedEventArgs(propVal.Property, old, newValue));
+            object wOld = aPropVal.Value;
+            aNewValue = CoerceValue(aPropVal, aNewValue);
+            if (Equals(wOld, aNewValue)) return ValueUpdateResult.UpdatedNotChanged;
+            aPropVal.Value = aNewValue;
+            OnPropertyChanged(new RadPropertyChangedEventArgs(aPropVal.Property, wOld, aNewValue));
             return ValueUpdateResult.Updated;
         }
-        protected virtual object CoerceValue(RadPropertyValue propVal, object baseValue) { return baseValue; }
-        protected virtual void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        protected virtual object CoerceValue(RadPropertyValue aPropVal, object aBaseValue) { return aBaseValue; }
+        protected virtual void OnPropertyChanged(RadPropertyChangedEventArgs aArgs)
         {
-            RadPropertyChanged?.Invoke(this, e);
+            RadPropertyChanged?.Invoke(this, aArgs);
         }
     }
 
     /// <summary>The tree an element belongs to: the control that hosts it and its root.</summary>
     public class ComponentThemableElementTree
     {
-        public ComponentThemableElementTree(Control control)
+        public ComponentThemableElementTree(Control aControl)
         {
-            Control = control;
-            RootElement = new RootRadElement { tree = this };
-            control.HandleCreated += (aSender, aArgs) => ThemeResolutionService.ApplyCurrent(control);
+            Control = aControl;
+            RootElement = new RootRadElement { mTree = this };
+            aControl.HandleCreated += (aSender, aArgs) => ThemeResolutionService.ApplyCurrent(aControl);
         }
         public Control Control { get; }
         public RootRadElement RootElement { get; }
         public void Invalidate() { Control?.Invalidate(); }
-        public RadElement GetElementAtPoint(Point point) { return Control is Telerik.WinControls.UI.RadGridView g ? g.CellElementAt(point) : null; }
+        public RadElement GetElementAtPoint(Point aPoint) { return Control is Telerik.WinControls.UI.RadGridView wG ? wG.CellElementAt(aPoint) : null; }
     }
 
     public class RadElementCollection : Collection<RadElement>
     {
-        readonly RadElement owner;
-        public RadElementCollection(RadElement owner) { this.owner = owner; }
-        protected override void InsertItem(int index, RadElement item)
+        readonly RadElement mOwner;
+        public RadElementCollection(RadElement aOwner) { this.mOwner = aOwner; }
+        protected override void InsertItem(int aIndex, RadElement aItem)
         {
-            base.InsertItem(index, item);
-            if (item == null) return;
-            item.SetParent(owner);
-            (owner.ElementTree?.Control as RadControl)?.HostElements(item);
+            base.InsertItem(aIndex, aItem);
+            if (aItem == null) return;
+            aItem.SetParent(mOwner);
+            (mOwner.ElementTree?.Control as RadControl)?.HostElements(aItem);
         }
-        protected override void SetItem(int index, RadElement item) { base.SetItem(index, item); if (item != null) item.SetParent(owner); }
-        protected override void RemoveItem(int index) { var e = this[index]; base.RemoveItem(index); e?.SetParent(null); }
-        public void AddRange(params RadElement[] items) { foreach (var i in items) Add(i); }
+        protected override void SetItem(int aIndex, RadElement aItem) { base.SetItem(aIndex, aItem); if (aItem != null) aItem.SetParent(mOwner); }
+        protected override void RemoveItem(int aIndex) { var wElement = this[aIndex]; base.RemoveItem(aIndex); wElement?.SetParent(null); }
+        public void AddRange(params RadElement[] aItems) { foreach (var i in aItems) Add(i); }
     }
 
     public class RadItemCollection : Collection<RadItem>
     {
         public event EventHandler ItemsChanged;
-        public RadItem this[string name] { get { foreach (var i in this) if (i.Name == name) return i; foreach (var i in this) if (i.Text == name) return i; return null; } }
-        public void AddRange(params RadItem[] items) { foreach (var i in items) Add(i); }
-        public void AddRange(IEnumerable<RadItem> items) { foreach (var i in items) Add(i); }
-        protected override void InsertItem(int index, RadItem item) { base.InsertItem(index, item); ItemsChanged?.Invoke(this, EventArgs.Empty); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); ItemsChanged?.Invoke(this, EventArgs.Empty); }
+        public RadItem this[string aName] { get { foreach (var i in this) if (i.Name == aName) return i; foreach (var i in this) if (i.Text == aName) return i; return null; } }
+        public void AddRange(params RadItem[] aItems) { foreach (var i in aItems) Add(i); }
+        public void AddRange(IEnumerable<RadItem> aItems) { foreach (var i in aItems) Add(i); }
+        protected override void InsertItem(int aIndex, RadItem aItem) { base.InsertItem(aIndex, aItem); ItemsChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void RemoveItem(int aIndex) { base.RemoveItem(aIndex); ItemsChanged?.Invoke(this, EventArgs.Empty); }
         protected override void ClearItems() { base.ClearItems(); ItemsChanged?.Invoke(this, EventArgs.Empty); }
     }
 
@@ -142,44 +142,44 @@ namespace Telerik.WinControls
     public class RadItemOwnerCollection : RadItemCollection
     {
         public RadItemOwnerCollection() { }
-        public RadItemOwnerCollection(RadElement owner) { Owner = owner; }
+        public RadItemOwnerCollection(RadElement aOwner) { Owner = aOwner; }
         public RadElement Owner { get; set; }
     }
 
     /// <summary>A node of the element tree: children, layout hints and the theme type it is styled as.</summary>
     public class RadElement : RadObject
     {
-        private RadElement parent;
-        internal ComponentThemableElementTree tree;
-        readonly RadElementCollection children;
-        ElementVisibility visibility;
-        bool enabled = true;
+        private RadElement mParent;
+        internal ComponentThemableElementTree mTree;
+        readonly RadElementCollection mChildren;
+        ElementVisibility mVisibility;
+        bool mEnabled = true;
 
         public static RadProperty VisibilityProperty = new RadProperty("Visibility", typeof(ElementVisibility));
 
         public RadElement()
         {
-            children = new RadElementCollection(this);
+            mChildren = new RadElementCollection(this);
             CreateChildElements();
         }
-        internal void SetParent(RadElement p) { parent = p; OnParentChanged(p); }
-        protected virtual void OnParentChanged(RadElement previousParent) { }
-        protected RadElement InheritanceParent { get { return parent; } }
+        internal void SetParent(RadElement aP) { mParent = aP; OnParentChanged(aP); }
+        protected virtual void OnParentChanged(RadElement aPreviousParent) { }
+        protected RadElement InheritanceParent { get { return mParent; } }
 
-        public RadElement Parent { get { return parent; } }
-        public RadElementCollection Children { get { return children; } }
-        public virtual ComponentThemableElementTree ElementTree { get { return tree ?? parent?.ElementTree; } }
+        public RadElement Parent { get { return mParent; } }
+        public RadElementCollection Children { get { return mChildren; } }
+        public virtual ComponentThemableElementTree ElementTree { get { return mTree ?? mParent?.ElementTree; } }
         public string Name { get; set; }
         public virtual string Text { get; set; }
         public string Class { get; set; }
         public object Tag { get; set; }
         public virtual ElementVisibility Visibility
         {
-            get { return visibility; }
-            set { if (visibility != value) { var old = visibility; visibility = value; OnPropertyChanged(new RadPropertyChangedEventArgs(VisibilityProperty, old, value)); } }
+            get { return mVisibility; }
+            set { if (mVisibility != value) { var wOld = mVisibility; mVisibility = value; OnPropertyChanged(new RadPropertyChangedEventArgs(VisibilityProperty, wOld, value)); } }
         }
-        public bool IsVisible { get { return visibility == ElementVisibility.Visible; } }
-        public virtual bool Enabled { get { return enabled; } set { if (enabled == value) return; enabled = value; OnEnabledChanged(EventArgs.Empty); } }
+        public bool IsVisible { get { return mVisibility == ElementVisibility.Visible; } }
+        public virtual bool Enabled { get { return mEnabled; } set { if (mEnabled == value) return; mEnabled = value; OnEnabledChanged(EventArgs.Empty); } }
         public bool CanFocus { get; set; }
         public bool IsFocused { get; set; }
         public bool IsMouseDown { get; set; }
@@ -211,65 +211,65 @@ namespace Telerik.WinControls
 
         protected virtual Type ThemeEffectiveType { get { return GetType(); } }
         protected virtual void CreateChildElements() { }
-        protected virtual SizeF MeasureOverride(SizeF availableSize) { return SizeF.Empty; }
-        protected virtual SizeF ArrangeOverride(SizeF finalSize) { return finalSize; }
-        public void Measure(SizeF availableSize) { DesiredSize = MeasureOverride(availableSize); }
-        public void Arrange(RectangleF finalRect) { ArrangeOverride(finalRect.Size); }
+        protected virtual SizeF MeasureOverride(SizeF aAvailableSize) { return SizeF.Empty; }
+        protected virtual SizeF ArrangeOverride(SizeF aFinalSize) { return aFinalSize; }
+        public void Measure(SizeF aAvailableSize) { DesiredSize = MeasureOverride(aAvailableSize); }
+        public void Arrange(RectangleF aFinalRect) { ArrangeOverride(aFinalRect.Size); }
         public virtual void Invalidate() { ElementTree?.Invalidate(); }
         public virtual bool Focus() { IsFocused = true; ElementTree?.Control?.Focus(); return true; }
         public void SuspendLayout() { }
-        public void ResumeLayout(bool performLayout) { }
+        public void ResumeLayout(bool aPerformLayout) { }
         public void SuspendPropertyNotifications() { }
         public void ResumePropertyNotifications() { }
-        public RadElement GetChildAt(int index) { return index < children.Count ? children[index] : null; }
-        public IEnumerable<RadElement> GetChildren(ChildrenListOptions options) { return options == ChildrenListOptions.IncludeOnlyVisible ? new List<RadElement>(children).FindAll(c => c.IsVisible) : new List<RadElement>(children); }
-        public virtual RectangleF GetClientRectangle(SizeF finalSize) { return new RectangleF(Padding.Left, Padding.Top, Math.Max(0, finalSize.Width - Padding.Horizontal), Math.Max(0, finalSize.Height - Padding.Vertical)); }
+        public RadElement GetChildAt(int aIndex) { return aIndex < mChildren.Count ? mChildren[aIndex] : null; }
+        public IEnumerable<RadElement> GetChildren(ChildrenListOptions aOptions) { return aOptions == ChildrenListOptions.IncludeOnlyVisible ? new List<RadElement>(mChildren).FindAll(c => c.IsVisible) : new List<RadElement>(mChildren); }
+        public virtual RectangleF GetClientRectangle(SizeF aFinalSize) { return new RectangleF(Padding.Left, Padding.Top, Math.Max(0, aFinalSize.Width - Padding.Horizontal), Math.Max(0, aFinalSize.Height - Padding.Vertical)); }
         public UseSystemSkinMode UseSystemSkin { get; set; }
         public static RadProperty ZIndexProperty = new RadProperty("ZIndex", typeof(int));
         public event EventHandler EnabledChanged;
-        protected virtual void OnEnabledChanged(EventArgs e) { EnabledChanged?.Invoke(this, e); }
+        protected virtual void OnEnabledChanged(EventArgs aArgs) { EnabledChanged?.Invoke(this, aArgs); }
         public T FindAncestor<T>() where T : RadElement
         {
-            for (var p = parent; p != null; p = p.parent) if (p is T t) return t;
+            for (var wP = mParent; wP != null; wP = wP.mParent) if (wP is T wT) return wT;
             return null;
         }
         public T FindDescendant<T>() where T : RadElement
         {
-            foreach (var c in children)
+            foreach (var wC in mChildren)
             {
-                if (c is T t) return t;
-                var d = c.FindDescendant<T>();
-                if (d != null) return d;
+                if (wC is T wT) return wT;
+                var wD = wC.FindDescendant<T>();
+                if (wD != null) return wD;
             }
             return null;
         }
         public IEnumerable<RadElement> GetDescendants()
         {
-            foreach (var c in children)
+            foreach (var wC in mChildren)
             {
-                yield return c;
-                foreach (var d in c.GetDescendants()) yield return d;
+                yield return wC;
+                foreach (var wD in wC.GetDescendants()) yield return wD;
             }
         }
-        public Point PointToScreen(Point point) { return ElementTree?.Control?.PointToScreen(point) ?? point; }
-        public void ResetValue(RadProperty property) { }
-        public void ResetValue(RadProperty property, ValueResetFlags flags) { }
+        public Point PointToScreen(Point aPoint) { return ElementTree?.Control?.PointToScreen(aPoint) ?? aPoint; }
+        public void ResetValue(RadProperty aProperty) { }
+        public void ResetValue(RadProperty aProperty, ValueResetFlags aFlags) { }
         public void BringToFront() { }
-        public virtual void CallDoClick(EventArgs e) { OnClick(e); }
+        public virtual void CallDoClick(EventArgs aArgs) { OnClick(aArgs); }
         public void PerformClick() { OnClick(EventArgs.Empty); }
-        protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
-        protected virtual void OnDoubleClick(EventArgs e) { DoubleClick?.Invoke(this, e); }
-        protected virtual void OnMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
-        protected virtual void OnMouseUp(MouseEventArgs e) { MouseUp?.Invoke(this, e); }
-        protected virtual void OnMouseMove(MouseEventArgs e) { MouseMove?.Invoke(this, e); }
-        protected virtual void OnMouseEnter(EventArgs e) { MouseEnter?.Invoke(this, e); }
-        protected virtual void OnMouseLeave(EventArgs e) { MouseLeave?.Invoke(this, e); }
+        protected virtual void OnClick(EventArgs aArgs) { Click?.Invoke(this, aArgs); }
+        protected virtual void OnDoubleClick(EventArgs aArgs) { DoubleClick?.Invoke(this, aArgs); }
+        protected virtual void OnMouseDown(MouseEventArgs aArgs) { MouseDown?.Invoke(this, aArgs); }
+        protected virtual void OnMouseUp(MouseEventArgs aArgs) { MouseUp?.Invoke(this, aArgs); }
+        protected virtual void OnMouseMove(MouseEventArgs aArgs) { MouseMove?.Invoke(this, aArgs); }
+        protected virtual void OnMouseEnter(EventArgs aArgs) { MouseEnter?.Invoke(this, aArgs); }
+        protected virtual void OnMouseLeave(EventArgs aArgs) { MouseLeave?.Invoke(this, aArgs); }
         internal void RaiseMouseMove(MouseEventArgs aArgs) { OnMouseMove(aArgs); }
         internal void RaiseMouseLeave() { OnMouseLeave(EventArgs.Empty); }
-        protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) { ToolTipTextNeeded?.Invoke(sender, e); }
+        protected virtual void OnToolTipTextNeeded(object aSender, ToolTipTextNeededEventArgs aArgs) { ToolTipTextNeeded?.Invoke(aSender, aArgs); }
         protected override void DisposeManagedResources()
         {
-            foreach (var c in new List<RadElement>(children)) c.Dispose();
+            foreach (var wC in new List<RadElement>(mChildren)) wC.Dispose();
             base.DisposeManagedResources();
         }
     }
@@ -285,21 +285,21 @@ namespace Telerik.WinControls
         public bool ApplyShapeToControl { get; set; }
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
-        public override ComponentThemableElementTree ElementTree { get { return tree; } }
+        public override ComponentThemableElementTree ElementTree { get { return mTree; } }
     }
 
 
     /// <summary>An element that paints: colours, font and smoothing.</summary>
     public class VisualElement : RadElement
     {
-        Color? backColor, foreColor;
+        Color? backColor, mForeColor;
         /// <summary>The theme colour of the element until a colour is set on it.</summary>
         protected virtual Color DefaultBack { get { return SystemColors.Control; } }
         protected virtual Color DefaultFore { get { return SystemColors.ControlText; } }
         public virtual Color BackColor { get { return backColor ?? ThemeResolutionService.ThemeColor(DefaultBack); } set { backColor = value; Invalidate(); } }
-        public virtual Color ForeColor { get { return foreColor ?? ThemeResolutionService.ThemeColor(DefaultFore); } set { foreColor = value; Invalidate(); } }
+        public virtual Color ForeColor { get { return mForeColor ?? ThemeResolutionService.ThemeColor(DefaultFore); } set { mForeColor = value; Invalidate(); } }
         internal bool HasBackColor { get { return backColor.HasValue; } }
-        internal bool HasForeColor { get { return foreColor.HasValue; } }
+        internal bool HasForeColor { get { return mForeColor.HasValue; } }
         public virtual Font Font { get; set; } = Control.DefaultFont;
         public double Opacity { get; set; } = 1;
     }
@@ -308,31 +308,31 @@ namespace Telerik.WinControls
     /// <summary>An element the user can act on: text, image, click and key events.</summary>
     public class RadItem : VisualElement
     {
-        string text = "";
+        string mText = "";
         public static RadProperty TextProperty = new RadProperty("Text", typeof(string));
         public override string Text
         {
-            get { return text; }
+            get { return mText; }
             set
             {
-                if (text == value) return;
-                var e = new TextChangingEventArgs(text, value);
-                OnTextChanging(e);
-                if (e.Cancel) return;
-                var old = text;
-                text = value ?? "";
+                if (mText == value) return;
+                var wArgs = new TextChangingEventArgs(mText, value);
+                OnTextChanging(wArgs);
+                if (wArgs.Cancel) return;
+                var wOld = mText;
+                mText = value ?? "";
                 OnTextChanged(EventArgs.Empty);
-                OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, old, text));
+                OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, wOld, mText));
             }
         }
         /// <summary>Takes text already changed elsewhere (a hosted text box): raises TextChanged only.</summary>
-        internal void SetTextQuietly(string value)
+        internal void SetTextQuietly(string aValue)
         {
-            if (text == value) return;
-            var old = text;
-            text = value ?? "";
+            if (mText == aValue) return;
+            var wOld = mText;
+            mText = aValue ?? "";
             OnTextChanged(EventArgs.Empty);
-            OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, old, text));
+            OnPropertyChanged(new RadPropertyChangedEventArgs(TextProperty, wOld, mText));
         }
         public event TextChangingEventHandler TextChanging;
         public event EventHandler TextChanged;
@@ -351,33 +351,33 @@ namespace Telerik.WinControls
         public bool UseMnemonic { get; set; }
         public RadShortcutCollection Shortcuts { get; } = new RadShortcutCollection();
         public string Description { get; set; }
-        protected virtual void OnTextChanging(TextChangingEventArgs e) { TextChanging?.Invoke(this, e); }
-        protected virtual void OnTextChanged(EventArgs e) { TextChanged?.Invoke(this, e); }
-        protected virtual void OnKeyDown(KeyEventArgs e) { KeyDown?.Invoke(this, e); }
-        protected virtual void OnKeyUp(KeyEventArgs e) { KeyUp?.Invoke(this, e); }
-        protected virtual void OnKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
-        internal void RaiseKeyDown(KeyEventArgs e) { OnKeyDown(e); }
-        internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
-        internal void RaiseKeyPress(KeyPressEventArgs e) { OnKeyPress(e); }
+        protected virtual void OnTextChanging(TextChangingEventArgs aArgs) { TextChanging?.Invoke(this, aArgs); }
+        protected virtual void OnTextChanged(EventArgs aArgs) { TextChanged?.Invoke(this, aArgs); }
+        protected virtual void OnKeyDown(KeyEventArgs aArgs) { KeyDown?.Invoke(this, aArgs); }
+        protected virtual void OnKeyUp(KeyEventArgs aArgs) { KeyUp?.Invoke(this, aArgs); }
+        protected virtual void OnKeyPress(KeyPressEventArgs aArgs) { KeyPress?.Invoke(this, aArgs); }
+        internal void RaiseKeyDown(KeyEventArgs aArgs) { OnKeyDown(aArgs); }
+        internal void RaiseKeyUp(KeyEventArgs aArgs) { OnKeyUp(aArgs); }
+        internal void RaiseKeyPress(KeyPressEventArgs aArgs) { OnKeyPress(aArgs); }
         internal void RaiseGotFocus() { GotFocus?.Invoke(this, EventArgs.Empty); }
         internal void RaiseLostFocus() { LostFocus?.Invoke(this, EventArgs.Empty); }
     }
 
     public class TextChangingEventArgs : CancelEventArgs
     {
-        public TextChangingEventArgs(string oldValue, string newValue) { OldValue = oldValue; NewValue = newValue; }
+        public TextChangingEventArgs(string aOldValue, string aNewValue) { OldValue = aOldValue; NewValue = aNewValue; }
         public string OldValue { get; }
         public string NewValue { get; set; }
     }
-    public delegate void TextChangingEventHandler(object sender, TextChangingEventArgs e);
+    public delegate void TextChangingEventHandler(object aSender, TextChangingEventArgs aArgs);
 
     public class ToolTipTextNeededEventArgs : EventArgs
     {
-        public ToolTipTextNeededEventArgs(ToolTip toolTip, string toolTipText) { ToolTip = toolTip; ToolTipText = toolTipText; }
+        public ToolTipTextNeededEventArgs(ToolTip aToolTip, string aToolTipText) { ToolTip = aToolTip; ToolTipText = aToolTipText; }
         public ToolTip ToolTip { get; }
         public string ToolTipText { get; set; }
     }
-    public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
+    public delegate void ToolTipTextNeededEventHandler(object aSender, ToolTipTextNeededEventArgs aArgs);
 
 
     /// <summary>Themes. A theme package of the stand-in is a text file of lines "SystemColourName=#RRGGBB"
@@ -453,10 +453,10 @@ namespace Telerik.WinControls
 
     public static class ControlHelper
     {
-        public static T FindAncestor<T>(RadElement element) where T : RadElement { return element?.FindAncestor<T>(); }
-        public static T FindAncestor<T>(Control control) where T : Control
+        public static T FindAncestor<T>(RadElement aElement) where T : RadElement { return aElement?.FindAncestor<T>(); }
+        public static T FindAncestor<T>(Control aControl) where T : Control
         {
-            for (var p = control?.Parent; p != null; p = p.Parent) if (p is T t) return t;
+            for (var wP = aControl?.Parent; wP != null; wP = wP.Parent) if (wP is T wT) return wT;
             return null;
         }
     }
@@ -465,39 +465,39 @@ namespace Telerik.WinControls
     public class RadShortcut
     {
         public RadShortcut() { }
-        public RadShortcut(Keys modifiers, params Keys[] keyMappings) { Modifiers = modifiers; KeyMappings = keyMappings; }
+        public RadShortcut(Keys aModifiers, params Keys[] aKeyMappings) { Modifiers = aModifiers; KeyMappings = aKeyMappings; }
         public Keys Modifiers { get; set; }
         public Keys[] KeyMappings { get; set; } = new Keys[0];
-        public bool IsShortcutCombination(Keys modifiers, params Keys[] keys)
+        public bool IsShortcutCombination(Keys aModifiers, params Keys[] aKeys)
         {
-            if (modifiers != Modifiers || keys.Length != KeyMappings.Length) return false;
-            for (int i = 0; i < keys.Length; i++) if (keys[i] != KeyMappings[i]) return false;
+            if (aModifiers != Modifiers || aKeys.Length != KeyMappings.Length) return false;
+            for (int i = 0; i < aKeys.Length; i++) if (aKeys[i] != KeyMappings[i]) return false;
             return true;
         }
     }
     public class RadShortcutCollection : Collection<RadShortcut>
     {
         public RadShortcutCollection() { }
-        public RadShortcutCollection(IShortcutProvider owner) { Owner = owner; }
+        public RadShortcutCollection(IShortcutProvider aOwner) { Owner = aOwner; }
         public IShortcutProvider Owner { get; }
-        public void AddRange(params RadShortcut[] items) { foreach (var i in items) Add(i); }
+        public void AddRange(params RadShortcut[] aItems) { foreach (var i in aItems) Add(i); }
     }
     public interface IShortcutProvider
     {
         RadShortcutCollection Shortcuts { get; }
-        void OnShortcut(ShortcutEventArgs e);
-        void OnPartialShortcut(PartialShortcutEventArgs e);
+        void OnShortcut(ShortcutEventArgs aArgs);
+        void OnPartialShortcut(PartialShortcutEventArgs aArgs);
     }
     public class ShortcutEventArgs : EventArgs
     {
-        public ShortcutEventArgs(Control focusedControl, RadShortcut shortcut) { FocusedControl = focusedControl; Shortcut = shortcut; }
+        public ShortcutEventArgs(Control aFocusedControl, RadShortcut aShortcut) { FocusedControl = aFocusedControl; Shortcut = aShortcut; }
         public Control FocusedControl { get; }
         public RadShortcut Shortcut { get; }
         public bool Handled { get; set; }
     }
     public class PartialShortcutEventArgs : ShortcutEventArgs
     {
-        public PartialShortcutEventArgs(Control focusedControl, RadShortcut shortcut, Keys modifiers, Keys[] keys) : base(focusedControl, shortcut) { Modifiers = modifiers; Keys = keys; }
+        public PartialShortcutEventArgs(Control aFocusedControl, RadShortcut aShortcut, Keys aModifiers, Keys[] aKeys) : base(aFocusedControl, aShortcut) { Modifiers = aModifiers; Keys = aKeys; }
         public Keys Modifiers { get; }
         public Keys[] Keys { get; }
         public bool Collect { get; set; }
@@ -506,26 +506,26 @@ namespace Telerik.WinControls
     /// <summary>Routes key presses of the application to registered shortcut providers.</summary>
     public class RadShortcutManager : IMessageFilter
     {
-        static RadShortcutManager instance;
-        readonly List<IShortcutProvider> providers = new List<IShortcutProvider>();
-        public static RadShortcutManager Instance { get { return instance ?? (instance = new RadShortcutManager()); } }
+        static RadShortcutManager mInstance;
+        readonly List<IShortcutProvider> mProviders = new List<IShortcutProvider>();
+        public static RadShortcutManager Instance { get { return mInstance ?? (mInstance = new RadShortcutManager()); } }
         public bool Enabled { get; set; } = true;
         RadShortcutManager() { Application.AddMessageFilter(this); }
-        public void AddShortcutProvider(IShortcutProvider provider) { if (!providers.Contains(provider)) providers.Add(provider); }
-        public void RemoveShortcutProvider(IShortcutProvider provider) { providers.Remove(provider); }
-        public bool PreFilterMessage(ref Message m)
+        public void AddShortcutProvider(IShortcutProvider aProvider) { if (!mProviders.Contains(aProvider)) mProviders.Add(aProvider); }
+        public void RemoveShortcutProvider(IShortcutProvider aProvider) { mProviders.Remove(aProvider); }
+        public bool PreFilterMessage(ref Message aM)
         {
             const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
-            if (!Enabled || (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)) return false;
-            var key = (Keys)(int)m.WParam & Keys.KeyCode;
-            var mods = Control.ModifierKeys;
-            foreach (var p in providers.ToArray())
-                foreach (var s in p.Shortcuts)
-                    if (s.IsShortcutCombination(mods, key))
+            if (!Enabled || (aM.Msg != WM_KEYDOWN && aM.Msg != WM_SYSKEYDOWN)) return false;
+            var wKey = (Keys)(int)aM.WParam & Keys.KeyCode;
+            var wMods = Control.ModifierKeys;
+            foreach (var wP in mProviders.ToArray())
+                foreach (var wS in wP.Shortcuts)
+                    if (wS.IsShortcutCombination(wMods, wKey))
                     {
-                        var e = new ShortcutEventArgs(Control.FromHandle(m.HWnd), s);
-                        p.OnShortcut(e);
-                        if (e.Handled) return true;
+                        var wArgs = new ShortcutEventArgs(Control.FromHandle(aM.HWnd), wS);
+                        wP.OnShortcut(wArgs);
+                        if (wArgs.Handled) return true;
                     }
             return false;
         }
@@ -596,7 +596,7 @@ namespace Telerik.WinControls.UI
 
     public class StateChangedEventArgs : System.EventArgs
     {
-        public StateChangedEventArgs(Telerik.WinControls.Enumerations.ToggleState state) { ToggleState = state; }
+        public StateChangedEventArgs(Telerik.WinControls.Enumerations.ToggleState aState) { ToggleState = aState; }
         public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; }
     }
 }

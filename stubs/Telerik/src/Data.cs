@@ -17,43 +17,43 @@ namespace Telerik.WinControls.Data
     public class FilterDescriptor : INotifyPropertyChanged
     {
         public FilterDescriptor() { }
-        public FilterDescriptor(string propertyName, FilterOperator filterOperator, object value) { PropertyName = propertyName; Operator = filterOperator; Value = value; }
+        public FilterDescriptor(string aPropertyName, FilterOperator aFilterOperator, object aValue) { PropertyName = aPropertyName; Operator = aFilterOperator; Value = aValue; }
         public string PropertyName { get; set; }
         public FilterOperator Operator { get; set; }
         public object Value { get; set; }
         public event PropertyChangedEventHandler PropertyChanged;
-        protected void OnPropertyChanged(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
-        static string Quote(object v)
+        protected void OnPropertyChanged(string aName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(aName)); }
+        static string Quote(object aV)
         {
-            if (v == null || v is DBNull) return "NULL";
-            if (v is string s) return "'" + s.Replace("'", "''") + "'";
-            if (v is DateTime d) return "#" + d.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
-            if (v is bool b) return b ? "true" : "false";
-            return Convert.ToString(v, CultureInfo.InvariantCulture);
+            if (aV == null || aV is DBNull) return "NULL";
+            if (aV is string wS) return "'" + wS.Replace("'", "''") + "'";
+            if (aV is DateTime wD) return "#" + wD.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+            if (aV is bool wB) return wB ? "true" : "false";
+            return Convert.ToString(aV, CultureInfo.InvariantCulture);
         }
-        static string Like(object v) { return (v?.ToString() ?? "").Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]"); }
+        static string Like(object aV) { return (aV?.ToString() ?? "").Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]"); }
         public virtual string Expression
         {
             get
             {
                 if (string.IsNullOrEmpty(PropertyName)) return "";
-                var f = "[" + PropertyName + "]";
+                var wF = "[" + PropertyName + "]";
                 switch (Operator)
                 {
-                    case FilterOperator.IsEqualTo: return f + " = " + Quote(Value);
-                    case FilterOperator.IsNotEqualTo: return f + " <> " + Quote(Value);
-                    case FilterOperator.IsLessThan: return f + " < " + Quote(Value);
-                    case FilterOperator.IsLessThanOrEqualTo: return f + " <= " + Quote(Value);
-                    case FilterOperator.IsGreaterThan: return f + " > " + Quote(Value);
-                    case FilterOperator.IsGreaterThanOrEqualTo: return f + " >= " + Quote(Value);
-                    case FilterOperator.StartsWith: return f + " LIKE '" + Like(Value) + "%'";
-                    case FilterOperator.EndsWith: return f + " LIKE '%" + Like(Value) + "'";
-                    case FilterOperator.Contains: return f + " LIKE '%" + Like(Value) + "%'";
-                    case FilterOperator.NotContains: return f + " NOT LIKE '%" + Like(Value) + "%'";
-                    case FilterOperator.IsLike: return f + " LIKE " + Quote(Value);
-                    case FilterOperator.IsNotLike: return f + " NOT LIKE " + Quote(Value);
-                    case FilterOperator.IsNull: return f + " IS NULL";
-                    case FilterOperator.IsNotNull: return f + " IS NOT NULL";
+                    case FilterOperator.IsEqualTo: return wF + " = " + Quote(Value);
+                    case FilterOperator.IsNotEqualTo: return wF + " <> " + Quote(Value);
+                    case FilterOperator.IsLessThan: return wF + " < " + Quote(Value);
+                    case FilterOperator.IsLessThanOrEqualTo: return wF + " <= " + Quote(Value);
+                    case FilterOperator.IsGreaterThan: return wF + " > " + Quote(Value);
+                    case FilterOperator.IsGreaterThanOrEqualTo: return wF + " >= " + Quote(Value);
+                    case FilterOperator.StartsWith: return wF + " LIKE '" + Like(Value) + "%'";
+                    case FilterOperator.EndsWith: return wF + " LIKE '%" + Like(Value) + "'";
+                    case FilterOperator.Contains: return wF + " LIKE '%" + Like(Value) + "%'";
+                    case FilterOperator.NotContains: return wF + " NOT LIKE '%" + Like(Value) + "%'";
+                    case FilterOperator.IsLike: return wF + " LIKE " + Quote(Value);
+                    case FilterOperator.IsNotLike: return wF + " NOT LIKE " + Quote(Value);
+                    case FilterOperator.IsNull: return wF + " IS NULL";
+                    case FilterOperator.IsNotNull: return wF + " IS NOT NULL";
                     default: return "";
                 }
             }
@@ -72,38 +72,38 @@ namespace Telerik.WinControls.Data
     {
         public FilterLogicalOperator LogicalOperator { get; set; }
         public string Expression { get { return ExpressionWith(LogicalOperator); } set { } }
-        internal string ExpressionWith(FilterLogicalOperator op)
+        internal string ExpressionWith(FilterLogicalOperator aOp)
         {
-            var parts = new System.Collections.Generic.List<string>();
-            foreach (var d in this) { var e = d.Expression; if (!string.IsNullOrEmpty(e)) parts.Add("(" + e + ")"); }
-            return string.Join(op == FilterLogicalOperator.And ? " AND " : " OR ", parts);
+            var wParts = new System.Collections.Generic.List<string>();
+            foreach (var wD in this) { var wExpression = wD.Expression; if (!string.IsNullOrEmpty(wExpression)) wParts.Add("(" + wExpression + ")"); }
+            return string.Join(aOp == FilterLogicalOperator.And ? " AND " : " OR ", wParts);
         }
-        public bool Contains(string propertyName) { foreach (var d in this) if (d.PropertyName == propertyName) return true; return false; }
-        public void Remove(string propertyName) { for (int i = Count - 1; i >= 0; i--) if (this[i].PropertyName == propertyName) RemoveAt(i); }
-        public int IndexOf(string propertyName) { for (int i = 0; i < Count; i++) if (this[i].PropertyName == propertyName) return i; return -1; }
-        public void Add(string propertyName, FilterOperator op, object value) { Add(new FilterDescriptor(propertyName, op, value)); }
+        public bool Contains(string aPropertyName) { foreach (var wD in this) if (wD.PropertyName == aPropertyName) return true; return false; }
+        public void Remove(string aPropertyName) { for (int i = Count - 1; i >= 0; i--) if (this[i].PropertyName == aPropertyName) RemoveAt(i); }
+        public int IndexOf(string aPropertyName) { for (int i = 0; i < Count; i++) if (this[i].PropertyName == aPropertyName) return i; return -1; }
+        public void Add(string aPropertyName, FilterOperator aOp, object aValue) { Add(new FilterDescriptor(aPropertyName, aOp, aValue)); }
     }
 
     public class SortDescriptor : INotifyPropertyChanged
     {
         public SortDescriptor() { }
-        public SortDescriptor(string propertyName, ListSortDirection direction) { PropertyName = propertyName; Direction = direction; }
+        public SortDescriptor(string aPropertyName, ListSortDirection aDirection) { PropertyName = aPropertyName; Direction = aDirection; }
         public string PropertyName { get; set; }
         public ListSortDirection Direction { get; set; }
         public event PropertyChangedEventHandler PropertyChanged;
     }
     public class SortDescriptorCollection : ObservableCollection<SortDescriptor>
     {
-        public void Add(string propertyName, ListSortDirection direction) { Add(new SortDescriptor(propertyName, direction)); }
-        public bool Contains(string propertyName) { foreach (var d in this) if (d.PropertyName == propertyName) return true; return false; }
-        public void Remove(string propertyName) { for (int i = Count - 1; i >= 0; i--) if (this[i].PropertyName == propertyName) RemoveAt(i); }
+        public void Add(string aPropertyName, ListSortDirection aDirection) { Add(new SortDescriptor(aPropertyName, aDirection)); }
+        public bool Contains(string aPropertyName) { foreach (var wD in this) if (wD.PropertyName == aPropertyName) return true; return false; }
+        public void Remove(string aPropertyName) { for (int i = Count - 1; i >= 0; i--) if (this[i].PropertyName == aPropertyName) RemoveAt(i); }
         public string Expression
         {
             get
             {
-                var parts = new System.Collections.Generic.List<string>();
-                foreach (var d in this) parts.Add("[" + d.PropertyName + "]" + (d.Direction == ListSortDirection.Descending ? " DESC" : " ASC"));
-                return string.Join(", ", parts);
+                var wParts = new System.Collections.Generic.List<string>();
+                foreach (var wD in this) wParts.Add("[" + wD.PropertyName + "]" + (wD.Direction == ListSortDirection.Descending ? " DESC" : " ASC"));
+                return string.Join(", ", wParts);
             }
         }
     }

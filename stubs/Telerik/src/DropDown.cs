@@ -16,24 +16,24 @@ namespace Telerik.WinControls.UI.Data
 {
     public class PositionChangedEventArgs : EventArgs
     {
-        public PositionChangedEventArgs(int position) { Position = position; }
+        public PositionChangedEventArgs(int aPosition) { Position = aPosition; }
         public int Position { get; }
     }
-    public delegate void PositionChangedEventHandler(object sender, PositionChangedEventArgs e);
+    public delegate void PositionChangedEventHandler(object aSender, PositionChangedEventArgs aArgs);
     public class PositionChangingCancelEventArgs : CancelEventArgs
     {
-        public PositionChangingCancelEventArgs(int position) { Position = position; }
+        public PositionChangingCancelEventArgs(int aPosition) { Position = aPosition; }
         public int Position { get; }
     }
-    public delegate void PositionChangingEventHandler(object sender, PositionChangingCancelEventArgs e);
+    public delegate void PositionChangingEventHandler(object aSender, PositionChangingCancelEventArgs aArgs);
     public class ValueChangedEventArgs : EventArgs
     {
-        public ValueChangedEventArgs(int position, object newValue, object oldValue) { Position = position; NewValue = newValue; OldValue = oldValue; }
+        public ValueChangedEventArgs(int aPosition, object aNewValue, object aOldValue) { Position = aPosition; NewValue = aNewValue; OldValue = aOldValue; }
         public int Position { get; }
         public object NewValue { get; }
         public object OldValue { get; }
     }
-    public delegate void ValueChangedEventHandler(object sender, ValueChangedEventArgs e);
+    public delegate void ValueChangedEventHandler(object aSender, ValueChangedEventArgs aArgs);
 }
 
 namespace Telerik.WinControls.UI
@@ -44,43 +44,43 @@ namespace Telerik.WinControls.UI
 
     public class RadPopupClosedEventArgs : EventArgs
     {
-        public RadPopupClosedEventArgs(RadPopupCloseReason closeReason) { CloseReason = closeReason; }
+        public RadPopupClosedEventArgs(RadPopupCloseReason aCloseReason) { CloseReason = aCloseReason; }
         public RadPopupCloseReason CloseReason { get; }
     }
-    public delegate void RadPopupClosedEventHandler(object sender, RadPopupClosedEventArgs args);
+    public delegate void RadPopupClosedEventHandler(object aSender, RadPopupClosedEventArgs aArgs);
     public class RadPopupClosingEventArgs : CancelEventArgs
     {
-        public RadPopupClosingEventArgs(RadPopupCloseReason closeReason) { CloseReason = closeReason; }
+        public RadPopupClosingEventArgs(RadPopupCloseReason aCloseReason) { CloseReason = aCloseReason; }
         public RadPopupCloseReason CloseReason { get; }
     }
-    public delegate void RadPopupClosingEventHandler(object sender, RadPopupClosingEventArgs args);
-    public delegate void RadPopupOpeningEventHandler(object sender, CancelEventArgs args);
-    public delegate void RadPopupOpenedEventHandler(object sender, EventArgs args);
+    public delegate void RadPopupClosingEventHandler(object aSender, RadPopupClosingEventArgs aArgs);
+    public delegate void RadPopupOpeningEventHandler(object aSender, CancelEventArgs aArgs);
+    public delegate void RadPopupOpenedEventHandler(object aSender, EventArgs aArgs);
 
     /// <summary>One entry of a list: text, value and the data item it was made from.</summary>
     public class RadListDataItem : RadObject
     {
-        string text;
-        object value;
-        bool selected;
+        string mText;
+        object mValue;
+        bool mSelected;
         public RadListDataItem() { }
-        public RadListDataItem(string text) { this.text = text; }
-        public RadListDataItem(string text, object value) { this.text = text; this.value = value; }
+        public RadListDataItem(string aText) { this.mText = aText; }
+        public RadListDataItem(string aText, object aValue) { this.mText = aText; this.mValue = aValue; }
         public RadListElement Owner { get; internal set; }
         public Control OwnerControl { get { return Owner?.ElementTree?.Control; } }
-        public virtual string Text { get { return text ?? Owner?.GetText(this) ?? ""; } set { text = value; } }
+        public virtual string Text { get { return mText ?? Owner?.GetText(this) ?? ""; } set { mText = value; } }
         public virtual object Value
         {
-            get { return value ?? Owner?.GetValue(this) ?? (DataBoundItem == null ? text : null); }
-            set { this.value = value; }
+            get { return mValue ?? Owner?.GetValue(this) ?? (DataBoundItem == null ? mText : null); }
+            set { this.mValue = value; }
         }
         public object DataBoundItem { get; set; }
         public bool IsDataBound { get { return DataBoundItem != null; } }
         public object DisplayValue { get { return Text; } }
         public int Index { get { return RowIndex; } }
-        public object this[string member] { get { return DataBoundItem == null ? null : RadListElement.ReadMember(DataBoundItem, member); } }
-        public bool Selected { get { return selected; } set { if (value) { if (Owner != null) Owner.SelectedItem = this; else selected = true; } else selected = false; } }
-        internal void SetSelected(bool v) { selected = v; }
+        public object this[string aMember] { get { return DataBoundItem == null ? null : RadListElement.ReadMember(DataBoundItem, aMember); } }
+        public bool Selected { get { return mSelected; } set { if (value) { if (Owner != null) Owner.SelectedItem = this; else mSelected = true; } else mSelected = false; } }
+        internal void SetSelected(bool aV) { mSelected = aV; }
         public bool Enabled { get; set; } = true;
         public bool Active { get; set; }
         public Image Image { get; set; }
@@ -100,45 +100,45 @@ namespace Telerik.WinControls.UI
 
     public class RadListDataItemCollection : Collection<RadListDataItem>
     {
-        readonly RadListElement owner;
-        public RadListDataItemCollection(RadListElement owner) { this.owner = owner; }
-        public RadListDataItem Add(string text) { var i = new RadListDataItem(text); Add(i); return i; }
-        public void AddRange(IEnumerable<RadListDataItem> items) { owner.BeginUpdate(); foreach (var i in items) Add(i); owner.EndUpdate(); }
-        public void AddRange(params RadListDataItem[] items) { AddRange((IEnumerable<RadListDataItem>)items); }
-        public void AddRange(IEnumerable<string> items) { owner.BeginUpdate(); foreach (var i in items) Add(i); owner.EndUpdate(); }
-        public RadListDataItem this[string text] { get { return this.FirstOrDefault(i => i.Text == text); } }
-        public void Sort() { var l = this.OrderBy(i => i.Text, StringComparer.CurrentCulture).ToList(); ClearItems(); foreach (var i in l) Add(i); }
-        protected override void InsertItem(int index, RadListDataItem item) { base.InsertItem(index, item); item.Owner = owner; owner.OnItemsChanged(); }
-        protected override void SetItem(int index, RadListDataItem item) { base.SetItem(index, item); item.Owner = owner; owner.OnItemsChanged(); }
-        protected override void RemoveItem(int index) { var it = this[index]; base.RemoveItem(index); owner.OnItemRemoved(it); }
-        protected override void ClearItems() { base.ClearItems(); owner.OnItemRemoved(null); }
+        readonly RadListElement mOwner;
+        public RadListDataItemCollection(RadListElement aOwner) { this.mOwner = aOwner; }
+        public RadListDataItem Add(string aText) { var i = new RadListDataItem(aText); Add(i); return i; }
+        public void AddRange(IEnumerable<RadListDataItem> aItems) { mOwner.BeginUpdate(); foreach (var i in aItems) Add(i); mOwner.EndUpdate(); }
+        public void AddRange(params RadListDataItem[] aItems) { AddRange((IEnumerable<RadListDataItem>)aItems); }
+        public void AddRange(IEnumerable<string> aItems) { mOwner.BeginUpdate(); foreach (var i in aItems) Add(i); mOwner.EndUpdate(); }
+        public RadListDataItem this[string aText] { get { return this.FirstOrDefault(i => i.Text == aText); } }
+        public void Sort() { var wL = this.OrderBy(i => i.Text, StringComparer.CurrentCulture).ToList(); ClearItems(); foreach (var i in wL) Add(i); }
+        protected override void InsertItem(int aIndex, RadListDataItem aItem) { base.InsertItem(aIndex, aItem); aItem.Owner = mOwner; mOwner.OnItemsChanged(); }
+        protected override void SetItem(int aIndex, RadListDataItem aItem) { base.SetItem(aIndex, aItem); aItem.Owner = mOwner; mOwner.OnItemsChanged(); }
+        protected override void RemoveItem(int aIndex) { var wIt = this[aIndex]; base.RemoveItem(aIndex); mOwner.OnItemRemoved(wIt); }
+        protected override void ClearItems() { base.ClearItems(); mOwner.OnItemRemoved(null); }
     }
 
     /// <summary>The items the list shows after its filter and sort order.</summary>
     public class RadListDataView : IEnumerable<RadListDataItem>
     {
-        readonly RadListElement owner;
-        internal RadListDataView(RadListElement owner) { this.owner = owner; }
+        readonly RadListElement mOwner;
+        internal RadListDataView(RadListElement aOwner) { this.mOwner = aOwner; }
         public IComparer<RadListDataItem> Comparer { get; set; }
-        public Predicate<RadListDataItem> Filter { get { return owner.Filter; } set { owner.Filter = value; } }
+        public Predicate<RadListDataItem> Filter { get { return mOwner.Filter; } set { mOwner.Filter = value; } }
         List<RadListDataItem> Items()
         {
-            var l = owner.Items.Where(i => owner.Filter == null || owner.Filter(i)).ToList();
-            if (Comparer != null) l.Sort(Comparer);
-            else if (owner.SortStyle == SortStyle.Ascending) l = l.OrderBy(i => i.Text, StringComparer.CurrentCultureIgnoreCase).ToList();
-            else if (owner.SortStyle == SortStyle.Descending) l = l.OrderByDescending(i => i.Text, StringComparer.CurrentCultureIgnoreCase).ToList();
-            return l;
+            var wL = mOwner.Items.Where(i => mOwner.Filter == null || mOwner.Filter(i)).ToList();
+            if (Comparer != null) wL.Sort(Comparer);
+            else if (mOwner.SortStyle == SortStyle.Ascending) wL = wL.OrderBy(i => i.Text, StringComparer.CurrentCultureIgnoreCase).ToList();
+            else if (mOwner.SortStyle == SortStyle.Descending) wL = wL.OrderByDescending(i => i.Text, StringComparer.CurrentCultureIgnoreCase).ToList();
+            return wL;
         }
         public int Count { get { return Items().Count; } }
-        public RadListDataItem this[int index] { get { return Items()[index]; } }
-        public int IndexOf(RadListDataItem item) { return Items().IndexOf(item); }
+        public RadListDataItem this[int aIndex] { get { return Items()[aIndex]; } }
+        public int IndexOf(RadListDataItem aItem) { return Items().IndexOf(aItem); }
         public IEnumerator<RadListDataItem> GetEnumerator() { return Items().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
         public void Refresh() { }
     }
     public class ListDataLayer
     {
-        internal ListDataLayer(RadListElement owner) { DataView = new RadListDataView(owner); }
+        internal ListDataLayer(RadListElement aOwner) { DataView = new RadListDataView(aOwner); }
         public RadListDataView DataView { get; }
         public object DataSource { get; internal set; }
     }
@@ -146,14 +146,14 @@ namespace Telerik.WinControls.UI
     /// <summary>The list: its items (made from the data source when one is set), filter, sort order and selection.</summary>
     public class RadListElement : LightVisualElement
     {
-        object dataSource;
-        string displayMember = "", valueMember = "";
-        int selectedIndex = -1;
-        int updateLevel;
-        Predicate<RadListDataItem> filter;
-        SortStyle sortStyle;
-        IBindingList boundList;
-        object pendingValue;
+        object mDataSource;
+        string mDisplayMember = "", valueMember = "";
+        int mSelectedIndex = -1;
+        int mUpdateLevel;
+        Predicate<RadListDataItem> mFilter;
+        SortStyle mSortStyle;
+        IBindingList mBoundList;
+        object mPendingValue;
 
         public RadListElement()
         {
@@ -170,91 +170,91 @@ namespace Telerik.WinControls.UI
         public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
         public bool SuspendSelectionEvents { get; set; }
         public IList<RadListDataItem> SelectedItems { get { return Items.Where(i => IsSelected(i)).ToList(); } }
-        internal PopupEditorElement popupOwner;
-        public override ComponentThemableElementTree ElementTree { get { return base.ElementTree ?? popupOwner?.PopupTree; } }
-        bool IsSelected(RadListDataItem i) { return Items.IndexOf(i) == selectedIndex || (SelectionMode != SelectionMode.One && i.Selected); }
+        internal PopupEditorElement mPopupOwner;
+        public override ComponentThemableElementTree ElementTree { get { return base.ElementTree ?? mPopupOwner?.PopupTree; } }
+        bool IsSelected(RadListDataItem i) { return Items.IndexOf(i) == mSelectedIndex || (SelectionMode != SelectionMode.One && i.Selected); }
 
-        public Predicate<RadListDataItem> Filter { get { return filter; } set { filter = value; OnItemsChanged(); } }
-        public SortStyle SortStyle { get { return sortStyle; } set { sortStyle = value; OnItemsChanged(); } }
+        public Predicate<RadListDataItem> Filter { get { return mFilter; } set { mFilter = value; OnItemsChanged(); } }
+        public SortStyle SortStyle { get { return mSortStyle; } set { mSortStyle = value; OnItemsChanged(); } }
 
         public object DataSource
         {
-            get { return dataSource; }
-            set { dataSource = value; DataLayer.DataSource = value; Bind(); }
+            get { return mDataSource; }
+            set { mDataSource = value; DataLayer.DataSource = value; Bind(); }
         }
-        public string DisplayMember { get { return displayMember; } set { displayMember = value ?? ""; if (dataSource != null) Bind(); } }
-        public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; if (dataSource != null) Bind(); } }
+        public string DisplayMember { get { return mDisplayMember; } set { mDisplayMember = value ?? ""; if (mDataSource != null) Bind(); } }
+        public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; if (mDataSource != null) Bind(); } }
 
         void Bind()
         {
-            var oldValue = SelectedValue;
+            var wOldValue = SelectedValue;
             BeginUpdate();
             Items.Clear();
-            if (boundList != null) boundList.ListChanged -= BindingList_ListChanged;
-            boundList = null;
-            if (dataSource != null)
+            if (mBoundList != null) mBoundList.ListChanged -= BindingList_ListChanged;
+            mBoundList = null;
+            if (mDataSource != null)
             {
-                IList list = dataSource as IList ?? ListBindingHelper.GetList(dataSource) as IList;
-                if (list == null && dataSource is IListSource ls) list = ls.GetList();
-                if (list == null && dataSource is IEnumerable en) list = en.Cast<object>().ToList();
-                if (list != null)
+                IList wList = mDataSource as IList ?? ListBindingHelper.GetList(mDataSource) as IList;
+                if (wList == null && mDataSource is IListSource wLs) wList = wLs.GetList();
+                if (wList == null && mDataSource is IEnumerable wEn) wList = wEn.Cast<object>().ToList();
+                if (wList != null)
                 {
-                    foreach (var o in list)
+                    foreach (var wO in wList)
                     {
-                        var item = CreateItem(o);
-                        var e = new ListItemDataBindingEventArgs(item, o);
-                        ItemDataBinding?.Invoke(this, e);
-                        item = e.NewItem ?? item;
-                        item.DataBoundItem = o;
-                        Items.Add(item);
-                        ItemDataBound?.Invoke(this, new ListItemDataBoundEventArgs(item));
+                        var wItem = CreateItem(wO);
+                        var wArgs = new ListItemDataBindingEventArgs(wItem, wO);
+                        ItemDataBinding?.Invoke(this, wArgs);
+                        wItem = wArgs.NewItem ?? wItem;
+                        wItem.DataBoundItem = wO;
+                        Items.Add(wItem);
+                        ItemDataBound?.Invoke(this, new ListItemDataBoundEventArgs(wItem));
                     }
-                    boundList = list as IBindingList;
-                    if (boundList != null) boundList.ListChanged += BindingList_ListChanged;
+                    mBoundList = wList as IBindingList;
+                    if (mBoundList != null) mBoundList.ListChanged += BindingList_ListChanged;
                 }
             }
-            selectedIndex = -1;
+            mSelectedIndex = -1;
             EndUpdate();
-            var wanted = oldValue ?? pendingValue;
-            if (wanted != null) SelectedValue = wanted;
-            else if (Items.Count > 0 && dataSource != null) SetSelectedIndex(0);
+            var wWanted = wOldValue ?? mPendingValue;
+            if (wWanted != null) SelectedValue = wWanted;
+            else if (Items.Count > 0 && mDataSource != null) SetSelectedIndex(0);
         }
-        void BindingList_ListChanged(object sender, ListChangedEventArgs e)
+        void BindingList_ListChanged(object aSender, ListChangedEventArgs aArgs)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged || updateLevel > 0) return;
-            var v = SelectedValue;
+            if (aArgs.ListChangedType == ListChangedType.ItemChanged || mUpdateLevel > 0) return;
+            var wV = SelectedValue;
             Bind();
-            if (v != null) SelectedValue = v;
+            if (wV != null) SelectedValue = wV;
         }
-        protected virtual RadListDataItem CreateItem(object dataItem) { return new RadListDataItem(); }
+        protected virtual RadListDataItem CreateItem(object aDataItem) { return new RadListDataItem(); }
 
-        internal static object ReadMember(object o, string member)
+        internal static object ReadMember(object aO, string aMember)
         {
-            if (o == null) return null;
-            if (string.IsNullOrEmpty(member)) return o;
-            var pd = TypeDescriptor.GetProperties(o).Find(member, true);
-            return pd == null ? null : pd.GetValue(o);
+            if (aO == null) return null;
+            if (string.IsNullOrEmpty(aMember)) return aO;
+            var wPd = TypeDescriptor.GetProperties(aO).Find(aMember, true);
+            return wPd == null ? null : wPd.GetValue(aO);
         }
-        internal string GetText(RadListDataItem item)
+        internal string GetText(RadListDataItem aItem)
         {
-            if (item.DataBoundItem == null) return null;
-            var v = ReadMember(item.DataBoundItem, displayMember);
-            return v == null || v is DBNull ? "" : v.ToString();
+            if (aItem.DataBoundItem == null) return null;
+            var wV = ReadMember(aItem.DataBoundItem, mDisplayMember);
+            return wV == null || wV is DBNull ? "" : wV.ToString();
         }
-        internal object GetValue(RadListDataItem item)
+        internal object GetValue(RadListDataItem aItem)
         {
-            if (item.DataBoundItem == null) return null;
-            return ReadMember(item.DataBoundItem, string.IsNullOrEmpty(valueMember) ? displayMember : valueMember);
+            if (aItem.DataBoundItem == null) return null;
+            return ReadMember(aItem.DataBoundItem, string.IsNullOrEmpty(valueMember) ? mDisplayMember : valueMember);
         }
 
         public int SelectedIndex
         {
-            get { return selectedIndex; }
+            get { return mSelectedIndex; }
             set { SetSelectedIndex(value); }
         }
         public RadListDataItem SelectedItem
         {
-            get { return selectedIndex >= 0 && selectedIndex < Items.Count ? Items[selectedIndex] : null; }
+            get { return mSelectedIndex >= 0 && mSelectedIndex < Items.Count ? Items[mSelectedIndex] : null; }
             set { SetSelectedIndex(value == null ? -1 : Items.IndexOf(value)); }
         }
         public object SelectedValue
@@ -262,58 +262,58 @@ namespace Telerik.WinControls.UI
             get { return SelectedItem?.Value; }
             set
             {
-                pendingValue = null;
+                mPendingValue = null;
                 if (value == null || value is DBNull) { SetSelectedIndex(-1); return; }
                 for (int i = 0; i < Items.Count; i++)
                     if (Equals(Items[i].Value, value) || (Items[i].Value != null && Items[i].Value.ToString() == value.ToString())) { SetSelectedIndex(i); return; }
                 // A value not in the list yet is kept and selected once the items are bound.
-                pendingValue = value;
+                mPendingValue = value;
                 SetSelectedIndex(-1);
             }
         }
-        internal bool SetSelectedIndex(int index)
+        internal bool SetSelectedIndex(int aIndex)
         {
-            if (index < -1 || index >= Items.Count) index = -1;
-            if (index == selectedIndex) return true;
+            if (aIndex < -1 || aIndex >= Items.Count) aIndex = -1;
+            if (aIndex == mSelectedIndex) return true;
             if (!SuspendSelectionEvents)
             {
-                var e = new PositionChangingCancelEventArgs(index);
-                SelectedIndexChanging?.Invoke(this, e);
-                if (e.Cancel) return false;
+                var wArgs = new PositionChangingCancelEventArgs(aIndex);
+                SelectedIndexChanging?.Invoke(this, wArgs);
+                if (wArgs.Cancel) return false;
             }
-            var oldValue = SelectedValue;
+            var wOldValue = SelectedValue;
             if (SelectedItem != null) SelectedItem.SetSelected(false);
-            selectedIndex = index;
+            mSelectedIndex = aIndex;
             if (SelectedItem != null) SelectedItem.SetSelected(true);
             if (!SuspendSelectionEvents)
             {
-                SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(index));
-                if (!Equals(oldValue, SelectedValue)) SelectedValueChanged?.Invoke(this, new ValueChangedEventArgs(index, SelectedValue, oldValue));
+                SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(aIndex));
+                if (!Equals(wOldValue, SelectedValue)) SelectedValueChanged?.Invoke(this, new ValueChangedEventArgs(aIndex, SelectedValue, wOldValue));
             }
             return true;
         }
-        internal void OnItemsChanged() { if (updateLevel == 0) ItemsChanged?.Invoke(this, EventArgs.Empty); }
-        internal void OnItemRemoved(RadListDataItem item)
+        internal void OnItemsChanged() { if (mUpdateLevel == 0) ItemsChanged?.Invoke(this, EventArgs.Empty); }
+        internal void OnItemRemoved(RadListDataItem aItem)
         {
-            if (selectedIndex >= Items.Count || item == null) { selectedIndex = -1; }
+            if (mSelectedIndex >= Items.Count || aItem == null) { mSelectedIndex = -1; }
             OnItemsChanged();
         }
-        public void BeginUpdate() { updateLevel++; }
-        public void EndUpdate() { if (updateLevel > 0) updateLevel--; OnItemsChanged(); }
+        public void BeginUpdate() { mUpdateLevel++; }
+        public void EndUpdate() { if (mUpdateLevel > 0) mUpdateLevel--; OnItemsChanged(); }
         public void ClearSelection() { SetSelectedIndex(-1); }
-        public void ScrollToItem(RadListDataItem item) { }
+        public void ScrollToItem(RadListDataItem aItem) { }
         public void SelectAll() { foreach (var i in Items) i.SetSelected(true); }
-        public virtual int FindStringExact(string s) { return FindStringExact(s, 0); }
-        public virtual int FindStringExact(string s, int startIndex)
+        public virtual int FindStringExact(string aS) { return FindStringExact(aS, 0); }
+        public virtual int FindStringExact(string aS, int aStartIndex)
         {
-            for (int i = Math.Max(0, startIndex); i < Items.Count; i++) if (string.Equals(Items[i].Text, s, StringComparison.CurrentCultureIgnoreCase)) return i;
+            for (int i = Math.Max(0, aStartIndex); i < Items.Count; i++) if (string.Equals(Items[i].Text, aS, StringComparison.CurrentCultureIgnoreCase)) return i;
             return -1;
         }
-        public int FindString(string s) { return FindString(s, 0); }
-        public int FindString(string s, int startIndex)
+        public int FindString(string aS) { return FindString(aS, 0); }
+        public int FindString(string aS, int aStartIndex)
         {
-            if (string.IsNullOrEmpty(s)) return -1;
-            for (int i = Math.Max(0, startIndex); i < Items.Count; i++) if (Items[i].Text.StartsWith(s, StringComparison.CurrentCultureIgnoreCase)) return i;
+            if (string.IsNullOrEmpty(aS)) return -1;
+            for (int i = Math.Max(0, aStartIndex); i < Items.Count; i++) if (Items[i].Text.StartsWith(aS, StringComparison.CurrentCultureIgnoreCase)) return i;
             return -1;
         }
         public void Refresh() { OnItemsChanged(); }
@@ -329,17 +329,17 @@ namespace Telerik.WinControls.UI
 
     public class ListItemDataBindingEventArgs : EventArgs
     {
-        public ListItemDataBindingEventArgs(RadListDataItem item, object dataItem) { NewItem = item; DataBoundItem = dataItem; }
+        public ListItemDataBindingEventArgs(RadListDataItem aItem, object aDataItem) { NewItem = aItem; DataBoundItem = aDataItem; }
         public RadListDataItem NewItem { get; set; }
         public object DataBoundItem { get; }
     }
-    public delegate void ListItemDataBindingEventHandler(object sender, ListItemDataBindingEventArgs args);
+    public delegate void ListItemDataBindingEventHandler(object aSender, ListItemDataBindingEventArgs aArgs);
     public class ListItemDataBoundEventArgs : EventArgs
     {
-        public ListItemDataBoundEventArgs(RadListDataItem item) { NewItem = item; }
+        public ListItemDataBoundEventArgs(RadListDataItem aItem) { NewItem = aItem; }
         public RadListDataItem NewItem { get; }
     }
-    public delegate void ListItemDataBoundEventHandler(object sender, ListItemDataBoundEventArgs args);
+    public delegate void ListItemDataBoundEventHandler(object aSender, ListItemDataBoundEventArgs aArgs);
 
     /// <summary>How one list item is painted.</summary>
     public class RadListVisualItem : LightVisualElement
@@ -350,10 +350,10 @@ namespace Telerik.WinControls.UI
     }
     public class VisualItemFormattingEventArgs : EventArgs
     {
-        public VisualItemFormattingEventArgs(RadListVisualItem item) { VisualItem = item; }
+        public VisualItemFormattingEventArgs(RadListVisualItem aItem) { VisualItem = aItem; }
         public RadListVisualItem VisualItem { get; }
     }
-    public delegate void VisualListItemFormattingEventHandler(object sender, VisualItemFormattingEventArgs args);
+    public delegate void VisualListItemFormattingEventHandler(object aSender, VisualItemFormattingEventArgs aArgs);
 
     public class ScrollBarThumb : LightVisualElement { }
     public class RadScrollBarElement : LightVisualElement
@@ -370,17 +370,17 @@ namespace Telerik.WinControls.UI
     {
         public virtual void ShowPopup() { }
         public virtual void ClosePopup() { ClosePopup(RadPopupCloseReason.CloseCalled); }
-        public virtual void ClosePopup(RadPopupCloseReason reason) { }
+        public virtual void ClosePopup(RadPopupCloseReason aReason) { }
         public virtual bool IsPopupOpen { get { return false; } }
     }
 
     /// <summary>The element of a drop-down: its list element, editable text and pop-up.</summary>
     public class PopupEditorElement : PopupEditorBaseElement
     {
-        RadPopupControlBase popup;
+        RadPopupControlBase mPopup;
         public PopupEditorElement()
         {
-            ListElement = new RadListElement { popupOwner = this };
+            ListElement = new RadListElement { mPopupOwner = this };
             ListElement.SelectedIndexChanged += (s, e) => OnListSelectedIndexChanged(e);
             ListElement.SelectedIndexChanging += (s, e) => SelectedIndexChanging?.Invoke(this, e);
             ListElement.SelectedValueChanged += (s, e) => SelectedValueChanged?.Invoke(this, e);
@@ -389,40 +389,40 @@ namespace Telerik.WinControls.UI
             ListElement.ItemDataBinding += (s, e) => ItemDataBinding?.Invoke(this, e);
         }
         public RadListElement ListElement { get; }
-        public RadPopupControlBase Popup { get { return popup ?? (popup = CreatePopupForm()); } }
+        public RadPopupControlBase Popup { get { return mPopup ?? (mPopup = CreatePopupForm()); } }
         internal ComponentThemableElementTree PopupTree { get { return Popup.ElementTree; } }
         protected virtual RadPopupControlBase CreatePopupForm() { return new DropDownPopupForm(this as RadDropDownListElement); }
-        protected virtual void OnListSelectedIndexChanged(PositionChangedEventArgs e) { SelectedIndexChanged?.Invoke(this, e); }
-        public override bool IsPopupOpen { get { return popup != null && popup.Visible; } }
+        protected virtual void OnListSelectedIndexChanged(PositionChangedEventArgs aArgs) { SelectedIndexChanged?.Invoke(this, aArgs); }
+        public override bool IsPopupOpen { get { return mPopup != null && mPopup.Visible; } }
         public override void ShowPopup()
         {
-            var e = new CancelEventArgs();
-            PopupOpening?.Invoke(this, e);
-            if (e.Cancel) return;
-            var c = ElementTree?.Control;
-            var p = Popup as DropDownPopupForm;
-            if (p == null) { Popup.Show(); PopupOpened?.Invoke(this, EventArgs.Empty); return; }
-            p.Fill();
-            if (c != null)
+            var wArgs = new CancelEventArgs();
+            PopupOpening?.Invoke(this, wArgs);
+            if (wArgs.Cancel) return;
+            var wC = ElementTree?.Control;
+            var wP = Popup as DropDownPopupForm;
+            if (wP == null) { Popup.Show(); PopupOpened?.Invoke(this, EventArgs.Empty); return; }
+            wP.Fill();
+            if (wC != null)
             {
-                var loc = c.PointToScreen(new Point(0, c.Height));
-                p.Location = loc;
-                p.Width = Math.Max(c.Width, DropDownMinSize.Width);
-                p.Show(c.FindForm());
+                var wLoc = wC.PointToScreen(new Point(0, wC.Height));
+                wP.Location = wLoc;
+                wP.Width = Math.Max(wC.Width, DropDownMinSize.Width);
+                wP.Show(wC.FindForm());
             }
-            else p.Show();
+            else wP.Show();
             PopupOpened?.Invoke(this, EventArgs.Empty);
         }
-        public override void ClosePopup(RadPopupCloseReason reason)
+        public override void ClosePopup(RadPopupCloseReason aReason)
         {
-            if (popup == null || !popup.Visible) return;
-            var e = new RadPopupClosingEventArgs(reason);
-            PopupClosing?.Invoke(this, e);
-            if (e.Cancel) return;
-            popup.Hide();
-            OnPopupClosed(new RadPopupClosedEventArgs(reason));
+            if (mPopup == null || !mPopup.Visible) return;
+            var wArgs = new RadPopupClosingEventArgs(aReason);
+            PopupClosing?.Invoke(this, wArgs);
+            if (wArgs.Cancel) return;
+            mPopup.Hide();
+            OnPopupClosed(new RadPopupClosedEventArgs(aReason));
         }
-        protected virtual void OnPopupClosed(RadPopupClosedEventArgs e) { PopupClosed?.Invoke(this, e); }
+        protected virtual void OnPopupClosed(RadPopupClosedEventArgs aArgs) { PopupClosed?.Invoke(this, aArgs); }
         public Size DropDownMinSize { get; set; }
         public SizingMode DropDownSizingMode { get; set; }
         public int DropDownHeight { get; set; } = 106;
@@ -442,7 +442,7 @@ namespace Telerik.WinControls.UI
     public class RadDropDownTextBoxElement : RadTextBoxElement { }
     public class RadDropDownListEditableAreaElement : LightVisualElement
     {
-        public RadDropDownListEditableAreaElement(RadDropDownListElement owner) { Owner = owner; }
+        public RadDropDownListEditableAreaElement(RadDropDownListElement aOwner) { Owner = aOwner; }
         public RadDropDownListElement Owner { get; }
         public RadDropDownTextBoxElement TextBox { get { return Owner.TextBox; } }
         public override string Text { get { return Owner.Text; } set { Owner.Text = value; } }
@@ -458,32 +458,32 @@ namespace Telerik.WinControls.UI
     /// <summary>The drop-down list element: text box, arrow and list; the selection drives the text.</summary>
     public class RadDropDownListElement : PopupEditorElement
     {
-        RadDropDownStyle style = RadDropDownStyle.DropDown;
-        System.Windows.Forms.AutoCompleteMode autoCompleteMode;
-        bool settingText;
+        RadDropDownStyle mStyle = RadDropDownStyle.DropDown;
+        System.Windows.Forms.AutoCompleteMode mAutoCompleteMode;
+        bool mSettingText;
         public RadDropDownListElement()
         {
             TextBox = new RadDropDownTextBoxElement();
             ArrowButton = new RadDropDownListArrowButtonElement();
             EditableElement = new RadDropDownListEditableAreaElement(this);
-            var layout = new StackLayoutElement();
-            layout.Children.Add(EditableElement);
-            layout.Children.Add(ArrowButton);
+            var wLayout = new StackLayoutElement();
+            wLayout.Children.Add(EditableElement);
+            wLayout.Children.Add(ArrowButton);
             Children.Add(new BorderPrimitive());
             Children.Add(new FillPrimitive());
-            Children.Add(layout);
+            Children.Add(wLayout);
             EditableElement.Children.Add(TextBox);
-            TextBox.TextChanged += (s, e) => { if (!settingText) { OnTextChanged(e); } };
+            TextBox.TextChanged += (s, e) => { if (!mSettingText) { OnTextChanged(e); } };
             TextBox.KeyDown += (s, e) => OnKeyDown(e);
             TextBox.KeyUp += (s, e) => OnKeyUp(e);
             TextBox.KeyPress += (s, e) => { OnKeyPress(e); if (AutoCompleteSuggest != null && !e.Handled) AutoCompleteSuggest.AutoComplete(e); };
         }
-        protected override void OnListSelectedIndexChanged(PositionChangedEventArgs e)
+        protected override void OnListSelectedIndexChanged(PositionChangedEventArgs aArgs)
         {
-            settingText = true;
-            try { TextBox.Text = ListElement.SelectedItem?.Text ?? (style == RadDropDownStyle.DropDownList ? "" : TextBox.Text); }
-            finally { settingText = false; }
-            base.OnListSelectedIndexChanged(e);
+            mSettingText = true;
+            try { TextBox.Text = ListElement.SelectedItem?.Text ?? (mStyle == RadDropDownStyle.DropDownList ? "" : TextBox.Text); }
+            finally { mSettingText = false; }
+            base.OnListSelectedIndexChanged(aArgs);
         }
         public RadDropDownTextBoxElement TextBox { get; }
         public RadDropDownListEditableAreaElement EditableElement { get; }
@@ -512,39 +512,39 @@ namespace Telerik.WinControls.UI
             set
             {
                 var i = FindStringExact(value ?? "");
-                if (style == RadDropDownStyle.DropDownList || i >= 0) SelectedIndex = i;
-                if (style == RadDropDownStyle.DropDown) TextBox.Text = value ?? "";
+                if (mStyle == RadDropDownStyle.DropDownList || i >= 0) SelectedIndex = i;
+                if (mStyle == RadDropDownStyle.DropDown) TextBox.Text = value ?? "";
             }
         }
         public RadDropDownStyle DropDownStyle
         {
-            get { return style; }
-            set { style = value; TextBox.ReadOnly = value == RadDropDownStyle.DropDownList; }
+            get { return mStyle; }
+            set { mStyle = value; TextBox.ReadOnly = value == RadDropDownStyle.DropDownList; }
         }
         public System.Windows.Forms.AutoCompleteMode AutoCompleteMode
         {
-            get { return autoCompleteMode; }
+            get { return mAutoCompleteMode; }
             set
             {
-                autoCompleteMode = value;
+                mAutoCompleteMode = value;
                 if ((value == System.Windows.Forms.AutoCompleteMode.Suggest || value == System.Windows.Forms.AutoCompleteMode.SuggestAppend) && AutoCompleteSuggest == null)
                     AutoCompleteSuggest = new AutoCompleteSuggestHelper(this);
                 if ((value == System.Windows.Forms.AutoCompleteMode.Append || value == System.Windows.Forms.AutoCompleteMode.SuggestAppend) && AutoCompleteAppend == null)
                     AutoCompleteAppend = new AutoCompleteAppendHelper(this);
             }
         }
-        private List<BaseAutoComplete> autoCompleteHelpers = new List<BaseAutoComplete>();
-        AutoCompleteSuggestHelper suggest;
-        AutoCompleteAppendHelper append;
-        public AutoCompleteSuggestHelper AutoCompleteSuggest { get { return suggest; } set { if (suggest != null) autoCompleteHelpers.Remove(suggest); suggest = value; if (value != null) autoCompleteHelpers.Add(value); } }
-        public AutoCompleteAppendHelper AutoCompleteAppend { get { return append; } set { if (append != null) autoCompleteHelpers.Remove(append); append = value; if (value != null) autoCompleteHelpers.Add(value); } }
+        private List<BaseAutoComplete> mAutoCompleteHelpers = new List<BaseAutoComplete>();
+        AutoCompleteSuggestHelper mSuggest;
+        AutoCompleteAppendHelper mAppend;
+        public AutoCompleteSuggestHelper AutoCompleteSuggest { get { return mSuggest; } set { if (mSuggest != null) mAutoCompleteHelpers.Remove(mSuggest); mSuggest = value; if (value != null) mAutoCompleteHelpers.Add(value); } }
+        public AutoCompleteAppendHelper AutoCompleteAppend { get { return mAppend; } set { if (mAppend != null) mAutoCompleteHelpers.Remove(mAppend); mAppend = value; if (value != null) mAutoCompleteHelpers.Add(value); } }
         public object AutoCompleteDataSource { get; set; }
         public string AutoCompleteDisplayMember { get; set; }
         public string AutoCompleteValueMember { get; set; }
-        public virtual int FindStringExact(string s) { return ListElement.FindStringExact(s); }
-        public virtual int FindStringExact(string s, int startIndex) { return ListElement.FindStringExact(s, startIndex); }
-        public int FindString(string s) { return ListElement.FindString(s); }
-        public int FindString(string s, int startIndex) { return ListElement.FindString(s, startIndex); }
+        public virtual int FindStringExact(string aS) { return ListElement.FindStringExact(aS); }
+        public virtual int FindStringExact(string aS, int aStartIndex) { return ListElement.FindStringExact(aS, aStartIndex); }
+        public int FindString(string aS) { return ListElement.FindString(aS); }
+        public int FindString(string aS, int aStartIndex) { return ListElement.FindString(aS, aStartIndex); }
         public void SelectAllText() { TextBox.TextBoxItem.SelectAll(); }
         public void SelectAll() { SelectAllText(); }
         public void BeginUpdate() { ListElement.BeginUpdate(); }
@@ -560,23 +560,23 @@ namespace Telerik.WinControls.UI
     /// <summary>A drop-down list: the element's text box and an arrow button, with a pop-up list.</summary>
     public class RadDropDownList : RadControl
     {
-        readonly Button arrow = new Button { Dock = DockStyle.Right, Width = 18, TabStop = false, FlatStyle = FlatStyle.Flat };
+        readonly Button mArrow = new Button { Dock = DockStyle.Right, Width = 18, TabStop = false, FlatStyle = FlatStyle.Flat };
         public RadDropDownList()
         {
-            arrow.Paint += (s, e) =>
+            mArrow.Paint += (s, e) =>
             {
-                int cx = arrow.Width / 2, cy = arrow.Height / 2;
-                e.Graphics.FillPolygon(arrow.Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) });
+                int wCx = mArrow.Width / 2, cy = mArrow.Height / 2;
+                e.Graphics.FillPolygon(mArrow.Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, new[] { new Point(wCx - 4, cy - 2), new Point(wCx + 4, cy - 2), new Point(wCx, cy + 2) });
             };
             DropDownListElement = CreateDropDownListElement();
             RootElement.Children.Add(DropDownListElement);
-            var box = (TextBox)DropDownListElement.TextBox.TextBoxItem.HostedControl;
-            box.BorderStyle = BorderStyle.FixedSingle;
-            Host(box);
-            Controls.Add(arrow);
+            var wBox = (TextBox)DropDownListElement.TextBox.TextBoxItem.HostedControl;
+            wBox.BorderStyle = BorderStyle.FixedSingle;
+            Host(wBox);
+            Controls.Add(mArrow);
             Size = new Size(125, 20);
-            arrow.Click += (s, e) => { if (DropDownListElement.IsPopupOpen) DropDownListElement.ClosePopup(); else DropDownListElement.ShowPopup(); };
-            box.KeyDown += (s, e) =>
+            mArrow.Click += (s, e) => { if (DropDownListElement.IsPopupOpen) DropDownListElement.ClosePopup(); else DropDownListElement.ShowPopup(); };
+            wBox.KeyDown += (s, e) =>
             {
                 if (e.Handled) { }
                 else if (e.KeyCode == Keys.Down && !e.Alt) { if (SelectedIndex < Items.Count - 1) SelectedIndex++; e.Handled = true; }
@@ -584,15 +584,15 @@ namespace Telerik.WinControls.UI
                 else if (e.KeyCode == Keys.Down && e.Alt) DropDownListElement.ShowPopup();
                 OnKeyDown(e);
             };
-            box.KeyUp += (s, e) => OnKeyUp(e);
-            box.KeyPress += (s, e) => OnKeyPress(e);
-            box.GotFocus += (s, e) => OnGotFocus(e);
-            box.LostFocus += (s, e) => OnLostFocus(e);
-            box.Enter += (s, e) => OnEnter(e);
-            box.Leave += (s, e) => { CommitText(); OnLeave(e); };
-            box.Validating += (s, e) => OnValidating(e);
-            box.MouseDown += (s, e) => { if (DropDownStyle == RadDropDownStyle.DropDownList) DropDownListElement.ShowPopup(); OnMouseDown(e); };
-            box.TextChanged += (s, e) => OnTextChanged(e);
+            wBox.KeyUp += (s, e) => OnKeyUp(e);
+            wBox.KeyPress += (s, e) => OnKeyPress(e);
+            wBox.GotFocus += (s, e) => OnGotFocus(e);
+            wBox.LostFocus += (s, e) => OnLostFocus(e);
+            wBox.Enter += (s, e) => OnEnter(e);
+            wBox.Leave += (s, e) => { CommitText(); OnLeave(e); };
+            wBox.Validating += (s, e) => OnValidating(e);
+            wBox.MouseDown += (s, e) => { if (DropDownStyle == RadDropDownStyle.DropDownList) DropDownListElement.ShowPopup(); OnMouseDown(e); };
+            wBox.TextChanged += (s, e) => OnTextChanged(e);
             DropDownListElement.SelectedIndexChanging += (s, e) => { if (OnSelectedIndexChanging(this, e.Position)) e.Cancel = true; };
             DropDownListElement.SelectedIndexChanged += (s, e) => OnSelectedIndexChanged(this, e.Position);
             DropDownListElement.SelectedValueChanged += (s, e) => OnSelectedValueChanged(this, e.Position, e.OldValue, e.NewValue);
@@ -626,7 +626,7 @@ namespace Telerik.WinControls.UI
         public Predicate<RadListDataItem> Filter { get { return DropDownListElement.Filter; } set { DropDownListElement.Filter = value; } }
         public int MaxLength { get { return DropDownListElement.MaxLength; } set { DropDownListElement.MaxLength = value; } }
         public string NullText { get { return DropDownListElement.NullText; } set { DropDownListElement.NullText = value; } }
-        public bool ReadOnly { get { return DropDownListElement.ReadOnly; } set { DropDownListElement.ReadOnly = value; DropDownListElement.TextBox.ReadOnly = value; arrow.Enabled = !value; } }
+        public bool ReadOnly { get { return DropDownListElement.ReadOnly; } set { DropDownListElement.ReadOnly = value; DropDownListElement.TextBox.ReadOnly = value; mArrow.Enabled = !value; } }
         public bool IsPopupOpen { get { return DropDownListElement.IsPopupOpen; } }
         public bool IsPopupVisible { get { return DropDownListElement.IsPopupOpen; } }
         public int SelectionStart { get { return DropDownListElement.TextBox.SelectionStart; } set { DropDownListElement.TextBox.SelectionStart = value; } }
@@ -641,20 +641,20 @@ namespace Telerik.WinControls.UI
         public int MaxDropDownItems { get; set; }
         public int ItemHeight { get { return DropDownListElement.ItemHeight; } set { DropDownListElement.ItemHeight = value; } }
         public override string Text { get { return DropDownListElement.Text; } set { DropDownListElement.Text = value; } }
-        public virtual int FindStringExact(string s) { return DropDownListElement.FindStringExact(s); }
-        public virtual int FindStringExact(string s, int startIndex) { return DropDownListElement.FindStringExact(s, startIndex); }
-        public int FindString(string s) { return DropDownListElement.FindString(s); }
+        public virtual int FindStringExact(string aS) { return DropDownListElement.FindStringExact(aS); }
+        public virtual int FindStringExact(string aS, int aStartIndex) { return DropDownListElement.FindStringExact(aS, aStartIndex); }
+        public int FindString(string aS) { return DropDownListElement.FindString(aS); }
         public void ShowDropDown() { DropDownListElement.ShowPopup(); }
         public void SelectAll() { DropDownListElement.SelectAllText(); }
-        public void SelectText(int start, int length) { DropDownListElement.TextBox.TextBoxItem.Select(start, length); }
+        public void SelectText(int aStart, int aLength) { DropDownListElement.TextBox.TextBoxItem.Select(aStart, aLength); }
         public void BeginUpdate() { DropDownListElement.BeginUpdate(); }
         public void EndUpdate() { DropDownListElement.EndUpdate(); }
         public new bool Focus() { return DropDownListElement.TextBox.TextBoxItem.Focus(); }
 
         /// <summary>Raises SelectedIndexChanging; true cancels the change.</summary>
-        protected virtual bool OnSelectedIndexChanging(object sender, int newIndex) { var e = new PositionChangingCancelEventArgs(newIndex); SelectedIndexChanging?.Invoke(this, e); return e.Cancel; }
-        protected virtual void OnSelectedIndexChanged(object sender, int newIndex) { SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(newIndex)); }
-        protected virtual void OnSelectedValueChanged(object sender, int newIndex, object oldValue, object newValue) { SelectedValueChanged?.Invoke(this, new ValueChangedEventArgs(newIndex, newValue, oldValue)); }
+        protected virtual bool OnSelectedIndexChanging(object aSender, int aNewIndex) { var wArgs = new PositionChangingCancelEventArgs(aNewIndex); SelectedIndexChanging?.Invoke(this, wArgs); return wArgs.Cancel; }
+        protected virtual void OnSelectedIndexChanged(object aSender, int aNewIndex) { SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(aNewIndex)); }
+        protected virtual void OnSelectedValueChanged(object aSender, int aNewIndex, object aOldValue, object aNewValue) { SelectedValueChanged?.Invoke(this, new ValueChangedEventArgs(aNewIndex, aNewValue, aOldValue)); }
 
         public event PositionChangingEventHandler SelectedIndexChanging;
         public event PositionChangedEventHandler SelectedIndexChanged;
@@ -673,33 +673,33 @@ namespace Telerik.WinControls.UI
     /// <summary>A list box: a hosted Windows Forms list box showing the list element's items.</summary>
     public class RadListControl : RadControl
     {
-        readonly ListBox box = new ListBox { IntegralHeight = false };
-        bool syncing;
+        readonly ListBox mBox = new ListBox { IntegralHeight = false };
+        bool mSyncing;
         public RadListControl()
         {
             ListElement = new RadListElement();
             RootElement.Children.Add(ListElement);
-            Host(box);
+            Host(mBox);
             ListElement.ItemsChanged += (s, e) => Fill();
             ListElement.SelectedIndexChanged += (s, e) => { Sync(); SelectedIndexChanged?.Invoke(this, e); };
             ListElement.SelectedIndexChanging += (s, e) => SelectedIndexChanging?.Invoke(this, e);
             ListElement.SelectedValueChanged += (s, e) => SelectedValueChanged?.Invoke(this, EventArgs.Empty);
             ListElement.VisualItemFormatting += (s, e) => VisualItemFormatting?.Invoke(this, e);
             ListElement.ItemDataBound += (s, e) => ItemDataBound?.Invoke(this, e);
-            box.SelectedIndexChanged += (s, e) => { if (syncing) return; var it = box.SelectedItem as RadListDataItem; ListElement.SelectedItem = it; };
-            box.DoubleClick += (s, e) => OnDoubleClick(e);
-            box.Click += (s, e) => OnClick(e);
-            box.MouseDown += (s, e) => OnMouseDown(e);
-            box.MouseUp += (s, e) => OnMouseUp(e);
-            box.KeyDown += (s, e) => OnKeyDown(e);
+            mBox.SelectedIndexChanged += (s, e) => { if (mSyncing) return; var wIt = mBox.SelectedItem as RadListDataItem; ListElement.SelectedItem = wIt; };
+            mBox.DoubleClick += (s, e) => OnDoubleClick(e);
+            mBox.Click += (s, e) => OnClick(e);
+            mBox.MouseDown += (s, e) => OnMouseDown(e);
+            mBox.MouseUp += (s, e) => OnMouseUp(e);
+            mBox.KeyDown += (s, e) => OnKeyDown(e);
         }
         void Fill()
         {
-            syncing = true;
-            try { box.BeginUpdate(); box.Items.Clear(); foreach (var i in ListElement.DataLayer.DataView) box.Items.Add(i); box.EndUpdate(); Sync(); }
-            finally { syncing = false; }
+            mSyncing = true;
+            try { mBox.BeginUpdate(); mBox.Items.Clear(); foreach (var i in ListElement.DataLayer.DataView) mBox.Items.Add(i); mBox.EndUpdate(); Sync(); }
+            finally { mSyncing = false; }
         }
-        void Sync() { var was = syncing; syncing = true; try { box.SelectedItem = ListElement.SelectedItem; } finally { syncing = was; } }
+        void Sync() { var wWas = mSyncing; mSyncing = true; try { mBox.SelectedItem = ListElement.SelectedItem; } finally { mSyncing = wWas; } }
         public RadListElement ListElement { get; }
         public RadListDataItemCollection Items { get { return ListElement.Items; } }
         public object DataSource { get { return ListElement.DataSource; } set { ListElement.DataSource = value; } }
@@ -709,16 +709,16 @@ namespace Telerik.WinControls.UI
         public RadListDataItem SelectedItem { get { return ListElement.SelectedItem; } set { ListElement.SelectedItem = value; } }
         public object SelectedValue { get { return ListElement.SelectedValue; } set { ListElement.SelectedValue = value; } }
         public IList<RadListDataItem> SelectedItems { get { return ListElement.SelectedItems; } }
-        public SelectionMode SelectionMode { get { return box.SelectionMode; } set { box.SelectionMode = value; ListElement.SelectionMode = value; } }
+        public SelectionMode SelectionMode { get { return mBox.SelectionMode; } set { mBox.SelectionMode = value; ListElement.SelectionMode = value; } }
         public SortStyle SortStyle { get { return ListElement.SortStyle; } set { ListElement.SortStyle = value; } }
         public Predicate<RadListDataItem> Filter { get { return ListElement.Filter; } set { ListElement.Filter = value; } }
-        public int ItemHeight { get { return ListElement.ItemHeight; } set { ListElement.ItemHeight = value; box.ItemHeight = Math.Max(1, Math.Min(255, value)); } }
+        public int ItemHeight { get { return ListElement.ItemHeight; } set { ListElement.ItemHeight = value; mBox.ItemHeight = Math.Max(1, Math.Min(255, value)); } }
         public bool CaseSensitiveSort { get; set; }
-        public int FindStringExact(string s) { return ListElement.FindStringExact(s); }
-        public int FindString(string s) { return ListElement.FindString(s); }
+        public int FindStringExact(string aS) { return ListElement.FindStringExact(aS); }
+        public int FindString(string aS) { return ListElement.FindString(aS); }
         public void BeginUpdate() { ListElement.BeginUpdate(); }
         public void EndUpdate() { ListElement.EndUpdate(); }
-        public void ScrollToItem(RadListDataItem item) { box.TopIndex = Math.Max(0, box.Items.IndexOf(item)); }
+        public void ScrollToItem(RadListDataItem aItem) { mBox.TopIndex = Math.Max(0, mBox.Items.IndexOf(aItem)); }
         public event PositionChangingEventHandler SelectedIndexChanging;
         public event PositionChangedEventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -732,9 +732,9 @@ namespace Telerik.WinControls.UI
         public ComponentThemableElementTree ElementTree { get; }
         public RadPopupControlBase() { ElementTree = new ComponentThemableElementTree(this); FormBorderStyle = FormBorderStyle.None; ShowInTaskbar = false; StartPosition = FormStartPosition.Manual; TopMost = true; }
         public RadElement OwnerElement { get; protected set; }
-        public virtual void ShowPopup(Rectangle alignmentRectangle) { Location = new Point(alignmentRectangle.Left, alignmentRectangle.Bottom); Show(); PopupManager.Default.LastActivatedPopup = this; }
-        public virtual void ClosePopup(RadPopupCloseReason reason) { Hide(); }
-        public virtual void ClosePopup(PopupCloseInfo info) { ClosePopup(info.CloseReason); }
+        public virtual void ShowPopup(Rectangle aAlignmentRectangle) { Location = new Point(aAlignmentRectangle.Left, aAlignmentRectangle.Bottom); Show(); PopupManager.Default.LastActivatedPopup = this; }
+        public virtual void ClosePopup(RadPopupCloseReason aReason) { Hide(); }
+        public virtual void ClosePopup(PopupCloseInfo aInfo) { ClosePopup(aInfo.CloseReason); }
         public SizingMode SizingMode { get; set; }
         public PopupBehavior Behavior { get; } = new PopupBehavior();
         public List<object> CommandBindings { get; } = new List<object>();
@@ -742,55 +742,55 @@ namespace Telerik.WinControls.UI
         public event RadPopupOpenedEventHandler PopupOpened;
         public event RadPopupClosingEventHandler PopupClosing;
         public event RadPopupClosedEventHandler PopupClosed;
-        protected override void OnVisibleChanged(EventArgs e)
+        protected override void OnVisibleChanged(EventArgs aArgs)
         {
-            base.OnVisibleChanged(e);
+            base.OnVisibleChanged(aArgs);
             if (Visible) { PopupManager.Default.LastActivatedPopup = this; PopupOpened?.Invoke(this, EventArgs.Empty); }
             else PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled));
         }
     }
     public class PopupBehavior : IDisposable { public void Dispose() { } }
-    public class PopupCloseInfo { public PopupCloseInfo(RadPopupCloseReason reason, object context) { CloseReason = reason; Context = context; } public RadPopupCloseReason CloseReason { get; } public object Context { get; } public bool Closed { get; set; } }
+    public class PopupCloseInfo { public PopupCloseInfo(RadPopupCloseReason aReason, object aContext) { CloseReason = aReason; Context = aContext; } public RadPopupCloseReason CloseReason { get; } public object Context { get; } public bool Closed { get; set; } }
     public class RadEditorPopupControlBase : RadPopupControlBase { }
     public class RadSizablePopupControl : RadEditorPopupControlBase { }
 
     /// <summary>The pop-up of a drop-down list: a list box of the visible items; a click selects and closes.</summary>
     public class DropDownPopupForm : RadSizablePopupControl
     {
-        readonly ListBox box = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
-        public DropDownPopupForm(RadDropDownListElement owner)
+        readonly ListBox mBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        public DropDownPopupForm(RadDropDownListElement aOwner)
         {
-            OwnerDropDownListElement = owner;
-            OwnerElement = owner;
-            Controls.Add(box);
+            OwnerDropDownListElement = aOwner;
+            OwnerElement = aOwner;
+            Controls.Add(mBox);
             Height = 120;
-            box.Click += (s, e) => Pick();
-            box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Pick(); else if (e.KeyCode == Keys.Escape) owner?.ClosePopup(RadPopupCloseReason.Keyboard); };
-            Deactivate += (s, e) => owner?.ClosePopup(RadPopupCloseReason.AppFocusChange);
-            if (owner != null) owner.SelectedIndexChanged += (s, e) => { if (Visible) box.SelectedItem = owner.SelectedItem; };
+            mBox.Click += (s, e) => Pick();
+            mBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Pick(); else if (e.KeyCode == Keys.Escape) aOwner?.ClosePopup(RadPopupCloseReason.Keyboard); };
+            Deactivate += (s, e) => aOwner?.ClosePopup(RadPopupCloseReason.AppFocusChange);
+            if (aOwner != null) aOwner.SelectedIndexChanged += (s, e) => { if (Visible) mBox.SelectedItem = aOwner.SelectedItem; };
         }
         /// <summary>Set for suggestion lists, which must leave the focus in the text the user types.</summary>
         internal bool NoActivate;
         protected override bool ShowWithoutActivation { get { return NoActivate; } }
         void Pick()
         {
-            if (box.SelectedItem is RadListDataItem it && OwnerDropDownListElement != null)
+            if (mBox.SelectedItem is RadListDataItem wIt && OwnerDropDownListElement != null)
             {
-                OwnerDropDownListElement.SelectedItem = it;
+                OwnerDropDownListElement.SelectedItem = wIt;
                 OwnerDropDownListElement.ClosePopup(RadPopupCloseReason.Mouse);
             }
         }
         internal void Fill()
         {
-            box.Items.Clear();
+            mBox.Items.Clear();
             if (OwnerDropDownListElement == null) return;
-            foreach (var i in OwnerDropDownListElement.ListElement.DataLayer.DataView) box.Items.Add(i);
-            box.SelectedItem = OwnerDropDownListElement.SelectedItem;
-            Height = Math.Min(OwnerDropDownListElement.DropDownHeight + 14, Math.Max(20, box.Items.Count * box.ItemHeight + 6));
+            foreach (var i in OwnerDropDownListElement.ListElement.DataLayer.DataView) mBox.Items.Add(i);
+            mBox.SelectedItem = OwnerDropDownListElement.SelectedItem;
+            Height = Math.Min(OwnerDropDownListElement.DropDownHeight + 14, Math.Max(20, mBox.Items.Count * mBox.ItemHeight + 6));
         }
         public RadDropDownListElement OwnerDropDownListElement { get; }
         public RadListElement ListElement { get { return OwnerDropDownListElement?.ListElement; } }
-        public override void ClosePopup(RadPopupCloseReason reason) { if (OwnerDropDownListElement != null) OwnerDropDownListElement.ClosePopup(reason); else Hide(); }
+        public override void ClosePopup(RadPopupCloseReason aReason) { if (OwnerDropDownListElement != null) OwnerDropDownListElement.ClosePopup(aReason); else Hide(); }
     }
 
     public class PopupManager
@@ -807,10 +807,10 @@ namespace Telerik.WinControls.UI
 
     public class AutoCompleteSuggestHelper : BaseAutoComplete
     {
-        private string filter = "";
-        public AutoCompleteSuggestHelper(RadDropDownListElement owner)
+        private string mFilter = "";
+        public AutoCompleteSuggestHelper(RadDropDownListElement aOwner)
         {
-            Owner = owner;
+            Owner = aOwner;
             DropDownList = CreateDropDownElement();
             DropDownList.SelectedIndexChanged += (s, e) =>
             {
@@ -821,15 +821,15 @@ namespace Telerik.WinControls.UI
                 }
             };
             DropDownList.PopupClosed += PopupClosed;
-            if (DropDownList.Popup is DropDownPopupForm form) form.NoActivate = true;
+            if (DropDownList.Popup is DropDownPopupForm wForm) wForm.NoActivate = true;
             // While the suggestions show, the arrow keys move through them, Enter takes one and Escape closes them.
             Owner.TextBox.KeyDown += (s, e) =>
             {
                 if (!DropDownList.IsPopupOpen) return;
-                var view = DropDownList.ListElement.DataLayer.DataView;
-                var i = view.IndexOf(DropDownList.SelectedItem);
-                if (e.KeyCode == Keys.Down && i < view.Count - 1) DropDownList.SelectedItem = view[i + 1];
-                else if (e.KeyCode == Keys.Up && i > 0) DropDownList.SelectedItem = view[i - 1];
+                var wView = DropDownList.ListElement.DataLayer.DataView;
+                var i = wView.IndexOf(DropDownList.SelectedItem);
+                if (e.KeyCode == Keys.Down && i < wView.Count - 1) DropDownList.SelectedItem = wView[i + 1];
+                else if (e.KeyCode == Keys.Up && i > 0) DropDownList.SelectedItem = wView[i - 1];
                 else if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) DropDownList.ClosePopup(RadPopupCloseReason.Keyboard);
                 else return;
                 e.Handled = true;
@@ -837,52 +837,52 @@ namespace Telerik.WinControls.UI
         }
         public RadDropDownListElement Owner { get; }
         public RadDropDownListElement DropDownList { get; }
-        public string Filter { get { return filter; } }
+        public string Filter { get { return mFilter; } }
         protected virtual StringComparison StringComparison { get { return StringComparison.CurrentCultureIgnoreCase; } }
         protected virtual RadDropDownListElement CreateDropDownElement() { return new RadDropDownListElement(); }
-        protected virtual bool DefaultFilter(RadListDataItem item) { return item.Text.IndexOf(filter ?? "", StringComparison) >= 0; }
-        public virtual string SetFindString(KeyPressEventArgs e)
+        protected virtual bool DefaultFilter(RadListDataItem aItem) { return aItem.Text.IndexOf(mFilter ?? "", StringComparison) >= 0; }
+        public virtual string SetFindString(KeyPressEventArgs aArgs)
         {
-            var text = Owner.TextBox.Text ?? "";
-            var tb = Owner.TextBox.TextBoxItem;
-            if (e.KeyChar == '\b') return tb.SelectionStart > 0 ? text.Remove(tb.SelectionStart - 1, 1) : text;
-            if (char.IsControl(e.KeyChar)) return text;
-            return text.Substring(0, Math.Min(tb.SelectionStart, text.Length)) + e.KeyChar + text.Substring(Math.Min(text.Length, tb.SelectionStart + tb.SelectionLength));
+            var wText = Owner.TextBox.Text ?? "";
+            var wTb = Owner.TextBox.TextBoxItem;
+            if (aArgs.KeyChar == '\b') return wTb.SelectionStart > 0 ? wText.Remove(wTb.SelectionStart - 1, 1) : wText;
+            if (char.IsControl(aArgs.KeyChar)) return wText;
+            return wText.Substring(0, Math.Min(wTb.SelectionStart, wText.Length)) + aArgs.KeyChar + wText.Substring(Math.Min(wText.Length, wTb.SelectionStart + wTb.SelectionLength));
         }
-        public virtual void AutoComplete(KeyPressEventArgs e)
+        public virtual void AutoComplete(KeyPressEventArgs aArgs)
         {
-            var find = SetFindString(e);
-            ApplyFilterToDropDown(find);
+            var wFind = SetFindString(aArgs);
+            ApplyFilterToDropDown(wFind);
         }
-        public virtual void ApplyFilterToDropDown(string filter)
+        public virtual void ApplyFilterToDropDown(string aFilter)
         {
-            this.filter = filter ?? "";
+            this.mFilter = aFilter ?? "";
             DropDownList.BeginUpdate();
             DropDownList.Items.Clear();
             foreach (var i in Owner.Items) DropDownList.Items.Add(new RadListDataItem(i.Text, i.Value) { DataBoundItem = i.DataBoundItem });
             DropDownList.EndUpdate();
             DropDownList.Filter = DefaultFilter;
-            if (DropDownList.tree == null) DropDownList.tree = Owner.ElementTree;
-            if (this.filter.Length > 0 && DropDownList.ListElement.DataLayer.DataView.Count > 0) DropDownList.ShowPopup();
+            if (DropDownList.mTree == null) DropDownList.mTree = Owner.ElementTree;
+            if (this.mFilter.Length > 0 && DropDownList.ListElement.DataLayer.DataView.Count > 0) DropDownList.ShowPopup();
             else DropDownList.ClosePopup();
         }
-        public virtual void PopupClosed(object sender, RadPopupClosedEventArgs args) { }
+        public virtual void PopupClosed(object aSender, RadPopupClosedEventArgs aArgs) { }
         public override void Dispose() { }
     }
 
     /// <summary>Completes the typed text with the first item that starts with it.</summary>
     public class AutoCompleteAppendHelper : BaseAutoComplete
     {
-        public AutoCompleteAppendHelper(RadDropDownListElement owner) { Owner = owner; }
+        public AutoCompleteAppendHelper(RadDropDownListElement aOwner) { Owner = aOwner; }
         public RadDropDownListElement Owner { get; }
-        public virtual void AutoComplete(KeyPressEventArgs e)
+        public virtual void AutoComplete(KeyPressEventArgs aArgs)
         {
-            var text = Owner.Text + e.KeyChar;
-            var i = Owner.FindString(text);
+            var wText = Owner.Text + aArgs.KeyChar;
+            var i = Owner.FindString(wText);
             if (i < 0) return;
             Owner.TextBox.Text = Owner.Items[i].Text;
-            Owner.TextBox.TextBoxItem.Select(text.Length, Owner.TextBox.Text.Length - text.Length);
-            e.Handled = true;
+            Owner.TextBox.TextBoxItem.Select(wText.Length, Owner.TextBox.Text.Length - wText.Length);
+            aArgs.Handled = true;
         }
     }
 }

@@ -40,9 +40,9 @@ namespace Telerik.WinControls.Layouts
     /// <summary>Lays out its children along its edges; the edge of each child is kept with it.</summary>
     public class DockLayoutPanel : LayoutPanel
     {
-        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object> docks = new System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object>();
-        public static void SetDock(RadElement element, Dock dock) { docks.Remove(element); docks.Add(element, dock); }
-        public static Dock GetDock(RadElement element) { return docks.TryGetValue(element, out var d) ? (Dock)d : Dock.Left; }
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object> mDocks = new System.Runtime.CompilerServices.ConditionalWeakTable<RadElement, object>();
+        public static void SetDock(RadElement aElement, Dock aDock) { mDocks.Remove(aElement); mDocks.Add(aElement, aDock); }
+        public static Dock GetDock(RadElement aElement) { return mDocks.TryGetValue(aElement, out var wD) ? (Dock)wD : Dock.Left; }
     }
 }
 
@@ -70,8 +70,8 @@ namespace Telerik.WinControls.UI
     public class RadButtonElement : RadButtonItem
     {
         public RadButtonElement() { }
-        public RadButtonElement(string text) { Text = text; }
-        public RadButtonElement(string text, Image image) { Text = text; Image = image; }
+        public RadButtonElement(string aText) { Text = aText; }
+        public RadButtonElement(string aText, Image aImage) { Text = aText; Image = aImage; }
     }
 
     /// <summary>A menu entry: text, image, check state, sub-items and a click.</summary>
@@ -80,26 +80,26 @@ namespace Telerik.WinControls.UI
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
         public RadMenuItemBase HierarchyParent { get; internal set; }
         public RadMenuItemBase ParentItem { get { return HierarchyParent; } }
-        public RadMenuItemBase() { Items.ItemsChanged += (s, e) => { foreach (var i in Items) if (i is RadMenuItemBase m) m.HierarchyParent = this; }; }
+        public RadMenuItemBase() { Items.ItemsChanged += (s, e) => { foreach (var i in Items) if (i is RadMenuItemBase wM) wM.HierarchyParent = this; }; }
         public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
         public void PerformClick() { OnClick(EventArgs.Empty); }
     }
     public class RadMenuItem : RadMenuItemBase
     {
         public RadMenuItem() { }
-        public RadMenuItem(string text) { Text = text; }
-        public RadMenuItem(string text, object tag) { Text = text; Tag = tag; }
-        public RadMenuItem(string text, Image image) { Text = text; Image = image; }
+        public RadMenuItem(string aText) { Text = aText; }
+        public RadMenuItem(string aText, object aTag) { Text = aText; Tag = aTag; }
+        public RadMenuItem(string aText, Image aImage) { Text = aText; Image = aImage; }
         public bool IsChecked { get { return ToggleState == ToggleState.On; } set { ToggleState = value ? ToggleState.On : ToggleState.Off; } }
         public bool CheckOnClick { get; set; }
         public ToggleState ToggleState { get; set; }
         public Image Icon { get { return Image; } set { Image = value; } }
         public event StateChangedEventHandler ToggleStateChanged;
         public event CancelEventHandler DropDownOpening;
-        protected override void OnClick(EventArgs e)
+        protected override void OnClick(EventArgs aArgs)
         {
             if (CheckOnClick) { IsChecked = !IsChecked; ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState)); }
-            base.OnClick(e);
+            base.OnClick(aArgs);
         }
     }
     public class RadMenuSeparatorItem : RadMenuItemBase { }
@@ -107,21 +107,21 @@ namespace Telerik.WinControls.UI
     static class MenuBuilder
     {
         /// <summary>Turns menu items into Windows Forms menu items whose clicks click the element.</summary>
-        internal static ToolStripItem[] Build(IEnumerable<RadItem> items)
+        internal static ToolStripItem[] Build(IEnumerable<RadItem> aItems)
         {
-            var list = new List<ToolStripItem>();
-            foreach (var it in items)
+            var wList = new List<ToolStripItem>();
+            foreach (var wIt in aItems)
             {
-                if (it.Visibility != ElementVisibility.Visible) continue;
-                if (it is RadMenuSeparatorItem) { list.Add(new ToolStripSeparator()); continue; }
-                var mi = new ToolStripMenuItem(it.Text, it.Image) { Enabled = it.Enabled, ToolTipText = it.ToolTipText };
-                if (it is RadMenuItem rm) mi.Checked = rm.IsChecked;
-                if (it is RadMenuItemBase mb && mb.Items.Count > 0) mi.DropDownItems.AddRange(Build(mb.Items));
-                var item = it;
-                mi.Click += (s, e) => item.PerformClick();
-                list.Add(mi);
+                if (wIt.Visibility != ElementVisibility.Visible) continue;
+                if (wIt is RadMenuSeparatorItem) { wList.Add(new ToolStripSeparator()); continue; }
+                var wMi = new ToolStripMenuItem(wIt.Text, wIt.Image) { Enabled = wIt.Enabled, ToolTipText = wIt.ToolTipText };
+                if (wIt is RadMenuItem wRm) wMi.Checked = wRm.IsChecked;
+                if (wIt is RadMenuItemBase wMb && wMb.Items.Count > 0) wMi.DropDownItems.AddRange(Build(wMb.Items));
+                var wItem = wIt;
+                wMi.Click += (s, e) => wItem.PerformClick();
+                wList.Add(wMi);
             }
-            return list.ToArray();
+            return wList.ToArray();
         }
     }
 
@@ -130,13 +130,13 @@ namespace Telerik.WinControls.UI
     {
         public bool AnimationEnabled { get; set; }
         public RadDropDownMenu() { }
-        public RadDropDownMenu(RadElement owner) { OwnerElement = owner; }
+        public RadDropDownMenu(RadElement aOwner) { OwnerElement = aOwner; }
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
-        public void Show(Control control, Point location) { BuildStrip().Show(control, location); }
-        public void Show(Point screenLocation) { BuildStrip().Show(screenLocation); }
-        public void Show(int x, int y) { Show(new Point(x, y)); }
-        public void Show(RadItem item, int x, int y) { var c = item.ElementTree?.Control; if (c != null) Show(c, new Point(x, y)); else Show(x, y); }
-        ContextMenuStrip BuildStrip() { var s = new ContextMenuStrip(); s.Items.AddRange(MenuBuilder.Build(Items)); return s; }
+        public void Show(Control aControl, Point aLocation) { BuildStrip().Show(aControl, aLocation); }
+        public void Show(Point aScreenLocation) { BuildStrip().Show(aScreenLocation); }
+        public void Show(int aX, int aY) { Show(new Point(aX, aY)); }
+        public void Show(RadItem aItem, int aX, int aY) { var wC = aItem.ElementTree?.Control; if (wC != null) Show(wC, new Point(aX, aY)); else Show(aX, aY); }
+        ContextMenuStrip BuildStrip() { var wS = new ContextMenuStrip(); wS.Items.AddRange(MenuBuilder.Build(Items)); return wS; }
     }
     public class RadContextMenuDropDown : RadDropDownMenu { }
 
@@ -144,14 +144,14 @@ namespace Telerik.WinControls.UI
     public class RadContextMenu : Component
     {
         public RadContextMenu() { }
-        public RadContextMenu(IContainer container) { container?.Add(this); }
+        public RadContextMenu(IContainer aContainer) { aContainer?.Add(this); }
         public RadItemOwnerCollection Items { get { return DropDown.Items; } }
         public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
         public ImageList ImageList { get; set; }
-        public void Show(Control control, Point location) { DropDown.Show(control, location); }
-        public void Show(Control control, int x, int y) { DropDown.Show(control, new Point(x, y)); }
-        public void Show(Point screenLocation) { DropDown.Show(screenLocation); }
-        public void Show(int x, int y) { DropDown.Show(x, y); }
+        public void Show(Control aControl, Point aLocation) { DropDown.Show(aControl, aLocation); }
+        public void Show(Control aControl, int aX, int aY) { DropDown.Show(aControl, new Point(aX, aY)); }
+        public void Show(Point aScreenLocation) { DropDown.Show(aScreenLocation); }
+        public void Show(int aX, int aY) { DropDown.Show(aX, aY); }
         public event CancelEventHandler DropDownOpening;
         public event EventHandler DropDownOpened;
         public event EventHandler DropDownClosed;
@@ -160,21 +160,21 @@ namespace Telerik.WinControls.UI
     /// <summary>Gives controls a RadContextMenu that opens on a right click.</summary>
     public class RadContextMenuManager : Component
     {
-        readonly Dictionary<Control, RadContextMenu> menus = new Dictionary<Control, RadContextMenu>();
-        public void SetRadContextMenu(Control control, RadContextMenu menu)
+        readonly Dictionary<Control, RadContextMenu> mMenus = new Dictionary<Control, RadContextMenu>();
+        public void SetRadContextMenu(Control aControl, RadContextMenu aMenu)
         {
-            if (control == null) return;
-            if (!menus.ContainsKey(control)) control.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right && menus.TryGetValue(control, out var m) && m != null) m.Show(control, e.Location); };
-            menus[control] = menu;
+            if (aControl == null) return;
+            if (!mMenus.ContainsKey(aControl)) aControl.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right && mMenus.TryGetValue(aControl, out var wM) && wM != null) wM.Show(aControl, e.Location); };
+            mMenus[aControl] = aMenu;
         }
-        public RadContextMenu GetRadContextMenu(Control control) { return menus.TryGetValue(control, out var m) ? m : null; }
+        public RadContextMenu GetRadContextMenu(Control aControl) { return mMenus.TryGetValue(aControl, out var wM) ? wM : null; }
     }
 
     /// <summary>A menu bar: a hosted Windows Forms menu strip built from its items.</summary>
     public class RadMenu : RadControl
     {
-        readonly MenuStrip strip = new MenuStrip();
-        public RadMenu() { Host(strip); Dock = DockStyle.Top; Height = 24; Items.ItemsChanged += (s, e) => { strip.Items.Clear(); strip.Items.AddRange(MenuBuilder.Build(Items)); }; }
+        readonly MenuStrip mStrip = new MenuStrip();
+        public RadMenu() { Host(mStrip); Dock = DockStyle.Top; Height = 24; Items.ItemsChanged += (s, e) => { mStrip.Items.Clear(); mStrip.Items.AddRange(MenuBuilder.Build(Items)); }; }
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
     }
 
@@ -186,25 +186,25 @@ namespace Telerik.WinControls.UI
         public RadButtonElement ActionButton { get; } = new RadButtonElement();
         public RadDirection DropDownDirection { get; set; } = RadDirection.Down;
         public StackLayoutElement Layout { get; } = new StackLayoutElement();
-        readonly RadDropDownMenu dropDown = new RadDropDownMenu();
-        public RadItemOwnerCollection Items { get { return dropDown.Items; } }
-        public RadDropDownMenu DropDownMenu { get { return dropDown; } }
+        readonly RadDropDownMenu mDropDown = new RadDropDownMenu();
+        public RadItemOwnerCollection Items { get { return mDropDown.Items; } }
+        public RadDropDownMenu DropDownMenu { get { return mDropDown; } }
         public RadArrowButtonElement ArrowButton { get; } = new RadArrowButtonElement();
         public bool IsDropDownShown { get; private set; }
-        public void ShowDropDown() { var c = ElementTree?.Control; if (c != null) { DropDownOpening?.Invoke(this, new CancelEventArgs()); dropDown.Show(c, new Point(0, c.Height)); IsDropDownShown = true; DropDownOpened?.Invoke(this, EventArgs.Empty); } }
+        public void ShowDropDown() { var wC = ElementTree?.Control; if (wC != null) { DropDownOpening?.Invoke(this, new CancelEventArgs()); mDropDown.Show(wC, new Point(0, wC.Height)); IsDropDownShown = true; DropDownOpened?.Invoke(this, EventArgs.Empty); } }
         public event CancelEventHandler DropDownOpening;
         public event EventHandler DropDownOpened;
         public event EventHandler DropDownClosed;
     }
     public class RadDropDownButton : RadControl
     {
-        readonly Button button = new Button();
-        public RadDropDownButton() { DropDownButtonElement = CreateButtonElement(); RootElement.Children.Add(DropDownButtonElement); Host(button); button.Click += (s, e) => DropDownButtonElement.ShowDropDown(); }
+        readonly Button mButton = new Button();
+        public RadDropDownButton() { DropDownButtonElement = CreateButtonElement(); RootElement.Children.Add(DropDownButtonElement); Host(mButton); mButton.Click += (s, e) => DropDownButtonElement.ShowDropDown(); }
         protected virtual RadDropDownButtonElement CreateButtonElement() { return new RadDropDownButtonElement(); }
         public RadDropDownButtonElement DropDownButtonElement { get; }
         public RadItemOwnerCollection Items { get { return DropDownButtonElement.Items; } }
-        public override string Text { get { return base.Text; } set { base.Text = value; button.Text = value; } }
-        public Image Image { get { return button.Image; } set { button.Image = value; } }
+        public override string Text { get { return base.Text; } set { base.Text = value; mButton.Text = value; } }
+        public Image Image { get { return mButton.Image; } set { mButton.Image = value; } }
     }
     public class RadSplitButton : RadDropDownButton
     {
@@ -214,69 +214,69 @@ namespace Telerik.WinControls.UI
     /// <summary>A tabbed view: a hosted Windows Forms tab control whose tabs are the pages.</summary>
     public class RadPageView : RadControl
     {
-        readonly TabControl tabs = new TabControl();
-        RadPageViewPage selected;
+        readonly TabControl mTabs = new TabControl();
+        RadPageViewPage mSelected;
         public RadPageView()
         {
-            Host(tabs);
+            Host(mTabs);
             ViewElement = new RadPageViewStripElement();
             RootElement.Children.Add(ViewElement);
             Pages = new RadPageViewPageCollection(this);
-            tabs.Selecting += (s, e) =>
+            mTabs.Selecting += (s, e) =>
             {
-                var page = e.TabPage == null ? null : Pages.FirstOrDefault(p => p.Tab == e.TabPage);
-                var args = new RadPageViewCancelEventArgs(page);
-                SelectedPageChanging?.Invoke(this, args);
-                e.Cancel = args.Cancel;
+                var wPage = e.TabPage == null ? null : Pages.FirstOrDefault(p => p.Tab == e.TabPage);
+                var wArgs = new RadPageViewCancelEventArgs(wPage);
+                SelectedPageChanging?.Invoke(this, wArgs);
+                e.Cancel = wArgs.Cancel;
             };
-            tabs.SelectedIndexChanged += (s, e) =>
+            mTabs.SelectedIndexChanged += (s, e) =>
             {
-                selected = Pages.FirstOrDefault(p => p.Tab == tabs.SelectedTab);
+                mSelected = Pages.FirstOrDefault(p => p.Tab == mTabs.SelectedTab);
                 SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             };
         }
-        internal TabControl Tabs { get { return tabs; } }
+        internal TabControl Tabs { get { return mTabs; } }
         public RadPageViewPageCollection Pages { get; }
         public RadPageViewElement ViewElement { get; }
         public RadPageViewPage SelectedPage
         {
-            get { return selected ?? Pages.FirstOrDefault(p => p.Tab == tabs.SelectedTab); }
-            set { if (value != null && tabs.TabPages.Contains(value.Tab)) tabs.SelectedTab = value.Tab; selected = value; }
+            get { return mSelected ?? Pages.FirstOrDefault(p => p.Tab == mTabs.SelectedTab); }
+            set { if (value != null && mTabs.TabPages.Contains(value.Tab)) mTabs.SelectedTab = value.Tab; mSelected = value; }
         }
-        internal void RaisePageAdded(RadPageViewPage p) { PageAdded?.Invoke(this, new RadPageViewEventArgs(p)); }
-        internal void RaisePageRemoved(RadPageViewPage p) { PageRemoved?.Invoke(this, new RadPageViewEventArgs(p)); }
+        internal void RaisePageAdded(RadPageViewPage aP) { PageAdded?.Invoke(this, new RadPageViewEventArgs(aP)); }
+        internal void RaisePageRemoved(RadPageViewPage aP) { PageRemoved?.Invoke(this, new RadPageViewEventArgs(aP)); }
         public event EventHandler SelectedPageChanged;
         public event EventHandler<RadPageViewCancelEventArgs> SelectedPageChanging;
         public event EventHandler<RadPageViewEventArgs> PageAdded;
         public event EventHandler<RadPageViewEventArgs> PageRemoved;
-        protected override void OnControlAdded(ControlEventArgs e)
+        protected override void OnControlAdded(ControlEventArgs aArgs)
         {
-            base.OnControlAdded(e);
-            if (e.Control is RadPageViewPage p) { Controls.Remove(p); Pages.Add(p); }
+            base.OnControlAdded(aArgs);
+            if (aArgs.Control is RadPageViewPage wP) { Controls.Remove(wP); Pages.Add(wP); }
         }
     }
     public class RadPageViewPageCollection : Collection<RadPageViewPage>
     {
-        readonly RadPageView owner;
-        internal RadPageViewPageCollection(RadPageView owner) { this.owner = owner; }
-        public RadPageViewPage this[string name] { get { return this.FirstOrDefault(p => p.Name == name); } }
-        protected override void InsertItem(int index, RadPageViewPage item)
+        readonly RadPageView mOwner;
+        internal RadPageViewPageCollection(RadPageView aOwner) { this.mOwner = aOwner; }
+        public RadPageViewPage this[string aName] { get { return this.FirstOrDefault(p => p.Name == aName); } }
+        protected override void InsertItem(int aIndex, RadPageViewPage aItem)
         {
-            base.InsertItem(index, item);
-            item.Owner = owner;
-            if (item.Parent != item.Tab) item.Tab.Controls.Add(item);
-            owner.Tabs.TabPages.Insert(index, item.Tab);
-            owner.RaisePageAdded(item);
+            base.InsertItem(aIndex, aItem);
+            aItem.Owner = mOwner;
+            if (aItem.Parent != aItem.Tab) aItem.Tab.Controls.Add(aItem);
+            mOwner.Tabs.TabPages.Insert(aIndex, aItem.Tab);
+            mOwner.RaisePageAdded(aItem);
         }
-        protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); owner.Tabs.TabPages.Remove(p.Tab); owner.RaisePageRemoved(p); }
-        protected override void ClearItems() { var all = this.ToList(); base.ClearItems(); owner.Tabs.TabPages.Clear(); foreach (var p in all) owner.RaisePageRemoved(p); }
+        protected override void RemoveItem(int aIndex) { var wP = this[aIndex]; base.RemoveItem(aIndex); mOwner.Tabs.TabPages.Remove(wP.Tab); mOwner.RaisePageRemoved(wP); }
+        protected override void ClearItems() { var wAll = this.ToList(); base.ClearItems(); mOwner.Tabs.TabPages.Clear(); foreach (var wP in wAll) mOwner.RaisePageRemoved(wP); }
     }
     /// <summary>One page: a panel shown in its own tab.</summary>
     public class RadPageViewPage : Panel
     {
         internal readonly TabPage Tab = new TabPage();
         public RadPageViewPage() { Dock = DockStyle.Fill; Tab.Controls.Add(this); Item = new RadPageViewItem(this); }
-        public RadPageViewPage(string text) : this() { Text = text; }
+        public RadPageViewPage(string aText) : this() { Text = aText; }
         public RadPageView Owner { get; internal set; }
         public override string Text { get { return base.Text; } set { base.Text = value; Tab.Text = value; Item.Text = value; } }
         public RadPageViewItem Item { get; }
@@ -287,12 +287,12 @@ namespace Telerik.WinControls.UI
     }
     public class RadPageViewItem : LightVisualElement
     {
-        public RadPageViewItem(RadPageViewPage page) { Page = page; }
+        public RadPageViewItem(RadPageViewPage aPage) { Page = aPage; }
         public RadPageViewPage Page { get; }
         public bool IsSelected { get { return Page.Owner?.SelectedPage == Page; } }
     }
-    public class RadPageViewEventArgs : EventArgs { public RadPageViewEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
-    public class RadPageViewCancelEventArgs : CancelEventArgs { public RadPageViewCancelEventArgs(RadPageViewPage page) { Page = page; } public RadPageViewPage Page { get; } }
+    public class RadPageViewEventArgs : EventArgs { public RadPageViewEventArgs(RadPageViewPage aPage) { Page = aPage; } public RadPageViewPage Page { get; } }
+    public class RadPageViewCancelEventArgs : CancelEventArgs { public RadPageViewCancelEventArgs(RadPageViewPage aPage) { Page = aPage; } public RadPageViewPage Page { get; } }
     public enum StripViewItemFitMode { None, Fill }
     public enum StripViewItemAlignment { Near, Center, Far }
     public enum StripViewButtons { None, Scroll, Close, All, Auto }
@@ -328,32 +328,32 @@ namespace Telerik.WinControls.UI
         public int SplitterWidth { get; set; } = 4;
         internal void Relayout()
         {
-            var visible = SplitPanels.Where(p => !p.Collapsed).ToList();
-            int n = visible.Count; if (n == 0) return;
-            bool sideBySide = Orientation == Orientation.Vertical;
-            int total = (sideBySide ? Width : Height) - SplitterWidth * (n - 1);
-            int pos = 0;
-            for (int i = 0; i < n; i++)
+            var wVisible = SplitPanels.Where(wP => !wP.Collapsed).ToList();
+            int wN = wVisible.Count; if (wN == 0) return;
+            bool wSideBySide = Orientation == Orientation.Vertical;
+            int wTotal = (wSideBySide ? Width : Height) - SplitterWidth * (wN - 1);
+            int wPos = 0;
+            for (int i = 0; i < wN; i++)
             {
-                var p = visible[i];
+                var wP = wVisible[i];
                 // Each panel gets an equal share corrected by its auto-size scale; the last takes the rest.
-                var share = 1f / n + (sideBySide ? p.SizeInfo.AutoSizeScale.Width : p.SizeInfo.AutoSizeScale.Height);
-                int size = i == n - 1 ? total - pos : Math.Max(0, (int)(total * share));
-                p.Dock = DockStyle.None;
-                p.Bounds = sideBySide ? new Rectangle(pos, 0, size, Height) : new Rectangle(0, pos, Width, size);
-                pos += size + SplitterWidth;
+                var wShare = 1f / wN + (wSideBySide ? wP.SizeInfo.AutoSizeScale.Width : wP.SizeInfo.AutoSizeScale.Height);
+                int wSize = i == wN - 1 ? wTotal - wPos : Math.Max(0, (int)(wTotal * wShare));
+                wP.Dock = DockStyle.None;
+                wP.Bounds = wSideBySide ? new Rectangle(wPos, 0, wSize, Height) : new Rectangle(0, wPos, Width, wSize);
+                wPos += wSize + SplitterWidth;
             }
         }
-        protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); if (e.Control is SplitPanel p && !SplitPanels.Contains(p)) SplitPanels.Add(p); }
-        protected override void OnResize(EventArgs e) { base.OnResize(e); Relayout(); }
+        protected override void OnControlAdded(ControlEventArgs aArgs) { base.OnControlAdded(aArgs); if (aArgs.Control is SplitPanel wP && !SplitPanels.Contains(wP)) SplitPanels.Add(wP); }
+        protected override void OnResize(EventArgs aArgs) { base.OnResize(aArgs); Relayout(); }
     }
     public class SplitPanelCollection : Collection<SplitPanel>
     {
-        readonly RadSplitContainer owner;
-        internal SplitPanelCollection(RadSplitContainer owner) { this.owner = owner; }
-        protected override void InsertItem(int index, SplitPanel item) { base.InsertItem(index, item); if (!owner.Controls.Contains(item)) owner.Controls.Add(item); owner.Relayout(); }
-        protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); owner.Controls.Remove(p); owner.Relayout(); }
-        public void AddRange(params SplitPanel[] panels) { foreach (var p in panels) Add(p); }
+        readonly RadSplitContainer mOwner;
+        internal SplitPanelCollection(RadSplitContainer aOwner) { this.mOwner = aOwner; }
+        protected override void InsertItem(int aIndex, SplitPanel aItem) { base.InsertItem(aIndex, aItem); if (!mOwner.Controls.Contains(aItem)) mOwner.Controls.Add(aItem); mOwner.Relayout(); }
+        protected override void RemoveItem(int aIndex) { var wP = this[aIndex]; base.RemoveItem(aIndex); mOwner.Controls.Remove(wP); mOwner.Relayout(); }
+        public void AddRange(params SplitPanel[] aPanels) { foreach (var wP in aPanels) Add(wP); }
     }
     public class SplitPanel : RadControl
     {
@@ -378,27 +378,27 @@ namespace Telerik.WinControls.UI
     /// <summary>A status bar: a hosted Windows Forms status strip built from its items.</summary>
     public class RadStatusStrip : RadControl
     {
-        readonly StatusStrip strip = new StatusStrip();
+        readonly StatusStrip mStrip = new StatusStrip();
         public RadStatusStrip()
         {
-            Host(strip); Dock = DockStyle.Bottom; Height = 24;
+            Host(mStrip); Dock = DockStyle.Bottom; Height = 24;
             Items.ItemsChanged += (s, e) => Rebuild();
         }
         void Rebuild()
         {
-            strip.Items.Clear();
-            foreach (var it in Items)
+            mStrip.Items.Clear();
+            foreach (var wIt in Items)
             {
-                var l = new ToolStripStatusLabel(it.Text, it.Image);
-                var item = it;
-                item.TextChanged += (s, e) => l.Text = item.Text;
-                l.Click += (s, e) => item.PerformClick();
-                strip.Items.Add(l);
+                var wL = new ToolStripStatusLabel(wIt.Text, wIt.Image);
+                var wItem = wIt;
+                wItem.TextChanged += (s, e) => wL.Text = wItem.Text;
+                wL.Click += (s, e) => wItem.PerformClick();
+                mStrip.Items.Add(wL);
             }
         }
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
         public RadStatusBarLayoutStyle LayoutStyle { get; set; }
-        public void SetSpring(RadElement element, bool value) { }
+        public void SetSpring(RadElement aElement, bool aValue) { }
     }
     public class RadStatusBarPanelElement : LightVisualElement { }
 
@@ -415,8 +415,8 @@ namespace Telerik.WinControls.UI
     /// <summary>A property grid: a hosted Windows Forms property grid.</summary>
     public class RadPropertyGrid : RadControl
     {
-        readonly PropertyGrid grid = new PropertyGrid();
-        public RadPropertyGrid() { Host(grid); }
+        readonly PropertyGrid mGrid = new PropertyGrid();
+        public RadPropertyGrid() { Host(mGrid); }
         public PropertyGridSortOrder SortOrder { get; set; }
         public event PropertyGridItemEditorInitializedEventHandler EditorInitialized;
     }
@@ -424,31 +424,31 @@ namespace Telerik.WinControls.UI
     public class PropertyGridItem { public string Name { get; set; } public object Value { get; set; } public string Label { get; set; } }
     public class PropertyGridItemEditorInitializedEventArgs : EventArgs
     {
-        public PropertyGridItemEditorInitializedEventArgs(PropertyGridItem item, IValueEditor editor) { Item = item; Editor = editor; }
+        public PropertyGridItemEditorInitializedEventArgs(PropertyGridItem aItem, IValueEditor aEditor) { Item = aItem; Editor = aEditor; }
         public PropertyGridItem Item { get; }
         public IValueEditor Editor { get; }
     }
-    public delegate void PropertyGridItemEditorInitializedEventHandler(object sender, PropertyGridItemEditorInitializedEventArgs e);
+    public delegate void PropertyGridItemEditorInitializedEventHandler(object aSender, PropertyGridItemEditorInitializedEventArgs aArgs);
     public class PropertyGridColorEditor : BaseInputEditor { protected override RadElement CreateEditorElement() { return new RadColorBoxElement(); } }
 
     /// <summary>A rich text editor: a hosted Windows Forms rich text box.</summary>
     public class RadRichTextEditor : RadControl
     {
-        readonly RichTextBox box = new RichTextBox();
-        public RadRichTextEditor() { Host(box); }
-        public override string Text { get { return box.Text; } set { box.Text = value; } }
-        public bool IsReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
-        public Telerik.WinForms.Documents.Model.RadDocument Document { get { return new Telerik.WinForms.Documents.Model.RadDocument { Text = box.Text }; } set { box.Text = value?.Text ?? ""; } }
+        readonly RichTextBox mBox = new RichTextBox();
+        public RadRichTextEditor() { Host(mBox); }
+        public override string Text { get { return mBox.Text; } set { mBox.Text = value; } }
+        public bool IsReadOnly { get { return mBox.ReadOnly; } set { mBox.ReadOnly = value; } }
+        public Telerik.WinForms.Documents.Model.RadDocument Document { get { return new Telerik.WinForms.Documents.Model.RadDocument { Text = mBox.Text }; } set { mBox.Text = value?.Text ?? ""; } }
     }
 
     /// <summary>A list view: a hosted Windows Forms list view showing its items' texts.</summary>
     public class RadListView : RadControl
     {
-        readonly ListView list = new ListView { View = View.List };
+        readonly ListView mList = new ListView { View = View.List };
         public RadListView()
         {
-            Host(list);
-            Items.CollectionChanged += (s, e) => { list.Items.Clear(); foreach (var i in Items) list.Items.Add(i.Text); };
+            Host(mList);
+            Items.CollectionChanged += (s, e) => { mList.Items.Clear(); foreach (var i in Items) mList.Items.Add(i.Text); };
         }
         public LightVisualElement ListViewElement { get; } = new LightVisualElement();
         public ObservableCollection<ListViewDataItem> Items { get; } = new ObservableCollection<ListViewDataItem>();
@@ -456,7 +456,7 @@ namespace Telerik.WinControls.UI
     public class ListViewDataItem
     {
         public ListViewDataItem() { }
-        public ListViewDataItem(string text) { Text = text; }
+        public ListViewDataItem(string aText) { Text = aText; }
         public string Text { get; set; }
         public object Value { get; set; }
     }
@@ -466,7 +466,7 @@ namespace Telerik.WinControls.UI
     public class RadDesktopAlert : Component
     {
         public RadDesktopAlert() { Popup = new DesktopAlertPopup(this); }
-        public RadDesktopAlert(IContainer container) : this() { container?.Add(this); }
+        public RadDesktopAlert(IContainer aContainer) : this() { aContainer?.Add(this); }
         public DesktopAlertPopup Popup { get; }
         public string CaptionText { get; set; }
         public string ContentText { get; set; }
@@ -487,50 +487,50 @@ namespace Telerik.WinControls.UI
         public void Hide() { Popup.ClosePopup(RadPopupCloseReason.CloseCalled); }
         public event RadPopupClosedEventHandler Closed;
         public bool IsDisposed { get; private set; }
-        protected override void Dispose(bool disposing) { IsDisposed = true; base.Dispose(disposing); }
-        internal void RaiseClosed(RadPopupCloseReason reason) { DesktopAlertManager.Instance.Unregister(this); Closed?.Invoke(this, new RadPopupClosedEventArgs(reason)); }
+        protected override void Dispose(bool aDisposing) { IsDisposed = true; base.Dispose(aDisposing); }
+        internal void RaiseClosed(RadPopupCloseReason aReason) { DesktopAlertManager.Instance.Unregister(this); Closed?.Invoke(this, new RadPopupClosedEventArgs(aReason)); }
     }
     public enum AlertScreenPosition { TopLeft, TopRight, BottomLeft, BottomRight, Manual }
     public class DesktopAlertPopup : RadPopupControlBase
     {
-        readonly RadDesktopAlert alert;
-        readonly Timer timer = new Timer();
-        internal DesktopAlertPopup(RadDesktopAlert alert)
+        readonly RadDesktopAlert mAlert;
+        readonly Timer mTimer = new Timer();
+        internal DesktopAlertPopup(RadDesktopAlert aAlert)
         {
-            this.alert = alert;
-            timer.Tick += (s, e) => { timer.Stop(); if (!alert.IsPinned) ClosePopup(RadPopupCloseReason.CloseCalled); };
+            this.mAlert = aAlert;
+            mTimer.Tick += (s, e) => { mTimer.Stop(); if (!aAlert.IsPinned) ClosePopup(RadPopupCloseReason.CloseCalled); };
         }
         internal void ShowAlert()
         {
             Controls.Clear();
-            var flow = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30 };
-            foreach (var b in alert.ButtonItems)
+            var wFlow = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30 };
+            foreach (var wB in mAlert.ButtonItems)
             {
-                var btn = new Button { Text = b.Text, AutoSize = true };
-                var item = b;
-                btn.Click += (s, e) => item.PerformClick();
-                flow.Controls.Add(btn);
+                var wBtn = new Button { Text = wB.Text, AutoSize = true };
+                var wItem = wB;
+                wBtn.Click += (s, e) => wItem.PerformClick();
+                wFlow.Controls.Add(wBtn);
             }
-            var text = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(alert.ContentText ?? "", "<br ?/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase), "<[^>]+>", "");
-            Controls.Add(new Label { Dock = DockStyle.Fill, Text = text });
-            Controls.Add(new Label { Dock = DockStyle.Top, Text = alert.CaptionText, Font = new Font(Font, FontStyle.Bold) });
-            Controls.Add(flow);
-            Size = alert.FixedSize.IsEmpty ? new Size(320, 120) : alert.FixedSize;
-            var wa = Screen.PrimaryScreen.WorkingArea;
-            if (alert.ScreenPosition != AlertScreenPosition.Manual) Location = new Point(wa.Right - Width - 4, wa.Bottom - Height - 4);
+            var wText = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(mAlert.ContentText ?? "", "<br ?/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase), "<[^>]+>", "");
+            Controls.Add(new Label { Dock = DockStyle.Fill, Text = wText });
+            Controls.Add(new Label { Dock = DockStyle.Top, Text = mAlert.CaptionText, Font = new Font(Font, FontStyle.Bold) });
+            Controls.Add(wFlow);
+            Size = mAlert.FixedSize.IsEmpty ? new Size(320, 120) : mAlert.FixedSize;
+            var wWa = Screen.PrimaryScreen.WorkingArea;
+            if (mAlert.ScreenPosition != AlertScreenPosition.Manual) Location = new Point(wWa.Right - Width - 4, wWa.Bottom - Height - 4);
             Show();
-            if (alert.AutoClose) { timer.Interval = Math.Max(1, alert.AutoCloseDelay) * 1000; timer.Start(); }
+            if (mAlert.AutoClose) { mTimer.Interval = Math.Max(1, mAlert.AutoCloseDelay) * 1000; mTimer.Start(); }
         }
-        public override void ClosePopup(RadPopupCloseReason reason) { timer.Stop(); Hide(); alert.RaiseClosed(reason); }
+        public override void ClosePopup(RadPopupCloseReason aReason) { mTimer.Stop(); Hide(); mAlert.RaiseClosed(aReason); }
     }
     /// <summary>The alerts that are showing.</summary>
     public class DesktopAlertManager
     {
-        readonly List<RadDesktopAlert> alerts = new List<RadDesktopAlert>();
+        readonly List<RadDesktopAlert> mAlerts = new List<RadDesktopAlert>();
         public static DesktopAlertManager Instance { get; } = new DesktopAlertManager();
-        internal void Register(RadDesktopAlert a) { if (!alerts.Contains(a)) alerts.Add(a); }
-        internal void Unregister(RadDesktopAlert a) { alerts.Remove(a); }
-        public IEnumerator<RadDesktopAlert> GetRegisteredAlerts() { return alerts.ToList().GetEnumerator(); }
+        internal void Register(RadDesktopAlert aA) { if (!mAlerts.Contains(aA)) mAlerts.Add(aA); }
+        internal void Unregister(RadDesktopAlert aA) { mAlerts.Remove(aA); }
+        public IEnumerator<RadDesktopAlert> GetRegisteredAlerts() { return mAlerts.ToList().GetEnumerator(); }
     }
 
     /// <summary>A scheduler: an empty control the callers derive from.</summary>
@@ -562,8 +562,8 @@ namespace Telerik.WinControls.UI.Localization
     /// <summary>Gives the grid's texts by id; derived classes return their own.</summary>
     public class RadGridLocalizationProvider
     {
-        static RadGridLocalizationProvider current = new RadGridLocalizationProvider();
-        public virtual string GetLocalizedString(string id) { return id; }
+        static RadGridLocalizationProvider mCurrent = new RadGridLocalizationProvider();
+        public virtual string GetLocalizedString(string aId) { return aId; }
     }
 }
 

@@ -20,7 +20,7 @@ namespace Telerik.WinControls.UI.Export
     public abstract class GridExportBase
     {
         protected readonly RadGridView radGridView;
-        protected GridExportBase(RadGridView grid) { radGridView = grid; }
+        protected GridExportBase(RadGridView aGrid) { radGridView = aGrid; }
         public HiddenOption HiddenRowOption { get; set; }
         public HiddenOption HiddenColumnOption { get; set; }
         public SummariesOption SummariesExportOption { get; set; }
@@ -28,94 +28,94 @@ namespace Telerik.WinControls.UI.Export
         public bool ExportVisualSettings { get; set; }
         protected List<GridViewColumn> ExportColumns() { return radGridView.Columns.Where(c => c.IsVisible || HiddenColumnOption != HiddenOption.DoNotExport).ToList<GridViewColumn>(); }
         protected IEnumerable<GridViewRowInfo> ExportRows() { return HiddenRowOption == HiddenOption.DoNotExport ? (IEnumerable<GridViewRowInfo>)radGridView.ChildRows : radGridView.Rows; }
-        protected string PathWithExtension(string fileName) { return string.IsNullOrEmpty(FileExtension) || Path.HasExtension(fileName) ? fileName : fileName + "." + FileExtension; }
-        protected static string Text(GridViewRowInfo row, GridViewColumn col)
+        protected string PathWithExtension(string aFileName) { return string.IsNullOrEmpty(FileExtension) || Path.HasExtension(aFileName) ? aFileName : aFileName + "." + FileExtension; }
+        protected static string Text(GridViewRowInfo aRow, GridViewColumn aCol)
         {
-            var v = row.GetValue(col);
-            if (v == null || v is DBNull) return "";
-            if (col is GridViewComboBoxColumn cb && cb.DataSource != null) v = cb.GetLookupValue(v) ?? v;
-            return Convert.ToString(v);
+            var wV = aRow.GetValue(aCol);
+            if (wV == null || wV is DBNull) return "";
+            if (aCol is GridViewComboBoxColumn wCb && wCb.DataSource != null) wV = wCb.GetLookupValue(wV) ?? wV;
+            return Convert.ToString(wV);
         }
     }
 
     /// <summary>Writes the grid's shown rows and columns as comma-separated values.</summary>
     public class ExportToCSV : GridExportBase
     {
-        public ExportToCSV(RadGridView grid) : base(grid) { FileExtension = "csv"; }
-        static string Quote(string s) { return s.IndexOfAny(new[] { ',', '"', '\n', '\r' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; }
-        public void RunExport(string fileName)
+        public ExportToCSV(RadGridView aGrid) : base(aGrid) { FileExtension = "csv"; }
+        static string Quote(string aS) { return aS.IndexOfAny(new[] { ',', '"', '\n', '\r' }) >= 0 ? "\"" + aS.Replace("\"", "\"\"") + "\"" : aS; }
+        public void RunExport(string aFileName)
         {
-            var cols = ExportColumns();
-            var sb = new StringBuilder();
-            sb.AppendLine(string.Join(",", cols.Select(c => Quote(c.HeaderText))));
-            foreach (var r in ExportRows()) sb.AppendLine(string.Join(",", cols.Select(c => Quote(Text(r, c)))));
-            File.WriteAllText(PathWithExtension(fileName), sb.ToString(), Encoding.UTF8);
+            var wCols = ExportColumns();
+            var wSb = new StringBuilder();
+            wSb.AppendLine(string.Join(",", wCols.Select(c => Quote(c.HeaderText))));
+            foreach (var wR in ExportRows()) wSb.AppendLine(string.Join(",", wCols.Select(c => Quote(Text(wR, c)))));
+            File.WriteAllText(PathWithExtension(aFileName), wSb.ToString(), Encoding.UTF8);
         }
     }
 
     /// <summary>Writes the grid as an Excel XML workbook; handlers may add rows and restyle cells.</summary>
     public class ExportToExcelML : GridExportBase
     {
-        readonly List<SingleStyleElement> customRows = new List<SingleStyleElement>();
-        public ExportToExcelML(RadGridView grid) : base(grid) { FileExtension = "xls"; }
+        readonly List<SingleStyleElement> mCustomRows = new List<SingleStyleElement>();
+        public ExportToExcelML(RadGridView aGrid) : base(aGrid) { FileExtension = "xls"; }
         public string SheetName { get; set; } = "Sheet1";
         public event ExcelTableCreatedEventHandler ExcelTableCreated;
         public event ExcelCellFormattingEventHandler ExcelCellFormatting;
-        public SingleStyleElement AddCustomExcelRow(ExcelTableElement table, int height, params string[] values)
+        public SingleStyleElement AddCustomExcelRow(ExcelTableElement aTable, int aHeight, params string[] aValues)
         {
-            var row = new SingleStyleElement { Height = height, Values = values };
-            customRows.Add(row);
-            return row;
+            var wRow = new SingleStyleElement { Height = aHeight, Values = aValues };
+            mCustomRows.Add(wRow);
+            return wRow;
         }
-        public void RunExport(string fileName)
+        public void RunExport(string aFileName)
         {
-            customRows.Clear();
-            var table = new ExcelTableElement();
-            ExcelTableCreated?.Invoke(this, new ExcelTableCreatedEventArgs(table));
-            var cols = ExportColumns();
-            var sb = new StringBuilder();
-            sb.AppendLine("<?xml version=\"1.0\"?>");
-            sb.AppendLine("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
-            var styles = new StringBuilder();
-            var body = new StringBuilder();
-            int styleId = 0;
-            string Style(SingleStyleElement s)
+            mCustomRows.Clear();
+            var wTable = new ExcelTableElement();
+            ExcelTableCreated?.Invoke(this, new ExcelTableCreatedEventArgs(wTable));
+            var wCols = ExportColumns();
+            var wSb = new StringBuilder();
+            wSb.AppendLine("<?xml version=\"1.0\"?>");
+            wSb.AppendLine("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
+            var wStyles = new StringBuilder();
+            var wBody = new StringBuilder();
+            int wStyleId = 0;
+            string Style(SingleStyleElement aS)
             {
-                var id = "s" + (++styleId);
-                styles.Append("<Style ss:ID=\"" + id + "\"><Font ss:Bold=\"" + (s.FontStyle.Bold ? 1 : 0) + "\"" + (s.FontStyle.Underline ? " ss:Underline=\"Single\"" : "") + (s.FontStyle.Size > 0 ? " ss:Size=\"" + s.FontStyle.Size + "\"" : "") + "/>");
-                if (!s.InteriorStyle.Color.IsEmpty) styles.Append("<Interior ss:Color=\"#" + (s.InteriorStyle.Color.ToArgb() & 0xFFFFFF).ToString("X6") + "\" ss:Pattern=\"Solid\"/>");
-                styles.Append("</Style>");
-                return id;
+                var wId = "s" + (++wStyleId);
+                wStyles.Append("<Style ss:ID=\"" + wId + "\"><Font ss:Bold=\"" + (aS.FontStyle.Bold ? 1 : 0) + "\"" + (aS.FontStyle.Underline ? " ss:Underline=\"Single\"" : "") + (aS.FontStyle.Size > 0 ? " ss:Size=\"" + aS.FontStyle.Size + "\"" : "") + "/>");
+                if (!aS.InteriorStyle.Color.IsEmpty) wStyles.Append("<Interior ss:Color=\"#" + (aS.InteriorStyle.Color.ToArgb() & 0xFFFFFF).ToString("X6") + "\" ss:Pattern=\"Solid\"/>");
+                wStyles.Append("</Style>");
+                return wId;
             }
-            foreach (var c in customRows)
-                body.Append("<Row ss:Height=\"" + c.Height + "\">" + string.Concat(c.Values.Select(v => "<Cell ss:StyleID=\"" + Style(c) + "\"><Data ss:Type=\"String\">" + SecurityElement.Escape(v) + "</Data></Cell>")) + "</Row>");
-            void Row(int gridRowIndex, GridViewRowInfo row, IEnumerable<object> values)
+            foreach (var wC in mCustomRows)
+                wBody.Append("<Row ss:Height=\"" + wC.Height + "\">" + string.Concat(wC.Values.Select(wV => "<Cell ss:StyleID=\"" + Style(wC) + "\"><Data ss:Type=\"String\">" + SecurityElement.Escape(wV) + "</Data></Cell>")) + "</Row>");
+            void Row(int aGridRowIndex, GridViewRowInfo aRow, IEnumerable<object> aValues)
             {
-                body.Append("<Row>");
-                int ci = 0;
-                foreach (var v in values)
+                wBody.Append("<Row>");
+                int wCi = 0;
+                foreach (var wV in aValues)
                 {
-                    var cell = new ExcelCellElement { Data = new DataElement { DataItem = v } };
-                    var style = new SingleStyleElement();
-                    ExcelCellFormatting?.Invoke(this, new ExcelCellFormattingEventArgs(gridRowIndex, ci++, cell, style, row));
-                    var item = cell.Data.DataItem;
-                    var type = item is DateTime ? "DateTime" : item is decimal || item is double || item is int || item is long || item is float ? "Number" : "String";
-                    var text = item is DateTime d ? d.ToString("yyyy-MM-ddTHH:mm:ss") : Convert.ToString(item, System.Globalization.CultureInfo.InvariantCulture) ?? "";
-                    body.Append("<Cell ss:StyleID=\"" + Style(style) + "\"><Data ss:Type=\"" + type + "\">" + SecurityElement.Escape(text) + "</Data></Cell>");
+                    var wCell = new ExcelCellElement { Data = new DataElement { DataItem = wV } };
+                    var wStyle = new SingleStyleElement();
+                    ExcelCellFormatting?.Invoke(this, new ExcelCellFormattingEventArgs(aGridRowIndex, wCi++, wCell, wStyle, aRow));
+                    var wItem = wCell.Data.DataItem;
+                    var wType = wItem is DateTime ? "DateTime" : wItem is decimal || wItem is double || wItem is int || wItem is long || wItem is float ? "Number" : "String";
+                    var wText = wItem is DateTime wD ? wD.ToString("yyyy-MM-ddTHH:mm:ss") : Convert.ToString(wItem, System.Globalization.CultureInfo.InvariantCulture) ?? "";
+                    wBody.Append("<Cell ss:StyleID=\"" + Style(wStyle) + "\"><Data ss:Type=\"" + wType + "\">" + SecurityElement.Escape(wText) + "</Data></Cell>");
                 }
-                body.Append("</Row>");
+                wBody.Append("</Row>");
             }
-            Row(-1, null, cols.Select(c => (object)c.HeaderText));
+            Row(-1, null, wCols.Select(wC => (object)wC.HeaderText));
             int i = 0;
-            foreach (var r in ExportRows())
+            foreach (var wR in ExportRows())
             {
-                var rowIndex = i++;
-                Row(rowIndex, r, cols.Select(c => { var v = r.GetValue(c); if (v is DBNull) return null; if (c is GridViewComboBoxColumn cb && cb.DataSource != null) return cb.GetLookupValue(v) ?? v; return v; }));
+                var wRowIndex = i++;
+                Row(wRowIndex, wR, wCols.Select(wC => { var wV = wR.GetValue(wC); if (wV is DBNull) return null; if (wC is GridViewComboBoxColumn wCb && wCb.DataSource != null) return wCb.GetLookupValue(wV) ?? wV; return wV; }));
             }
-            sb.Append("<Styles>").Append(styles).AppendLine("</Styles>");
-            sb.Append("<Worksheet ss:Name=\"" + SecurityElement.Escape(SheetName) + "\"><Table>").Append(body).AppendLine("</Table></Worksheet>");
-            sb.AppendLine("</Workbook>");
-            File.WriteAllText(PathWithExtension(fileName), sb.ToString(), Encoding.UTF8);
+            wSb.Append("<Styles>").Append(wStyles).AppendLine("</Styles>");
+            wSb.Append("<Worksheet ss:Name=\"" + SecurityElement.Escape(SheetName) + "\"><Table>").Append(wBody).AppendLine("</Table></Worksheet>");
+            wSb.AppendLine("</Workbook>");
+            File.WriteAllText(PathWithExtension(aFileName), wSb.ToString(), Encoding.UTF8);
         }
     }
 }
@@ -139,19 +139,19 @@ namespace Telerik.WinControls.UI.Export.ExcelML
     public class ExcelTableElement { }
     public class DataElement { public object DataItem { get; set; } }
     public class ExcelCellElement { public DataElement Data { get; set; } }
-    public class ExcelTableCreatedEventArgs : EventArgs { public ExcelTableCreatedEventArgs(ExcelTableElement table) { ExcelTableElement = table; } public ExcelTableElement ExcelTableElement { get; } }
-    public delegate void ExcelTableCreatedEventHandler(object sender, ExcelTableCreatedEventArgs e);
+    public class ExcelTableCreatedEventArgs : EventArgs { public ExcelTableCreatedEventArgs(ExcelTableElement aTable) { ExcelTableElement = aTable; } public ExcelTableElement ExcelTableElement { get; } }
+    public delegate void ExcelTableCreatedEventHandler(object aSender, ExcelTableCreatedEventArgs aArgs);
     public class ExcelCellFormattingEventArgs : EventArgs
     {
-        public ExcelCellFormattingEventArgs(int gridRowIndex, int gridColumnIndex, ExcelCellElement cell, SingleStyleElement style, GridViewRowInfo row)
-        { GridRowIndex = gridRowIndex; GridColumnIndex = gridColumnIndex; ExcelCellElement = cell; ExcelStyleElement = style; GridRowInfoType = row?.GetType(); }
+        public ExcelCellFormattingEventArgs(int aGridRowIndex, int aGridColumnIndex, ExcelCellElement aCell, SingleStyleElement aStyle, GridViewRowInfo aRow)
+        { GridRowIndex = aGridRowIndex; GridColumnIndex = aGridColumnIndex; ExcelCellElement = aCell; ExcelStyleElement = aStyle; GridRowInfoType = aRow?.GetType(); }
         public int GridRowIndex { get; }
         public int GridColumnIndex { get; }
         public ExcelCellElement ExcelCellElement { get; }
         public SingleStyleElement ExcelStyleElement { get; }
         public Type GridRowInfoType { get; }
     }
-    public delegate void ExcelCellFormattingEventHandler(object sender, ExcelCellFormattingEventArgs e);
+    public delegate void ExcelCellFormattingEventHandler(object aSender, ExcelCellFormattingEventArgs aArgs);
 }
 
 namespace Telerik.WinControls.Zip
@@ -159,19 +159,19 @@ namespace Telerik.WinControls.Zip
     /// <summary>Reads a zip archive through System.IO.Compression.</summary>
     public class ZipArchive : IDisposable
     {
-        readonly System.IO.Compression.ZipArchive archive;
-        public ZipArchive(Stream stream) { archive = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Read, true); Entries = new ReadOnlyCollection<ZipArchiveEntry>(archive.Entries.Select(e => new ZipArchiveEntry(e)).ToList()); }
+        readonly System.IO.Compression.ZipArchive mArchive;
+        public ZipArchive(Stream aStream) { mArchive = new System.IO.Compression.ZipArchive(aStream, System.IO.Compression.ZipArchiveMode.Read, true); Entries = new ReadOnlyCollection<ZipArchiveEntry>(mArchive.Entries.Select(e => new ZipArchiveEntry(e)).ToList()); }
         public ReadOnlyCollection<ZipArchiveEntry> Entries { get; }
-        public void Dispose() { archive.Dispose(); }
+        public void Dispose() { mArchive.Dispose(); }
     }
     public class ZipArchiveEntry
     {
-        readonly System.IO.Compression.ZipArchiveEntry entry;
-        internal ZipArchiveEntry(System.IO.Compression.ZipArchiveEntry entry) { this.entry = entry; }
-        public string FullName { get { return entry.FullName; } }
-        public string Name { get { return entry.Name; } }
-        public long Length { get { return entry.Length; } }
-        public Stream Open() { return entry.Open(); }
+        readonly System.IO.Compression.ZipArchiveEntry mEntry;
+        internal ZipArchiveEntry(System.IO.Compression.ZipArchiveEntry aEntry) { this.mEntry = aEntry; }
+        public string FullName { get { return mEntry.FullName; } }
+        public string Name { get { return mEntry.Name; } }
+        public long Length { get { return mEntry.Length; } }
+        public Stream Open() { return mEntry.Open(); }
     }
 }
 
@@ -186,12 +186,12 @@ namespace Telerik.WinForms.Documents.FormatProviders.Html
     /// <summary>Turns HTML into a document of its text, line breaks kept.</summary>
     public class HtmlFormatProvider
     {
-        public Telerik.WinForms.Documents.Model.RadDocument Import(string html)
+        public Telerik.WinForms.Documents.Model.RadDocument Import(string aHtml)
         {
-            var t = System.Text.RegularExpressions.Regex.Replace(html ?? "", "<br\\s*/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            t = System.Text.RegularExpressions.Regex.Replace(t, "<[^>]+>", "");
-            return new Telerik.WinForms.Documents.Model.RadDocument { Text = System.Net.WebUtility.HtmlDecode(t) };
+            var wT = System.Text.RegularExpressions.Regex.Replace(aHtml ?? "", "<br\\s*/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            wT = System.Text.RegularExpressions.Regex.Replace(wT, "<[^>]+>", "");
+            return new Telerik.WinForms.Documents.Model.RadDocument { Text = System.Net.WebUtility.HtmlDecode(wT) };
         }
-        public string Export(Telerik.WinForms.Documents.Model.RadDocument document) { return "<html>" + System.Net.WebUtility.HtmlEncode(document?.Text ?? "").Replace("\n", "<br>") + "</html>"; }
+        public string Export(Telerik.WinForms.Documents.Model.RadDocument aDocument) { return "<html>" + System.Net.WebUtility.HtmlEncode(aDocument?.Text ?? "").Replace("\n", "<br>") + "</html>"; }
     }
 }

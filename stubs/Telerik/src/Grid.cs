@@ -33,7 +33,7 @@ namespace Telerik.WinControls.UI
         void BeginEdit();
         bool EndEdit();
         bool Validate();
-        void Initialize(object owner, object value);
+        void Initialize(object aOwner, object aValue);
         RadElement EditorElement { get; }
         bool IsModified { get; }
         Type DataType { get; }
@@ -43,30 +43,30 @@ namespace Telerik.WinControls.UI
     public interface IValueEditor : IInputEditor { }
     public class ValueChangingEventArgs : CancelEventArgs
     {
-        public ValueChangingEventArgs(object newValue) { NewValue = newValue; }
-        public ValueChangingEventArgs(object newValue, object oldValue) { NewValue = newValue; OldValue = oldValue; }
+        public ValueChangingEventArgs(object aNewValue) { NewValue = aNewValue; }
+        public ValueChangingEventArgs(object aNewValue, object aOldValue) { NewValue = aNewValue; OldValue = aOldValue; }
         public object NewValue { get; set; }
         public object OldValue { get; }
     }
-    public delegate void ValueChangingEventHandler(object sender, ValueChangingEventArgs e);
+    public delegate void ValueChangingEventHandler(object aSender, ValueChangingEventArgs aArgs);
 
     /// <summary>Base of the cell editors: the element it shows, its value and the cell that owns it.</summary>
     public abstract class BaseInputEditor : IValueEditor
     {
-        RadElement element;
+        RadElement mElement;
         protected object originalValue;
         public virtual object Value { get; set; }
-        public RadElement EditorElement { get { return element ?? (element = CreateEditorElement()); } }
+        public RadElement EditorElement { get { return mElement ?? (mElement = CreateEditorElement()); } }
         protected abstract RadElement CreateEditorElement();
         public RadElement OwnerElement { get; set; }
         public virtual bool IsModified { get { return !Equals(originalValue, Value); } }
         public virtual Type DataType { get { return typeof(object); } }
         public bool IsInitalizing { get; protected set; }
         public bool IsInBeginEditMode { get; protected set; }
-        public virtual void Initialize(object owner, object value) { OwnerElement = owner as RadElement; originalValue = value; IsInitalizing = true; Value = value; IsInitalizing = false; }
+        public virtual void Initialize(object aOwner, object aValue) { OwnerElement = aOwner as RadElement; originalValue = aValue; IsInitalizing = true; Value = aValue; IsInitalizing = false; }
         public virtual void BeginEdit() { IsInBeginEditMode = true; }
         public virtual bool EndEdit() { IsInBeginEditMode = false; return true; }
-        public virtual bool Validate() { var e = new CancelEventArgs(); Validating?.Invoke(this, e); if (!e.Cancel) Validated?.Invoke(this, EventArgs.Empty); return !e.Cancel; }
+        public virtual bool Validate() { var wArgs = new CancelEventArgs(); Validating?.Invoke(this, wArgs); if (!wArgs.Cancel) Validated?.Invoke(this, EventArgs.Empty); return !wArgs.Cancel; }
         public event EventHandler ValueChanged;
         public event ValueChangingEventHandler ValueChanging;
         public event CancelEventHandler Validating;
@@ -80,7 +80,7 @@ namespace Telerik.WinControls.UI
 
     public class BaseTextBoxEditor : BaseGridEditor
     {
-        protected override RadElement CreateEditorElement() { var e = new RadTextBoxEditorElement(); e.TextChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); }; return e; }
+        protected override RadElement CreateEditorElement() { var wElement = new RadTextBoxEditorElement(); wElement.TextChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); }; return wElement; }
         public override object Value { get { return ((RadTextBoxEditorElement)EditorElement).Text; } set { ((RadTextBoxEditorElement)EditorElement).Text = value == null || value is DBNull ? "" : Convert.ToString(value); } }
         public override Type DataType { get { return typeof(string); } }
         public int MaxLength { get { return ((RadTextBoxEditorElement)EditorElement).MaxLength; } set { ((RadTextBoxEditorElement)EditorElement).MaxLength = value; } }
@@ -97,9 +97,9 @@ namespace Telerik.WinControls.UI
     {
         protected override RadElement CreateEditorElement()
         {
-            var e = new RadDropDownListEditorElement();
-            e.SelectedValueChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); };
-            return e;
+            var wElement = new RadDropDownListEditorElement();
+            wElement.SelectedValueChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); };
+            return wElement;
         }
         RadDropDownListEditorElement El { get { return (RadDropDownListEditorElement)EditorElement; } }
         public override object Value { get { return El.SelectedValue ?? (El.DropDownStyle == RadDropDownStyle.DropDown ? El.Text : null); } set { El.SelectedValue = value; } }
@@ -117,10 +117,10 @@ namespace Telerik.WinControls.UI
     public class RadDateTimeEditorElement : RadDateTimePickerElement { public string CustomFormat { get; set; } public DateTimePickerFormat Format { get; set; } public DateTime Value { get; set; } }
     public class RadCheckBoxEditor : BaseGridEditor
     {
-        protected override RadElement CreateEditorElement() { var e = new RadCheckBoxEditorElement(); e.ToggleStateChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); }; return e; }
+        protected override RadElement CreateEditorElement() { var wElement = new RadCheckBoxEditorElement(); wElement.ToggleStateChanged += (s, a) => { if (!IsInitalizing) OnValueChanged(); }; return wElement; }
         public override Type DataType { get { return typeof(bool); } }
         public ToggleState ToggleState { get { return ((RadCheckBoxEditorElement)EditorElement).ToggleState; } set { ((RadCheckBoxEditorElement)EditorElement).ToggleState = value; } }
-        public override object Value { get { return ToggleState; } set { ToggleState = value is bool b ? (b ? ToggleState.On : ToggleState.Off) : value is ToggleState t ? t : ToggleState.Off; } }
+        public override object Value { get { return ToggleState; } set { ToggleState = value is bool wB ? (wB ? ToggleState.On : ToggleState.Off) : value is ToggleState wT ? wT : ToggleState.Off; } }
     }
     public class RadCheckBoxEditorElement : RadCheckBoxElement { }
     public class GridSpinEditor : BaseGridEditor
@@ -135,8 +135,8 @@ namespace Telerik.WinControls.UI
     /// <summary>The cells of one row, by column.</summary>
     public class GridViewCellInfo
     {
-        readonly Dictionary<string, object> style = new Dictionary<string, object>();
-        internal GridViewCellInfo(GridViewRowInfo row, GridViewColumn column) { RowInfo = row; ColumnInfo = column; }
+        readonly Dictionary<string, object> mStyle = new Dictionary<string, object>();
+        internal GridViewCellInfo(GridViewRowInfo aRow, GridViewColumn aColumn) { RowInfo = aRow; ColumnInfo = aColumn; }
         public GridViewRowInfo RowInfo { get; }
         public GridViewColumn ColumnInfo { get; }
         public GridViewTemplate ViewTemplate { get { return RowInfo.ViewTemplate; } }
@@ -148,7 +148,7 @@ namespace Telerik.WinControls.UI
         public bool IsCurrent { get { return RowInfo.ViewTemplate?.Owner?.CurrentCellInfo == this; } }
         public GridViewCellStyle Style { get; } = new GridViewCellStyle();
         public void EnsureVisible() { }
-        public bool BeginEdit() { var g = RowInfo.ViewTemplate?.Owner; if (g == null) return false; g.CurrentRow = RowInfo; g.CurrentColumn = ColumnInfo; return g.BeginEdit(); }
+        public bool BeginEdit() { var wG = RowInfo.ViewTemplate?.Owner; if (wG == null) return false; wG.CurrentRow = RowInfo; wG.CurrentColumn = ColumnInfo; return wG.BeginEdit(); }
     }
     public class GridViewCellStyle
     {
@@ -160,27 +160,27 @@ namespace Telerik.WinControls.UI
     }
     public class GridViewCellInfoCollection : IEnumerable<GridViewCellInfo>
     {
-        readonly GridViewRowInfo row;
-        readonly Dictionary<GridViewColumn, GridViewCellInfo> cells = new Dictionary<GridViewColumn, GridViewCellInfo>();
-        internal GridViewCellInfoCollection(GridViewRowInfo row) { this.row = row; }
-        GridViewCellInfo For(GridViewColumn c)
+        readonly GridViewRowInfo mRow;
+        readonly Dictionary<GridViewColumn, GridViewCellInfo> mCells = new Dictionary<GridViewColumn, GridViewCellInfo>();
+        internal GridViewCellInfoCollection(GridViewRowInfo aRow) { this.mRow = aRow; }
+        GridViewCellInfo For(GridViewColumn aC)
         {
-            if (c == null) return null;
-            if (!cells.TryGetValue(c, out var ci)) cells[c] = ci = new GridViewCellInfo(row, c);
-            return ci;
+            if (aC == null) return null;
+            if (!mCells.TryGetValue(aC, out var wCi)) mCells[aC] = wCi = new GridViewCellInfo(mRow, aC);
+            return wCi;
         }
-        IList<GridViewDataColumn> Columns { get { return (IList<GridViewDataColumn>)row.ViewTemplate?.Columns ?? new List<GridViewDataColumn>(); } }
-        public GridViewCellInfo this[int index] { get { return For(Columns[index]); } }
-        public GridViewCellInfo this[string name]
+        IList<GridViewDataColumn> Columns { get { return (IList<GridViewDataColumn>)mRow.ViewTemplate?.Columns ?? new List<GridViewDataColumn>(); } }
+        public GridViewCellInfo this[int aIndex] { get { return For(Columns[aIndex]); } }
+        public GridViewCellInfo this[string aName]
         {
             get
             {
-                var c = row.ViewTemplate?.Columns[name];
-                if (c == null) throw new ArgumentException("No column named " + name, nameof(name));
-                return For(c);
+                var wC = mRow.ViewTemplate?.Columns[aName];
+                if (wC == null) throw new ArgumentException("No column named " + aName, nameof(aName));
+                return For(wC);
             }
         }
-        public GridViewCellInfo this[GridViewColumn column] { get { return For(column); } }
+        public GridViewCellInfo this[GridViewColumn aColumn] { get { return For(aColumn); } }
         public int Count { get { return Columns.Count; } }
         public IEnumerator<GridViewCellInfo> GetEnumerator() { return Columns.Select(For).ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -189,9 +189,9 @@ namespace Telerik.WinControls.UI
     /// <summary>A row of a template; a data row reads and writes its values through its data item.</summary>
     public class GridViewRowInfo : INotifyPropertyChanged
     {
-        readonly Dictionary<GridViewColumn, object> unbound = new Dictionary<GridViewColumn, object>();
-        bool selected, visible = true;
-        public GridViewRowInfo(GridViewInfo viewInfo) { ViewInfo = viewInfo; Cells = new GridViewCellInfoCollection(this); }
+        readonly Dictionary<GridViewColumn, object> mUnbound = new Dictionary<GridViewColumn, object>();
+        bool selected, mVisible = true;
+        public GridViewRowInfo(GridViewInfo aViewInfo) { ViewInfo = aViewInfo; Cells = new GridViewCellInfoCollection(this); }
         public GridViewInfo ViewInfo { get; internal set; }
         public GridViewTemplate ViewTemplate { get { return ViewInfo?.ViewTemplate; } }
         public GridViewCellInfoCollection Cells { get; }
@@ -208,154 +208,154 @@ namespace Telerik.WinControls.UI
         public virtual bool IsSystem { get { return false; } }
         public GridViewRowCollection ChildRows { get; } = new GridViewRowCollection(null);
         public int Index { get { return ViewTemplate == null ? -1 : ViewTemplate.Rows.IndexOf(this); } }
-        public bool IsVisible { get { return visible; } set { visible = value; } }
+        public bool IsVisible { get { return mVisible; } set { mVisible = value; } }
         public bool IsCurrent { get { return ViewTemplate?.Owner?.CurrentRow == this; } set { if (value && ViewTemplate?.Owner != null) ViewTemplate.Owner.CurrentRow = this; } }
         public bool IsSelected
         {
             get { return selected; }
             set { if (selected == value) return; selected = value; ViewTemplate?.Owner?.OnRowSelectionChanged(this); }
         }
-        internal void IsSelectedInternal(bool value) { selected = value; }
+        internal void IsSelectedInternal(bool aValue) { selected = aValue; }
         public event PropertyChangedEventHandler PropertyChanged;
         public void SuspendPropertyNotifications() { }
         public void ResumePropertyNotifications() { }
         public void InvalidateRow() { ViewTemplate?.Owner?.InvalidateRowDisplay(this); }
         public void EnsureVisible() { ViewTemplate?.Owner?.EnsureRowVisible(this); }
-        public void EnsureVisible(bool expand) { EnsureVisible(); }
+        public void EnsureVisible(bool aExpand) { EnsureVisible(); }
         public void Delete() { ViewTemplate?.Rows.Remove(this); }
-        public virtual object GetValue(GridViewColumn column)
+        public virtual object GetValue(GridViewColumn aColumn)
         {
-            if (DataBoundItem != null && !string.IsNullOrEmpty(column.FieldName))
+            if (DataBoundItem != null && !string.IsNullOrEmpty(aColumn.FieldName))
             {
-                if (DataBoundItem is DataRowView drv)
+                if (DataBoundItem is DataRowView wDrv)
                 {
-                    if (drv.Row.RowState == DataRowState.Deleted || drv.Row.RowState == DataRowState.Detached && drv.Row.Table == null) return null;
-                    return drv.Row.Table.Columns.Contains(column.FieldName) ? drv[column.FieldName] : Unbound(column);
+                    if (wDrv.Row.RowState == DataRowState.Deleted || wDrv.Row.RowState == DataRowState.Detached && wDrv.Row.Table == null) return null;
+                    return wDrv.Row.Table.Columns.Contains(aColumn.FieldName) ? wDrv[aColumn.FieldName] : Unbound(aColumn);
                 }
-                if (DataBoundItem is DataRow dr) return dr.Table.Columns.Contains(column.FieldName) ? dr[column.FieldName] : Unbound(column);
-                var pd = TypeDescriptor.GetProperties(DataBoundItem).Find(column.FieldName, true);
-                if (pd != null) return pd.GetValue(DataBoundItem);
+                if (DataBoundItem is DataRow wDr) return wDr.Table.Columns.Contains(aColumn.FieldName) ? wDr[aColumn.FieldName] : Unbound(aColumn);
+                var wPd = TypeDescriptor.GetProperties(DataBoundItem).Find(aColumn.FieldName, true);
+                if (wPd != null) return wPd.GetValue(DataBoundItem);
             }
-            return Unbound(column);
+            return Unbound(aColumn);
         }
-        object Unbound(GridViewColumn column) { return unbound.TryGetValue(column, out var v) ? v : null; }
-        public virtual void SetValue(GridViewColumn column, object value)
+        object Unbound(GridViewColumn aColumn) { return mUnbound.TryGetValue(aColumn, out var wV) ? wV : null; }
+        public virtual void SetValue(GridViewColumn aColumn, object aValue)
         {
-            if (DataBoundItem != null && !string.IsNullOrEmpty(column.FieldName))
+            if (DataBoundItem != null && !string.IsNullOrEmpty(aColumn.FieldName))
             {
-                if (DataBoundItem is DataRowView drv && drv.Row.Table.Columns.Contains(column.FieldName))
+                if (DataBoundItem is DataRowView wDrv && wDrv.Row.Table.Columns.Contains(aColumn.FieldName))
                 {
-                    var c = drv.Row.Table.Columns[column.FieldName];
-                    drv.Row[column.FieldName] = value == null || (value is string s && s.Length == 0 && c.DataType != typeof(string)) ? DBNull.Value : value;
-                    IsModified = true; Changed(column); return;
+                    var wC = wDrv.Row.Table.Columns[aColumn.FieldName];
+                    wDrv.Row[aColumn.FieldName] = aValue == null || (aValue is string wS && wS.Length == 0 && wC.DataType != typeof(string)) ? DBNull.Value : aValue;
+                    IsModified = true; Changed(aColumn); return;
                 }
-                if (DataBoundItem is DataRow dr && dr.Table.Columns.Contains(column.FieldName)) { dr[column.FieldName] = value ?? DBNull.Value; IsModified = true; Changed(column); return; }
-                var pd = TypeDescriptor.GetProperties(DataBoundItem).Find(column.FieldName, true);
-                if (pd != null && !pd.IsReadOnly) { pd.SetValue(DataBoundItem, value); IsModified = true; Changed(column); return; }
+                if (DataBoundItem is DataRow wDr && wDr.Table.Columns.Contains(aColumn.FieldName)) { wDr[aColumn.FieldName] = aValue ?? DBNull.Value; IsModified = true; Changed(aColumn); return; }
+                var wPd = TypeDescriptor.GetProperties(DataBoundItem).Find(aColumn.FieldName, true);
+                if (wPd != null && !wPd.IsReadOnly) { wPd.SetValue(DataBoundItem, aValue); IsModified = true; Changed(aColumn); return; }
             }
-            unbound[column] = value;
+            mUnbound[aColumn] = aValue;
             IsModified = true;
-            Changed(column);
+            Changed(aColumn);
         }
-        void Changed(GridViewColumn column)
+        void Changed(GridViewColumn aColumn)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(column.Name));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(aColumn.Name));
             ViewTemplate?.Owner?.InvalidateRowDisplay(this);
         }
     }
-    public class GridViewDataRowInfo : GridViewRowInfo { public GridViewDataRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
-    public class GridViewSystemRowInfo : GridViewRowInfo { public GridViewSystemRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } public override bool IsSystem { get { return true; } } }
-    public class GridViewNewRowInfo : GridViewSystemRowInfo { public GridViewNewRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
-    public class GridViewFilteringRowInfo : GridViewSystemRowInfo { public GridViewFilteringRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
-    public class GridViewTableHeaderRowInfo : GridViewSystemRowInfo { public GridViewTableHeaderRowInfo(GridViewInfo viewInfo) : base(viewInfo) { } }
+    public class GridViewDataRowInfo : GridViewRowInfo { public GridViewDataRowInfo(GridViewInfo aViewInfo) : base(aViewInfo) { } }
+    public class GridViewSystemRowInfo : GridViewRowInfo { public GridViewSystemRowInfo(GridViewInfo aViewInfo) : base(aViewInfo) { } public override bool IsSystem { get { return true; } } }
+    public class GridViewNewRowInfo : GridViewSystemRowInfo { public GridViewNewRowInfo(GridViewInfo aViewInfo) : base(aViewInfo) { } }
+    public class GridViewFilteringRowInfo : GridViewSystemRowInfo { public GridViewFilteringRowInfo(GridViewInfo aViewInfo) : base(aViewInfo) { } }
+    public class GridViewTableHeaderRowInfo : GridViewSystemRowInfo { public GridViewTableHeaderRowInfo(GridViewInfo aViewInfo) : base(aViewInfo) { } }
 
     public class GridViewRowCollection : Collection<GridViewRowInfo>
     {
-        readonly GridViewTemplate owner;
-        internal bool binding;
-        public GridViewRowCollection(GridViewTemplate owner) { this.owner = owner; }
+        readonly GridViewTemplate mOwner;
+        internal bool mBinding;
+        public GridViewRowCollection(GridViewTemplate aOwner) { this.mOwner = aOwner; }
         public GridViewDataRowInfo AddNew()
         {
-            if (owner?.DataView != null)
+            if (mOwner?.DataView != null)
             {
-                var drv = owner.DataView.AddNew();
-                drv.EndEdit();
-                owner.Refresh();
-                return (GridViewDataRowInfo)this.LastOrDefault(r => ReferenceEquals(r.DataBoundItem, drv) || (r.DataBoundItem as DataRowView)?.Row == drv.Row) ?? this.OfType<GridViewDataRowInfo>().LastOrDefault();
+                var wDrv = mOwner.DataView.AddNew();
+                wDrv.EndEdit();
+                mOwner.Refresh();
+                return (GridViewDataRowInfo)this.LastOrDefault(r => ReferenceEquals(r.DataBoundItem, wDrv) || (r.DataBoundItem as DataRowView)?.Row == wDrv.Row) ?? this.OfType<GridViewDataRowInfo>().LastOrDefault();
             }
-            var row = new GridViewDataRowInfo(owner?.MasterViewInfo);
-            base.Add(row);
-            return row;
+            var wRow = new GridViewDataRowInfo(mOwner?.MasterViewInfo);
+            base.Add(wRow);
+            return wRow;
         }
-        public new void Add(GridViewRowInfo row) { base.Add(row); }
-        public GridViewRowInfo Add(params object[] values)
+        public new void Add(GridViewRowInfo aRow) { base.Add(aRow); }
+        public GridViewRowInfo Add(params object[] aValues)
         {
-            var row = new GridViewDataRowInfo(owner?.MasterViewInfo);
-            base.Add(row);
-            for (int i = 0; i < values.Length && i < owner.Columns.Count; i++) row.Cells[i].Value = values[i];
-            return row;
+            var wRow = new GridViewDataRowInfo(mOwner?.MasterViewInfo);
+            base.Add(wRow);
+            for (int i = 0; i < aValues.Length && i < mOwner.Columns.Count; i++) wRow.Cells[i].Value = aValues[i];
+            return wRow;
         }
-        public void AddRange(params GridViewRowInfo[] rows) { foreach (var r in rows) Add(r); }
-        protected override void InsertItem(int index, GridViewRowInfo item)
+        public void AddRange(params GridViewRowInfo[] aRows) { foreach (var wR in aRows) Add(wR); }
+        protected override void InsertItem(int aIndex, GridViewRowInfo aItem)
         {
-            if (item.ViewInfo == null) item.ViewInfo = owner?.MasterViewInfo;
-            base.InsertItem(index, item);
-            if (!binding) owner?.OnRowsChanged(GridViewCollectionChangedAction.Add, item);
+            if (aItem.ViewInfo == null) aItem.ViewInfo = mOwner?.MasterViewInfo;
+            base.InsertItem(aIndex, aItem);
+            if (!mBinding) mOwner?.OnRowsChanged(GridViewCollectionChangedAction.Add, aItem);
         }
-        protected override void RemoveItem(int index)
+        protected override void RemoveItem(int aIndex)
         {
-            var item = this[index];
-            if (!binding && item.DataBoundItem is DataRowView drv) { binding = true; try { base.RemoveItem(index); drv.Delete(); } finally { binding = false; } owner?.OnRowsChanged(GridViewCollectionChangedAction.Remove, item); return; }
-            base.RemoveItem(index);
-            if (!binding) owner?.OnRowsChanged(GridViewCollectionChangedAction.Remove, item);
+            var wItem = this[aIndex];
+            if (!mBinding && wItem.DataBoundItem is DataRowView wDrv) { mBinding = true; try { base.RemoveItem(aIndex); wDrv.Delete(); } finally { mBinding = false; } mOwner?.OnRowsChanged(GridViewCollectionChangedAction.Remove, wItem); return; }
+            base.RemoveItem(aIndex);
+            if (!mBinding) mOwner?.OnRowsChanged(GridViewCollectionChangedAction.Remove, wItem);
         }
-        protected override void ClearItems() { base.ClearItems(); if (!binding) owner?.OnRowsChanged(GridViewCollectionChangedAction.Reset, null); }
+        protected override void ClearItems() { base.ClearItems(); if (!mBinding) mOwner?.OnRowsChanged(GridViewCollectionChangedAction.Reset, null); }
         public void BeginUpdate() { }
         public void EndUpdate() { }
-        public void Move(int oldIndex, int newIndex) { var r = this[oldIndex]; binding = true; try { base.RemoveItem(oldIndex); base.InsertItem(newIndex, r); } finally { binding = false; } owner?.OnRowsChanged(GridViewCollectionChangedAction.Move, r); }
+        public void Move(int aOldIndex, int aNewIndex) { var wR = this[aOldIndex]; mBinding = true; try { base.RemoveItem(aOldIndex); base.InsertItem(aNewIndex, wR); } finally { mBinding = false; } mOwner?.OnRowsChanged(GridViewCollectionChangedAction.Move, wR); }
     }
 
     /// <summary>The rows of a template after its filter and sort descriptors.</summary>
     public class GridViewChildRowCollection : IReadOnlyList<GridViewRowInfo>
     {
-        readonly GridViewTemplate owner;
-        List<GridViewRowInfo> cache;
-        internal GridViewChildRowCollection(GridViewTemplate owner) { this.owner = owner; }
-        internal void Reset() { cache = null; }
-        List<GridViewRowInfo> Rows { get { return cache ?? (cache = owner.ComputeChildRows()); } }
+        readonly GridViewTemplate mOwner;
+        List<GridViewRowInfo> mCache;
+        internal GridViewChildRowCollection(GridViewTemplate aOwner) { this.mOwner = aOwner; }
+        internal void Reset() { mCache = null; }
+        List<GridViewRowInfo> Rows { get { return mCache ?? (mCache = mOwner.ComputeChildRows()); } }
         public int Count { get { return Rows.Count; } }
-        public GridViewRowInfo this[int index] { get { return Rows[index]; } }
-        public int IndexOf(GridViewRowInfo row) { return Rows.IndexOf(row); }
-        public bool Contains(GridViewRowInfo row) { return Rows.Contains(row); }
+        public GridViewRowInfo this[int aIndex] { get { return Rows[aIndex]; } }
+        public int IndexOf(GridViewRowInfo aRow) { return Rows.IndexOf(aRow); }
+        public bool Contains(GridViewRowInfo aRow) { return Rows.Contains(aRow); }
         public IEnumerator<GridViewRowInfo> GetEnumerator() { return Rows.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class GridViewColumnCollection : ObservableCollection<GridViewDataColumn>
     {
-        readonly GridViewTemplate owner;
-        public GridViewColumnCollection(GridViewTemplate owner) { this.owner = owner; }
-        public GridViewTemplate Owner { get { return owner; } }
-        public GridViewDataColumn this[string name] { get { return this.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase)) ?? this.FirstOrDefault(c => string.Equals(c.FieldName, name, StringComparison.OrdinalIgnoreCase)); } }
-        public bool Contains(string name) { return this[name] != null; }
-        public GridViewDataColumn[] GetColumnByFieldName(string fieldName) { return this.Where(c => c.FieldName == fieldName).ToArray(); }
-        public int IndexOf(GridViewColumn column) { return column is GridViewDataColumn d ? base.IndexOf(d) : -1; }
-        public bool Contains(GridViewColumn column) { return column is GridViewDataColumn d && base.Contains(d); }
-        public bool Remove(GridViewColumn column) { return column is GridViewDataColumn d && base.Remove(d); }
-        public int IndexOf(string name) { var c = this[name]; return c == null ? -1 : IndexOf(c); }
-        public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
-        public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
-        public GridViewDataColumn Add(string name) { var c = new GridViewTextBoxColumn(name); Add(c); return c; }
-        public GridViewDataColumn Add(string name, string headerText, string fieldName) { var c = new GridViewTextBoxColumn(name, fieldName) { HeaderText = headerText }; Add(c); return c; }
-        protected override void InsertItem(int index, GridViewDataColumn item) { item.OwnerTemplate = owner; base.InsertItem(index, item); owner?.OnColumnsChanged(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); owner?.OnColumnsChanged(); }
-        protected override void ClearItems() { base.ClearItems(); owner?.OnColumnsChanged(); }
+        readonly GridViewTemplate mOwner;
+        public GridViewColumnCollection(GridViewTemplate aOwner) { this.mOwner = aOwner; }
+        public GridViewTemplate Owner { get { return mOwner; } }
+        public GridViewDataColumn this[string aName] { get { return this.FirstOrDefault(c => string.Equals(c.Name, aName, StringComparison.OrdinalIgnoreCase)) ?? this.FirstOrDefault(c => string.Equals(c.FieldName, aName, StringComparison.OrdinalIgnoreCase)); } }
+        public bool Contains(string aName) { return this[aName] != null; }
+        public GridViewDataColumn[] GetColumnByFieldName(string aFieldName) { return this.Where(c => c.FieldName == aFieldName).ToArray(); }
+        public int IndexOf(GridViewColumn aColumn) { return aColumn is GridViewDataColumn wD ? base.IndexOf(wD) : -1; }
+        public bool Contains(GridViewColumn aColumn) { return aColumn is GridViewDataColumn wD && base.Contains(wD); }
+        public bool Remove(GridViewColumn aColumn) { return aColumn is GridViewDataColumn wD && base.Remove(wD); }
+        public int IndexOf(string aName) { var wC = this[aName]; return wC == null ? -1 : IndexOf(wC); }
+        public void Remove(string aName) { var wC = this[aName]; if (wC != null) Remove(wC); }
+        public void AddRange(params GridViewDataColumn[] aColumns) { foreach (var wC in aColumns) Add(wC); }
+        public GridViewDataColumn Add(string aName) { var wC = new GridViewTextBoxColumn(aName); Add(wC); return wC; }
+        public GridViewDataColumn Add(string aName, string aHeaderText, string aFieldName) { var wC = new GridViewTextBoxColumn(aName, aFieldName) { HeaderText = aHeaderText }; Add(wC); return wC; }
+        protected override void InsertItem(int aIndex, GridViewDataColumn aItem) { aItem.OwnerTemplate = mOwner; base.InsertItem(aIndex, aItem); mOwner?.OnColumnsChanged(); }
+        protected override void RemoveItem(int aIndex) { base.RemoveItem(aIndex); mOwner?.OnColumnsChanged(); }
+        protected override void ClearItems() { base.ClearItems(); mOwner?.OnColumnsChanged(); }
     }
 
     /// <summary>The view of a template: its template, current row and the rows it shows.</summary>
     public class GridViewInfo
     {
-        public GridViewInfo(GridViewTemplate template) { ViewTemplate = template; TableFilteringRow = new GridViewFilteringRowInfo(this); TableAddNewRow = new GridViewNewRowInfo(this); TableHeaderRow = new GridViewTableHeaderRowInfo(this); }
+        public GridViewInfo(GridViewTemplate aTemplate) { ViewTemplate = aTemplate; TableFilteringRow = new GridViewFilteringRowInfo(this); TableAddNewRow = new GridViewNewRowInfo(this); TableHeaderRow = new GridViewTableHeaderRowInfo(this); }
         public GridViewTemplate ViewTemplate { get; }
         public GridViewRowInfo CurrentRow { get { return ViewTemplate.Owner?.CurrentRow; } set { if (ViewTemplate.Owner != null) ViewTemplate.Owner.CurrentRow = value; } }
         public GridViewChildRowCollection Rows { get { return ViewTemplate.ChildRows; } }
@@ -370,11 +370,11 @@ namespace Telerik.WinControls.UI
     /// <summary>The columns and rows of a grid; the rows come from the data source.</summary>
     public class GridViewTemplate : INotifyPropertyChanged
     {
-        object dataSource;
-        string dataMember = "";
+        object mDataSource;
+        string mDataMember = "";
         internal DataView DataView;
-        IBindingList boundList;
-        int update;
+        IBindingList mBoundList;
+        int mUpdate;
         public GridViewTemplate()
         {
             Columns = new GridViewColumnCollection(this);
@@ -387,7 +387,7 @@ namespace Telerik.WinControls.UI
         public RadGridView Owner { get; internal set; }
         public GridViewTemplate Parent { get; internal set; }
         public object Tag { get; set; }
-        public MasterGridViewTemplate MasterTemplate { get { var t = this; while (t.Parent != null) t = t.Parent; return t as MasterGridViewTemplate; } }
+        public MasterGridViewTemplate MasterTemplate { get { var wT = this; while (wT.Parent != null) wT = wT.Parent; return wT as MasterGridViewTemplate; } }
         public IComparer<GridViewRowInfo> SortComparer { get; set; }
         public GridViewColumnCollection Columns { get; }
         public GridViewRowCollection Rows { get; }
@@ -417,193 +417,193 @@ namespace Telerik.WinControls.UI
         public event PropertyChangedEventHandler PropertyChanged;
         public event GridViewCollectionChangedEventHandler RowsChanged;
 
-        public object DataSource { get { return dataSource; } set { dataSource = value; Bind(); } }
-        public string DataMember { get { return dataMember; } set { dataMember = value ?? ""; if (dataSource != null) Bind(); } }
+        public object DataSource { get { return mDataSource; } set { mDataSource = value; Bind(); } }
+        public string DataMember { get { return mDataMember; } set { mDataMember = value ?? ""; if (mDataSource != null) Bind(); } }
 
         internal void Bind()
         {
-            if (boundList != null) boundList.ListChanged -= List_ListChanged;
-            boundList = null;
+            if (mBoundList != null) mBoundList.ListChanged -= List_ListChanged;
+            mBoundList = null;
             DataView = null;
-            Rows.binding = true;
-            try { Rows.Clear(); } finally { Rows.binding = false; }
-            if (dataSource != null)
+            Rows.mBinding = true;
+            try { Rows.Clear(); } finally { Rows.mBinding = false; }
+            if (mDataSource != null)
             {
-                var list = ListBindingHelper.GetList(dataSource, dataMember) as IList;
-                if (list is DataView dv) DataView = dv;
-                else if (list is BindingSource bs && bs.List is DataView dv2) DataView = dv2;
-                var itemProps = list is ITypedList tl ? tl.GetItemProperties(null) : list != null && list.Count > 0 && list[0] != null ? TypeDescriptor.GetProperties(list[0]) : null;
-                if (AutoGenerateColumns) GenerateColumns(itemProps);
-                boundList = list as IBindingList;
-                if (boundList != null) boundList.ListChanged += List_ListChanged;
-                Fill(list);
+                var wList = ListBindingHelper.GetList(mDataSource, mDataMember) as IList;
+                if (wList is DataView wDv) DataView = wDv;
+                else if (wList is BindingSource wBs && wBs.List is DataView wDv2) DataView = wDv2;
+                var wItemProps = wList is ITypedList wTl ? wTl.GetItemProperties(null) : wList != null && wList.Count > 0 && wList[0] != null ? TypeDescriptor.GetProperties(wList[0]) : null;
+                if (AutoGenerateColumns) GenerateColumns(wItemProps);
+                mBoundList = wList as IBindingList;
+                if (mBoundList != null) mBoundList.ListChanged += List_ListChanged;
+                Fill(wList);
             }
             Refresh();
             Owner?.OnDataBindingComplete();
         }
-        void GenerateColumns(PropertyDescriptorCollection props)
+        void GenerateColumns(PropertyDescriptorCollection aProps)
         {
-            if (props == null) return;
-            foreach (PropertyDescriptor p in props)
+            if (aProps == null) return;
+            foreach (PropertyDescriptor wP in aProps)
             {
-                if (Columns.Any(c => string.Equals(c.FieldName, p.Name, StringComparison.OrdinalIgnoreCase))) continue;
-                if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[])) continue;
-                GridViewDataColumn col;
-                var t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                if (t == typeof(bool)) col = new GridViewCheckBoxColumn(p.Name, p.Name);
-                else if (t == typeof(DateTime)) col = new GridViewDateTimeColumn(p.Name, p.Name);
-                else if (t == typeof(decimal) || t == typeof(double) || t == typeof(float) || t == typeof(int) || t == typeof(long) || t == typeof(short)) col = new GridViewDecimalColumn(p.Name, p.Name);
-                else if (t == typeof(Image) || t == typeof(byte[])) col = new GridViewImageColumn(p.Name, p.Name);
-                else col = new GridViewTextBoxColumn(p.Name, p.Name);
-                col.HeaderText = p.DisplayName;
-                col.DataType = t;
-                col.IsAutoGenerated = true;
-                Columns.Add(col);
+                if (Columns.Any(c => string.Equals(c.FieldName, wP.Name, StringComparison.OrdinalIgnoreCase))) continue;
+                if (typeof(IList).IsAssignableFrom(wP.PropertyType) && wP.PropertyType != typeof(byte[])) continue;
+                GridViewDataColumn wCol;
+                var wT = Nullable.GetUnderlyingType(wP.PropertyType) ?? wP.PropertyType;
+                if (wT == typeof(bool)) wCol = new GridViewCheckBoxColumn(wP.Name, wP.Name);
+                else if (wT == typeof(DateTime)) wCol = new GridViewDateTimeColumn(wP.Name, wP.Name);
+                else if (wT == typeof(decimal) || wT == typeof(double) || wT == typeof(float) || wT == typeof(int) || wT == typeof(long) || wT == typeof(short)) wCol = new GridViewDecimalColumn(wP.Name, wP.Name);
+                else if (wT == typeof(Image) || wT == typeof(byte[])) wCol = new GridViewImageColumn(wP.Name, wP.Name);
+                else wCol = new GridViewTextBoxColumn(wP.Name, wP.Name);
+                wCol.HeaderText = wP.DisplayName;
+                wCol.DataType = wT;
+                wCol.IsAutoGenerated = true;
+                Columns.Add(wCol);
             }
         }
-        void Fill(IList list)
+        void Fill(IList aList)
         {
-            Rows.binding = true;
+            Rows.mBinding = true;
             try
             {
                 Rows.Clear();
-                if (list == null) return;
-                foreach (var o in list)
+                if (aList == null) return;
+                foreach (var wO in aList)
                 {
-                    if (o is DataRowView drv && drv.IsNew) continue;
-                    Rows.Add(new GridViewDataRowInfo(MasterViewInfo) { DataBoundItem = o });
+                    if (wO is DataRowView wDrv && wDrv.IsNew) continue;
+                    Rows.Add(new GridViewDataRowInfo(MasterViewInfo) { DataBoundItem = wO });
                 }
             }
-            finally { Rows.binding = false; }
+            finally { Rows.mBinding = false; }
         }
-        void List_ListChanged(object sender, ListChangedEventArgs e)
+        void List_ListChanged(object aSender, ListChangedEventArgs aArgs)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged) { Owner?.InvalidateDisplay(); return; }
-            if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorChanged || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted) { Bind(); return; }
-            var current = Owner?.CurrentRow?.DataBoundItem;
-            var existing = Rows.Where(r => r.DataBoundItem != null).ToDictionary(r => KeyOf(r.DataBoundItem), r => r);
-            Rows.binding = true;
+            if (aArgs.ListChangedType == ListChangedType.ItemChanged) { Owner?.InvalidateDisplay(); return; }
+            if (aArgs.ListChangedType == ListChangedType.PropertyDescriptorAdded || aArgs.ListChangedType == ListChangedType.PropertyDescriptorChanged || aArgs.ListChangedType == ListChangedType.PropertyDescriptorDeleted) { Bind(); return; }
+            var wCurrent = Owner?.CurrentRow?.DataBoundItem;
+            var wExisting = Rows.Where(wR => wR.DataBoundItem != null).ToDictionary(wR => KeyOf(wR.DataBoundItem), wR => wR);
+            Rows.mBinding = true;
             try
             {
                 Rows.Clear();
-                foreach (var o in (IList)sender)
+                foreach (var wO in (IList)aSender)
                 {
-                    if (o is DataRowView drv && drv.IsNew) continue;
-                    if (existing.TryGetValue(KeyOf(o), out var r)) { r.DataBoundItem = o; Rows.Add(r); }
-                    else Rows.Add(new GridViewDataRowInfo(MasterViewInfo) { DataBoundItem = o });
+                    if (wO is DataRowView wDrv && wDrv.IsNew) continue;
+                    if (wExisting.TryGetValue(KeyOf(wO), out var wR)) { wR.DataBoundItem = wO; Rows.Add(wR); }
+                    else Rows.Add(new GridViewDataRowInfo(MasterViewInfo) { DataBoundItem = wO });
                 }
             }
-            finally { Rows.binding = false; }
+            finally { Rows.mBinding = false; }
             Refresh();
-            if (current != null && Owner != null) Owner.CurrentRow = Rows.FirstOrDefault(r => Equals(KeyOf(r.DataBoundItem), KeyOf(current))) ?? Owner.CurrentRow;
+            if (wCurrent != null && Owner != null) Owner.CurrentRow = Rows.FirstOrDefault(wR => Equals(KeyOf(wR.DataBoundItem), KeyOf(wCurrent))) ?? Owner.CurrentRow;
         }
-        static object KeyOf(object o) { return o is DataRowView drv ? (object)drv.Row : o; }
+        static object KeyOf(object aO) { return aO is DataRowView wDrv ? (object)wDrv.Row : aO; }
 
         internal List<GridViewRowInfo> ComputeChildRows()
         {
-            IEnumerable<GridViewRowInfo> rows = Rows.Where(r => r.IsVisible);
-            var expr = EnableFiltering || FilterDescriptors.Count > 0 ? FilterDescriptors.Expression : "";
-            if (!string.IsNullOrEmpty(expr))
+            IEnumerable<GridViewRowInfo> wRows = Rows.Where(r => r.IsVisible);
+            var wExpr = EnableFiltering || FilterDescriptors.Count > 0 ? FilterDescriptors.Expression : "";
+            if (!string.IsNullOrEmpty(wExpr))
             {
-                var table = Rows.Select(r => (r.DataBoundItem as DataRowView)?.Row.Table).FirstOrDefault(t => t != null);
-                if (table != null)
+                var wTable = Rows.Select(r => (r.DataBoundItem as DataRowView)?.Row.Table).FirstOrDefault(t => t != null);
+                if (wTable != null)
                 {
-                    HashSet<DataRow> keep;
-                    try { keep = new HashSet<DataRow>(new DataView(table, expr, null, DataViewRowState.CurrentRows).Cast<DataRowView>().Select(v => v.Row)); }
-                    catch (Exception) { keep = null; }
-                    if (keep != null) rows = rows.Where(r => !(r.DataBoundItem is DataRowView d) || keep.Contains(d.Row));
+                    HashSet<DataRow> wKeep;
+                    try { wKeep = new HashSet<DataRow>(new DataView(wTable, wExpr, null, DataViewRowState.CurrentRows).Cast<DataRowView>().Select(wV => wV.Row)); }
+                    catch (Exception) { wKeep = null; }
+                    if (wKeep != null) wRows = wRows.Where(r => !(r.DataBoundItem is DataRowView wD) || wKeep.Contains(wD.Row));
                 }
-                else rows = rows.Where(r => FilterDescriptors.All(d => Matches(r, d)));
+                else wRows = wRows.Where(r => FilterDescriptors.All(wD => Matches(r, wD)));
             }
             if (EnableCustomFiltering && Owner != null)
-                rows = rows.Where(r => Owner.RaiseCustomFiltering(r)).ToList();
-            var list = rows.ToList();
+                wRows = wRows.Where(r => Owner.RaiseCustomFiltering(r)).ToList();
+            var wList = wRows.ToList();
             if (EnableCustomSorting && Owner != null && SortDescriptors.Count > 0)
-                list.Sort((a, b) => Owner.RaiseCustomSorting(a, b, this));
+                wList.Sort((a, b) => Owner.RaiseCustomSorting(a, b, this));
             else if (SortDescriptors.Count > 0)
             {
-                var cols = SortDescriptors.Select(d => new { d, c = Columns[d.PropertyName] }).Where(x => x.c != null).ToList();
-                IOrderedEnumerable<GridViewRowInfo> ordered = null;
-                foreach (var x in cols)
+                var wCols = SortDescriptors.Select(d => new { d, c = Columns[d.PropertyName] }).Where(wX => wX.c != null).ToList();
+                IOrderedEnumerable<GridViewRowInfo> wOrdered = null;
+                foreach (var wX in wCols)
                 {
-                    Func<GridViewRowInfo, object> key = r => { var v = r.GetValue(x.c); return v is DBNull ? null : v; };
-                    var cmp = Comparer<object>.Create(CompareValues);
-                    ordered = ordered == null
-                        ? (x.d.Direction == ListSortDirection.Descending ? list.OrderByDescending(key, cmp) : list.OrderBy(key, cmp))
-                        : (x.d.Direction == ListSortDirection.Descending ? ordered.ThenByDescending(key, cmp) : ordered.ThenBy(key, cmp));
+                    Func<GridViewRowInfo, object> wKey = r => { var wV = r.GetValue(wX.c); return wV is DBNull ? null : wV; };
+                    var wCmp = Comparer<object>.Create(CompareValues);
+                    wOrdered = wOrdered == null
+                        ? (wX.d.Direction == ListSortDirection.Descending ? wList.OrderByDescending(wKey, wCmp) : wList.OrderBy(wKey, wCmp))
+                        : (wX.d.Direction == ListSortDirection.Descending ? wOrdered.ThenByDescending(wKey, wCmp) : wOrdered.ThenBy(wKey, wCmp));
                 }
-                if (ordered != null) list = ordered.ToList();
+                if (wOrdered != null) wList = wOrdered.ToList();
             }
-            return list;
+            return wList;
         }
-        static int CompareValues(object a, object b)
+        static int CompareValues(object aA, object aB)
         {
-            if (a == null) return b == null ? 0 : -1;
-            if (b == null) return 1;
-            if (a is IComparable ca && a.GetType() == b.GetType()) return ca.CompareTo(b);
-            return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
+            if (aA == null) return aB == null ? 0 : -1;
+            if (aB == null) return 1;
+            if (aA is IComparable wCa && aA.GetType() == aB.GetType()) return wCa.CompareTo(aB);
+            return string.Compare(aA.ToString(), aB.ToString(), StringComparison.CurrentCultureIgnoreCase);
         }
-        bool Matches(GridViewRowInfo r, FilterDescriptor d)
+        bool Matches(GridViewRowInfo aR, FilterDescriptor aD)
         {
-            if (d is CompositeFilterDescriptor cd)
-                return cd.LogicalOperator == FilterLogicalOperator.And ? cd.FilterDescriptors.All(x => Matches(r, x)) : cd.FilterDescriptors.Any(x => Matches(r, x));
-            var col = Columns[d.PropertyName];
-            if (col == null) return true;
-            var v = r.GetValue(col);
-            var s = v == null || v is DBNull ? null : Convert.ToString(v, CultureInfo.CurrentCulture);
-            var f = Convert.ToString(d.Value, CultureInfo.CurrentCulture) ?? "";
-            switch (d.Operator)
+            if (aD is CompositeFilterDescriptor wCd)
+                return wCd.LogicalOperator == FilterLogicalOperator.And ? wCd.FilterDescriptors.All(x => Matches(aR, x)) : wCd.FilterDescriptors.Any(x => Matches(aR, x));
+            var wCol = Columns[aD.PropertyName];
+            if (wCol == null) return true;
+            var wV = aR.GetValue(wCol);
+            var wS = wV == null || wV is DBNull ? null : Convert.ToString(wV, CultureInfo.CurrentCulture);
+            var wF = Convert.ToString(aD.Value, CultureInfo.CurrentCulture) ?? "";
+            switch (aD.Operator)
             {
-                case FilterOperator.IsNull: return s == null;
-                case FilterOperator.IsNotNull: return s != null;
-                case FilterOperator.Contains: return s != null && s.IndexOf(f, StringComparison.CurrentCultureIgnoreCase) >= 0;
-                case FilterOperator.NotContains: return s == null || s.IndexOf(f, StringComparison.CurrentCultureIgnoreCase) < 0;
-                case FilterOperator.StartsWith: return s != null && s.StartsWith(f, StringComparison.CurrentCultureIgnoreCase);
-                case FilterOperator.EndsWith: return s != null && s.EndsWith(f, StringComparison.CurrentCultureIgnoreCase);
-                case FilterOperator.IsEqualTo: return string.Equals(s, f, StringComparison.CurrentCultureIgnoreCase);
-                case FilterOperator.IsNotEqualTo: return !string.Equals(s, f, StringComparison.CurrentCultureIgnoreCase);
-                case FilterOperator.IsGreaterThan: return CompareValues(v, d.Value) > 0;
-                case FilterOperator.IsGreaterThanOrEqualTo: return CompareValues(v, d.Value) >= 0;
-                case FilterOperator.IsLessThan: return CompareValues(v, d.Value) < 0;
-                case FilterOperator.IsLessThanOrEqualTo: return CompareValues(v, d.Value) <= 0;
+                case FilterOperator.IsNull: return wS == null;
+                case FilterOperator.IsNotNull: return wS != null;
+                case FilterOperator.Contains: return wS != null && wS.IndexOf(wF, StringComparison.CurrentCultureIgnoreCase) >= 0;
+                case FilterOperator.NotContains: return wS == null || wS.IndexOf(wF, StringComparison.CurrentCultureIgnoreCase) < 0;
+                case FilterOperator.StartsWith: return wS != null && wS.StartsWith(wF, StringComparison.CurrentCultureIgnoreCase);
+                case FilterOperator.EndsWith: return wS != null && wS.EndsWith(wF, StringComparison.CurrentCultureIgnoreCase);
+                case FilterOperator.IsEqualTo: return string.Equals(wS, wF, StringComparison.CurrentCultureIgnoreCase);
+                case FilterOperator.IsNotEqualTo: return !string.Equals(wS, wF, StringComparison.CurrentCultureIgnoreCase);
+                case FilterOperator.IsGreaterThan: return CompareValues(wV, aD.Value) > 0;
+                case FilterOperator.IsGreaterThanOrEqualTo: return CompareValues(wV, aD.Value) >= 0;
+                case FilterOperator.IsLessThan: return CompareValues(wV, aD.Value) < 0;
+                case FilterOperator.IsLessThanOrEqualTo: return CompareValues(wV, aD.Value) <= 0;
                 default: return true;
             }
         }
 
-        internal void OnRowsChanged(GridViewCollectionChangedAction action, GridViewRowInfo row)
+        internal void OnRowsChanged(GridViewCollectionChangedAction aAction, GridViewRowInfo aRow)
         {
             Refresh();
-            RowsChanged?.Invoke(this, new GridViewCollectionChangedEventArgs(this, action, row));
-            Owner?.RaiseRowsChanged(new GridViewCollectionChangedEventArgs(this, action, row));
+            RowsChanged?.Invoke(this, new GridViewCollectionChangedEventArgs(this, aAction, aRow));
+            Owner?.RaiseRowsChanged(new GridViewCollectionChangedEventArgs(this, aAction, aRow));
         }
         internal void OnColumnsChanged() { Owner?.OnColumnsChanged(); }
-        public void Refresh() { ChildRows.Reset(); if (update == 0) Owner?.OnTemplateChanged(); }
-        public void Refresh(GridViewColumn column) { Refresh(); }
-        public void BeginUpdate() { update++; }
+        public void Refresh() { ChildRows.Reset(); if (mUpdate == 0) Owner?.OnTemplateChanged(); }
+        public void Refresh(GridViewColumn aColumn) { Refresh(); }
+        public void BeginUpdate() { mUpdate++; }
         public void EndUpdate() { EndUpdate(true); }
-        public void EndUpdate(bool notify) { if (update > 0) update--; Refresh(); }
+        public void EndUpdate(bool aNotify) { if (mUpdate > 0) mUpdate--; Refresh(); }
         public void BestFitColumns() { Owner?.BestFitColumns(); }
-        public void BestFitColumns(BestFitColumnMode mode) { Owner?.BestFitColumns(); }
-        protected void OnPropertyChanged(string name) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name)); }
+        public void BestFitColumns(BestFitColumnMode aMode) { Owner?.BestFitColumns(); }
+        protected void OnPropertyChanged(string aName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(aName)); }
     }
     public class MasterGridViewTemplate : GridViewTemplate { }
 
     /// <summary>A column: name, bound field, header and the cell and editor kinds it uses.</summary>
     public class GridViewColumn : RadObject
     {
-        string name, fieldName, headerText;
-        int width = 100;
-        bool visible = true;
+        string mName, mFieldName, mHeaderText;
+        int mWidth = 100;
+        bool mVisible = true;
         public GridViewColumn() { }
-        public GridViewColumn(string fieldName) { name = fieldName; this.fieldName = fieldName; }
-        public GridViewColumn(string uniqueName, string fieldName) { name = uniqueName; this.fieldName = fieldName; }
-        public string Name { get { return name ?? fieldName ?? ""; } set { name = value; } }
-        public string FieldName { get { return fieldName ?? name ?? ""; } set { fieldName = value; } }
-        public string HeaderText { get { return headerText ?? Name; } set { headerText = value; Changed(); } }
-        public int Width { get { return width; } set { width = value; Changed(); } }
+        public GridViewColumn(string aFieldName) { mName = aFieldName; this.mFieldName = aFieldName; }
+        public GridViewColumn(string aUniqueName, string aFieldName) { mName = aUniqueName; this.mFieldName = aFieldName; }
+        public string Name { get { return mName ?? mFieldName ?? ""; } set { mName = value; } }
+        public string FieldName { get { return mFieldName ?? mName ?? ""; } set { mFieldName = value; } }
+        public string HeaderText { get { return mHeaderText ?? Name; } set { mHeaderText = value; Changed(); } }
+        public int Width { get { return mWidth; } set { mWidth = value; Changed(); } }
         public int MinWidth { get; set; }
         public int MaxWidth { get; set; }
-        public bool IsVisible { get { return visible; } set { visible = value; OwnerTemplate?.OnColumnsChanged(); } }
+        public bool IsVisible { get { return mVisible; } set { mVisible = value; OwnerTemplate?.OnColumnsChanged(); } }
         public bool ReadOnly { get; set; }
         public object Tag { get; set; }
         public GridViewTemplate OwnerTemplate { get; internal set; }
@@ -628,26 +628,26 @@ namespace Telerik.WinControls.UI
         public string ExcelExportFormatString { get; set; }
         public FilterDescriptor FilterDescriptor
         {
-            get { return OwnerTemplate?.FilterDescriptors.FirstOrDefault(d => d.PropertyName == Name) ?? filterDescriptor; }
+            get { return OwnerTemplate?.FilterDescriptors.FirstOrDefault(d => d.PropertyName == Name) ?? mFilterDescriptor; }
             set
             {
-                filterDescriptor = value;
+                mFilterDescriptor = value;
                 if (OwnerTemplate == null) return;
                 OwnerTemplate.FilterDescriptors.Remove(Name);
                 if (value != null) { if (string.IsNullOrEmpty(value.PropertyName)) value.PropertyName = Name; OwnerTemplate.FilterDescriptors.Add(value); }
             }
         }
-        FilterDescriptor filterDescriptor;
-        public virtual Type GetCellType(GridViewRowInfo row)
+        FilterDescriptor mFilterDescriptor;
+        public virtual Type GetCellType(GridViewRowInfo aRow)
         {
-            if (row is GridViewTableHeaderRowInfo) return typeof(GridHeaderCellElement);
-            if (row is GridViewFilteringRowInfo) return typeof(GridFilterCellElement);
-            if (row is GridViewNewRowInfo) return typeof(GridDataCellElement);
+            if (aRow is GridViewTableHeaderRowInfo) return typeof(GridHeaderCellElement);
+            if (aRow is GridViewFilteringRowInfo) return typeof(GridFilterCellElement);
+            if (aRow is GridViewNewRowInfo) return typeof(GridDataCellElement);
             return typeof(GridDataCellElement);
         }
         public virtual Type GetDefaultEditorType() { return typeof(RadTextBoxEditor); }
         public virtual IInputEditor GetDefaultEditor() { return (IInputEditor)Activator.CreateInstance(GetDefaultEditorType()); }
-        public virtual void InitializeEditor(IInputEditor editor) { }
+        public virtual void InitializeEditor(IInputEditor aEditor) { }
         public void BestFit() { OwnerTemplate?.Owner?.BestFitColumns(); }
         void Changed() { OwnerTemplate?.OnColumnsChanged(); }
         public override string ToString() { return Name; }
@@ -655,8 +655,8 @@ namespace Telerik.WinControls.UI
     public class GridViewDataColumn : GridViewColumn
     {
         public GridViewDataColumn() { }
-        public GridViewDataColumn(string fieldName) : base(fieldName) { }
-        public GridViewDataColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
+        public GridViewDataColumn(string aFieldName) : base(aFieldName) { }
+        public GridViewDataColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { }
         public Type DataType { get; set; } = typeof(string);
         public string FormatString { get; set; } = "";
         public IFormatProvider FormatInfo { get; set; } = CultureInfo.CurrentCulture;
@@ -666,54 +666,54 @@ namespace Telerik.WinControls.UI
     public class GridViewTextBoxColumn : GridViewDataColumn
     {
         public GridViewTextBoxColumn() { }
-        public GridViewTextBoxColumn(string fieldName) : base(fieldName) { }
-        public GridViewTextBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
+        public GridViewTextBoxColumn(string aFieldName) : base(aFieldName) { }
+        public GridViewTextBoxColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { }
         public int MaxLength { get; set; }
         public bool AcceptsReturn { get; set; }
         public bool AcceptsTab { get; set; }
         public bool Multiline { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
-        public override void InitializeEditor(IInputEditor editor) { if (editor is BaseTextBoxEditor t && MaxLength > 0) t.MaxLength = MaxLength; base.InitializeEditor(editor); }
+        public override void InitializeEditor(IInputEditor aEditor) { if (aEditor is BaseTextBoxEditor wT && MaxLength > 0) wT.MaxLength = MaxLength; base.InitializeEditor(aEditor); }
     }
     public class GridViewComboBoxColumn : GridViewDataColumn
     {
         public GridViewComboBoxColumn() { }
-        public GridViewComboBoxColumn(string fieldName) : base(fieldName) { }
-        public GridViewComboBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
+        public GridViewComboBoxColumn(string aFieldName) : base(aFieldName) { }
+        public GridViewComboBoxColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { }
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public RadDropDownStyle DropDownStyle { get; set; } = RadDropDownStyle.DropDownList;
         public System.Windows.Forms.AutoCompleteMode AutoCompleteMode { get; set; }
-        public override Type GetCellType(GridViewRowInfo row)
+        public override Type GetCellType(GridViewRowInfo aRow)
         {
-            if (row is GridViewFilteringRowInfo) return typeof(GridFilterComboBoxCellElement);
-            if (row is GridViewDataRowInfo) return typeof(GridComboBoxCellElement);
-            return base.GetCellType(row);
+            if (aRow is GridViewFilteringRowInfo) return typeof(GridFilterComboBoxCellElement);
+            if (aRow is GridViewDataRowInfo) return typeof(GridComboBoxCellElement);
+            return base.GetCellType(aRow);
         }
         public override Type GetDefaultEditorType() { return typeof(RadDropDownListEditor); }
-        public override void InitializeEditor(IInputEditor editor)
+        public override void InitializeEditor(IInputEditor aEditor)
         {
-            if (editor is RadDropDownListEditor d && d.EditorElement is RadDropDownListEditorElement el)
+            if (aEditor is RadDropDownListEditor wD && wD.EditorElement is RadDropDownListEditorElement wEl)
             {
-                el.DisplayMember = DisplayMember;
-                el.ValueMember = ValueMember;
-                el.DataSource = DataSource;
-                el.DropDownStyle = DropDownStyle;
-                el.AutoCompleteMode = AutoCompleteMode;
+                wEl.DisplayMember = DisplayMember;
+                wEl.ValueMember = ValueMember;
+                wEl.DataSource = DataSource;
+                wEl.DropDownStyle = DropDownStyle;
+                wEl.AutoCompleteMode = AutoCompleteMode;
             }
-            base.InitializeEditor(editor);
+            base.InitializeEditor(aEditor);
         }
-        public object GetLookupValue(object cellValue)
+        public object GetLookupValue(object aCellValue)
         {
-            if (DataSource == null || cellValue == null) return cellValue;
-            var list = ListBindingHelper.GetList(DataSource) as IEnumerable;
-            if (list == null) return cellValue;
-            foreach (var o in list)
+            if (DataSource == null || aCellValue == null) return aCellValue;
+            var wList = ListBindingHelper.GetList(DataSource) as IEnumerable;
+            if (wList == null) return aCellValue;
+            foreach (var wO in wList)
             {
-                var v = string.IsNullOrEmpty(ValueMember) ? o : TypeDescriptor.GetProperties(o).Find(ValueMember, true)?.GetValue(o);
-                if (Equals(v, cellValue) || (v != null && v.ToString() == cellValue.ToString()))
-                    return string.IsNullOrEmpty(DisplayMember) ? o : TypeDescriptor.GetProperties(o).Find(DisplayMember, true)?.GetValue(o);
+                var wV = string.IsNullOrEmpty(ValueMember) ? wO : TypeDescriptor.GetProperties(wO).Find(ValueMember, true)?.GetValue(wO);
+                if (Equals(wV, aCellValue) || (wV != null && wV.ToString() == aCellValue.ToString()))
+                    return string.IsNullOrEmpty(DisplayMember) ? wO : TypeDescriptor.GetProperties(wO).Find(DisplayMember, true)?.GetValue(wO);
             }
             return null;
         }
@@ -721,26 +721,26 @@ namespace Telerik.WinControls.UI
     public class GridViewCheckBoxColumn : GridViewDataColumn
     {
         public GridViewCheckBoxColumn() { DataType = typeof(bool); }
-        public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
-        public GridViewCheckBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(bool); }
-        public override Type GetCellType(GridViewRowInfo row) { return row is GridViewDataRowInfo ? typeof(GridCheckBoxCellElement) : base.GetCellType(row); }
+        public GridViewCheckBoxColumn(string aFieldName) : base(aFieldName) { DataType = typeof(bool); }
+        public GridViewCheckBoxColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { DataType = typeof(bool); }
+        public override Type GetCellType(GridViewRowInfo aRow) { return aRow is GridViewDataRowInfo ? typeof(GridCheckBoxCellElement) : base.GetCellType(aRow); }
         public override Type GetDefaultEditorType() { return typeof(RadCheckBoxEditor); }
     }
     public class GridViewDateTimeColumn : GridViewDataColumn
     {
         public GridViewDateTimeColumn() { DataType = typeof(DateTime); }
-        public GridViewDateTimeColumn(string fieldName) : base(fieldName) { DataType = typeof(DateTime); }
-        public GridViewDateTimeColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(DateTime); }
+        public GridViewDateTimeColumn(string aFieldName) : base(aFieldName) { DataType = typeof(DateTime); }
+        public GridViewDateTimeColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { DataType = typeof(DateTime); }
         public DateTimePickerFormat Format { get; set; } = DateTimePickerFormat.Short;
         public string CustomFormat { get; set; }
-        public override Type GetCellType(GridViewRowInfo row) { return row is GridViewDataRowInfo ? typeof(GridDateTimeCellElement) : base.GetCellType(row); }
+        public override Type GetCellType(GridViewRowInfo aRow) { return aRow is GridViewDataRowInfo ? typeof(GridDateTimeCellElement) : base.GetCellType(aRow); }
         public override Type GetDefaultEditorType() { return typeof(RadDateTimeEditor); }
     }
     public class GridViewDecimalColumn : GridViewDataColumn
     {
         public GridViewDecimalColumn() { DataType = typeof(decimal); }
-        public GridViewDecimalColumn(string fieldName) : base(fieldName) { DataType = typeof(decimal); }
-        public GridViewDecimalColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(decimal); }
+        public GridViewDecimalColumn(string aFieldName) : base(aFieldName) { DataType = typeof(decimal); }
+        public GridViewDecimalColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { DataType = typeof(decimal); }
         public decimal Minimum { get; set; } = decimal.MinValue;
         public decimal Maximum { get; set; } = decimal.MaxValue;
         public override Type GetDefaultEditorType() { return typeof(GridSpinEditor); }
@@ -748,22 +748,22 @@ namespace Telerik.WinControls.UI
     public class GridViewImageColumn : GridViewDataColumn
     {
         public GridViewImageColumn() { }
-        public GridViewImageColumn(string fieldName) : base(fieldName) { }
-        public GridViewImageColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
-        public override Type GetCellType(GridViewRowInfo row) { return row is GridViewDataRowInfo ? typeof(GridImageCellElement) : base.GetCellType(row); }
+        public GridViewImageColumn(string aFieldName) : base(aFieldName) { }
+        public GridViewImageColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { }
+        public override Type GetCellType(GridViewRowInfo aRow) { return aRow is GridViewDataRowInfo ? typeof(GridImageCellElement) : base.GetCellType(aRow); }
     }
     public class GridViewCommandColumn : GridViewDataColumn
     {
         public GridViewCommandColumn() { ReadOnly = true; }
-        public GridViewCommandColumn(string fieldName) : base(fieldName) { ReadOnly = true; }
-        public GridViewCommandColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { ReadOnly = true; }
+        public GridViewCommandColumn(string aFieldName) : base(aFieldName) { ReadOnly = true; }
+        public GridViewCommandColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { ReadOnly = true; }
         public Image Image { get; set; }
     }
     public class GridViewMaskBoxColumn : GridViewDataColumn
     {
         public GridViewMaskBoxColumn() { }
-        public GridViewMaskBoxColumn(string fieldName) : base(fieldName) { }
-        public GridViewMaskBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
+        public GridViewMaskBoxColumn(string aFieldName) : base(aFieldName) { }
+        public GridViewMaskBoxColumn(string aUniqueName, string aFieldName) : base(aUniqueName, aFieldName) { }
         public string Mask { get; set; }
         public MaskType MaskType { get; set; }
         public override Type GetDefaultEditorType() { return typeof(RadMaskedEditBoxEditor); }
@@ -774,8 +774,8 @@ namespace Telerik.WinControls.UI
     {
         protected override Color DefaultBack { get { return SystemColors.Window; } }
         protected override Color DefaultFore { get { return SystemColors.WindowText; } }
-        internal RadGridView gridControl;
-        public virtual RadGridView GridControl { get { return gridControl ?? (Parent as GridVisualElement)?.GridControl ?? ElementTree?.Control as RadGridView; } }
+        internal RadGridView mGridControl;
+        public virtual RadGridView GridControl { get { return mGridControl ?? (Parent as GridVisualElement)?.GridControl ?? ElementTree?.Control as RadGridView; } }
         public RadGridViewElement GridViewElement { get { return GridControl?.GridViewElement; } }
         public virtual GridTableElement TableElement { get { return GridControl?.TableElement; } }
     }
@@ -783,12 +783,12 @@ namespace Telerik.WinControls.UI
     /// <summary>The element that shows one cell: its column, row, value and text.</summary>
     public class GridCellElement : GridVisualElement
     {
-        object value;
-        public GridCellElement(GridViewColumn column, GridRowElement row)
+        object mValue;
+        public GridCellElement(GridViewColumn aColumn, GridRowElement aRow)
         {
-            ColumnInfo = column;
-            RowElement = row;
-            if (row != null) gridControl = row.GridControl;
+            ColumnInfo = aColumn;
+            RowElement = aRow;
+            if (aRow != null) mGridControl = aRow.GridControl;
         }
         public GridViewColumn ColumnInfo { get; private set; }
         public GridRowElement RowElement { get; private set; }
@@ -797,71 +797,71 @@ namespace Telerik.WinControls.UI
         public GridViewInfo ViewInfo { get { return ViewTemplate?.MasterViewInfo; } }
         public int RowIndex { get { return RowInfo?.Index ?? -1; } }
         public int ColumnIndex { get { return ColumnInfo?.Index ?? -1; } }
-        public virtual object Value { get { return value; } set { this.value = value; } }
+        public virtual object Value { get { return mValue; } set { this.mValue = value; } }
         public bool IsCurrent
         {
             get { return RowInfo != null && RowInfo.IsCurrent && ColumnInfo != null && ColumnInfo.IsCurrent; }
             set { if (value) Select(); }
         }
-        public void Select() { var g = GridControl; if (g == null || RowInfo == null) return; g.CurrentRow = RowInfo; g.CurrentColumn = ColumnInfo; }
-        bool? isCurrentRow;
-        public bool IsCurrentRow { get { return isCurrentRow ?? (RowInfo != null && RowInfo.IsCurrent); } set { isCurrentRow = value; } }
+        public void Select() { var wG = GridControl; if (wG == null || RowInfo == null) return; wG.CurrentRow = RowInfo; wG.CurrentColumn = ColumnInfo; }
+        bool? mIsCurrentRow;
+        public bool IsCurrentRow { get { return mIsCurrentRow ?? (RowInfo != null && RowInfo.IsCurrent); } set { mIsCurrentRow = value; } }
         public bool IsSelected { get { return RowInfo != null && RowInfo.IsSelected; } }
         public bool IsInEditMode { get; internal set; }
         public IInputEditor Editor { get; internal set; }
         public string FormatString { get; set; }
-        public virtual bool IsCompatible(GridViewColumn data, object context) { return true; }
-        public virtual void Initialize(GridViewColumn column, GridRowElement row) { ColumnInfo = column; RowElement = row; if (row != null) gridControl = row.GridControl; }
-        public virtual void Attach(GridViewColumn data, object context) { ColumnInfo = data; if (context is GridRowElement r) RowElement = r; }
+        public virtual bool IsCompatible(GridViewColumn aData, object aContext) { return true; }
+        public virtual void Initialize(GridViewColumn aColumn, GridRowElement aRow) { ColumnInfo = aColumn; RowElement = aRow; if (aRow != null) mGridControl = aRow.GridControl; }
+        public virtual void Attach(GridViewColumn aData, object aContext) { ColumnInfo = aData; if (aContext is GridRowElement wR) RowElement = wR; }
         public virtual void Detach() { }
         public virtual void SetContent()
         {
             if (RowInfo == null || ColumnInfo == null) return;
-            object v = null;
-            if (RowInfo is GridViewDataRowInfo) v = RowInfo.GetValue(ColumnInfo);
-            Value = v;
-            SetContentCore(v);
+            object wV = null;
+            if (RowInfo is GridViewDataRowInfo) wV = RowInfo.GetValue(ColumnInfo);
+            Value = wV;
+            SetContentCore(wV);
         }
-        protected virtual void SetContentCore(object value)
+        protected virtual void SetContentCore(object aValue)
         {
-            string text;
-            if (value == null || value is DBNull) text = "";
-            else if (ColumnInfo is GridViewComboBoxColumn cb && cb.DataSource != null) text = Convert.ToString(cb.GetLookupValue(value)) ?? "";
-            else if (ColumnInfo is GridViewDataColumn dc && !string.IsNullOrEmpty(dc.FormatString) && value is IFormattable) text = string.Format(dc.FormatInfo, dc.FormatString, value);
-            else if (ColumnInfo is GridViewDateTimeColumn dt && value is DateTime d) text = dt.Format == DateTimePickerFormat.Custom && !string.IsNullOrEmpty(dt.CustomFormat) ? d.ToString(dt.CustomFormat) : d.ToShortDateString();
-            else text = Convert.ToString(value, CultureInfo.CurrentCulture);
-            Text = text;
+            string wText;
+            if (aValue == null || aValue is DBNull) wText = "";
+            else if (ColumnInfo is GridViewComboBoxColumn wCb && wCb.DataSource != null) wText = Convert.ToString(wCb.GetLookupValue(aValue)) ?? "";
+            else if (ColumnInfo is GridViewDataColumn wDc && !string.IsNullOrEmpty(wDc.FormatString) && aValue is IFormattable) wText = string.Format(wDc.FormatInfo, wDc.FormatString, aValue);
+            else if (ColumnInfo is GridViewDateTimeColumn wDt && aValue is DateTime wD) wText = wDt.Format == DateTimePickerFormat.Custom && !string.IsNullOrEmpty(wDt.CustomFormat) ? wD.ToString(wDt.CustomFormat) : wD.ToShortDateString();
+            else wText = Convert.ToString(aValue, CultureInfo.CurrentCulture);
+            Text = wText;
         }
         public virtual void EnsureVisible() { }
     }
-    public class GridVirtualizedCellElement : GridCellElement { public GridVirtualizedCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
+    public class GridVirtualizedCellElement : GridCellElement { public GridVirtualizedCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
     public class GridDataCellElement : GridVirtualizedCellElement
     {
-        public GridDataCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+        public GridDataCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { }
         public bool ContainsErrors { get; set; }
         public bool IsEditable { get { return ColumnInfo != null && !ColumnInfo.ReadOnly && GridControl != null && !GridControl.ReadOnly && GridControl.AllowEditRow; } }
     }
     public class GridHeaderCellElement : GridCellElement
     {
-        public GridHeaderCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+        public GridHeaderCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { }
         public override void SetContent() { Text = ColumnInfo?.HeaderText ?? ""; }
         public LightVisualElement Arrow { get; } = new LightVisualElement();
     }
-    public class GridTableHeaderCellElement : GridHeaderCellElement { public GridTableHeaderCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridRowHeaderCellElement : GridCellElement { public GridRowHeaderCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridComboBoxCellElement : GridDataCellElement { public GridComboBoxCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridCheckBoxCellElement : GridDataCellElement { public GridCheckBoxCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridImageCellElement : GridDataCellElement { public GridImageCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridDateTimeCellElement : GridDataCellElement { public GridDateTimeCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
+    public class GridTableHeaderCellElement : GridHeaderCellElement { public GridTableHeaderCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
+    public class GridRowHeaderCellElement : GridCellElement { public GridRowHeaderCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
+    public class GridComboBoxCellElement : GridDataCellElement { public GridComboBoxCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
+    public class GridCheckBoxCellElement : GridDataCellElement { public GridCheckBoxCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
+    public class GridImageCellElement : GridDataCellElement { public GridImageCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
+    public class GridDateTimeCellElement : GridDataCellElement { public GridDateTimeCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
     public class GridFilterCellElement : GridDataCellElement
     {
-        public GridFilterCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+        public GridFilterCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { }
         public LightVisualElement FilterOperatorText { get; } = new LightVisualElement();
         public FilterDescriptor Descriptor { get { return ColumnInfo?.FilterDescriptor; } }
-        public override void SetContent() { var d = Descriptor; Value = d?.Value; Text = d?.Value?.ToString() ?? ""; FilterOperatorText.Text = d == null ? "" : d.Operator.ToString(); }
+        public override void SetContent() { var wD = Descriptor; Value = wD?.Value; Text = wD?.Value?.ToString() ?? ""; FilterOperatorText.Text = wD == null ? "" : wD.Operator.ToString(); }
     }
-    public class GridFilterComboBoxCellElement : GridFilterCellElement { public GridFilterComboBoxCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
-    public class GridFilterCheckBoxCellElement : GridFilterCellElement { public GridFilterCheckBoxCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { } }
+    public class GridFilterComboBoxCellElement : GridFilterCellElement { public GridFilterComboBoxCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
+    public class GridFilterCheckBoxCellElement : GridFilterCellElement { public GridFilterCheckBoxCellElement(GridViewColumn aColumn, GridRowElement aRow) : base(aColumn, aRow) { } }
 
     /// <summary>The element that shows one row: its row info and its cells.</summary>
     public class GridRowElement : GridVisualElement
@@ -872,10 +872,10 @@ namespace Telerik.WinControls.UI
         public bool IsCurrent { get { return RowInfo != null && RowInfo.IsCurrent; } }
         public bool IsSelected { get { return RowInfo != null && RowInfo.IsSelected; } }
         protected override Color DefaultBack { get { return IsCurrent || IsSelected ? SystemColors.Highlight : SystemColors.Window; } }
-        public virtual void Initialize(GridViewRowInfo rowInfo) { RowInfo = rowInfo; }
-        public virtual void Attach(GridViewRowInfo data, object context) { RowInfo = data; }
+        public virtual void Initialize(GridViewRowInfo aRowInfo) { RowInfo = aRowInfo; }
+        public virtual void Attach(GridViewRowInfo aData, object aContext) { RowInfo = aData; }
         public virtual void Detach() { }
-        public virtual bool IsCompatible(GridViewRowInfo data, object context) { return true; }
+        public virtual bool IsCompatible(GridViewRowInfo aData, object aContext) { return true; }
     }
     public class GridDataRowElement : GridRowElement { }
     public class GridTableHeaderRowElement : GridRowElement { }
@@ -884,36 +884,36 @@ namespace Telerik.WinControls.UI
     /// <summary>Makes cell elements for a row element.</summary>
     public class CellElementProvider
     {
-        public CellElementProvider(GridTableElement tableElement) { TableElement = tableElement; }
+        public CellElementProvider(GridTableElement aTableElement) { TableElement = aTableElement; }
         public GridTableElement TableElement { get; }
-        public virtual RadElement GetElement(GridViewColumn column, object context)
+        public virtual RadElement GetElement(GridViewColumn aColumn, object aContext)
         {
-            var row = context as GridRowElement;
-            var type = column.GetCellType(row?.RowInfo);
-            var cell = (GridCellElement)Activator.CreateInstance(type, column, row);
-            cell.SetContent();
-            return cell;
+            var wRow = aContext as GridRowElement;
+            var wType = aColumn.GetCellType(wRow?.RowInfo);
+            var wCell = (GridCellElement)Activator.CreateInstance(wType, aColumn, wRow);
+            wCell.SetContent();
+            return wCell;
         }
-        public virtual SizeF GetElementSize(GridViewColumn column) { return new SizeF(column.Width, TableElement.RowHeight); }
+        public virtual SizeF GetElementSize(GridViewColumn aColumn) { return new SizeF(aColumn.Width, TableElement.RowHeight); }
     }
     public class RowElementProvider
     {
-        readonly GridTableElement table;
-        public RowElementProvider(GridTableElement table) { this.table = table; }
-        public virtual SizeF GetElementSize(GridViewRowInfo row) { return new SizeF(0, row.Height > 0 ? row.Height : table.RowHeight); }
-        public virtual RadElement GetElement(GridViewRowInfo row, object context)
+        readonly GridTableElement mTable;
+        public RowElementProvider(GridTableElement aTable) { this.mTable = aTable; }
+        public virtual SizeF GetElementSize(GridViewRowInfo aRow) { return new SizeF(0, aRow.Height > 0 ? aRow.Height : mTable.RowHeight); }
+        public virtual RadElement GetElement(GridViewRowInfo aRow, object aContext)
         {
-            if (table.GridControl != null) return table.GridControl.RaiseCreateRow(row);
-            var e = new GridDataRowElement(); e.Initialize(row); return e;
+            if (mTable.GridControl != null) return mTable.GridControl.RaiseCreateRow(aRow);
+            var wElement = new GridDataRowElement(); wElement.Initialize(aRow); return wElement;
         }
     }
     public class ItemScroller
     {
-        internal ItemScroller(GridTableElement table) { ElementProvider = new RowElementProvider(table); }
+        internal ItemScroller(GridTableElement aTable) { ElementProvider = new RowElementProvider(aTable); }
         public RowElementProvider ElementProvider { get; }
         public RadScrollBarElement Scrollbar { get; } = new RadScrollBarElement();
-        public void UpdateScrollRange(int maximum, bool updateScrollValue) { Scrollbar.Maximum = maximum; }
-        public void ScrollToItem(GridViewRowInfo row) { }
+        public void UpdateScrollRange(int aMaximum, bool aUpdateScrollValue) { Scrollbar.Maximum = aMaximum; }
+        public void ScrollToItem(GridViewRowInfo aRow) { }
     }
 
     /// <summary>The element of the grid's table: row height, row elements and scrolling.</summary>
@@ -926,18 +926,18 @@ namespace Telerik.WinControls.UI
         public int RowHeight { get; set; } = 24;
         public RadScrollBarElement VScrollBar { get { return RowScroller.Scrollbar; } }
         public IEnumerable<GridRowElement> VisualRows { get { return GridControl == null ? Enumerable.Empty<GridRowElement>() : GridControl.MasterTemplate.ChildRows.Select(r => GetRowElement(r)); } }
-        public GridRowElement GetRowElement(GridViewRowInfo row) { return (GridRowElement)RowScroller.ElementProvider.GetElement(row, null); }
-        public GridCellElement GetCellElement(GridViewRowInfo row, GridViewColumn column) { var re = GetRowElement(row); return (GridCellElement)new CellElementProvider(this).GetElement(column, re); }
-        public void Update(GridUINotifyAction action) { GridControl?.InvalidateDisplay(); }
+        public GridRowElement GetRowElement(GridViewRowInfo aRow) { return (GridRowElement)RowScroller.ElementProvider.GetElement(aRow, null); }
+        public GridCellElement GetCellElement(GridViewRowInfo aRow, GridViewColumn aColumn) { var wRe = GetRowElement(aRow); return (GridCellElement)new CellElementProvider(this).GetElement(aColumn, wRe); }
+        public void Update(GridUINotifyAction aAction) { GridControl?.InvalidateDisplay(); }
         public void BeginUpdate() { }
         public void EndUpdate() { GridControl?.InvalidateDisplay(); }
-        public void EndUpdate(bool update) { GridControl?.InvalidateDisplay(); }
-        public void EnsureRowVisible(GridViewRowInfo row) { GridControl?.EnsureRowVisible(row); }
+        public void EndUpdate(bool aUpdate) { GridControl?.InvalidateDisplay(); }
+        public void EnsureRowVisible(GridViewRowInfo aRow) { GridControl?.EnsureRowVisible(aRow); }
     }
     public class RadGridViewElement : GridVisualElement
     {
-        internal GridTableElement tableElement;
-        public override GridTableElement TableElement { get { return tableElement; } }
+        internal GridTableElement mTableElement;
+        public override GridTableElement TableElement { get { return mTableElement; } }
         public GridViewTemplate Template { get { return GridControl?.MasterTemplate; } }
         public IGridNavigator Navigator { get { return GridControl?.GridNavigator; } }
         public GridViewEditManager EditorManager { get { return GridControl?.EditorManager; } }

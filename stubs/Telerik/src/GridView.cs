@@ -16,29 +16,29 @@ namespace Telerik.WinControls.UI
 {
     public interface IGridBehavior
     {
-        void Initialize(RadGridViewElement gridViewElement);
-        bool ProcessKey(KeyEventArgs keys);
+        void Initialize(RadGridViewElement aGridViewElement);
+        bool ProcessKey(KeyEventArgs aKeys);
     }
     /// <summary>Handles keys and mouse for the grid; row behaviours are kept by row type.</summary>
     public class BaseGridBehavior : IGridBehavior, IDisposable
     {
-        readonly Dictionary<Type, IGridBehavior> behaviors = new Dictionary<Type, IGridBehavior>();
-        public BaseGridBehavior() { behaviors[typeof(GridViewDataRowInfo)] = new GridDataRowBehavior(); behaviors[typeof(GridViewNewRowInfo)] = new GridNewRowBehavior(); behaviors[typeof(GridViewFilteringRowInfo)] = new GridFilterRowBehavior(); }
+        readonly Dictionary<Type, IGridBehavior> mBehaviors = new Dictionary<Type, IGridBehavior>();
+        public BaseGridBehavior() { mBehaviors[typeof(GridViewDataRowInfo)] = new GridDataRowBehavior(); mBehaviors[typeof(GridViewNewRowInfo)] = new GridNewRowBehavior(); mBehaviors[typeof(GridViewFilteringRowInfo)] = new GridFilterRowBehavior(); }
         public RadGridViewElement GridViewElement { get; private set; }
         public RadGridView GridControl { get { return GridViewElement?.GridControl; } }
-        public virtual void Initialize(RadGridViewElement gridViewElement) { GridViewElement = gridViewElement; foreach (var b in behaviors.Values) b.Initialize(gridViewElement); }
-        public bool UnregisterBehavior(Type rowType) { return behaviors.Remove(rowType); }
-        public IGridBehavior GetBehavior(Type rowType) { return behaviors.TryGetValue(rowType, out var b) ? b : null; }
-        public IGridBehavior GetCurrentRowBehavior() { var r = GridControl?.CurrentRow; return r == null ? null : GetBehavior(r.GetType()); }
-        public virtual bool ProcessKey(KeyEventArgs keys)
+        public virtual void Initialize(RadGridViewElement aGridViewElement) { GridViewElement = aGridViewElement; foreach (var wB in mBehaviors.Values) wB.Initialize(aGridViewElement); }
+        public bool UnregisterBehavior(Type aRowType) { return mBehaviors.Remove(aRowType); }
+        public IGridBehavior GetBehavior(Type aRowType) { return mBehaviors.TryGetValue(aRowType, out var wB) ? wB : null; }
+        public IGridBehavior GetCurrentRowBehavior() { var wR = GridControl?.CurrentRow; return wR == null ? null : GetBehavior(wR.GetType()); }
+        public virtual bool ProcessKey(KeyEventArgs aKeys)
         {
-            var b = GetCurrentRowBehavior();
-            return b != null && b.ProcessKey(keys);
+            var wB = GetCurrentRowBehavior();
+            return wB != null && wB.ProcessKey(aKeys);
         }
-        public virtual bool OnMouseDown(MouseEventArgs e) { return false; }
-        public virtual bool OnMouseUp(MouseEventArgs e) { return false; }
-        public virtual bool OnMouseMove(MouseEventArgs e) { return false; }
-        public virtual bool OnMouseDoubleClick(MouseEventArgs e) { return false; }
+        public virtual bool OnMouseDown(MouseEventArgs aArgs) { return false; }
+        public virtual bool OnMouseUp(MouseEventArgs aArgs) { return false; }
+        public virtual bool OnMouseMove(MouseEventArgs aArgs) { return false; }
+        public virtual bool OnMouseDoubleClick(MouseEventArgs aArgs) { return false; }
         public virtual void Dispose() { }
     }
     public class GridBehavior : BaseGridBehavior { }
@@ -48,22 +48,22 @@ namespace Telerik.WinControls.UI
         public RadGridViewElement GridViewElement { get; private set; }
         public RadGridView GridControl { get { return GridViewElement?.GridControl; } }
         public IGridNavigator Navigator { get { return GridControl?.GridNavigator; } }
-        public virtual void Initialize(RadGridViewElement gridViewElement) { GridViewElement = gridViewElement; }
-        public virtual bool ProcessKey(KeyEventArgs keys)
+        public virtual void Initialize(RadGridViewElement aGridViewElement) { GridViewElement = aGridViewElement; }
+        public virtual bool ProcessKey(KeyEventArgs aKeys)
         {
-            var g = GridControl;
-            if (g == null) return false;
-            switch (keys.KeyCode)
+            var wG = GridControl;
+            if (wG == null) return false;
+            switch (aKeys.KeyCode)
             {
-                case Keys.Tab: return keys.Shift ? Navigator.SelectPreviousColumn() : Navigator.SelectNextColumn();
-                case Keys.Enter: g.EndEdit(); return Navigator.SelectNextRow(1);
-                case Keys.Escape: g.CancelEdit(); return true;
-                case Keys.F2: return g.BeginEdit();
-                case Keys.Delete: if (!g.IsInEditMode && g.AllowDeleteRow && g.CurrentRow is GridViewDataRowInfo r) { g.DeleteRow(r); return true; } return false;
+                case Keys.Tab: return aKeys.Shift ? Navigator.SelectPreviousColumn() : Navigator.SelectNextColumn();
+                case Keys.Enter: wG.EndEdit(); return Navigator.SelectNextRow(1);
+                case Keys.Escape: wG.CancelEdit(); return true;
+                case Keys.F2: return wG.BeginEdit();
+                case Keys.Delete: if (!wG.IsInEditMode && wG.AllowDeleteRow && wG.CurrentRow is GridViewDataRowInfo wR) { wG.DeleteRow(wR); return true; } return false;
             }
             return false;
         }
-        public virtual bool OnMouseDown(MouseEventArgs e) { return false; }
+        public virtual bool OnMouseDown(MouseEventArgs aArgs) { return false; }
         public virtual void Dispose() { }
     }
     public class GridDataRowBehavior : GridRowBehavior { }
@@ -72,20 +72,20 @@ namespace Telerik.WinControls.UI
 
     public interface IGridNavigator
     {
-        bool IsFirstColumn(GridViewColumn column);
-        bool IsLastColumn(GridViewColumn column);
-        bool IsFirstRow(GridViewRowInfo row);
-        bool IsLastRow(GridViewRowInfo row);
+        bool IsFirstColumn(GridViewColumn aColumn);
+        bool IsLastColumn(GridViewColumn aColumn);
+        bool IsFirstRow(GridViewRowInfo aRow);
+        bool IsLastRow(GridViewRowInfo aRow);
         bool SelectNextColumn();
         bool SelectPreviousColumn();
         bool SelectFirstColumn();
         bool SelectLastColumn();
-        bool SelectNextRow(int step);
-        bool SelectPreviousRow(int step);
+        bool SelectNextRow(int aStep);
+        bool SelectPreviousRow(int aStep);
         bool SelectFirstRow();
         bool SelectLastRow();
-        bool SelectRow(GridViewRowInfo row);
-        bool Select(GridViewRowInfo row, GridViewColumn column);
+        bool SelectRow(GridViewRowInfo aRow);
+        bool Select(GridViewRowInfo aRow, GridViewColumn aColumn);
         void ClearSelection();
         void SelectAll();
     }
@@ -93,62 +93,62 @@ namespace Telerik.WinControls.UI
     /// <summary>Moves the current row and column over the visible rows and columns.</summary>
     public class BaseGridNavigator : IGridNavigator
     {
-        readonly RadGridView grid;
-        public BaseGridNavigator(RadGridView grid) { this.grid = grid; }
-        public RadGridViewElement GridViewElement { get { return grid.GridViewElement; } }
-        List<GridViewColumn> Cols { get { return grid.MasterTemplate.Columns.Where(c => c.IsVisible).ToList<GridViewColumn>(); } }
-        public bool IsFirstColumn(GridViewColumn column) { var c = Cols; return c.Count > 0 && c[0] == column; }
-        public bool IsLastColumn(GridViewColumn column) { var c = Cols; return c.Count > 0 && c[c.Count - 1] == column; }
-        public bool IsFirstRow(GridViewRowInfo row) { var r = grid.ChildRows; return r.Count > 0 && r[0] == row; }
-        public bool IsLastRow(GridViewRowInfo row) { var r = grid.ChildRows; return r.Count > 0 && r[r.Count - 1] == row; }
-        bool Col(int delta)
+        readonly RadGridView mGrid;
+        public BaseGridNavigator(RadGridView aGrid) { this.mGrid = aGrid; }
+        public RadGridViewElement GridViewElement { get { return mGrid.GridViewElement; } }
+        List<GridViewColumn> Cols { get { return mGrid.MasterTemplate.Columns.Where(c => c.IsVisible).ToList<GridViewColumn>(); } }
+        public bool IsFirstColumn(GridViewColumn aColumn) { var wC = Cols; return wC.Count > 0 && wC[0] == aColumn; }
+        public bool IsLastColumn(GridViewColumn aColumn) { var wC = Cols; return wC.Count > 0 && wC[wC.Count - 1] == aColumn; }
+        public bool IsFirstRow(GridViewRowInfo aRow) { var wR = mGrid.ChildRows; return wR.Count > 0 && wR[0] == aRow; }
+        public bool IsLastRow(GridViewRowInfo aRow) { var wR = mGrid.ChildRows; return wR.Count > 0 && wR[wR.Count - 1] == aRow; }
+        bool Col(int aDelta)
         {
-            var c = Cols;
-            if (c.Count == 0) return false;
-            var i = c.IndexOf(grid.CurrentColumn) + delta;
-            if (i < 0 || i >= c.Count) return false;
-            grid.CurrentColumn = c[i];
+            var wC = Cols;
+            if (wC.Count == 0) return false;
+            var i = wC.IndexOf(mGrid.CurrentColumn) + aDelta;
+            if (i < 0 || i >= wC.Count) return false;
+            mGrid.CurrentColumn = wC[i];
             return true;
         }
         public bool SelectNextColumn() { return Col(1); }
         public bool SelectPreviousColumn() { return Col(-1); }
-        public bool SelectFirstColumn() { var c = Cols; if (c.Count == 0) return false; grid.CurrentColumn = c[0]; return true; }
-        public bool SelectLastColumn() { var c = Cols; if (c.Count == 0) return false; grid.CurrentColumn = c[c.Count - 1]; return true; }
-        bool Row(int delta)
+        public bool SelectFirstColumn() { var wC = Cols; if (wC.Count == 0) return false; mGrid.CurrentColumn = wC[0]; return true; }
+        public bool SelectLastColumn() { var wC = Cols; if (wC.Count == 0) return false; mGrid.CurrentColumn = wC[wC.Count - 1]; return true; }
+        bool Row(int aDelta)
         {
-            var r = grid.ChildRows;
-            var i = r.IndexOf(grid.CurrentRow) + delta;
-            if (i < 0 || i >= r.Count) return false;
-            grid.CurrentRow = r[i];
+            var wR = mGrid.ChildRows;
+            var i = wR.IndexOf(mGrid.CurrentRow) + aDelta;
+            if (i < 0 || i >= wR.Count) return false;
+            mGrid.CurrentRow = wR[i];
             return true;
         }
-        public bool SelectNextRow(int step) { return Row(step); }
-        public bool SelectPreviousRow(int step) { return Row(-step); }
-        public bool SelectFirstRow() { var r = grid.ChildRows; if (r.Count == 0) return false; grid.CurrentRow = r[0]; return true; }
-        public bool SelectLastRow() { var r = grid.ChildRows; if (r.Count == 0) return false; grid.CurrentRow = r[r.Count - 1]; return true; }
-        public bool SelectRow(GridViewRowInfo row) { grid.CurrentRow = row; return true; }
-        public bool Select(GridViewRowInfo row, GridViewColumn column) { grid.CurrentRow = row; grid.CurrentColumn = column; return true; }
-        public void ClearSelection() { grid.ClearSelection(); }
-        public void SelectAll() { foreach (var r in grid.ChildRows) r.IsSelected = true; }
+        public bool SelectNextRow(int aStep) { return Row(aStep); }
+        public bool SelectPreviousRow(int aStep) { return Row(-aStep); }
+        public bool SelectFirstRow() { var wR = mGrid.ChildRows; if (wR.Count == 0) return false; mGrid.CurrentRow = wR[0]; return true; }
+        public bool SelectLastRow() { var wR = mGrid.ChildRows; if (wR.Count == 0) return false; mGrid.CurrentRow = wR[wR.Count - 1]; return true; }
+        public bool SelectRow(GridViewRowInfo aRow) { mGrid.CurrentRow = aRow; return true; }
+        public bool Select(GridViewRowInfo aRow, GridViewColumn aColumn) { mGrid.CurrentRow = aRow; mGrid.CurrentColumn = aColumn; return true; }
+        public void ClearSelection() { mGrid.ClearSelection(); }
+        public void SelectAll() { foreach (var wR in mGrid.ChildRows) wR.IsSelected = true; }
     }
 
     /// <summary>Starts and ends cell edits: asks the column for an editor and writes its value to the cell.</summary>
     public class GridViewEditManager
     {
-        readonly RadGridView grid;
-        public GridViewEditManager(RadGridView grid) { this.grid = grid; }
-        public RadGridViewElement GridViewElement { get { return grid.GridViewElement; } }
+        readonly RadGridView mGrid;
+        public GridViewEditManager(RadGridView aGrid) { this.mGrid = aGrid; }
+        public RadGridViewElement GridViewElement { get { return mGrid.GridViewElement; } }
         public IInputEditor ActiveEditor { get; internal set; }
         public bool IsInEditMode { get { return ActiveEditor != null; } }
-        public bool BeginEdit() { return grid.BeginEdit(); }
-        public bool EndEdit() { return grid.EndEdit(); }
-        public bool CancelEdit() { return grid.CancelEdit(); }
-        public IInputEditor GetDefaultEditor(GridViewColumn column) { return column.GetDefaultEditor(); }
+        public bool BeginEdit() { return mGrid.BeginEdit(); }
+        public bool EndEdit() { return mGrid.EndEdit(); }
+        public bool CancelEdit() { return mGrid.CancelEdit(); }
+        public IInputEditor GetDefaultEditor(GridViewColumn aColumn) { return aColumn.GetDefaultEditor(); }
     }
 
     public class GridViewCellEventArgsBase : EventArgs
     {
-        public GridViewCellEventArgsBase(GridViewRowInfo row, GridViewColumn column) { Row = row; Column = column; }
+        public GridViewCellEventArgsBase(GridViewRowInfo aRow, GridViewColumn aColumn) { Row = aRow; Column = aColumn; }
         public GridViewRowInfo Row { get; }
         public GridViewColumn Column { get; }
         public int RowIndex { get { return Row?.Index ?? -1; } }
@@ -156,258 +156,258 @@ namespace Telerik.WinControls.UI
     }
     public class GridViewCellEventArgs : GridViewCellEventArgsBase
     {
-        public GridViewCellEventArgs(GridViewRowInfo row, GridViewColumn column, IInputEditor editor) : base(row, column) { ActiveEditor = editor; }
+        public GridViewCellEventArgs(GridViewRowInfo aRow, GridViewColumn aColumn, IInputEditor aEditor) : base(aRow, aColumn) { ActiveEditor = aEditor; }
         public IInputEditor ActiveEditor { get; }
         public object Value { get { return Row?.GetValue(Column); } }
     }
-    public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
+    public delegate void GridViewCellEventHandler(object aSender, GridViewCellEventArgs aArgs);
     public class GridViewCellCancelEventArgs : GridViewCellEventArgs
     {
-        public GridViewCellCancelEventArgs(GridViewRowInfo row, GridViewColumn column, IInputEditor editor) : base(row, column, editor) { }
+        public GridViewCellCancelEventArgs(GridViewRowInfo aRow, GridViewColumn aColumn, IInputEditor aEditor) : base(aRow, aColumn, aEditor) { }
         public bool Cancel { get; set; }
     }
-    public delegate void GridViewCellCancelEventHandler(object sender, GridViewCellCancelEventArgs e);
+    public delegate void GridViewCellCancelEventHandler(object aSender, GridViewCellCancelEventArgs aArgs);
     public class CellValidatingEventArgs : GridViewCellCancelEventArgs
     {
-        public CellValidatingEventArgs(GridViewRowInfo row, GridViewColumn column, object value, object oldValue, IInputEditor editor) : base(row, column, editor) { Value = value; OldValue = oldValue; }
+        public CellValidatingEventArgs(GridViewRowInfo aRow, GridViewColumn aColumn, object aValue, object aOldValue, IInputEditor aEditor) : base(aRow, aColumn, aEditor) { Value = aValue; OldValue = aOldValue; }
         public new object Value { get; }
         public object OldValue { get; }
     }
-    public delegate void CellValidatingEventHandler(object sender, CellValidatingEventArgs e);
+    public delegate void CellValidatingEventHandler(object aSender, CellValidatingEventArgs aArgs);
     public class GridViewRowEventArgs : EventArgs
     {
-        public GridViewRowEventArgs(GridViewRowInfo row) { Row = row; Rows = new[] { row }; }
-        public GridViewRowEventArgs(GridViewRowInfo[] rows) { Rows = rows; Row = rows.FirstOrDefault(); }
+        public GridViewRowEventArgs(GridViewRowInfo aRow) { Row = aRow; Rows = new[] { aRow }; }
+        public GridViewRowEventArgs(GridViewRowInfo[] aRows) { Rows = aRows; Row = aRows.FirstOrDefault(); }
         public GridViewRowInfo Row { get; }
         public GridViewRowInfo[] Rows { get; }
     }
-    public delegate void GridViewRowEventHandler(object sender, GridViewRowEventArgs e);
+    public delegate void GridViewRowEventHandler(object aSender, GridViewRowEventArgs aArgs);
     public class CellFormattingEventArgs : GridViewCellEventArgsBase
     {
-        public CellFormattingEventArgs(GridCellElement cell) : base(cell.RowInfo, cell.ColumnInfo) { CellElement = cell; }
+        public CellFormattingEventArgs(GridCellElement aCell) : base(aCell.RowInfo, aCell.ColumnInfo) { CellElement = aCell; }
         public GridCellElement CellElement { get; }
     }
-    public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
+    public delegate void CellFormattingEventHandler(object aSender, CellFormattingEventArgs aArgs);
     public class GridViewCellPaintEventArgs : EventArgs
     {
-        public GridViewCellPaintEventArgs(GridCellElement cell, Graphics graphics) { Cell = cell; Graphics = graphics; }
+        public GridViewCellPaintEventArgs(GridCellElement aCell, Graphics aGraphics) { Cell = aCell; Graphics = aGraphics; }
         public GridCellElement Cell { get; }
         public Graphics Graphics { get; }
     }
-    public delegate void GridViewCellPaintEventHandler(object sender, GridViewCellPaintEventArgs e);
+    public delegate void GridViewCellPaintEventHandler(object aSender, GridViewCellPaintEventArgs aArgs);
     public class EditorRequiredEventArgs : EventArgs
     {
-        public EditorRequiredEventArgs(Type editorType) { EditorType = editorType; }
+        public EditorRequiredEventArgs(Type aEditorType) { EditorType = aEditorType; }
         public Type EditorType { get; set; }
         public IInputEditor Editor { get; set; }
         public GridViewRowInfo Row { get; internal set; }
         public GridViewColumn Column { get; internal set; }
     }
-    public delegate void EditorRequiredEventHandler(object sender, EditorRequiredEventArgs e);
+    public delegate void EditorRequiredEventHandler(object aSender, EditorRequiredEventArgs aArgs);
     public class ContextMenuOpeningEventArgs : CancelEventArgs
     {
-        public ContextMenuOpeningEventArgs(object provider, RadDropDownMenu menu) { ContextMenuProvider = provider; ContextMenu = menu; }
+        public ContextMenuOpeningEventArgs(object aProvider, RadDropDownMenu aMenu) { ContextMenuProvider = aProvider; ContextMenu = aMenu; }
         public object ContextMenuProvider { get; }
         public RadDropDownMenu ContextMenu { get; set; }
     }
-    public delegate void ContextMenuOpeningEventHandler(object sender, ContextMenuOpeningEventArgs e);
+    public delegate void ContextMenuOpeningEventHandler(object aSender, ContextMenuOpeningEventArgs aArgs);
     public class GridViewCustomSortingEventArgs : EventArgs
     {
-        public GridViewCustomSortingEventArgs(GridViewTemplate template, GridViewRowInfo row1, GridViewRowInfo row2) { Template = template; Row1 = row1; Row2 = row2; }
+        public GridViewCustomSortingEventArgs(GridViewTemplate aTemplate, GridViewRowInfo aRow1, GridViewRowInfo aRow2) { Template = aTemplate; Row1 = aRow1; Row2 = aRow2; }
         public GridViewTemplate Template { get; }
         public GridViewRowInfo Row1 { get; }
         public GridViewRowInfo Row2 { get; }
         public int SortResult { get; set; }
         public bool Handled { get; set; } = true;
     }
-    public delegate void GridViewCustomSortingEventHandler(object sender, GridViewCustomSortingEventArgs e);
+    public delegate void GridViewCustomSortingEventHandler(object aSender, GridViewCustomSortingEventArgs aArgs);
     public class GridViewCustomFilteringEventArgs : EventArgs
     {
-        public GridViewCustomFilteringEventArgs(GridViewTemplate template, GridViewRowInfo row) { Template = template; Row = row; }
+        public GridViewCustomFilteringEventArgs(GridViewTemplate aTemplate, GridViewRowInfo aRow) { Template = aTemplate; Row = aRow; }
         public GridViewTemplate Template { get; }
         public GridViewRowInfo Row { get; }
         public bool Visible { get; set; } = true;
         public bool Handled { get; set; } = true;
     }
-    public delegate void GridViewCustomFilteringEventHandler(object sender, GridViewCustomFilteringEventArgs e);
+    public delegate void GridViewCustomFilteringEventHandler(object aSender, GridViewCustomFilteringEventArgs aArgs);
     public class GridViewCreateRowEventArgs : EventArgs
     {
-        public GridViewCreateRowEventArgs(GridViewRowInfo rowInfo) { RowInfo = rowInfo; RowType = typeof(GridDataRowElement); }
+        public GridViewCreateRowEventArgs(GridViewRowInfo aRowInfo) { RowInfo = aRowInfo; RowType = typeof(GridDataRowElement); }
         public GridViewRowInfo RowInfo { get; }
         public Type RowType { get; set; }
         public GridRowElement RowElement { get; set; }
     }
-    public delegate void GridViewCreateRowEventHandler(object sender, GridViewCreateRowEventArgs e);
+    public delegate void GridViewCreateRowEventHandler(object aSender, GridViewCreateRowEventArgs aArgs);
     public class GridViewCollectionChangedEventArgs : EventArgs
     {
-        public GridViewCollectionChangedEventArgs(GridViewTemplate template, GridViewCollectionChangedAction action, object item) { GridViewTemplate = template; Action = action; NewItems = item == null ? new object[0] : new[] { item }; OldItems = NewItems; }
+        public GridViewCollectionChangedEventArgs(GridViewTemplate aTemplate, GridViewCollectionChangedAction aAction, object aItem) { GridViewTemplate = aTemplate; Action = aAction; NewItems = aItem == null ? new object[0] : new[] { aItem }; OldItems = NewItems; }
         public GridViewTemplate GridViewTemplate { get; }
         public GridViewCollectionChangedAction Action { get; }
         public IList NewItems { get; }
         public IList OldItems { get; }
         public string PropertyName { get; set; }
     }
-    public delegate void GridViewCollectionChangedEventHandler(object sender, GridViewCollectionChangedEventArgs e);
+    public delegate void GridViewCollectionChangedEventHandler(object aSender, GridViewCollectionChangedEventArgs aArgs);
     public class GridViewBindingCompleteEventArgs : EventArgs
     {
-        public GridViewBindingCompleteEventArgs(ListChangedType listChangedType) { ListChangedType = listChangedType; }
+        public GridViewBindingCompleteEventArgs(ListChangedType aListChangedType) { ListChangedType = aListChangedType; }
         public ListChangedType ListChangedType { get; }
     }
-    public delegate void GridViewBindingCompleteEventHandler(object sender, GridViewBindingCompleteEventArgs e);
+    public delegate void GridViewBindingCompleteEventHandler(object aSender, GridViewBindingCompleteEventArgs aArgs);
 
     /// <summary>The grid: master template, current row and column, selection, editing and the events of each.</summary>
     public class RadGridView : RadControl
     {
-        readonly DataGridView view = new DataGridView
+        readonly DataGridView mView = new DataGridView
         {
             VirtualMode = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersWidth = 24,
             SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false, MultiSelect = false,
             EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2, BackgroundColor = SystemColors.Window
         };
-        GridViewRowInfo currentRow;
-        GridViewColumn currentColumn;
-        IGridBehavior behavior;
-        bool syncing;
-        List<GridViewColumn> shown = new List<GridViewColumn>();
-        List<GridViewRowInfo> shownRows = new List<GridViewRowInfo>();
+        GridViewRowInfo mCurrentRow;
+        GridViewColumn mCurrentColumn;
+        IGridBehavior mBehavior;
+        bool mSyncing;
+        List<GridViewColumn> mShown = new List<GridViewColumn>();
+        List<GridViewRowInfo> mShownRows = new List<GridViewRowInfo>();
         GridCellElement mFormattedCell, mMouseCell;
 
         public RadGridView()
         {
             MasterTemplate = new MasterGridViewTemplate { Owner = this };
-            GridViewElement = new RadGridViewElement { gridControl = this };
-            GridViewElement.tableElement = new GridTableElement { gridControl = this };
-            GridViewElement.Children.Add(GridViewElement.tableElement);
+            GridViewElement = new RadGridViewElement { mGridControl = this };
+            GridViewElement.mTableElement = new GridTableElement { mGridControl = this };
+            GridViewElement.Children.Add(GridViewElement.mTableElement);
             RootElement.Children.Add(GridViewElement);
             EditorManager = new GridViewEditManager(this);
             GridNavigator = new BaseGridNavigator(this);
             GridBehavior = new BaseGridBehavior();
-            Host(view);
+            Host(mView);
             Size = new Size(240, 150);
-            view.CellValueNeeded += View_CellValueNeeded;
-            view.CellValuePushed += View_CellValuePushed;
-            view.CurrentCellChanged += (s, e) =>
+            mView.CellValueNeeded += View_CellValueNeeded;
+            mView.CellValuePushed += View_CellValuePushed;
+            mView.CurrentCellChanged += (s, e) =>
             {
-                if (syncing || view.CurrentCell == null) return;
-                var r = view.CurrentCell.RowIndex; var c = view.CurrentCell.ColumnIndex;
-                if (r >= 0 && r < shownRows.Count) CurrentRow = shownRows[r];
-                if (c >= 0 && c < shown.Count) CurrentColumn = shown[c];
+                if (mSyncing || mView.CurrentCell == null) return;
+                var wR = mView.CurrentCell.RowIndex; var wC = mView.CurrentCell.ColumnIndex;
+                if (wR >= 0 && wR < mShownRows.Count) CurrentRow = mShownRows[wR];
+                if (wC >= 0 && wC < mShown.Count) CurrentColumn = mShown[wC];
             };
-            view.CellBeginEdit += (s, e) =>
+            mView.CellBeginEdit += (s, e) =>
             {
-                if (syncing) return;
-                var args = new GridViewCellCancelEventArgs(CurrentRow, CurrentColumn, null);
-                if (ReadOnly || CurrentColumn == null || CurrentColumn.ReadOnly || !AllowEditRow) args.Cancel = true;
-                else CellBeginEdit?.Invoke(EditorManager, args);
-                e.Cancel = args.Cancel;
+                if (mSyncing) return;
+                var wArgs = new GridViewCellCancelEventArgs(CurrentRow, CurrentColumn, null);
+                if (ReadOnly || CurrentColumn == null || CurrentColumn.ReadOnly || !AllowEditRow) wArgs.Cancel = true;
+                else CellBeginEdit?.Invoke(EditorManager, wArgs);
+                e.Cancel = wArgs.Cancel;
             };
-            view.CellEndEdit += (s, e) => { if (!syncing) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(CurrentRow, CurrentColumn, null)); };
-            view.ColumnHeaderMouseClick += (s, e) =>
+            mView.CellEndEdit += (s, e) => { if (!mSyncing) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(CurrentRow, CurrentColumn, null)); };
+            mView.ColumnHeaderMouseClick += (s, e) =>
             {
-                if (!EnableSorting || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count || !shown[e.ColumnIndex].AllowSort) return;
-                var col = shown[e.ColumnIndex];
-                var existing = SortDescriptors.FirstOrDefault(d => d.PropertyName == col.Name);
-                var dir = existing != null && existing.Direction == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+                if (!EnableSorting || e.ColumnIndex < 0 || e.ColumnIndex >= mShown.Count || !mShown[e.ColumnIndex].AllowSort) return;
+                var wCol = mShown[e.ColumnIndex];
+                var wExisting = SortDescriptors.FirstOrDefault(d => d.PropertyName == wCol.Name);
+                var wDir = wExisting != null && wExisting.Direction == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
                 SortDescriptors.Clear();
-                SortDescriptors.Add(new SortDescriptor(col.Name, dir));
+                SortDescriptors.Add(new SortDescriptor(wCol.Name, wDir));
             };
-            view.CellFormatting += View_CellFormatting;
-            view.DataError += (s, e) => e.ThrowException = false;
-            view.CellToolTipTextNeeded += (s, e) =>
+            mView.CellFormatting += View_CellFormatting;
+            mView.DataError += (s, e) => e.ThrowException = false;
+            mView.CellToolTipTextNeeded += (s, e) =>
             {
                 // The handlers get the element under the mouse as sender, as the callers expect.
-                if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-                var col = e.ColumnIndex >= 0 ? shown[e.ColumnIndex] : null;
-                GridCellElement cell;
-                if (e.RowIndex >= 0 && col != null) cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
+                if (e.RowIndex >= mShownRows.Count || e.ColumnIndex >= mShown.Count) return;
+                var wCol = e.ColumnIndex >= 0 ? mShown[e.ColumnIndex] : null;
+                GridCellElement wCell;
+                if (e.RowIndex >= 0 && wCol != null) wCell = TableElement.GetCellElement(mShownRows[e.RowIndex], wCol);
                 else
                 {
-                    var row = e.RowIndex >= 0 ? shownRows[e.RowIndex] : MasterView.TableHeaderRow;
-                    var rowElement = RaiseCreateRow(row);
-                    cell = col != null ? new GridHeaderCellElement(col, rowElement) : e.RowIndex < 0 ? new GridTableHeaderCellElement(null, rowElement) : (GridCellElement)new GridRowHeaderCellElement(null, rowElement);
-                    cell.SetContent();
+                    var wRow = e.RowIndex >= 0 ? mShownRows[e.RowIndex] : MasterView.TableHeaderRow;
+                    var wRowElement = RaiseCreateRow(wRow);
+                    wCell = wCol != null ? new GridHeaderCellElement(wCol, wRowElement) : e.RowIndex < 0 ? new GridTableHeaderCellElement(null, wRowElement) : (GridCellElement)new GridRowHeaderCellElement(null, wRowElement);
+                    wCell.SetContent();
                 }
-                var args = new ToolTipTextNeededEventArgs(null, e.ToolTipText ?? "");
-                OnToolTipTextNeeded(cell, args);
-                e.ToolTipText = args.ToolTipText;
+                var wArgs = new ToolTipTextNeededEventArgs(null, e.ToolTipText ?? "");
+                OnToolTipTextNeeded(wCell, wArgs);
+                e.ToolTipText = wArgs.ToolTipText;
             };
-            view.CellPainting += View_CellPainting;
-            view.KeyDown += (s, e) => { if (behavior != null && behavior.ProcessKey(e)) e.Handled = true; if (!e.Handled) OnKeyDown(e); };
-            view.KeyUp += (s, e) => OnKeyUp(e);
-            view.KeyPress += (s, e) => OnKeyPress(e);
-            view.MouseDown += (s, e) => OnMouseDown(e);
-            view.MouseUp += (s, e) =>
+            mView.CellPainting += View_CellPainting;
+            mView.KeyDown += (s, e) => { if (mBehavior != null && mBehavior.ProcessKey(e)) e.Handled = true; if (!e.Handled) OnKeyDown(e); };
+            mView.KeyUp += (s, e) => OnKeyUp(e);
+            mView.KeyPress += (s, e) => OnKeyPress(e);
+            mView.MouseDown += (s, e) => OnMouseDown(e);
+            mView.MouseUp += (s, e) =>
             {
                 OnMouseUp(e);
                 if (e.Button != MouseButtons.Right || !AllowCellContextMenu) return;
-                var hit = view.HitTest(e.X, e.Y);
-                if (hit.RowIndex >= 0 && hit.RowIndex < shownRows.Count) CurrentRow = shownRows[hit.RowIndex];
-                if (hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count) CurrentColumn = shown[hit.ColumnIndex];
-                var menu = new RadDropDownMenu();
-                var args = new ContextMenuOpeningEventArgs(CellElementAt(e.Location), menu);
-                ContextMenuOpening?.Invoke(this, args);
-                if (!args.Cancel && args.ContextMenu != null && args.ContextMenu.Items.Count > 0) args.ContextMenu.Show(view, e.Location);
+                var wHit = mView.HitTest(e.X, e.Y);
+                if (wHit.RowIndex >= 0 && wHit.RowIndex < mShownRows.Count) CurrentRow = mShownRows[wHit.RowIndex];
+                if (wHit.ColumnIndex >= 0 && wHit.ColumnIndex < mShown.Count) CurrentColumn = mShown[wHit.ColumnIndex];
+                var wMenu = new RadDropDownMenu();
+                var wArgs = new ContextMenuOpeningEventArgs(CellElementAt(e.Location), wMenu);
+                ContextMenuOpening?.Invoke(this, wArgs);
+                if (!wArgs.Cancel && wArgs.ContextMenu != null && wArgs.ContextMenu.Items.Count > 0) wArgs.ContextMenu.Show(mView, e.Location);
             };
-            view.MouseClick += (s, e) => { OnMouseClick(e); mMouseCell?.PerformClick(); };
-            view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
-            view.DoubleClick += (s, e) => OnDoubleClick(e);
-            view.Click += (s, e) => OnClick(e);
-            view.MouseMove += (s, e) => { View_CellMouseMove(e); OnMouseMove(e); };
-            view.MouseEnter += (s, e) => OnMouseEnter(e);
-            view.MouseLeave += (s, e) => { OnMouseLeave(e); SetMouseCell(null); };
-            view.Enter += (s, e) => OnEnter(e);
-            view.Leave += (s, e) => OnLeave(e);
-            view.GotFocus += (s, e) => OnGotFocus(e);
-            view.LostFocus += (s, e) => OnLostFocus(e);
-            view.SelectionChanged += (s, e) =>
+            mView.MouseClick += (s, e) => { OnMouseClick(e); mMouseCell?.PerformClick(); };
+            mView.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            mView.DoubleClick += (s, e) => OnDoubleClick(e);
+            mView.Click += (s, e) => OnClick(e);
+            mView.MouseMove += (s, e) => { View_CellMouseMove(e); OnMouseMove(e); };
+            mView.MouseEnter += (s, e) => OnMouseEnter(e);
+            mView.MouseLeave += (s, e) => { OnMouseLeave(e); SetMouseCell(null); };
+            mView.Enter += (s, e) => OnEnter(e);
+            mView.Leave += (s, e) => OnLeave(e);
+            mView.GotFocus += (s, e) => OnGotFocus(e);
+            mView.LostFocus += (s, e) => OnLostFocus(e);
+            mView.SelectionChanged += (s, e) =>
             {
-                if (syncing) return;
-                foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(false);
-                foreach (DataGridViewRow vr in view.SelectedRows) if (vr.Index < shownRows.Count) shownRows[vr.Index].IsSelectedInternal(true);
+                if (mSyncing) return;
+                foreach (var wR in MasterTemplate.Rows) wR.IsSelectedInternal(false);
+                foreach (DataGridViewRow wVr in mView.SelectedRows) if (wVr.Index < mShownRows.Count) mShownRows[wVr.Index].IsSelectedInternal(true);
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
             };
         }
 
-        void View_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        void View_CellValueNeeded(object aSender, DataGridViewCellValueEventArgs aArgs)
         {
-            if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-            var v = shownRows[e.RowIndex].GetValue(shown[e.ColumnIndex]);
-            e.Value = shown[e.ColumnIndex] is GridViewCheckBoxColumn ? (object)(v is bool b && b) : v;
+            if (aArgs.RowIndex >= mShownRows.Count || aArgs.ColumnIndex >= mShown.Count) return;
+            var wV = mShownRows[aArgs.RowIndex].GetValue(mShown[aArgs.ColumnIndex]);
+            aArgs.Value = mShown[aArgs.ColumnIndex] is GridViewCheckBoxColumn ? (object)(wV is bool wB && wB) : wV;
         }
         /// <summary>Draws the cell element's image at its alignment over the cell, then hands on to CellPaint.</summary>
-        void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        void View_CellPainting(object aSender, DataGridViewCellPaintingEventArgs aArgs)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-            var wCell = mFormattedCell != null && mFormattedCell.RowInfo == shownRows[e.RowIndex] && mFormattedCell.ColumnInfo == shown[e.ColumnIndex] ? mFormattedCell : TableElement.GetCellElement(shownRows[e.RowIndex], shown[e.ColumnIndex]);
+            if (aArgs.RowIndex < 0 || aArgs.ColumnIndex < 0 || aArgs.RowIndex >= mShownRows.Count || aArgs.ColumnIndex >= mShown.Count) return;
+            var wCell = mFormattedCell != null && mFormattedCell.RowInfo == mShownRows[aArgs.RowIndex] && mFormattedCell.ColumnInfo == mShown[aArgs.ColumnIndex] ? mFormattedCell : TableElement.GetCellElement(mShownRows[aArgs.RowIndex], mShown[aArgs.ColumnIndex]);
             var wCustom = EnableCustomDrawing && CellPaint != null;
             if (wCell.Image == null && !wCustom) return;
-            e.PaintBackground(e.CellBounds, true);
-            e.PaintContent(e.CellBounds);
+            aArgs.PaintBackground(aArgs.CellBounds, true);
+            aArgs.PaintContent(aArgs.CellBounds);
             if (wCell.Image != null)
             {
                 var wAlign = (int)(wCell.ImageAlignment == 0 ? ContentAlignment.MiddleLeft : wCell.ImageAlignment);
-                var wBounds = e.CellBounds;
+                var wBounds = aArgs.CellBounds;
                 var wSize = wCell.Image.Size;
                 int wX = (wAlign & 0x111) != 0 ? wBounds.X : (wAlign & 0x222) != 0 ? wBounds.X + (wBounds.Width - wSize.Width) / 2 : wBounds.Right - wSize.Width;
                 int wY = wAlign < 0x10 ? wBounds.Y : wAlign < 0x100 ? wBounds.Y + (wBounds.Height - wSize.Height) / 2 : wBounds.Bottom - wSize.Height;
-                e.Graphics.DrawImage(wCell.Image, wX, wY, wSize.Width, wSize.Height);
+                aArgs.Graphics.DrawImage(wCell.Image, wX, wY, wSize.Width, wSize.Height);
             }
             if (wCustom)
             {
-                var wState = e.Graphics.Save();
-                e.Graphics.TranslateTransform(e.CellBounds.X, e.CellBounds.Y);
-                CellPaint(this, new GridViewCellPaintEventArgs(wCell, e.Graphics));
-                e.Graphics.Restore(wState);
+                var wState = aArgs.Graphics.Save();
+                aArgs.Graphics.TranslateTransform(aArgs.CellBounds.X, aArgs.CellBounds.Y);
+                CellPaint(this, new GridViewCellPaintEventArgs(wCell, aArgs.Graphics));
+                aArgs.Graphics.Restore(wState);
             }
-            e.Handled = true;
+            aArgs.Handled = true;
         }
         /// <summary>Raises the mouse events of the cell element under the mouse, at the point within the cell.</summary>
         void View_CellMouseMove(MouseEventArgs aArgs)
         {
-            var wHit = view.HitTest(aArgs.X, aArgs.Y);
-            if (wHit.RowIndex < 0 || wHit.ColumnIndex < 0 || wHit.RowIndex >= shownRows.Count || wHit.ColumnIndex >= shown.Count) { SetMouseCell(null); return; }
-            if (mMouseCell == null || mMouseCell.RowInfo != shownRows[wHit.RowIndex] || mMouseCell.ColumnInfo != shown[wHit.ColumnIndex]) SetMouseCell(TableElement.GetCellElement(shownRows[wHit.RowIndex], shown[wHit.ColumnIndex]));
-            var wBounds = view.GetCellDisplayRectangle(wHit.ColumnIndex, wHit.RowIndex, false);
+            var wHit = mView.HitTest(aArgs.X, aArgs.Y);
+            if (wHit.RowIndex < 0 || wHit.ColumnIndex < 0 || wHit.RowIndex >= mShownRows.Count || wHit.ColumnIndex >= mShown.Count) { SetMouseCell(null); return; }
+            if (mMouseCell == null || mMouseCell.RowInfo != mShownRows[wHit.RowIndex] || mMouseCell.ColumnInfo != mShown[wHit.ColumnIndex]) SetMouseCell(TableElement.GetCellElement(mShownRows[wHit.RowIndex], mShown[wHit.ColumnIndex]));
+            var wBounds = mView.GetCellDisplayRectangle(wHit.ColumnIndex, wHit.RowIndex, false);
             mMouseCell.IsMouseDown = aArgs.Button != MouseButtons.None;
             mMouseCell.RaiseMouseMove(new MouseEventArgs(aArgs.Button, aArgs.Clicks, aArgs.X - wBounds.X, aArgs.Y - wBounds.Y, aArgs.Delta));
         }
@@ -418,113 +418,113 @@ namespace Telerik.WinControls.UI
             mMouseCell = aCell;
         }
         /// <summary>Shows the text and colours the cell element has after the CellFormatting handlers.</summary>
-        void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        void View_CellFormatting(object aSender, DataGridViewCellFormattingEventArgs aArgs)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-            var col = shown[e.ColumnIndex];
-            var cell = TableElement.GetCellElement(shownRows[e.RowIndex], col);
-            CellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
-            mFormattedCell = cell;
-            if (!(col is GridViewCheckBoxColumn) && !(view.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)) { e.Value = cell.DrawText ? cell.Text : ""; e.FormattingApplied = true; }
-            if (cell.HasBackColor) e.CellStyle.BackColor = cell.BackColor;
-            if (cell.HasForeColor) e.CellStyle.ForeColor = cell.ForeColor;
-            if (cell.Font != null && cell.Font != Control.DefaultFont) e.CellStyle.Font = cell.Font;
+            if (aArgs.RowIndex < 0 || aArgs.ColumnIndex < 0 || aArgs.RowIndex >= mShownRows.Count || aArgs.ColumnIndex >= mShown.Count) return;
+            var wCol = mShown[aArgs.ColumnIndex];
+            var wCell = TableElement.GetCellElement(mShownRows[aArgs.RowIndex], wCol);
+            CellFormatting?.Invoke(this, new CellFormattingEventArgs(wCell));
+            mFormattedCell = wCell;
+            if (!(wCol is GridViewCheckBoxColumn) && !(mView.Columns[aArgs.ColumnIndex] is DataGridViewComboBoxColumn)) { aArgs.Value = wCell.DrawText ? wCell.Text : ""; aArgs.FormattingApplied = true; }
+            if (wCell.HasBackColor) aArgs.CellStyle.BackColor = wCell.BackColor;
+            if (wCell.HasForeColor) aArgs.CellStyle.ForeColor = wCell.ForeColor;
+            if (wCell.Font != null && wCell.Font != Control.DefaultFont) aArgs.CellStyle.Font = wCell.Font;
         }
-        void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        void View_CellValuePushed(object aSender, DataGridViewCellValueEventArgs aArgs)
         {
-            if (e.RowIndex >= shownRows.Count || e.ColumnIndex >= shown.Count) return;
-            var row = shownRows[e.RowIndex];
-            var col = shown[e.ColumnIndex];
-            var oldValue = row.GetValue(col);
-            object value = e.Value;
-            if (col is GridViewDataColumn dc && value is string s && dc.DataType != null && dc.DataType != typeof(string) && dc.DataType != typeof(object))
+            if (aArgs.RowIndex >= mShownRows.Count || aArgs.ColumnIndex >= mShown.Count) return;
+            var wRow = mShownRows[aArgs.RowIndex];
+            var wCol = mShown[aArgs.ColumnIndex];
+            var wOldValue = wRow.GetValue(wCol);
+            object wValue = aArgs.Value;
+            if (wCol is GridViewDataColumn wDc && wValue is string wS && wDc.DataType != null && wDc.DataType != typeof(string) && wDc.DataType != typeof(object))
             {
-                try { value = s.Length == 0 ? null : Convert.ChangeType(s, dc.DataType); } catch (Exception) { value = s; }
+                try { wValue = wS.Length == 0 ? null : Convert.ChangeType(wS, wDc.DataType); } catch (Exception) { wValue = wS; }
             }
-            var v = new CellValidatingEventArgs(row, col, value, oldValue, null);
-            CellValidating?.Invoke(this, v);
-            if (v.Cancel) return;
-            row.SetValue(col, value);
-            CellValueChanged?.Invoke(this, new GridViewCellEventArgs(row, col, null));
+            var wV = new CellValidatingEventArgs(wRow, wCol, wValue, wOldValue, null);
+            CellValidating?.Invoke(this, wV);
+            if (wV.Cancel) return;
+            wRow.SetValue(wCol, wValue);
+            CellValueChanged?.Invoke(this, new GridViewCellEventArgs(wRow, wCol, null));
             ValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         internal void OnTemplateChanged() { RebuildRows(); }
-        internal RadElement CellElementAt(Point point)
+        internal RadElement CellElementAt(Point aPoint)
         {
-            var hit = view.HitTest(point.X, point.Y);
-            if (hit.RowIndex < 0 || hit.ColumnIndex < 0 || hit.RowIndex >= shownRows.Count || hit.ColumnIndex >= shown.Count) return null;
-            return TableElement.GetCellElement(shownRows[hit.RowIndex], shown[hit.ColumnIndex]);
+            var wHit = mView.HitTest(aPoint.X, aPoint.Y);
+            if (wHit.RowIndex < 0 || wHit.ColumnIndex < 0 || wHit.RowIndex >= mShownRows.Count || wHit.ColumnIndex >= mShown.Count) return null;
+            return TableElement.GetCellElement(mShownRows[wHit.RowIndex], mShown[wHit.ColumnIndex]);
         }
         internal void OnColumnsChanged() { RebuildColumns(); }
-        internal void InvalidateDisplay() { view.Invalidate(); }
-        internal void InvalidateRowDisplay(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) view.InvalidateRow(i); }
-        internal void EnsureRowVisible(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) { try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } } }
-        internal void OnRowSelectionChanged(GridViewRowInfo row) { var i = shownRows.IndexOf(row); if (i >= 0 && i < view.RowCount) { syncing = true; try { view.Rows[i].Selected = row.IsSelected; } finally { syncing = false; } } }
+        internal void InvalidateDisplay() { mView.Invalidate(); }
+        internal void InvalidateRowDisplay(GridViewRowInfo aRow) { var i = mShownRows.IndexOf(aRow); if (i >= 0 && i < mView.RowCount) mView.InvalidateRow(i); }
+        internal void EnsureRowVisible(GridViewRowInfo aRow) { var i = mShownRows.IndexOf(aRow); if (i >= 0 && i < mView.RowCount) { try { mView.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } } }
+        internal void OnRowSelectionChanged(GridViewRowInfo aRow) { var i = mShownRows.IndexOf(aRow); if (i >= 0 && i < mView.RowCount) { mSyncing = true; try { mView.Rows[i].Selected = aRow.IsSelected; } finally { mSyncing = false; } } }
         internal void OnDataBindingComplete()
         {
-            if (currentRow != null && !MasterTemplate.ChildRows.Contains(currentRow)) currentRow = null;
-            if (currentRow == null && MasterTemplate.ChildRows.Count > 0) CurrentRow = MasterTemplate.ChildRows[0];
+            if (mCurrentRow != null && !MasterTemplate.ChildRows.Contains(mCurrentRow)) mCurrentRow = null;
+            if (mCurrentRow == null && MasterTemplate.ChildRows.Count > 0) CurrentRow = MasterTemplate.ChildRows[0];
             DataBindingComplete?.Invoke(this, new GridViewBindingCompleteEventArgs(ListChangedType.Reset));
         }
-        internal void RaiseRowsChanged(GridViewCollectionChangedEventArgs e) { RowsChanged?.Invoke(this, e); }
-        internal GridRowElement RaiseCreateRow(GridViewRowInfo row)
+        internal void RaiseRowsChanged(GridViewCollectionChangedEventArgs aArgs) { RowsChanged?.Invoke(this, aArgs); }
+        internal GridRowElement RaiseCreateRow(GridViewRowInfo aRow)
         {
-            var e = new GridViewCreateRowEventArgs(row);
-            CreateRow?.Invoke(this, e);
-            var re = e.RowElement ?? (GridRowElement)Activator.CreateInstance(e.RowType);
-            re.gridControl = this;
-            re.Initialize(row);
-            return re;
+            var wArgs = new GridViewCreateRowEventArgs(aRow);
+            CreateRow?.Invoke(this, wArgs);
+            var wRe = wArgs.RowElement ?? (GridRowElement)Activator.CreateInstance(wArgs.RowType);
+            wRe.mGridControl = this;
+            wRe.Initialize(aRow);
+            return wRe;
         }
-        internal bool RaiseCustomFiltering(GridViewRowInfo row) { if (CustomFiltering == null) return true; var e = new GridViewCustomFilteringEventArgs(MasterTemplate, row); CustomFiltering(this, e); return e.Visible; }
-        internal int RaiseCustomSorting(GridViewRowInfo a, GridViewRowInfo b, GridViewTemplate t) { if (CustomSorting == null) return 0; var e = new GridViewCustomSortingEventArgs(t, a, b); CustomSorting(this, e); return e.SortResult; }
+        internal bool RaiseCustomFiltering(GridViewRowInfo aRow) { if (CustomFiltering == null) return true; var wArgs = new GridViewCustomFilteringEventArgs(MasterTemplate, aRow); CustomFiltering(this, wArgs); return wArgs.Visible; }
+        internal int RaiseCustomSorting(GridViewRowInfo aA, GridViewRowInfo aB, GridViewTemplate aT) { if (CustomSorting == null) return 0; var wArgs = new GridViewCustomSortingEventArgs(aT, aA, aB); CustomSorting(this, wArgs); return wArgs.SortResult; }
 
         void RebuildColumns()
         {
-            syncing = true;
+            mSyncing = true;
             try
             {
-                view.Columns.Clear();
-                shown = MasterTemplate.Columns.Where(c => c.IsVisible).ToList<GridViewColumn>();
-                foreach (var c in shown)
+                mView.Columns.Clear();
+                mShown = MasterTemplate.Columns.Where(wC => wC.IsVisible).ToList<GridViewColumn>();
+                foreach (var wC in mShown)
                 {
-                    DataGridViewColumn vc;
-                    if (c is GridViewCheckBoxColumn) vc = new DataGridViewCheckBoxColumn();
-                    else if (c is GridViewComboBoxColumn cb && cb.DataSource != null)
-                        vc = new DataGridViewComboBoxColumn { DataSource = ListBindingHelper.GetList(cb.DataSource), DisplayMember = cb.DisplayMember ?? "", ValueMember = cb.ValueMember ?? "", DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
-                    else vc = new DataGridViewTextBoxColumn();
-                    vc.HeaderText = c.HeaderText;
-                    vc.Name = c.Name;
-                    vc.Width = Math.Max(5, c.Width);
-                    vc.ReadOnly = c.ReadOnly;
-                    vc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    view.Columns.Add(vc);
+                    DataGridViewColumn wVc;
+                    if (wC is GridViewCheckBoxColumn) wVc = new DataGridViewCheckBoxColumn();
+                    else if (wC is GridViewComboBoxColumn wCb && wCb.DataSource != null)
+                        wVc = new DataGridViewComboBoxColumn { DataSource = ListBindingHelper.GetList(wCb.DataSource), DisplayMember = wCb.DisplayMember ?? "", ValueMember = wCb.ValueMember ?? "", DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+                    else wVc = new DataGridViewTextBoxColumn();
+                    wVc.HeaderText = wC.HeaderText;
+                    wVc.Name = wC.Name;
+                    wVc.Width = Math.Max(5, wC.Width);
+                    wVc.ReadOnly = wC.ReadOnly;
+                    wVc.SortMode = DataGridViewColumnSortMode.Programmatic;
+                    mView.Columns.Add(wVc);
                 }
             }
-            finally { syncing = false; }
+            finally { mSyncing = false; }
             RebuildRows();
         }
         void RebuildRows()
         {
-            if (shown.Count != MasterTemplate.Columns.Count(c => c.IsVisible)) { RebuildColumns(); return; }
-            syncing = true;
+            if (mShown.Count != MasterTemplate.Columns.Count(c => c.IsVisible)) { RebuildColumns(); return; }
+            mSyncing = true;
             try
             {
-                shownRows = MasterTemplate.ChildRows.ToList();
-                view.RowCount = shownRows.Count;
-                view.Invalidate();
+                mShownRows = MasterTemplate.ChildRows.ToList();
+                mView.RowCount = mShownRows.Count;
+                mView.Invalidate();
                 SyncCurrent();
             }
-            finally { syncing = false; }
+            finally { mSyncing = false; }
         }
         void SyncCurrent()
         {
-            var r = shownRows.IndexOf(currentRow);
-            var c = shown.IndexOf(currentColumn);
-            if (r < 0 || view.ColumnCount == 0) return;
-            var was = syncing; syncing = true;
-            try { view.CurrentCell = view.Rows[r].Cells[Math.Max(0, c)]; } catch (InvalidOperationException) { } finally { syncing = was; }
+            var wR = mShownRows.IndexOf(mCurrentRow);
+            var wC = mShown.IndexOf(mCurrentColumn);
+            if (wR < 0 || mView.ColumnCount == 0) return;
+            var wWas = mSyncing; mSyncing = true;
+            try { mView.CurrentCell = mView.Rows[wR].Cells[Math.Max(0, wC)]; } catch (InvalidOperationException) { } finally { mSyncing = wWas; }
         }
 
         public MasterGridViewTemplate MasterTemplate { get; }
@@ -534,7 +534,7 @@ namespace Telerik.WinControls.UI
         public GridTableElement TableElement { get { return GridViewElement.TableElement; } }
         public GridViewEditManager EditorManager { get; }
         public IGridNavigator GridNavigator { get; set; }
-        public IGridBehavior GridBehavior { get { return behavior; } set { behavior = value; behavior?.Initialize(GridViewElement); } }
+        public IGridBehavior GridBehavior { get { return mBehavior; } set { mBehavior = value; mBehavior?.Initialize(GridViewElement); } }
         public GridViewColumnCollection Columns { get { return MasterTemplate.Columns; } }
         public GridViewRowCollection Rows { get { return MasterTemplate.Rows; } }
         public GridViewChildRowCollection ChildRows { get { return MasterTemplate.ChildRows; } }
@@ -544,94 +544,94 @@ namespace Telerik.WinControls.UI
         public string DataMember { get { return MasterTemplate.DataMember; } set { MasterTemplate.DataMember = value; } }
         public GridViewRowInfo CurrentRow
         {
-            get { return currentRow; }
+            get { return mCurrentRow; }
             set
             {
-                if (currentRow == value) return;
+                if (mCurrentRow == value) return;
                 if (IsInEditMode) EndEdit();
-                currentRow = value;
-                if (value != null && currentColumn == null) currentColumn = MasterTemplate.Columns.FirstOrDefault(c => c.IsVisible);
-                if (!MultiSelect) foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(r == value);
+                mCurrentRow = value;
+                if (value != null && mCurrentColumn == null) mCurrentColumn = MasterTemplate.Columns.FirstOrDefault(c => c.IsVisible);
+                if (!MultiSelect) foreach (var wR in MasterTemplate.Rows) wR.IsSelectedInternal(wR == value);
                 SyncCurrent();
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
             }
         }
         public GridViewColumn CurrentColumn
         {
-            get { return currentColumn; }
-            set { if (currentColumn == value) return; currentColumn = value; SyncCurrent(); }
+            get { return mCurrentColumn; }
+            set { if (mCurrentColumn == value) return; mCurrentColumn = value; SyncCurrent(); }
         }
-        internal GridViewCellInfo CurrentCellInfo { get { return currentRow == null || currentColumn == null ? null : currentRow.Cells[currentColumn]; } }
+        internal GridViewCellInfo CurrentCellInfo { get { return mCurrentRow == null || mCurrentColumn == null ? null : mCurrentRow.Cells[mCurrentColumn]; } }
         public GridDataCellElement CurrentCell
         {
             get
             {
-                if (currentRow == null || currentColumn == null) return null;
-                return TableElement.GetCellElement(currentRow, currentColumn) as GridDataCellElement;
+                if (mCurrentRow == null || mCurrentColumn == null) return null;
+                return TableElement.GetCellElement(mCurrentRow, mCurrentColumn) as GridDataCellElement;
             }
         }
         public IReadOnlyList<GridViewRowInfo> SelectedRows { get { return MasterTemplate.Rows.Where(r => r.IsSelected).ToList(); } }
-        public void ClearSelection() { foreach (var r in MasterTemplate.Rows) r.IsSelectedInternal(false); syncing = true; try { view.ClearSelection(); } finally { syncing = false; } }
+        public void ClearSelection() { foreach (var wR in MasterTemplate.Rows) wR.IsSelectedInternal(false); mSyncing = true; try { mView.ClearSelection(); } finally { mSyncing = false; } }
 
         public IInputEditor ActiveEditor { get { return EditorManager.ActiveEditor; } }
-        public bool IsInEditMode { get { return EditorManager.ActiveEditor != null || view.IsCurrentCellInEditMode; } }
+        public bool IsInEditMode { get { return EditorManager.ActiveEditor != null || mView.IsCurrentCellInEditMode; } }
         /// <summary>Asks the column (or the EditorRequired handlers) for an editor and starts editing the current cell.</summary>
         public bool BeginEdit()
         {
-            if (currentRow == null || currentColumn == null || ReadOnly || currentColumn.ReadOnly) return false;
-            var begin = new GridViewCellCancelEventArgs(currentRow, currentColumn, null);
-            CellBeginEdit?.Invoke(EditorManager, begin);
-            if (begin.Cancel) return false;
-            var req = new EditorRequiredEventArgs(currentColumn.GetDefaultEditorType()) { Row = currentRow, Column = currentColumn };
-            EditorRequired?.Invoke(EditorManager, req);
-            var editor = req.Editor ?? (req.EditorType != null ? (IInputEditor)Activator.CreateInstance(req.EditorType) : currentColumn.GetDefaultEditor());
-            var cell = CurrentCell;
-            editor.Initialize(cell, currentRow.GetValue(currentColumn));
-            editor.ValueChanged += (s, e) => ValueChanged?.Invoke(s, e);
-            currentColumn.InitializeEditor(editor);
-            EditorManager.ActiveEditor = editor;
-            CellEditorInitialized?.Invoke(EditorManager, new GridViewCellEventArgs(currentRow, currentColumn, editor));
-            editor.BeginEdit();
-            var i = shownRows.IndexOf(currentRow);
-            if (i >= 0) { syncing = true; try { SyncCurrent(); view.BeginEdit(true); } finally { syncing = false; } }
+            if (mCurrentRow == null || mCurrentColumn == null || ReadOnly || mCurrentColumn.ReadOnly) return false;
+            var wBegin = new GridViewCellCancelEventArgs(mCurrentRow, mCurrentColumn, null);
+            CellBeginEdit?.Invoke(EditorManager, wBegin);
+            if (wBegin.Cancel) return false;
+            var wReq = new EditorRequiredEventArgs(mCurrentColumn.GetDefaultEditorType()) { Row = mCurrentRow, Column = mCurrentColumn };
+            EditorRequired?.Invoke(EditorManager, wReq);
+            var wEditor = wReq.Editor ?? (wReq.EditorType != null ? (IInputEditor)Activator.CreateInstance(wReq.EditorType) : mCurrentColumn.GetDefaultEditor());
+            var wCell = CurrentCell;
+            wEditor.Initialize(wCell, mCurrentRow.GetValue(mCurrentColumn));
+            wEditor.ValueChanged += (s, e) => ValueChanged?.Invoke(s, e);
+            mCurrentColumn.InitializeEditor(wEditor);
+            EditorManager.ActiveEditor = wEditor;
+            CellEditorInitialized?.Invoke(EditorManager, new GridViewCellEventArgs(mCurrentRow, mCurrentColumn, wEditor));
+            wEditor.BeginEdit();
+            var i = mShownRows.IndexOf(mCurrentRow);
+            if (i >= 0) { mSyncing = true; try { SyncCurrent(); mView.BeginEdit(true); } finally { mSyncing = false; } }
             return true;
         }
         /// <summary>Validates the active editor's value and writes it to the current cell.</summary>
         public bool EndEdit()
         {
-            if (view.IsCurrentCellInEditMode) { syncing = true; try { view.EndEdit(); } finally { syncing = false; } }
-            var editor = EditorManager.ActiveEditor;
-            if (editor == null) return true;
-            var row = currentRow; var col = currentColumn;
-            if (editor.IsModified && row != null && col != null)
+            if (mView.IsCurrentCellInEditMode) { mSyncing = true; try { mView.EndEdit(); } finally { mSyncing = false; } }
+            var wEditor = EditorManager.ActiveEditor;
+            if (wEditor == null) return true;
+            var wRow = mCurrentRow; var wCol = mCurrentColumn;
+            if (wEditor.IsModified && wRow != null && wCol != null)
             {
-                var newValue = editor.Value is Telerik.WinControls.Enumerations.ToggleState ts ? (object)(ts == Telerik.WinControls.Enumerations.ToggleState.On) : editor.Value;
-                var v = new CellValidatingEventArgs(row, col, newValue, row.GetValue(col), editor);
-                CellValidating?.Invoke(this, v);
-                if (v.Cancel) return false;
-                row.SetValue(col, newValue);
-                CellValueChanged?.Invoke(this, new GridViewCellEventArgs(row, col, editor));
+                var wNewValue = wEditor.Value is Telerik.WinControls.Enumerations.ToggleState wTs ? (object)(wTs == Telerik.WinControls.Enumerations.ToggleState.On) : wEditor.Value;
+                var wV = new CellValidatingEventArgs(wRow, wCol, wNewValue, wRow.GetValue(wCol), wEditor);
+                CellValidating?.Invoke(this, wV);
+                if (wV.Cancel) return false;
+                wRow.SetValue(wCol, wNewValue);
+                CellValueChanged?.Invoke(this, new GridViewCellEventArgs(wRow, wCol, wEditor));
             }
-            editor.EndEdit();
+            wEditor.EndEdit();
             EditorManager.ActiveEditor = null;
-            CellEndEdit?.Invoke(this, new GridViewCellEventArgs(row, col, editor));
+            CellEndEdit?.Invoke(this, new GridViewCellEventArgs(wRow, wCol, wEditor));
             return true;
         }
         public bool CancelEdit()
         {
-            if (view.IsCurrentCellInEditMode) { syncing = true; try { view.CancelEdit(); view.EndEdit(); } finally { syncing = false; } }
-            var editor = EditorManager.ActiveEditor;
+            if (mView.IsCurrentCellInEditMode) { mSyncing = true; try { mView.CancelEdit(); mView.EndEdit(); } finally { mSyncing = false; } }
+            var wEditor = EditorManager.ActiveEditor;
             EditorManager.ActiveEditor = null;
-            if (editor != null) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(currentRow, currentColumn, editor));
+            if (wEditor != null) CellEndEdit?.Invoke(this, new GridViewCellEventArgs(mCurrentRow, mCurrentColumn, wEditor));
             return true;
         }
-        internal void DeleteRow(GridViewRowInfo row)
+        internal void DeleteRow(GridViewRowInfo aRow)
         {
-            row.Delete();
-            UserDeletedRow?.Invoke(GridNavigator, new GridViewRowEventArgs(row));
+            aRow.Delete();
+            UserDeletedRow?.Invoke(GridNavigator, new GridViewRowEventArgs(aRow));
         }
 
-        public bool ReadOnly { get { return MasterTemplate.ReadOnly; } set { MasterTemplate.ReadOnly = value; view.ReadOnly = value; } }
+        public bool ReadOnly { get { return MasterTemplate.ReadOnly; } set { MasterTemplate.ReadOnly = value; mView.ReadOnly = value; } }
         public bool AllowAddNewRow { get { return MasterTemplate.AllowAddNewRow; } set { MasterTemplate.AllowAddNewRow = value; } }
         public bool AllowEditRow { get { return MasterTemplate.AllowEditRow; } set { MasterTemplate.AllowEditRow = value; } }
         public bool AllowDeleteRow { get { return MasterTemplate.AllowDeleteRow; } set { MasterTemplate.AllowDeleteRow = value; } }
@@ -648,18 +648,18 @@ namespace Telerik.WinControls.UI
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
         {
             get { return MasterTemplate.AutoSizeColumnsMode; }
-            set { MasterTemplate.AutoSizeColumnsMode = value; view.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
+            set { MasterTemplate.AutoSizeColumnsMode = value; mView.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
         }
         public SystemRowPosition AddNewRowPosition { get { return MasterTemplate.AddNewRowPosition; } set { MasterTemplate.AddNewRowPosition = value; } }
         public RadGridViewNewRowEnterKeyMode NewRowEnterKeyMode { get; set; }
-        public bool MultiSelect { get { return view.MultiSelect; } set { view.MultiSelect = value; } }
+        public bool MultiSelect { get { return mView.MultiSelect; } set { mView.MultiSelect = value; } }
         public GridViewClipboardCopyMode ClipboardCopyMode { get { return MasterTemplate.ClipboardCopyMode; } set { MasterTemplate.ClipboardCopyMode = value; } }
         public bool HideSelection { get; set; }
         public void BeginUpdate() { MasterTemplate.BeginUpdate(); }
         public void EndUpdate() { MasterTemplate.EndUpdate(); }
-        public void EndUpdate(bool notify) { MasterTemplate.EndUpdate(notify); }
-        public void BestFitColumns() { view.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); for (int i = 0; i < shown.Count && i < view.Columns.Count; i++) shown[i].Width = view.Columns[i].Width; }
-        public void BestFitColumns(BestFitColumnMode mode) { BestFitColumns(); }
+        public void EndUpdate(bool aNotify) { MasterTemplate.EndUpdate(aNotify); }
+        public void BestFitColumns() { mView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); for (int i = 0; i < mShown.Count && i < mView.Columns.Count; i++) mShown[i].Width = mView.Columns[i].Width; }
+        public void BestFitColumns(BestFitColumnMode aMode) { BestFitColumns(); }
         public override void Refresh() { MasterTemplate.Refresh(); base.Refresh(); }
 
         public event GridViewCellCancelEventHandler CellBeginEdit;

@@ -13,77 +13,77 @@ namespace Telerik.WinControls.UI
     public class RadHostItem : RadItem
     {
         public RadHostItem() { }
-        public RadHostItem(Control c) { HostedControl = c; }
+        public RadHostItem(Control aC) { HostedControl = aC; }
         public Control HostedControl { get; protected set; }
     }
 
     /// <summary>The element that owns the real text box; its text and key events are the text box's.</summary>
     public class RadTextBoxItem : RadHostItem
     {
-        readonly HostedTextBoxBase box = new HostedTextBoxBase { BorderStyle = BorderStyle.None };
+        readonly HostedTextBoxBase mBox = new HostedTextBoxBase { BorderStyle = BorderStyle.None };
         public RadTextBoxItem()
         {
-            HostedControl = box;
-            box.TextChanged += (s, e) =>
+            HostedControl = mBox;
+            mBox.TextChanged += (s, e) =>
             {
-                if (reverting) return;
+                if (mReverting) return;
                 // TextChanging handlers see the old and new text; a cancel puts the old text back.
-                var args = new TextChangingEventArgs(accepted, box.Text);
-                OnTextChanging(args);
-                if (args.Cancel)
+                var wArgs = new TextChangingEventArgs(mAccepted, mBox.Text);
+                OnTextChanging(wArgs);
+                if (wArgs.Cancel)
                 {
-                    var caret = Math.Max(0, box.SelectionStart - (box.Text.Length - accepted.Length));
-                    reverting = true;
-                    try { box.Text = accepted; box.SelectionStart = Math.Min(caret, accepted.Length); }
-                    finally { reverting = false; }
+                    var wCaret = Math.Max(0, mBox.SelectionStart - (mBox.Text.Length - mAccepted.Length));
+                    mReverting = true;
+                    try { mBox.Text = mAccepted; mBox.SelectionStart = Math.Min(wCaret, mAccepted.Length); }
+                    finally { mReverting = false; }
                     return;
                 }
-                accepted = box.Text;
-                SetTextQuietly(accepted);
+                mAccepted = mBox.Text;
+                SetTextQuietly(mAccepted);
             };
-            box.KeyDown += (s, e) => RaiseKeyDown(e);
-            box.KeyUp += (s, e) => RaiseKeyUp(e);
-            box.KeyPress += (s, e) => RaiseKeyPress(e);
-            box.PreviewKeyDown += (s, e) => PreviewKeyDown?.Invoke(this, e);
-            box.GotFocus += (s, e) => RaiseGotFocus();
-            box.LostFocus += (s, e) => RaiseLostFocus();
+            mBox.KeyDown += (s, e) => RaiseKeyDown(e);
+            mBox.KeyUp += (s, e) => RaiseKeyUp(e);
+            mBox.KeyPress += (s, e) => RaiseKeyPress(e);
+            mBox.PreviewKeyDown += (s, e) => PreviewKeyDown?.Invoke(this, e);
+            mBox.GotFocus += (s, e) => RaiseGotFocus();
+            mBox.LostFocus += (s, e) => RaiseLostFocus();
         }
-        public TextBox TextBoxControl { get { return box; } }
-        string accepted = "";
-        bool reverting;
-        public override string Text { get { return box.Text; } set { box.Text = value ?? ""; } }
-        public int SelectionStart { get { return box.SelectionStart; } set { box.SelectionStart = value; } }
-        public int SelectionLength { get { return box.SelectionLength; } set { box.SelectionLength = value; } }
-        public string SelectedText { get { return box.SelectedText; } set { box.SelectedText = value; } }
-        public int MaxLength { get { return box.MaxLength; } set { box.MaxLength = value; } }
-        public bool Multiline { get { return box.Multiline; } set { box.Multiline = value; } }
-        public bool ReadOnly { get { return box.ReadOnly; } set { box.ReadOnly = value; } }
-        public bool AcceptsTab { get { return box.AcceptsTab; } set { box.AcceptsTab = value; } }
-        public bool AcceptsReturn { get { return box.AcceptsReturn; } set { box.AcceptsReturn = value; } }
-        public bool WordWrap { get { return box.WordWrap; } set { box.WordWrap = value; } }
-        public char PasswordChar { get { return box.PasswordChar; } set { box.PasswordChar = value; } }
-        public bool UseSystemPasswordChar { get { return box.UseSystemPasswordChar; } set { box.UseSystemPasswordChar = value; } }
-        public CharacterCasing CharacterCasing { get { return box.CharacterCasing; } set { box.CharacterCasing = value; } }
-        public ScrollBars ScrollBars { get { return box.ScrollBars; } set { box.ScrollBars = value; } }
-        public HorizontalAlignment TextAlign { get { return box.TextAlign; } set { box.TextAlign = value; } }
+        public TextBox TextBoxControl { get { return mBox; } }
+        string mAccepted = "";
+        bool mReverting;
+        public override string Text { get { return mBox.Text; } set { mBox.Text = value ?? ""; } }
+        public int SelectionStart { get { return mBox.SelectionStart; } set { mBox.SelectionStart = value; } }
+        public int SelectionLength { get { return mBox.SelectionLength; } set { mBox.SelectionLength = value; } }
+        public string SelectedText { get { return mBox.SelectedText; } set { mBox.SelectedText = value; } }
+        public int MaxLength { get { return mBox.MaxLength; } set { mBox.MaxLength = value; } }
+        public bool Multiline { get { return mBox.Multiline; } set { mBox.Multiline = value; } }
+        public bool ReadOnly { get { return mBox.ReadOnly; } set { mBox.ReadOnly = value; } }
+        public bool AcceptsTab { get { return mBox.AcceptsTab; } set { mBox.AcceptsTab = value; } }
+        public bool AcceptsReturn { get { return mBox.AcceptsReturn; } set { mBox.AcceptsReturn = value; } }
+        public bool WordWrap { get { return mBox.WordWrap; } set { mBox.WordWrap = value; } }
+        public char PasswordChar { get { return mBox.PasswordChar; } set { mBox.PasswordChar = value; } }
+        public bool UseSystemPasswordChar { get { return mBox.UseSystemPasswordChar; } set { mBox.UseSystemPasswordChar = value; } }
+        public CharacterCasing CharacterCasing { get { return mBox.CharacterCasing; } set { mBox.CharacterCasing = value; } }
+        public ScrollBars ScrollBars { get { return mBox.ScrollBars; } set { mBox.ScrollBars = value; } }
+        public HorizontalAlignment TextAlign { get { return mBox.TextAlign; } set { mBox.TextAlign = value; } }
         public string NullText { get; set; }
         public TextResizeMode ResizeMode { get; set; }
-        public int TextLength { get { return box.TextLength; } }
-        public string[] Lines { get { return box.Lines; } set { box.Lines = value; } }
-        public bool HideSelection { get { return box.HideSelection; } set { box.HideSelection = value; } }
-        public AutoCompleteMode AutoCompleteMode { get { return box.AutoCompleteMode; } set { box.AutoCompleteMode = value; } }
-        public AutoCompleteSource AutoCompleteSource { get { return box.AutoCompleteSource; } set { box.AutoCompleteSource = value; } }
-        public AutoCompleteStringCollection AutoCompleteCustomSource { get { return box.AutoCompleteCustomSource; } set { box.AutoCompleteCustomSource = value; } }
-        public void Select(int start, int length) { box.Select(start, length); }
-        public void SelectAll() { box.SelectAll(); }
-        public void Select() { box.Select(); }
-        public void AppendText(string text) { box.AppendText(text); }
-        public void Clear() { box.Clear(); }
-        public void Copy() { box.Copy(); }
-        public void Paste() { box.Paste(); }
-        public void Cut() { box.Cut(); }
-        public void ScrollToCaret() { box.ScrollToCaret(); }
-        public override bool Focus() { return box.Focus(); }
+        public int TextLength { get { return mBox.TextLength; } }
+        public string[] Lines { get { return mBox.Lines; } set { mBox.Lines = value; } }
+        public bool HideSelection { get { return mBox.HideSelection; } set { mBox.HideSelection = value; } }
+        public AutoCompleteMode AutoCompleteMode { get { return mBox.AutoCompleteMode; } set { mBox.AutoCompleteMode = value; } }
+        public AutoCompleteSource AutoCompleteSource { get { return mBox.AutoCompleteSource; } set { mBox.AutoCompleteSource = value; } }
+        public AutoCompleteStringCollection AutoCompleteCustomSource { get { return mBox.AutoCompleteCustomSource; } set { mBox.AutoCompleteCustomSource = value; } }
+        public void Select(int aStart, int aLength) { mBox.Select(aStart, aLength); }
+        public void SelectAll() { mBox.SelectAll(); }
+        public void Select() { mBox.Select(); }
+        public void AppendText(string aText) { mBox.AppendText(aText); }
+        public void Clear() { mBox.Clear(); }
+        public void Copy() { mBox.Copy(); }
+        public void Paste() { mBox.Paste(); }
+        public void Cut() { mBox.Cut(); }
+        public void ScrollToCaret() { mBox.ScrollToCaret(); }
+        public override bool Focus() { return mBox.Focus(); }
         public event PreviewKeyDownEventHandler PreviewKeyDown;
     }
 
@@ -127,33 +127,33 @@ namespace Telerik.WinControls.UI
     /// <summary>A text box: a hosted Windows Forms text box whose text and events are the control's.</summary>
     public class RadTextBox : RadControl
     {
-        bool syncing;
+        bool mSyncing;
         public RadTextBox()
         {
             TextBoxElement = CreateTextBoxElement();
             RootElement.Children.Add(TextBoxElement);
-            var box = (TextBox)TextBoxElement.TextBoxItem.HostedControl;
-            box.BorderStyle = BorderStyle.FixedSingle;
-            Host(box);
+            var wBox = (TextBox)TextBoxElement.TextBoxItem.HostedControl;
+            wBox.BorderStyle = BorderStyle.FixedSingle;
+            Host(wBox);
             Size = new Size(100, 20);
-            box.TextChanged += (s, e) => { if (syncing) return; syncing = true; try { base.Text = box.Text; } finally { syncing = false; } };
-            box.KeyDown += (s, e) => OnKeyDown(e);
-            box.KeyUp += (s, e) => OnKeyUp(e);
-            box.KeyPress += (s, e) => OnKeyPress(e);
-            box.PreviewKeyDown += (s, e) => OnPreviewKeyDown(e);
-            box.GotFocus += (s, e) => OnGotFocus(e);
-            box.LostFocus += (s, e) => OnLostFocus(e);
-            box.Enter += (s, e) => OnEnter(e);
-            box.Leave += (s, e) => OnLeave(e);
-            box.Validating += (s, e) => OnValidating(e);
-            box.Validated += (s, e) => OnValidated(e);
-            box.MouseDown += (s, e) => OnMouseDown(e);
-            box.MouseUp += (s, e) => OnMouseUp(e);
-            box.MouseClick += (s, e) => OnMouseClick(e);
-            box.Click += (s, e) => OnClick(e);
-            box.DoubleClick += (s, e) => OnDoubleClick(e);
-            box.MouseEnter += (s, e) => OnMouseEnter(e);
-            box.MouseLeave += (s, e) => OnMouseLeave(e);
+            wBox.TextChanged += (s, e) => { if (mSyncing) return; mSyncing = true; try { base.Text = wBox.Text; } finally { mSyncing = false; } };
+            wBox.KeyDown += (s, e) => OnKeyDown(e);
+            wBox.KeyUp += (s, e) => OnKeyUp(e);
+            wBox.KeyPress += (s, e) => OnKeyPress(e);
+            wBox.PreviewKeyDown += (s, e) => OnPreviewKeyDown(e);
+            wBox.GotFocus += (s, e) => OnGotFocus(e);
+            wBox.LostFocus += (s, e) => OnLostFocus(e);
+            wBox.Enter += (s, e) => OnEnter(e);
+            wBox.Leave += (s, e) => OnLeave(e);
+            wBox.Validating += (s, e) => OnValidating(e);
+            wBox.Validated += (s, e) => OnValidated(e);
+            wBox.MouseDown += (s, e) => OnMouseDown(e);
+            wBox.MouseUp += (s, e) => OnMouseUp(e);
+            wBox.MouseClick += (s, e) => OnMouseClick(e);
+            wBox.Click += (s, e) => OnClick(e);
+            wBox.DoubleClick += (s, e) => OnDoubleClick(e);
+            wBox.MouseEnter += (s, e) => OnMouseEnter(e);
+            wBox.MouseLeave += (s, e) => OnMouseLeave(e);
             TextBoxElement.TextBoxItem.TextChanging += (s, e) => TextChanging?.Invoke(this, e);
         }
         protected virtual RadTextBoxElement CreateTextBoxElement() { return new RadTextBoxElement(); }
@@ -162,7 +162,7 @@ namespace Telerik.WinControls.UI
         public override string Text
         {
             get { return Box.Text; }
-            set { if (syncing) { base.Text = value; return; } Box.Text = value ?? ""; }
+            set { if (mSyncing) { base.Text = value; return; } Box.Text = value ?? ""; }
         }
         public int MaxLength { get { return Box.MaxLength; } set { Box.MaxLength = value; } }
         public bool Multiline { get { return Box.Multiline; } set { Box.Multiline = value; } }
@@ -186,12 +186,12 @@ namespace Telerik.WinControls.UI
         public AutoCompleteStringCollection AutoCompleteCustomSource { get { return Box.AutoCompleteCustomSource; } set { Box.AutoCompleteCustomSource = value; } }
         public int TextLength { get { return Box.TextLength; } }
         public void SelectAll() { Box.SelectAll(); }
-        public void Select(int start, int length) { Box.Select(start, length); }
-        public void AppendText(string text) { Box.AppendText(text); }
+        public void Select(int aStart, int aLength) { Box.Select(aStart, aLength); }
+        public void AppendText(string aText) { Box.AppendText(aText); }
         public void Clear() { Box.Clear(); }
         public void Copy() { Box.Copy(); }
         public void Paste() { Box.Paste(); }
-        public void Paste(string text) { Box.Paste(text); }
+        public void Paste(string aText) { Box.Paste(aText); }
         public void Cut() { Box.Cut(); }
         public void ScrollToCaret() { Box.ScrollToCaret(); }
         public new bool Focus() { return Box.Focus(); }
