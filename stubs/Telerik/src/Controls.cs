@@ -80,7 +80,7 @@ namespace Telerik.WinControls
 
     public class RadMessageBox
     {
-        private static Form mRadMessageBoxForm;
+        private static Form radMessageBoxForm; // named as UILib reads it by reflection
         public static DialogResult Show(string aText) { return MessageBox.Show(aText); }
         public static DialogResult Show(string aText, string aCaption) { return MessageBox.Show(aText, aCaption); }
         public static DialogResult Show(string aText, string aCaption, MessageBoxButtons aButtons) { return MessageBox.Show(aText, aCaption, aButtons); }

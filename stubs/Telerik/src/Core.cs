@@ -149,7 +149,7 @@ namespace Telerik.WinControls
     /// <summary>A node of the element tree: children, layout hints and the theme type it is styled as.</summary>
     public class RadElement : RadObject
     {
-        private RadElement mParent;
+        private RadElement parent; // named as UILib reads it by reflection
         internal ComponentThemableElementTree mTree;
         readonly RadElementCollection mChildren;
         ElementVisibility mVisibility;
@@ -162,13 +162,13 @@ namespace Telerik.WinControls
             mChildren = new RadElementCollection(this);
             CreateChildElements();
         }
-        internal void SetParent(RadElement aP) { mParent = aP; OnParentChanged(aP); }
+        internal void SetParent(RadElement aP) { parent = aP; OnParentChanged(aP); }
         protected virtual void OnParentChanged(RadElement aPreviousParent) { }
-        protected RadElement InheritanceParent { get { return mParent; } }
+        protected RadElement InheritanceParent { get { return parent; } }
 
-        public RadElement Parent { get { return mParent; } }
+        public RadElement Parent { get { return parent; } }
         public RadElementCollection Children { get { return mChildren; } }
-        public virtual ComponentThemableElementTree ElementTree { get { return mTree ?? mParent?.ElementTree; } }
+        public virtual ComponentThemableElementTree ElementTree { get { return mTree ?? parent?.ElementTree; } }
         public string Name { get; set; }
         public virtual string Text { get; set; }
         public string Class { get; set; }
@@ -230,7 +230,7 @@ namespace Telerik.WinControls
         protected virtual void OnEnabledChanged(EventArgs aArgs) { EnabledChanged?.Invoke(this, aArgs); }
         public T FindAncestor<T>() where T : RadElement
         {
-            for (var wP = mParent; wP != null; wP = wP.mParent) if (wP is T wT) return wT;
+            for (var wP = parent; wP != null; wP = wP.parent) if (wP is T wT) return wT;
             return null;
         }
         public T FindDescendant<T>() where T : RadElement

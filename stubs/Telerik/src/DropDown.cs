@@ -533,11 +533,11 @@ namespace Telerik.WinControls.UI
                     AutoCompleteAppend = new AutoCompleteAppendHelper(this);
             }
         }
-        private List<BaseAutoComplete> mAutoCompleteHelpers = new List<BaseAutoComplete>();
+        private List<BaseAutoComplete> autoCompleteHelpers = new List<BaseAutoComplete>(); // named as UILib reads it by reflection
         AutoCompleteSuggestHelper mSuggest;
         AutoCompleteAppendHelper mAppend;
-        public AutoCompleteSuggestHelper AutoCompleteSuggest { get { return mSuggest; } set { if (mSuggest != null) mAutoCompleteHelpers.Remove(mSuggest); mSuggest = value; if (value != null) mAutoCompleteHelpers.Add(value); } }
-        public AutoCompleteAppendHelper AutoCompleteAppend { get { return mAppend; } set { if (mAppend != null) mAutoCompleteHelpers.Remove(mAppend); mAppend = value; if (value != null) mAutoCompleteHelpers.Add(value); } }
+        public AutoCompleteSuggestHelper AutoCompleteSuggest { get { return mSuggest; } set { if (mSuggest != null) autoCompleteHelpers.Remove(mSuggest); mSuggest = value; if (value != null) autoCompleteHelpers.Add(value); } }
+        public AutoCompleteAppendHelper AutoCompleteAppend { get { return mAppend; } set { if (mAppend != null) autoCompleteHelpers.Remove(mAppend); mAppend = value; if (value != null) autoCompleteHelpers.Add(value); } }
         public object AutoCompleteDataSource { get; set; }
         public string AutoCompleteDisplayMember { get; set; }
         public string AutoCompleteValueMember { get; set; }
@@ -807,7 +807,7 @@ namespace Telerik.WinControls.UI
 
     public class AutoCompleteSuggestHelper : BaseAutoComplete
     {
-        private string mFilter = "";
+        private string filter = ""; // named as UILib reads it by reflection
         public AutoCompleteSuggestHelper(RadDropDownListElement aOwner)
         {
             Owner = aOwner;
@@ -837,10 +837,10 @@ namespace Telerik.WinControls.UI
         }
         public RadDropDownListElement Owner { get; }
         public RadDropDownListElement DropDownList { get; }
-        public string Filter { get { return mFilter; } }
+        public string Filter { get { return filter; } }
         protected virtual StringComparison StringComparison { get { return StringComparison.CurrentCultureIgnoreCase; } }
         protected virtual RadDropDownListElement CreateDropDownElement() { return new RadDropDownListElement(); }
-        protected virtual bool DefaultFilter(RadListDataItem aItem) { return aItem.Text.IndexOf(mFilter ?? "", StringComparison) >= 0; }
+        protected virtual bool DefaultFilter(RadListDataItem aItem) { return aItem.Text.IndexOf(filter ?? "", StringComparison) >= 0; }
         public virtual string SetFindString(KeyPressEventArgs aArgs)
         {
             var wText = Owner.TextBox.Text ?? "";
@@ -856,14 +856,14 @@ namespace Telerik.WinControls.UI
         }
         public virtual void ApplyFilterToDropDown(string aFilter)
         {
-            this.mFilter = aFilter ?? "";
+            this.filter = aFilter ?? "";
             DropDownList.BeginUpdate();
             DropDownList.Items.Clear();
             foreach (var i in Owner.Items) DropDownList.Items.Add(new RadListDataItem(i.Text, i.Value) { DataBoundItem = i.DataBoundItem });
             DropDownList.EndUpdate();
             DropDownList.Filter = DefaultFilter;
             if (DropDownList.mTree == null) DropDownList.mTree = Owner.ElementTree;
-            if (this.mFilter.Length > 0 && DropDownList.ListElement.DataLayer.DataView.Count > 0) DropDownList.ShowPopup();
+            if (this.filter.Length > 0 && DropDownList.ListElement.DataLayer.DataView.Count > 0) DropDownList.ShowPopup();
             else DropDownList.ClosePopup();
         }
         public virtual void PopupClosed(object aSender, RadPopupClosedEventArgs aArgs) { }
