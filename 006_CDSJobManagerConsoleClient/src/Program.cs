@@ -6,12 +6,12 @@ namespace CDSJobManagerConsoleClient
     {
         static void Main(string[] args)
         {
-			// With the switch, this writes DataStore.cs two folders up from the working directory
+			// With the switch, this writes DataStore.cs into src\, two folders up from the working directory,
 			// and exits; otherwise Main does nothing.
 			if ((args.Length > 0) && (args[0] == "GenCodeDataStore"))
 			{
 				string extraUsing = "using CDSJobManagerConsoleClient.CDSConsoleService;";
-				DataStoreBase.GenerateCodeForPrimaryDataStore(@"..\..\DataStore.cs", "CDSJobManagerConsoleClient", "DataStore", typeof(CDSConsoleService.CDSServiceClient), extraUsing);
+				DataStoreBase.GenerateCodeForPrimaryDataStore(@"..\..\src\DataStore.cs", "CDSJobManagerConsoleClient", "DataStore", typeof(CDSConsoleService.CDSServiceClient), extraUsing);
 				return;
 			}
 		}

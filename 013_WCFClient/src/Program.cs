@@ -4,12 +4,12 @@ namespace WCFClient
     {
         static void Main(string[] args)
         {
-            // With the switch, this writes DataStore.cs two folders up from the working directory
+            // With the switch, this writes DataStore.cs into src\, two folders up from the working directory,
             // and exits; otherwise Main does nothing.
             if ((args.Length > 0) && (args[0] == "GenCodeDataStore"))
             {
                 string extraUsing = "using WCFClient.ServiceReference;";
-                DataStoreBase.GenerateCodeForPrimaryDataStore(@"..\..\DataStore.cs", "WCFClient", "DataStore", typeof(ServiceReference.StudyServiceClient), extraUsing);
+                DataStoreBase.GenerateCodeForPrimaryDataStore(@"..\..\src\DataStore.cs", "WCFClient", "DataStore", typeof(ServiceReference.StudyServiceClient), extraUsing);
                 return;
             }
         }

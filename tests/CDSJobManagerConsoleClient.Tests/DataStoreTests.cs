@@ -93,11 +93,12 @@ namespace CDSJobManagerConsoleClient.Tests
         }
 
         [Fact]
-        public void GenCodeDataStoreWritesTheCommittedWrapperTwoFoldersUp()
+        public void GenCodeDataStoreWritesTheCommittedWrapperIntoSrc()
         {
             string root = Path.Combine(Path.GetTempPath(), "cds-gencode-" + Guid.NewGuid().ToString("N"));
             string workDir = Path.Combine(root, "bin", "Debug");
             Directory.CreateDirectory(workDir);
+            Directory.CreateDirectory(Path.Combine(root, "src"));
             string oldDir = Environment.CurrentDirectory;
             try
             {
@@ -111,7 +112,7 @@ namespace CDSJobManagerConsoleClient.Tests
 
             string[] committed = WrapperMethods(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Committed", "DataStore.cs"));
             Assert.Equal(24, committed.Length);
-            Assert.Equal(committed, WrapperMethods(Path.Combine(root, "DataStore.cs")));
+            Assert.Equal(committed, WrapperMethods(Path.Combine(root, "src", "DataStore.cs")));
             Directory.Delete(root, true);
         }
     }

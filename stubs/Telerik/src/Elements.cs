@@ -569,5 +569,6 @@ namespace Telerik.WinControls.UI.Localization
 
 namespace Telerik.WinControls.UI.Scheduler
 {
+    /// <summary>No code uses it; it keeps the namespace that UILib's BaseStyle.cs names in a using directive.</summary>
     public class SchedulerElement : Telerik.WinControls.UI.LightVisualElement { }
 }
