@@ -126,11 +126,8 @@ namespace PACSIntegrationFramework.Base
             {
                 mIntegrationManager.CurrentSessionInfo = u;
                 // The opened list points to the same object as the requested list; FireCallSuccess
-                // then adds it to the opened priors again.
+                // adds it to the opened priors.
                 mOpenedIds = mStudyIds;
-                // Studies are added here and again in FireCallSuccess, so each reply path that
-                // goes through this branch adds them twice.
-                u.OpenedPriorStudies.Add(mStudyIds);
                 PACSLogger.Log("Open call succeeded, firing success", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
                 FireCallSuccess();
             }
@@ -213,8 +210,9 @@ namespace PACSIntegrationFramework.Base
         protected override void FireCallSuccess()
         {
             // Every success path adds the opened ids to the session's opened priors before
-            // listeners run, so handlers see the updated list.
-            u.OpenedPriorStudies.Add(mOpenedIds);
+            // listeners run, so handlers see the updated list; the reopen has already listed
+            // its priors, so only ids not yet there are added.
+            u.OpenedPriorStudies.Add(mOpenedIds - u.OpenedPriorStudies);
             base.FireCallSuccess();
         }
     }

@@ -10,7 +10,7 @@ namespace PACSIntegrationExample
 {
     /// <summary>
     /// Opens a study with a prior in the PACS viewer (start stubs/PACSViewer first), appends another
-    /// prior, passes an external action to the viewer and closes the view.
+    /// prior, removes the first prior, passes an external action to the viewer and closes the view.
     /// Usage: PACSIntegrationExample.exe [user [password]]
     /// </summary>
     static class Program
@@ -46,6 +46,13 @@ namespace PACSIntegrationExample
             im.Call(info, append, null);
             done.WaitOne(30000);
             Console.WriteLine("After append: view {0}, priors {1}", info.ViewSessionId, string.Join(", ", info.OpenedPriorStudies.List));
+
+            done.Reset();
+            RemoveImagesCall remove = im.createRemoveImagesCall(info, Studies(1002, "A1002"));
+            remove.CallFinished += s => done.Set();
+            im.Call(info, remove, null);
+            done.WaitOne(30000);
+            Console.WriteLine("After remove: view {0}, priors {1}", info.ViewSessionId, string.Join(", ", info.OpenedPriorStudies.List));
 
             new RisExt().PassRISExternalAction("NextStudy");
             Console.WriteLine("Passed ExternalCallLib.NextStudy to the viewer");

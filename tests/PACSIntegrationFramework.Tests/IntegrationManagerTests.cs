@@ -98,7 +98,7 @@ namespace PACSIntegrationFramework.Tests
             Assert.Equal(Tuple.Create(1, 0), result);
             Assert.Null(ViewerFixture.View(im, oldView));
             Assert.Equal(new[] { "1.2.840.1001.1", "1.2.840.1001.3" }, ViewOf(im, info));
-            Assert.Contains(info.OpenedPriorStudies.List, x => x.AccessionNumber == "A1003");
+            Assert.Equal(new[] { "A1003" }, info.OpenedPriorStudies.List.Select(x => x.AccessionNumber));
         }
 
         [Fact]
