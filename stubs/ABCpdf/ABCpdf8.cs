@@ -1,42 +1,27 @@
 // Stand-in for ABCpdf 8 (WebSupergoo.ABCpdf8): the document, images and settings this program
-// calls, built on PDFsharp.
-using System.Drawing;
-using System.IO;
+// calls. No licence is ever accepted, so none of them does any work (see DocBase).
 using WebSupergoo.Common;
 
 namespace WebSupergoo.ABCpdf8
 {
     public class Doc : DocBase
     {
-        /// <summary>
-        /// Draws the image on the current page, stretched to Rect, and returns its id.
-        /// </summary>
         public int AddImageObject(XImage image)
         {
-            return AddImage(image.Data);
+            throw NoLicence();
         }
     }
 
     /// <summary>
-    /// An image to place in a document; its bounding box is its size in pixels.
+    /// An image to place in a document.
     /// </summary>
     public class XImage
     {
-        public XImage()
-        {
-            BoundingBox = new WebSupergoo.Common.XRect(0, 0, 0, 0);
-        }
-
-        internal byte[] Data { get; private set; }
-        public WebSupergoo.Common.XRect BoundingBox { get; private set; }
+        public WebSupergoo.Common.XRect BoundingBox { get; }
 
         public void SetData(byte[] data)
         {
-            using (Image wImage = Image.FromStream(new MemoryStream(data)))
-            {
-                BoundingBox.String = "0 0 " + wImage.Width + " " + wImage.Height;
-            }
-            Data = data;
+            throw DocBase.NoLicence();
         }
     }
 

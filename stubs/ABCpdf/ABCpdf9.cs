@@ -1,13 +1,11 @@
-// Stand-in for ABCpdf 9 (WebSupergoo.ABCpdf9): the document and settings this program calls,
-// built on PDFsharp.
+// Stand-in for ABCpdf 9 (WebSupergoo.ABCpdf9): the document and settings this program calls.
+// No licence is ever accepted, so the document does no work (see DocBase).
 using WebSupergoo.Common;
 
 namespace WebSupergoo.ABCpdf9
 {
     public enum CryptMethodType
     {
-        None,
-        AESV2,
         AESV3
     }
 
