@@ -10,7 +10,7 @@ namespace PIA.SpMikeCtrl
 {
     public enum spmControlDeviceEvent
     {
-        spmEventNone = 0,
+        spmcNONE = 0,
         spmEventRec = 1, spmEventRecRelease = 2,
         spmEventStop = 3, spmEventStopRelease = 4,
         spmEventPlay = 5, spmEventPlayRelease = 6,
@@ -166,8 +166,13 @@ namespace PIA.SpMikeCtrl
             lock (SpeechMikeHardware.Controls) SpeechMikeHardware.Controls.Add(this);
         }
 
-        /// <summary>Starts event delivery to this control.</summary>
-        public void Activate() { IsActive = true; }
+        /// <summary>Opens the control: starts event delivery and announces the devices already plugged in, as a device plugged in later is.</summary>
+        public void Activate()
+        {
+            if (IsActive) return;
+            IsActive = true;
+            foreach (var wDevice in SpeechMikeHardware.OfType(0)) RaiseConnected(wDevice.Id);
+        }
         public void Deactivate() { IsActive = false; }
 
         /// <summary>Leaves the bus for good.</summary>
@@ -191,9 +196,12 @@ namespace PIA.SpMikeCtrl
                 if (wDevice.Type != DataDeviceType.FootPedal) wDevice.Leds[(SpeechMikeDevice)aLed + "/" + aColor] = aState;
         }
 
+        /// <summary>Throws for a pedal the foot controller does not have.</summary>
         public void SetFootControlPedalMessage(spmDeviceID aDevice, int aPedal, spmControlDeviceEvent aMessage)
         {
             var wPedals = FootControllers(aDevice);
+            if (!wPedals.TrueForAll(d => d.Pedals.ContainsKey(aPedal)))
+                throw new ArgumentOutOfRangeException("aPedal", "The foot controller has no pedal " + aPedal);
             foreach (var wDevice in wPedals) wDevice.Pedals[aPedal] = aMessage;
         }
 

@@ -140,6 +140,35 @@ namespace AudioLib.Tests
         }
 
         [Fact]
+        public void AFootPedalPluggedInBeforeTheStartRunsTheUsersFunction()
+        {
+            TestAudio.UseToneAsMicrophone();
+            string wStored = Config.GetSpeechMikePlay(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue;
+            Config.SetSpeechMikePlay(DataStoreBase.UserConfig, DataStoreBase.UserKey, "SendRecordToggleEvent");
+            int wPedals = SpeechMikeHardware.Connect(DataDeviceType.FootPedal);
+            var wMike = new ZentevikInputDevice();
+            var wControl = new MciAudioControlSS("ACC-6", null);
+            try
+            {
+                wControl.SetDictationKey(0);
+                wMike.Activate(wControl);
+
+                SpeechMikeHardware.PressPedal(wPedals, 2);
+                Assert.True(wControl.IsRecording);
+                SpeechMikeHardware.PressPedal(wPedals, 2);
+                Assert.False(wControl.IsRecording);
+            }
+            finally
+            {
+                Config.SetSpeechMikePlay(DataStoreBase.UserConfig, DataStoreBase.UserKey, wStored);
+                wMike.Deactivate();
+                SpeechMikeHardware.Disconnect(wPedals);
+                wMike.Dispose();
+                wControl.Dispose();
+            }
+        }
+
+        [Fact]
         public void F8OnTheKeyboardTogglesRecording()
         {
             TestAudio.UseToneAsMicrophone();

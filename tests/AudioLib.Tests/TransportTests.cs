@@ -134,10 +134,12 @@ namespace AudioLib.Tests
 
                 wSecond.PlaybackSpeed = 2.0f;
                 var wClock = System.Diagnostics.Stopwatch.StartNew();
+                wFirst.Play();
                 wSecond.Play();
                 TestAudio.Pump(500);
                 long wElapsed = wClock.ElapsedMilliseconds;
                 Assert.InRange(wSecond.Position, wElapsed * 3 / 2, 2000);
+                Assert.InRange(wFirst.Position, wElapsed / 2, wElapsed * 5 / 4);
             }
             finally
             {

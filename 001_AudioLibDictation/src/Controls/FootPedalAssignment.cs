@@ -409,9 +409,9 @@ namespace AudioLib.Dictation.Controls
                     {
                         LookupEntry entry = new LookupEntry();
                         entry.Key = (values.GetValue(i));
-                        // Substring(3) drops the first three characters of the enum name before
+                        // Substring(4) drops the first four characters of the enum name before
                         // translation, so "spmcESTOP" is passed on as "ESTOP".
-                        entry.LongDesc = InputDeviceInvocableEvents.TranslateEventToFormatedString(names[i].Substring(3));
+                        entry.LongDesc = InputDeviceInvocableEvents.TranslateEventToFormatedString(names[i].Substring(4));
                         loookUpValues.Add(entry);
                     }
                 }
