@@ -83,6 +83,7 @@ namespace RisServer
                     int[] wKeys = ToInts(wPeople, "person_key");
                     mData.CopyRows(wResult, "Personnel", "l_user", x => wKeys.Contains(Convert.ToInt32(x["person_key"] == DBNull.Value ? 0 : x["person_key"])));
                     mData.CopyRows(wResult, "Personnel", "l_person_address", x => Is(x, "person_key", x["person_key"]) && wKeys.Contains((int)x["person_key"]));
+                    mData.CopyRows(wResult, "Personnel", "l_practice_x_person", x => !x.IsNull("person_key") && wKeys.Contains((int)x["person_key"]));
                     return wResult;
                 }
                 return mData.Get(aDataSetName).Copy();
