@@ -37,6 +37,8 @@ namespace MainApp
         partial void JoinDictation();
         partial void JoinPacs();
         partial void LeavePacs();
+        partial void JoinChair();
+        partial void LeaveChair();
 
         public MainShell()
         {
@@ -56,6 +58,7 @@ namespace MainApp
             SignalRHelper.Initialize(this, ConfigurationManager.AppSettings["SignalRServiceUrl"]);
             SignalRHelper.DBActionGlobalEvent += x => BeginInvoke(new Action(() => SetStatus(x.DbAction + " on study " + x.AccessionNumber)));
             JoinPacs();
+            JoinChair();
 
             // StyleManager styles each control of the window as the intercept meets it.
             mControlIntercept.ContainerControl = this;
@@ -66,9 +69,14 @@ namespace MainApp
             mStatus.Text = "Signed in as " + DataStoreBase.UserNameToDisplay + " - " + aText;
         }
 
-        protected override void OnLoad(EventArgs e)
+        /// <summary>
+        /// Once the window is shown the organisation is set, so a chair is asked for on it before
+        /// the worklist loads a study.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
         {
-            base.OnLoad(e);
+            base.OnShown(e);
+            Program.SetOrganization();
             mWorklist.LoadWorklist();
             SetStatus(mWorklist.Grid.Rows.Count + " studies in the worklist");
             SignalRHelper.UrlCheck.ContinueWith(x => BeginInvoke(new Action(mWorklist.RegisterCurrentStudy)));
@@ -77,6 +85,7 @@ namespace MainApp
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             LeavePacs();
+            LeaveChair();
             CloseDictation();
             base.OnFormClosed(e);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Security;
 using System.Windows.Forms;
 using CommonLib;
@@ -58,8 +59,8 @@ namespace MainApp
         /// <summary>
         /// Loads the system and paragraph settings into CommonLib's Config, builds the worklist flag
         /// table, whose rights the signed-in user's access levels grant, and the validation rules
-        /// of the server's lookup for the error providers and grids; chairs get stamped on the
-        /// studies saved.
+        /// of the server's lookup for the error providers and grids; the chair manager follows the
+        /// organisation set, and the chair chosen gets stamped on the studies saved.
         /// </summary>
         public static void LoadConfiguration()
         {
@@ -76,6 +77,21 @@ namespace MainApp
 
             DataStoreBase.WebServiceCallStarted -= ChairManager.DataStore_WebServiceCallStarted;
             DataStoreBase.WebServiceCallStarted += ChairManager.DataStore_WebServiceCallStarted;
+            ChairManager.InitializeChairManager();
+        }
+
+        /// <summary>
+        /// Sets the organisation to the signed-in user's practice in the personnel lookup, in the
+        /// practice's region; in a chair-enabled practice the chair manager then asks for a chair.
+        /// </summary>
+        public static void SetOrganization()
+        {
+            Personnel.l_userRow wUser = DataStoreBase.GetLookupDataSet<Personnel>().l_user.FindByuser_key(DataStoreBase.UserKey);
+            Personnel.l_practice_x_personRow wPractice = wUser.l_personRow.Getl_practice_x_personRows().FirstOrDefault();
+            if (wPractice != null)
+            {
+                OrgManager.SetOrg(OrgManager.GetPracticeRowFromPracticeCode(wPractice.practice_code)?.region_code, wPractice.practice_code, string.Empty);
+            }
         }
     }
 }

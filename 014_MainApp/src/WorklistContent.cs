@@ -177,6 +177,11 @@ namespace MainApp
                 return;
             }
             DataRow wRow = wItem.Row;
+            // An alert is shown once per screen; another patient's study shows its alerts afresh.
+            if (mCurrentStudy != null && !Equals(mCurrentStudy["patient_key"], wRow["patient_key"]))
+            {
+                AlertFactory.ResetAlerts(this);
+            }
             mCurrentStudy = wRow;
             mStudyContainer = DataStore.GetStudyDataByKey(ActionTypesMainAction.RetrieveStudy, FillBy.StudyKey, wRow["study_key"].ToString(), null, false, Environment.MachineName);
 

@@ -14,7 +14,6 @@ using PACSViewer;
 using UILib.Components;
 using UILib.Controls;
 using UILib.Helpers;
-using UILib.Managers;
 using WCFClient;
 using Xunit;
 
@@ -31,7 +30,7 @@ namespace MainApp.Tests
         public readonly ViewerStub Viewer = ViewerStub.Start(18621, AppDomain.CurrentDomain.BaseDirectory);
         public readonly MainShell Shell;
         public readonly bool StartStudyRegistered;
-        public string StartAlert;
+        public readonly System.Collections.Generic.List<string> Alerts = new System.Collections.Generic.List<string>();
         private readonly System.Windows.Forms.Timer mCloser = new System.Windows.Forms.Timer { Interval = 100 };
 
         public MainAppFixture()
@@ -40,14 +39,20 @@ namespace MainApp.Tests
             Assert.True(Program.SignIn("jdoe", "".ToSecureString()));
             Program.LoadConfiguration();
             Shell = new MainShell();
-            // The worklist's patients have the FALL flag: its alert box opens at start and when
-            // such a patient's study is selected; the first one's text is kept.
+            // The chair chooser shown at start gets the second chair; the worklist's patients are
+            // flagged, so alert boxes open at start and when another patient's study is selected:
+            // their texts are kept.
             mCloser.Tick += (s, e) =>
             {
                 Form wBox = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != Shell && x.Visible && x.Text != "PACS Login");
-                if (wBox != null)
+                if (wBox != null && wBox.Text == Localization.Lang.PrimaryChairSelection)
                 {
-                    StartAlert = StartAlert ?? wBox.Text + " " + string.Join(" ", Texts(wBox));
+                    wBox.Controls.OfType<Telerik.WinControls.UI.RadListControl>().Single().SelectedValue = "MRREAD";
+                    wBox.DialogResult = DialogResult.OK;
+                }
+                else if (wBox != null)
+                {
+                    Alerts.Add(wBox.Text + " " + string.Join(" ", Texts(wBox)));
                     wBox.Close();
                 }
             };
@@ -55,7 +60,7 @@ namespace MainApp.Tests
             Shell.Show();
             // The study selected at start is registered once SignalRHelper's address check is done.
             StartStudyRegistered = MainShellTests.PumpUntil(() => SignalRHub.Hub.Registrations.Any(x => x.mDbAction == "PatientModified" && x.mAccessionNumber == "A0501"));
-            MainShellTests.PumpUntil(() => StartAlert != null, 5000);
+            MainShellTests.PumpUntil(() => Alerts.Count > 0, 5000);
         }
 
         private static System.Collections.Generic.IEnumerable<string> Texts(Control aControl)
@@ -120,7 +125,14 @@ namespace MainApp.Tests
         [Fact]
         public void APatientFlagAlertOpensItsBoxOnTheMainWindowAtStart()
         {
-            Assert.Contains("Fall risk", mApp.StartAlert);
+            Assert.Contains("Fall risk", mApp.Alerts.First());
+        }
+
+        [Fact]
+        public void AnotherPatientsStudyOpensThatPatientsAlertBox()
+        {
+            Select("A0503");
+            Assert.True(PumpUntil(() => mApp.Alerts.Any(x => x.Contains("Isolation precautions"))), string.Join("|", mApp.Alerts));
         }
 
         [Fact]
@@ -192,10 +204,12 @@ namespace MainApp.Tests
         }
 
         [Fact]
-        public void StudySavesPassTheChairManager()
+        public void ASavedStudyCarriesTheChairChosenAtStart()
         {
-            Delegate wHandlers = (Delegate)typeof(DataStoreBase).GetField("WebServiceCallStarted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            Assert.Contains(wHandlers.GetInvocationList(), x => x.Method.Name == "DataStore_WebServiceCallStarted" && x.Method.DeclaringType == typeof(ChairManager));
+            Select("A0502");
+            mWorklist.SaveCurrentStudy();
+            WCFClient.ServiceReference.StudyContainer wSaved = DataStore.GetStudyDataByKey(WCFClient.ServiceReference.ActionTypesMainAction.RetrieveStudy, WCFClient.ServiceReference.FillBy.StudyKey, "502", null, false, Environment.MachineName);
+            Assert.Equal("MRREAD", wSaved.study.PrimaryRow.chair_id);
         }
 
         [Fact]
@@ -203,14 +217,15 @@ namespace MainApp.Tests
         {
             Assert.True(mApp.StartStudyRegistered);
             Select("A0502");
-            SignalRHelper.Register("other content", 301, "MRN0301", "MAIN", "PatientModified", 451, 502, "A0502");
-            Assert.True(PumpUntil(() => SignalRHelper.mRegistrations.ToArray().Any(x => x.mContentGuid == "other content")));
+            Control wOther = new Control();
+            SignalRHelper.Register(wOther, 301, "MRN0301", "MAIN", "PatientModified", 451, 501, "A0501");
+            Assert.True(PumpUntil(() => SignalRHelper.mRegistrations.ToArray().Any(x => x.mCtr == wOther)));
 
-            // Another study: the worklist's registration moves, the other content's stays.
+            // Another study: the worklist's registration moves, the other control's stays.
             Select("A0503");
             Assert.True(PumpUntil(() => SignalRHub.Hub.Registrations.Any(x => x.mAccessionNumber == "A0503") && !SignalRHub.Hub.Registrations.Any(x => x.mAccessionNumber == "A0502")));
-            Assert.Contains(SignalRHelper.mRegistrations.ToArray(), x => x.mContentGuid == "other content");
-            SignalRHelper.UnRegister("other content");
+            Assert.Contains(SignalRHelper.mRegistrations.ToArray(), x => x.mCtr == wOther);
+            SignalRHelper.UnRegister(wOther);
 
             mWorklist.SaveCurrentStudy();
             ToolStripStatusLabel wStatus = mShell.Controls.OfType<StatusStrip>().Single().Items.OfType<ToolStripStatusLabel>().Single();
