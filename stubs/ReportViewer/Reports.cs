@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Report Viewer for Windows Forms (Microsoft.Reporting.WinForms): local
 // reports (.rdlc files bound to DataTables) and server reports (definitions fetched from the
 // report server's ReportService2010 SOAP endpoint). It does not lay out report definitions: a
-// report renders its parameters and bound data as plain text pages of the page size its
-// definition names, as images or as PDF (through PDFsharp).
+// report renders its title, parameters and bound data as plain text, wrapped, on pages of the
+// page size its definition names, as images or as PDF (through PDFsharp).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -220,9 +220,17 @@ namespace Microsoft.Reporting.WinForms
             return string.IsNullOrEmpty(ReportPath) || !File.Exists(ReportPath) ? null : XDocument.Load(ReportPath);
         }
 
+        /// <summary>
+        /// The definition's title (its first textbox of fixed text), else the file's name: callers
+        /// may copy a definition to a temporary file of random name.
+        /// </summary>
         internal override string Name
         {
-            get { return Path.GetFileNameWithoutExtension(ReportPath ?? ""); }
+            get
+            {
+                XElement wTitle = Named(Definition(), "Textbox").Select(x => Named(x, "Value").FirstOrDefault()).FirstOrDefault(x => x != null && !x.Value.StartsWith("="));
+                return wTitle != null ? wTitle.Value : Path.GetFileNameWithoutExtension(ReportPath ?? "");
+            }
         }
 
         public byte[] Render(string format, string deviceInfo)
@@ -388,9 +396,10 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// The report's text is drawn onto pages 96 dpi in size. Format PDF gives one PDF of those
-        /// pages. Format Image with OutputFormat TIFF gives one multi-page TIFF, as does any other
-        /// OutputFormat when a single stream is asked for; otherwise one PNG stream per page.
+        /// The report's text, wrapped to the page's width, is drawn onto pages 96 dpi in size.
+        /// Format PDF gives one PDF of those pages. Format Image with OutputFormat TIFF gives one
+        /// multi-page TIFF, as does any other OutputFormat when a single stream is asked for;
+        /// otherwise one PNG stream per page.
         /// </summary>
         internal static void Render(Report aReport, string aFormat, string aDeviceInfo, bool aSingleStream, CreateStreamCallback aCreateStream, out Warning[] aWarnings, out string aMimeType, out string aExtension)
         {
@@ -408,8 +417,10 @@ namespace Microsoft.Reporting.WinForms
 
             List<Bitmap> wPages = new List<Bitmap>();
             using (Font wFont = new Font(FontFamily.GenericSansSerif, 9f))
+            using (Bitmap wMeasure = new Bitmap(1, 1))
+            using (Graphics wMeasureGraphics = Graphics.FromImage(wMeasure))
             {
-                List<string> wLines = aReport.TextLines().ToList();
+                List<string> wLines = aReport.TextLines().SelectMany(x => Wrap(x, wMeasureGraphics, wFont, wWidth - 2 * wMargin)).ToList();
                 int wLineHeight = (int)Math.Ceiling(wFont.GetHeight(96f));
                 int wPerPage = Math.Max(1, (wHeight - 2 * wMargin) / wLineHeight);
                 for (int wStart = 0; wStart == 0 || wStart < wLines.Count; wStart += wPerPage)
@@ -422,7 +433,7 @@ namespace Microsoft.Reporting.WinForms
                         int wY = wMargin;
                         foreach (string wLine in wLines.Skip(wStart).Take(wPerPage))
                         {
-                            wGraphics.DrawString(wLine, wFont, Brushes.Black, new RectangleF(wMargin, wY, wWidth - 2 * wMargin, wLineHeight));
+                            wGraphics.DrawString(wLine, wFont, Brushes.Black, wMargin, wY);
                             wY += wLineHeight;
                         }
                     }
@@ -460,6 +471,29 @@ namespace Microsoft.Reporting.WinForms
                 wPages.ForEach(x => x.Dispose());
             }
             aWarnings = new Warning[0];
+        }
+
+        /// <summary>
+        /// Splits a line at spaces into lines no wider than aWidth pixels; a word wider than that
+        /// is cut.
+        /// </summary>
+        private static List<string> Wrap(string aLine, Graphics aGraphics, Font aFont, int aWidth)
+        {
+            List<string> wLines = new List<string>();
+            string wRest = aLine;
+            do
+            {
+                int wFit = wRest.Length;
+                while (wFit > 1 && aGraphics.MeasureString(wRest.Substring(0, wFit), aFont).Width > aWidth)
+                {
+                    int wSpace = wRest.LastIndexOf(' ', wFit - 1);
+                    wFit = wSpace > 0 ? wSpace : wFit - 1;
+                }
+                wLines.Add(wRest.Substring(0, wFit));
+                wRest = wRest.Substring(wFit).TrimStart();
+            }
+            while (wRest.Length > 0);
+            return wLines;
         }
 
         /// <summary>

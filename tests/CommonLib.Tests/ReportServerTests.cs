@@ -1,8 +1,10 @@
 extern alias stub;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
 using CommonLib.Configuration;
 using WCFClient.ServiceReference;
@@ -14,7 +16,8 @@ namespace CommonLib.Tests
     {
         /// <summary>
         /// The template comes from the report server stand-in. Needs a default printer: the page
-        /// size is read through System.Drawing.Printing.
+        /// size is read through System.Drawing.Printing. The page is headed by the report's title
+        /// and shows the billed code, its patient-friendly description, the charge and the total.
         /// </summary>
         [Fact]
         public void GoodFaithEstimateIsRenderedForAStudy()
@@ -59,23 +62,72 @@ namespace CommonLib.Tests
                 wCertification.study_item_key = 511;
                 wCertification.billing_code = "74160";
                 wCertification.active_flag = "Y";
-                wCertification.cost = 420m;
+                wCertification.cost = 612.50m;
+                wCertification.units = 2;
                 study.c_study_item_certification.Addc_study_item_certificationRow(wCertification);
                 ProcedureCode procedures = new ProcedureCode();
                 BillingCode billingCodes = new BillingCode();
+                BillingCode.l_billing_codeRow wBillingCode = billingCodes.l_billing_code.Newl_billing_codeRow();
+                wBillingCode.billing_code = "74160";
+                wBillingCode.description = "CT ABD W CONTRAST";
+                wBillingCode.patient_friendly_description = "CT scan of the belly with contrast dye";
+                billingCodes.l_billing_code.Addl_billing_codeRow(wBillingCode);
 
                 byte[] tiff = GFEGenerator.ShowGoodFaithEstimate(patient, null, order, study, procedures.l_procedure_code, billingCodes.l_billing_code, null, "MAIN", null);
 
                 // One letter page at 96 dpi.
-                using (Image page = Image.FromStream(new MemoryStream(tiff)))
+                using (Bitmap page = new Bitmap(new MemoryStream(tiff)))
                 {
                     Assert.Equal(new Size(816, 1056), page.Size);
+                    // Word by word, as lines are wrapped between words.
+                    bool[,] wPage = Dark(page);
+                    foreach (string wWord in "Good Faith Estimate 74160 CT scan of the belly with contrast dye 612.50 1225.00".Split(' '))
+                    {
+                        Assert.True(Shows(wPage, wWord), wWord);
+                    }
                 }
             }
             finally
             {
                 host.Close();
             }
+        }
+
+        private static bool[,] Dark(Bitmap aImage)
+        {
+            bool[,] wDark = new bool[aImage.Width, aImage.Height];
+            for (int x = 0; x < aImage.Width; x++)
+                for (int y = 0; y < aImage.Height; y++)
+                    wDark[x, y] = aImage.GetPixel(x, y).GetBrightness() < 0.5f;
+            return wDark;
+        }
+
+        /// <summary>
+        /// Whether aWord, drawn as the report viewer stand-in draws text (sans serif 9 pt at 96 dpi,
+        /// black on white), shows on aPage: the dark and light pixels of its inked box matched
+        /// exactly somewhere.
+        /// </summary>
+        private static bool Shows(bool[,] aPage, string aWord)
+        {
+            bool[,] wWord;
+            using (Bitmap wImage = new Bitmap(300, 30))
+            {
+                wImage.SetResolution(96f, 96f);
+                using (Graphics wGraphics = Graphics.FromImage(wImage))
+                using (Font wFont = new Font(FontFamily.GenericSansSerif, 9f))
+                {
+                    wGraphics.Clear(Color.White);
+                    wGraphics.DrawString(aWord, wFont, Brushes.Black, 0, 0);
+                }
+                wWord = Dark(wImage);
+            }
+            List<Point> wInk = (from x in Enumerable.Range(0, 300) from y in Enumerable.Range(0, 30) where wWord[x, y] select new Point(x, y)).ToList();
+            Rectangle wBox = Rectangle.FromLTRB(wInk.Min(p => p.X), wInk.Min(p => p.Y), wInk.Max(p => p.X) + 1, wInk.Max(p => p.Y) + 1);
+            for (int ox = 0; ox <= aPage.GetLength(0) - wBox.Width; ox++)
+                for (int oy = 0; oy <= aPage.GetLength(1) - wBox.Height; oy++)
+                    if (Enumerable.Range(0, wBox.Width * wBox.Height).All(i => aPage[ox + i / wBox.Height, oy + i % wBox.Height] == wWord[wBox.X + i / wBox.Height, wBox.Y + i % wBox.Height]))
+                        return true;
+            return false;
         }
     }
 }
