@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -16,13 +17,16 @@ namespace UILib.Tests
     /// <summary>
     /// Worklist flag icons and the tooltip under the mouse, as the flag column draws them.
     /// </summary>
+    [Collection("RisServer")]
     public class FlagIconTests
     {
         private static readonly object mInitLock = new object();
         private static bool mInitialized;
+        private readonly RisServerFixture mServer;
 
-        public FlagIconTests()
+        public FlagIconTests(RisServerFixture aServer)
         {
+            mServer = aServer;
             lock (mInitLock)
             {
                 if (!mInitialized)
@@ -82,6 +86,53 @@ namespace UILib.Tests
                 GridFlagCellElement.FlagTooltipShown -= onShown;
             }
             Assert.Equal(FlagValue.GetLocalizedDisplayName(FlagValue.FlagNotes) + " (n)", shown);
+        }
+
+        [Fact]
+        public void HoveringAnAlertIconShowsThatAlertsText()
+        {
+            var icon = new MemoryStream();
+            new Bitmap(16, 16).Save(icon, System.Drawing.Imaging.ImageFormat.Png);
+            mServer.AddRow("ConfigFile", "l_config_file", "name_space", "AlertIcon", "file_name", "tsta.png", "active_flag", "Y", "contents", icon.ToArray());
+            mServer.AddRow("PatientFlag", "l_patient_flag", "patient_flag_code", "TSTA", "description", "Latex allergy", "active_flag", "Y", "flag_icon_filename", "tsta.png");
+            mServer.AddRow("Patient", "c_patient_x_flag", "patient_key", 9301, "patient_flag_code", "TSTA", "note", "Use nitrile gloves", "last_updated_by_user_id", "uitester", "last_updated", DateTimeOffset.Now);
+            WCFClient.DataStoreBase.GetLookupDataSet("PatientFlag", true);
+            // The tooltip's date follows the system settings; an empty table gives the defaults.
+            CommonLib.Configuration.Config.Initialize(new DataTable());
+            var table = new DataTable();
+            table.Columns.Add("alerts");
+            table.Columns.Add("patient_key", typeof(int));
+            table.Columns.Add("order_key", typeof(int));
+            table.Rows.Add("TSTA", 9301, 0);
+            string shown = null;
+            Action<HtmlToolTip, Control, DataRow, Point> onShown = (tip, control, row, point) => shown = tip.GetToolTip(control);
+            GridFlagCellElement.FlagTooltipShown += onShown;
+            try
+            {
+                using (var form = new Form())
+                using (var grid = new RGridView { Dock = DockStyle.Fill, AutoGenerateColumns = false })
+                {
+                    grid.Columns.Add(new GridAlertColumn("alerts") { Width = 100 });
+                    grid.DataSource = table;
+                    form.Controls.Add(grid);
+                    form.Show();
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    Rectangle cell = view.GetCellDisplayRectangle(0, 0, false);
+                    typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.None, 0, cell.X + 5, cell.Y + 5, 0) });
+                    // The text is fetched from the server in the background.
+                    for (int i = 0; i < 100 && shown == null; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                }
+            }
+            finally
+            {
+                GridFlagCellElement.FlagTooltipShown -= onShown;
+            }
+            Assert.Contains("Latex allergy", shown);
+            Assert.Contains("Use nitrile gloves", shown);
         }
     }
 }

@@ -68,11 +68,7 @@ namespace MainApp.WLFlags.GridColumn
       return AlertImageMap.GetFlagsImage(aStrVal);
     }
 
-    /// <summary>
-    /// Not an override, so the mouse-move path never calls it; hover tooltips come from the base
-    /// GetToolTip.
-    /// </summary>
-    protected Task<string> GetToolTipTaskAsync(DataRow aRow, Point aPoint, string aFlags, int aColumnWidth)
+    protected override Task<string> GetToolTipTaskAsync(DataRow aRow, Point aPoint, string aFlags, int aColumnWidth)
     {
       return AlertImageMap.GetFlagToolTipAsync(aRow, aPoint, GetOrderedFlagsAndStripUnavailableFlags(aFlags), aColumnWidth);
     }

@@ -149,6 +149,11 @@ namespace MainApp.WLFlags.GridColumn
 
     }
 
+    protected virtual Task<string> GetToolTipTaskAsync(DataRow aRow, Point aPoint, string aFlags, int aColumnWidth)
+    {
+      return Task.FromResult(GetToolTip(aRow, aPoint, aFlags, aColumnWidth));
+    }
+
     protected virtual string GetFlagQuickKey(Point aPoint, string aFlags, int aColumnWidth)
     {
       return MainApp.WLFlags.FlageValues.FlagImageMap.GetFlagQuickKey(aPoint, StripUnAvailableFlags(FixFlagOrder(aFlags)), aColumnWidth);
@@ -194,11 +199,9 @@ namespace MainApp.WLFlags.GridColumn
               if (ColumnInfo is GridFlagColumn)
               {
 
-                // GetToolTip is synchronous, so this task is already completed and the
-                // RunSynchronously branch never runs.
-                Task<string> lTask = Task.FromResult(GetToolTip(lRow, e.Location, (sender as GridFlagCellElement)?.Value as string, lColumnWidth));
+                Task<string> lTask = GetToolTipTaskAsync(lRow, e.Location, (sender as GridFlagCellElement)?.Value as string, lColumnWidth);
 
-                if (lTask != null && lTask.Status != TaskStatus.RanToCompletion)
+                if (lTask != null && lTask.Status == TaskStatus.Created)
                 {
                   lTask.RunSynchronously();
                 }
