@@ -26,6 +26,7 @@ namespace MainApp
         private readonly Container mComponents = new Container();
         private StudyContainer mStudyContainer;
         private DataRow mCurrentStudy;
+        private DataRow mRegisteredStudy;
 
         /// <summary>
         /// Raised after a study was loaded, with its accession number.
@@ -214,15 +215,17 @@ namespace MainApp
 
         /// <summary>
         /// Registers the current study's patient for the server's notifications in place of the
-        /// study registered before.
+        /// study registered before. The helper registers and unregisters on threads of its own, so
+        /// a study already registered is not registered again: its unregister could come last.
         /// </summary>
         public void RegisterCurrentStudy()
         {
             DataRow wRow = mCurrentStudy;
-            if (wRow == null)
+            if (wRow == null || wRow == mRegisteredStudy)
             {
                 return;
             }
+            mRegisteredStudy = wRow;
             SignalRHelper.UnRegister(this);
             SignalRHelper.Register(this, (int)wRow["patient_key"], wRow["patient_id"].ToString(), wRow["issuer_of_patient_id"].ToString(), ActionTypesDBAction.PatientModified.ToString(), (int)wRow["order_key"], (int)wRow["study_key"], wRow["accession_number"].ToString());
         }

@@ -58,8 +58,10 @@ namespace MainApp.Tests
             };
             mCloser.Start();
             Shell.Show();
-            // The study selected at start is registered once SignalRHelper's address check is done.
-            StartStudyRegistered = MainShellTests.PumpUntil(() => SignalRHub.Hub.Registrations.Any(x => x.mDbAction == "PatientModified" && x.mAccessionNumber == "A0501"));
+            // The study selected at start is registered once SignalRHelper's address check is done,
+            // and stays registered.
+            Func<bool> wRegistered = () => SignalRHub.Hub.Registrations.Any(x => x.mDbAction == "PatientModified" && x.mAccessionNumber == "A0501");
+            StartStudyRegistered = MainShellTests.PumpUntil(wRegistered) && !MainShellTests.PumpUntil(() => !wRegistered(), 3000);
             MainShellTests.PumpUntil(() => Alerts.Count > 0, 5000);
         }
 
