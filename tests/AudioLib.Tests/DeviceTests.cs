@@ -114,10 +114,10 @@ namespace AudioLib.Tests
                 wControl.SetDictationKey(0);
                 wMike.Activate(wControl);
 
-                // the stored defaults are no choices of the editor: each pedal the device has is chosen
-                spmControlDeviceEvent[] wChoices = { spmControlDeviceEvent.spmcRECORD_TOGGLE, spmControlDeviceEvent.spmcPLAY_START, spmControlDeviceEvent.spmcREWIND_TOGGLE };
-                for (int i = 0; i < 3; i++)
-                    ((UILib.Controls.RDropDownBox)wEditor.Controls.Find("mPedal" + (i + 1) + "DropDownList", true)[0]).SelectedValue = wChoices[i];
+                // the editor opens on the stored defaults; only pedal 1 is changed
+                var wPedal1 = (UILib.Controls.RDropDownBox)wEditor.Controls.Find("mPedal1DropDownList", true)[0];
+                Assert.Equal(spmControlDeviceEvent.spmcREWIND_TOGGLE, wPedal1.SelectedValue);
+                wPedal1.SelectedValue = spmControlDeviceEvent.spmcRECORD_TOGGLE;
                 Assert.Equal("spmcRECORD_TOGGLE", Config.GetFootPedalFunction1(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue);
                 wEditor.SavePedalFunctionsToDevice();
 
