@@ -108,7 +108,7 @@ namespace AudioLib.Dictation.Controls
         vce = e as ValueChangedEventArgs;
         // The values are compared as object references, so equal values held in different
         // instances still count as a change.
-        if ((object)vce.NewValue != (object)vce.OldValue)
+        if ((object)vce.NewValue != (object)vce.OldValue && senderAsElement.SelectedValue != null)
         {
           // The case labels match the designer Name of each drop down. Renaming a drop down needs
           // the same change here, or its selection falls to the default branch and is not saved.
