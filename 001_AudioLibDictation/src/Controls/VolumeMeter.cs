@@ -136,8 +136,8 @@ namespace AudioLib.Dictation.Controls
     /// </summary>
     void BaseAudioControl_AudioLevelEvent(int aAudioLevel)
     {
-      // Invoke needs a window handle, so marshalling is only tried once the control is created.
-      if (this.InvokeRequired && this.Created)
+      // Invoke marshals through this control's handle or, before it has one, a parent's handle.
+      if (this.InvokeRequired)
       {
         this.Invoke(new BaseAudioControl.AudioLevelEventHandler(BaseAudioControl_AudioLevelEvent), new object[] { aAudioLevel });
       }
