@@ -85,9 +85,9 @@ namespace AudioLib.Dictation.MCI
 
         public override float PlaybackSpeed
         {
-            get { return MciCaptureCtrl.PlayBackSpeed; }
+            get { return MciCaptureCtrl.PlayBackSpeed / 1000.0f; }
             // The incoming speed is a factor scaled to an integer per mille, e.g. 1.5 becomes
-            // 1500; the getter returns the proxy's value unscaled.
+            // 1500; the getter scales the proxy's value back to a factor.
             set { MciCaptureCtrl.SetPlayBackSpeed(mAlias, (int)(value * 1000.0f)); }
         }
 
