@@ -691,7 +691,7 @@ namespace AudioLib.Dictation.MCI
 			// und verwenden ihn andauernd weiter - auch zwischen den anderen Aufnahmen.
 			if (263 == _err)
 			{
-				InternalInitialize("audioLevel", null);
+				InternalInitialize("audiolevel", null);
 				_err = SafeNativeMethods.mciSendString("Status audioLevel level", buffer, 128, cb);
 			}
 			if (_err != 0)
@@ -701,6 +701,10 @@ namespace AudioLib.Dictation.MCI
 			}
 
 			int level = int.Parse(buffer.ToString());
+			if (level == 0)
+			{
+				return 0;
+			}
 
 			// calculate DB level
 			double dbLevel = 20 * Math.Log10((level) / (32767d));		// 32767 is max level
@@ -874,7 +878,7 @@ namespace AudioLib.Dictation.MCI
 
 				_err = SafeNativeMethods.mciSendString("close " + aAlias, buffer, 128, cb);
 
-				if (_openedDevices.Count == 1 && _openedDevices.ContainsKey("audiolevel"))
+				if (_openedDevices.Count == 2 && aAlias != "audiolevel" && _openedDevices.ContainsKey("audiolevel"))
 				{
 					// only the audio level device will be left
 					// cut it off, because that device remains open
