@@ -109,19 +109,19 @@ namespace AudioLib.Dictation.MModal
         public void GetVisibleSelection_InsertField(string wField)
         {
             Object lSelection = GetVisibleSelection();
-            // InsertField is invoked without arguments, so wField is not passed to the control.
-            ExecType(lSelection, "ITextRange", "InsertField");
+            // InsertField is invoked with wField, which is passed on to the control.
+            ExecType(lSelection, "ITextRange", "InsertField", wField);
         }
 
         public void GetVisibleSelection_PrevField()
         {
             Object lSelection = GetVisibleSelection();
-            // Each step fetches the range's begin pointer afresh. Moving to the previous field
-            // begin, pinning the begin there, then moving to the field end leaves a range that is
+            // Each step fetches the range's pointer afresh. Moving the begin to the previous field
+            // begin, pinning the end there, then moving it to the field end leaves a range that is
             // selected on the last line.
             ExecType(ExecType(lSelection, "ITextRange", "GetBegin"), "ITextPointer", "MoveToPrevFieldBegin");
-            ExecType(ExecType(lSelection, "ITextRange", "GetBegin"), "ITextPointer", "MoveTo", ExecType(lSelection, "ITextRange", "GetBegin"));
-            ExecType(ExecType(lSelection, "ITextRange", "GetBegin"), "ITextPointer", "MoveToPrevFieldEnd");
+            ExecType(ExecType(lSelection, "ITextRange", "GetEnd"), "ITextPointer", "MoveTo", ExecType(lSelection, "ITextRange", "GetBegin"));
+            ExecType(ExecType(lSelection, "ITextRange", "GetEnd"), "ITextPointer", "MoveToPrevFieldEnd");
             ExecType(lSelection, "ITextRange", "Select");
         }
 
@@ -137,8 +137,8 @@ namespace AudioLib.Dictation.MModal
             // Same sequence as the previous-field case but moving forward: the next field begin,
             // pin, then the next field end, then select.
             ExecType(ExecType(lSelection, "ITextRange", "GetBegin"), "ITextPointer", "MoveToNextFieldBegin");
-            ExecType(ExecType(lSelection, "ITextRange", "GetBegin"), "ITextPointer", "MoveTo", ExecType(lSelection, "ITextRange", "GetBegin"));
-            ExecType(ExecType(lSelection, "ITextRange", "GetBegin"), "ITextPointer", "MoveToNextFieldEnd");
+            ExecType(ExecType(lSelection, "ITextRange", "GetEnd"), "ITextPointer", "MoveTo", ExecType(lSelection, "ITextRange", "GetBegin"));
+            ExecType(ExecType(lSelection, "ITextRange", "GetEnd"), "ITextPointer", "MoveToNextFieldEnd");
             ExecType(lSelection, "ITextRange", "Select");
         }
 
