@@ -193,7 +193,7 @@ namespace AudioLib.Dictation.MModal.Interactive
         }
 
         /// <summary>
-        /// A null device, or one with no AudioControl, throws here.
+        /// A null device throws here; one with no AudioControl opens the dialog with no owner window.
         /// </summary>
         public static void ShowCommandDialog(InteractiveDevice aInteractiveDevice)
         {
@@ -210,7 +210,7 @@ namespace AudioLib.Dictation.MModal.Interactive
             // Recording control needs to access the recognizer
             wBrowseCommandControl.setRecognizer(wInteractiveDevice.mASyncRecognizer, wInteractiveDevice.UserManager, wInteractiveDevice.UserSettings);
 
-            ShowCaptureUIHelperForm(wBrowseCommandControl, aInteractiveDevice.AudioControl.Owner);
+            ShowCaptureUIHelperForm(wBrowseCommandControl, aInteractiveDevice.AudioControl != null ? aInteractiveDevice.AudioControl.Owner : null);
         }
 
         /// <summary>
