@@ -259,6 +259,7 @@ namespace AudioLib.Dictation.MModal
                     }
                 }
                 axCdsEditorCtrl2.PlaybackSpeed = mPreviousPlaybackSpeed;
+                axCdsEditorCtrl2.PlaybackVolume = 1;
             }
         }
 
@@ -426,6 +427,9 @@ namespace AudioLib.Dictation.MModal
 
                     lock (mLoadAudioCriticalSec)
                     {
+                        if (mLoadAudioThread != Thread.CurrentThread)
+                            return;
+
                         // A single byte of value 1 is treated as the marker for audio archived
                         // away; the user is told, and the rest runs as if there were no audio.
                         if (lWavData != null && ((byte[])lWavData).Length == 1 && ((byte[])lWavData)[0] == 1)
