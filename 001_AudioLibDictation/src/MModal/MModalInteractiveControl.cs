@@ -107,6 +107,7 @@ namespace AudioLib.Dictation.MModal
                 }
                 else Console.Beep();
                 
+                bool wResumed = false;
                 for (int wTries = 0; wTries < 2; wTries++)
                 {
                     try
@@ -115,6 +116,7 @@ namespace AudioLib.Dictation.MModal
                         StopAudioLevelsRegistration();
                         StartAudioLevelsRegistration();
                         mASyncRecognizer.resumeRecording();
+                        wResumed = true;
                         mNeedsBackup = true;
                     }
                     catch (Exception wException)
@@ -131,7 +133,8 @@ namespace AudioLib.Dictation.MModal
                     break;
                 }
 
-                mIsRecording = true;
+                if (!wResumed) StopAudioLevelsRegistration();
+                mIsRecording = wResumed;
                 mNeedsBackup = true;
             }
             else 
