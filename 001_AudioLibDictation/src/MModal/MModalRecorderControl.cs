@@ -297,12 +297,16 @@ namespace AudioLib.Dictation.MModal
 
         public override void SetDictationKey(int aDictationKey, byte[] aAudio)
         {
+            // A load already in progress is stopped and started again below with the new key.
+            if (AutoLoadDictation && mLoadAudioThread != null && mLoadAudioThread.IsAlive)
+                lock (mLoadAudioCriticalSec)
+                {
+                    mLoadAudioThread.Abort();
+                }
             mIsAudioLoaded = false;
             mDictationKey = aDictationKey;
             mAudio = aAudio;
-            // Unlike the player, a load already in progress is not restarted; the new key is still
-            // stored and used by the running thread.
-            if (AutoLoadDictation && mIsAudioLoading == false)
+            if (AutoLoadDictation)
                 LoadAudio();
         }
 
@@ -338,6 +342,7 @@ namespace AudioLib.Dictation.MModal
                         // After a successful recovery load the key becomes -100, so later loads
                         // without a recovery file do not fetch from the DataStore.
                         this.mDictationKey = -100;
+                        this.mRecoveryFile = null;
                     }
                     catch (IOException)
                     {
@@ -418,13 +423,14 @@ namespace AudioLib.Dictation.MModal
                     }
 
                     mIsAudioLoading = false;
-                    // Errors are only logged, so after a failed load mIsAudioLoading can stay true
-                    // and block later automatic loads.
+                    // Errors are logged and also clear mIsAudioLoading, so later automatic loads
+                    // still run.
                     IsAudioLoaded = true;
                 }
             }
             catch (Exception exception)
             {
+                mIsAudioLoading = false;
                 Logger.WriteCriticalError("Unabled to load audio with exception: " + exception.Message);
             }
         }
@@ -494,11 +500,17 @@ namespace AudioLib.Dictation.MModal
                 var lShouldCloseFile = !aPath.Contains(lAutoSaveFolder);
                 if (lShouldCloseFile)
                     Close(WCFClient.ServiceReference.ActionTypesMainAction.AutoSave);
-                File.Copy(this.FileName, aPath, true);
-                // Completing the job closes the file, so it is loaded again from the copied file
-                // into a new job to keep editing possible.
-                if (lShouldCloseFile)
-                    LoadAudio(System.IO.File.ReadAllBytes(this.FileName));
+                try
+                {
+                    File.Copy(this.FileName, aPath, true);
+                }
+                finally
+                {
+                    // Completing the job closes the file, so it is loaded again from the job file
+                    // into a new job to keep editing possible.
+                    if (lShouldCloseFile)
+                        LoadAudio(System.IO.File.ReadAllBytes(this.FileName));
+                }
             }
             catch (Exception ex)
             {
