@@ -173,6 +173,7 @@ namespace CommonLib {
                 if (ex.Message == "Length of the data to decrypt is invalid.") {
                     return aEncryptedText;
                 }
+                throw;
             }
             return Encoding.UTF8.GetString(wPlainTextBytes);
         }
@@ -210,6 +211,7 @@ namespace CommonLib {
                 if (ex.Message == "Length of the data to decrypt is invalid.") {
                     return null;
                 }
+                throw;
             }
             return wPlainTextBytes;
         }
