@@ -232,7 +232,7 @@ namespace CommonLib {
 
                 if (wFeetLoc > 0 && myHeight.Length > 0 && myWeight.Length > 0)
                 {
-                    var wMyHeight = myHeight.Substring(0, wInchLoc).Trim();
+                    var wMyHeight = myHeight.Substring(0, wInchLoc).TrimEnd();
                     if (wMyHeight.Substring(0, wFeetLoc).Trim().Length > 0)
                     {
                         try
@@ -609,11 +609,12 @@ namespace CommonLib {
         {
             string wKey = aKey + "~" + mSystemName;
             
-            // When the key is in the memory cache, only that store is cleared, and copies in the
-            // hash or on disk stay.
+            // When the key is in the memory cache, that store and the hash are cleared, and any
+            // copy on disk stays.
             if(mMemoryCache.Get(wKey) != null)
             {
                 mMemoryCache.Remove(wKey);
+                mDateTimeHash.Remove(wKey);
             }
             else
             {
@@ -909,19 +910,27 @@ namespace CommonLib {
         /// <returns>The converted table XmlNode as a string</returns>
         protected virtual string ProcessTable(XmlNode aTableNode)
         {
-            // Reads rows from the first child of the table only, and each cell through
+            // Reads rows from the head, body and foot sections of the table, and each cell through
             // ProcessParagraph.
-            var wContent = aTableNode.FirstChild;
             Table wTable = new Table(mMaxLineSize);
             
-            foreach(XmlNode wNode in wContent.ChildNodes)
+            foreach(XmlNode wContent in aTableNode.ChildNodes)
             {
-                Row wRow = new Row();
-                foreach(XmlNode wChild in wNode.ChildNodes)
+                if (wContent.LocalName != "thead" && wContent.LocalName != "tbody" && wContent.LocalName != "tfoot")
+                    continue;
+                foreach(XmlNode wNode in wContent.ChildNodes)
                 {
-                    wRow.AddField(ProcessParagraph(wChild).Trim());
+                    if (wNode.NodeType != XmlNodeType.Element)
+                        continue;
+                    Row wRow = new Row();
+                    foreach(XmlNode wChild in wNode.ChildNodes)
+                    {
+                        if (wChild.NodeType != XmlNodeType.Element)
+                            continue;
+                        wRow.AddField(ProcessParagraph(wChild).Trim());
+                    }
+                    wTable.Add(wRow);
                 }
-                wTable.Add(wRow);
             }
 
             return wTable.ToString()+Environment.NewLine;
@@ -935,6 +944,10 @@ namespace CommonLib {
                 if (wChild.LocalName.Equals("content"))
                 {
                     wContent += SanitizeXML(wChild.InnerXml);
+                }
+                else if (wChild.NodeType == XmlNodeType.Text)
+                {
+                    wContent += SanitizeXML(wChild.Value);
                 }
             }
 
