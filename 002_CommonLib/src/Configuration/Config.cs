@@ -85,6 +85,8 @@ namespace CommonLib.Configuration
                     {
                         IsInitializing = true;
 
+                        try
+                        {
                         // A null table leaves IsInitialized false, so a later call with a real
                         // table still runs the full setup.
                         if (aSystemConfig != null)
@@ -111,6 +113,12 @@ namespace CommonLib.Configuration
                         {
                             // Clears the flag without marking the class initialized, so a later
                             // call can retry.
+                            IsInitializing = false;
+                        }
+                        }
+                        finally
+                        {
+                            // A failed load must not leave the flag set and block later calls.
                             IsInitializing = false;
                         }
                     }
@@ -283,9 +291,9 @@ namespace CommonLib.Configuration
         {
             Type config;
 
-            // Clearing first means each setup call starts from fresh setting objects at their own
-            // defaults. Any value from an earlier load that the table no longer holds is dropped.
-            mSystemConfigSettings.Clear();
+            // Each setup call builds fresh setting objects at their own defaults and then puts them
+            // in place. Any value from an earlier load that the table no longer holds is dropped.
+            ConcurrentDictionary<string, object> fresh = new ConcurrentDictionary<string, object>();
 
             // use reflection to initialize the config setting property
             foreach (Type aType in System.Reflection.Assembly.GetAssembly(typeof(Config)).GetTypes())
@@ -297,7 +305,21 @@ namespace CommonLib.Configuration
 
                     // TryAdd keeps the first type found when two types share a short name in
                     // different sub-namespaces, and the later one is silently dropped.
-                    mSystemConfigSettings.TryAdd(config.Name, Activator.CreateInstance(aType));
+                    fresh.TryAdd(config.Name, Activator.CreateInstance(aType));
+                }
+            }
+
+            foreach (KeyValuePair<string, object> entry in fresh)
+            {
+                mSystemConfigSettings[entry.Key] = entry.Value;
+            }
+
+            foreach (string key in mSystemConfigSettings.Keys)
+            {
+                if (!fresh.ContainsKey(key))
+                {
+                    object removed;
+                    mSystemConfigSettings.TryRemove(key, out removed);
                 }
             }
         }
