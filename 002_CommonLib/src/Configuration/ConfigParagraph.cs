@@ -14,9 +14,9 @@ namespace CommonLib.Configuration {
         /// This is initial load the setting into the object based on paragraph config code and value
         /// </summary>
         public static void InitializeParagraph(DataTable aParagraphConfig) {
-            // Serializes rebuilds so two concurrent loads cannot interleave Clear and repopulate.
-            // The getters below do not take this lock, so a read during a rebuild can find the
-            // dictionary cleared or partly filled.
+            // Serializes rebuilds so two concurrent loads cannot interleave.
+            // The getters below do not take this lock; they keep reading the previous dictionary
+            // until the rebuilt one has all rows applied and is swapped in.
             lock (wLockParagraphObj) {
                 if (aParagraphConfig != null) {
                     // The dictionary is rebuilt before the rows are applied. A setting with no row
@@ -32,11 +32,12 @@ namespace CommonLib.Configuration {
                     foreach (var vParagraphConfigSetting in aParagraphConfig.Rows) {
                         // Every discovered setting type must derive from ConfigSettingBase, or
                         // this cast throws InvalidCastException for a row that matches it.
-                        if (mParagraphConfigSettings.ContainsKey(((System.Data.DataRow)vParagraphConfigSetting)["paragraph_config_code"].ToString())) {
-                            ((ConfigSettingBase)mParagraphConfigSettings[((System.Data.DataRow)vParagraphConfigSetting)["paragraph_config_code"].ToString()]).CurrentValue =
+                        if (mLoadingParagraphConfigSettings.ContainsKey(((System.Data.DataRow)vParagraphConfigSetting)["paragraph_config_code"].ToString())) {
+                            ((ConfigSettingBase)mLoadingParagraphConfigSettings[((System.Data.DataRow)vParagraphConfigSetting)["paragraph_config_code"].ToString()]).CurrentValue =
                                                                                                                                 ((System.Data.DataRow)vParagraphConfigSetting)["value"].ToString();
                         }
                     }
+                    mParagraphConfigSettings = mLoadingParagraphConfigSettings;
                     // Set only after all rows are applied, so a true value means at least one
                     // non-null table has been fully processed.
                     IsParagraphConfigInitialized = true;
@@ -49,7 +50,8 @@ namespace CommonLib.Configuration {
         /// Renaming a setting class without changing its getter's string makes that getter throw
         /// KeyNotFoundException.
         /// </summary>
-        private static ConcurrentDictionary<string, object> mParagraphConfigSettings = new ConcurrentDictionary<string, object>();
+        private static volatile ConcurrentDictionary<string, object> mParagraphConfigSettings = new ConcurrentDictionary<string, object>();
+        private static ConcurrentDictionary<string, object> mLoadingParagraphConfigSettings;
         private static object wLockParagraphObj = new object();
         /// <summary>
         /// Stays false until the first non-null table is loaded. Before that the dictionary is
@@ -62,8 +64,8 @@ namespace CommonLib.Configuration {
         /// (We need to map paragraph to this class wiht settings)
         /// </summary>
         private static void BuildParagraphConfigList() {
-            // Cleared first so that types removed from the assembly do not keep stale instances.
-            mParagraphConfigSettings.Clear();
+            // Built into a new dictionary so that types removed from the assembly do not keep stale instances.
+            mLoadingParagraphConfigSettings = new ConcurrentDictionary<string, object>();
 
             // Scans only the assembly that contains ConfigParagraph. Setting classes in any other
             // assembly are never picked up.
@@ -78,7 +80,7 @@ namespace CommonLib.Configuration {
                         object vSettingInstance = Activator.CreateInstance(type);
                         // If two matched types share a simple name, TryAdd keeps the first one
                         // found and ignores the other.
-                        mParagraphConfigSettings.TryAdd(type.Name, vSettingInstance);
+                        mLoadingParagraphConfigSettings.TryAdd(type.Name, vSettingInstance);
                     }
                 }
             }
