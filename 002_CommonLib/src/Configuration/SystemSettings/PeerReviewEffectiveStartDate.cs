@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace CommonLib.Configuration.SystemSettings
 {
@@ -28,7 +29,7 @@ namespace CommonLib.Configuration.SystemSettings
         {
             get
             {
-                return DateTime.Parse("January 1, 1999").ToString("yyyy-MM-dd");
+                return DateTime.Parse("January 1, 1999", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
         }
     }
