@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 
@@ -109,6 +110,7 @@ namespace CommonLib {
             try
             {
                 BinaryFormatter wColVaueformatter = new BinaryFormatter();
+                wColVaueformatter.Binder = new DeserializationTypeBinder();
                 Dictionary<string, DataSet> wContainedDataSets = new Dictionary<string, DataSet>();
                 foreach (DataSet wContainedDS in aDataSets)
                 {
@@ -310,6 +312,38 @@ namespace CommonLib {
         }
 
         #endregion
+
+        private sealed class DeserializationTypeBinder : SerializationBinder
+        {
+            private static readonly HashSet<Type> sAllowedTypes = new HashSet<Type>
+            {
+                typeof(object), typeof(string), typeof(decimal), typeof(DateTime), typeof(DateTimeOffset),
+                typeof(TimeSpan), typeof(Guid), typeof(DBNull),
+                typeof(ArrayList), typeof(Hashtable), typeof(PropertyCollection),
+                typeof(AdditionalColInfo), typeof(AdditionalColValues), typeof(List<AdditionalColInfo>),
+                typeof(Dictionary<string, PropertyCollection>), typeof(KeyValuePair<string, PropertyCollection>)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type wType = Type.GetType(typeName + ", " + assemblyName, false);
+                if (wType == null || !(typeName == "System.UnitySerializationHolder" || IsAllowed(wType)))
+                {
+                    throw new SerializationException("Unexpected type in serialized data: " + typeName);
+                }
+                return wType;
+            }
+
+            private static bool IsAllowed(Type aType)
+            {
+                if (aType.IsArray)
+                {
+                    return aType.GetArrayRank() == 1 && IsAllowed(aType.GetElementType());
+                }
+                return aType.IsPrimitive || sAllowedTypes.Contains(aType) ||
+                    (aType.Assembly == typeof(object).Assembly && typeof(IEqualityComparer<string>).IsAssignableFrom(aType));
+            }
+        }
         // Additional Columns
     }
 
