@@ -788,7 +788,7 @@ namespace CommonLib
                         }
                         // Only a padded value ending in "00" is rewritten. Input such as "630pm",
                         // which pads to nothing ending in "00", is returned without a colon.
-                        int wLastIndex = strTemp.LastIndexOf("00");
+                        int wLastIndex = strTemp.EndsWith("00") ? strTemp.Length - 2 : -1;
                         if (wLastIndex > -1)
                         {
                             aTimeString = strTemp.Substring(0, wLastIndex) + ":" + strTemp.Substring(wLastIndex, 2);
@@ -862,7 +862,7 @@ namespace CommonLib
                     // The 12-hour shift is skipped when the text holds a "P" and the parsed hour
                     // is already 12 or later, so an explicit pm time is never pushed into the next
                     // day.
-                    if (before.CompareTo(aTimeParsed.TimeOfDay) >= 0 && (!(aTimeString.ToUpper().Contains("P")) || aTimeParsed.Hour < 12))
+                    if (before.CompareTo(aTimeParsed.TimeOfDay) >= 0 && (!(aTimeString.ToUpper().Contains("P") || aZeroRemovedString.ToUpper().Contains("P")) || aTimeParsed.Hour < 12))
                     {
                         aTimeParsed = aTimeParsed.AddHours(12);
                     }
@@ -1022,7 +1022,7 @@ namespace CommonLib
         /// </summary>
         public static string DateTimeToRelativeTimeStr(DateTimeOffset dateTimeOffset)
         {
-            TimeSpan aTimeSpan = new TimeSpan(DateTime.Now.Ticks - dateTimeOffset.Date.Ticks);
+            TimeSpan aTimeSpan = new TimeSpan(DateTime.Now.Ticks - dateTimeOffset.DateTime.Ticks);
             double delta = aTimeSpan.TotalSeconds;
 
 
@@ -1195,7 +1195,7 @@ namespace CommonLib
             {
                 get
                 {
-                    int weeks = (int)Math.Floor(Days / 7);
+                    int weeks = (int)Math.Floor(mDays / 7);
                     if (weeks >= 0)
                         return weeks;
                     return 0;
@@ -1290,7 +1290,7 @@ namespace CommonLib
 
             public override string ToString()
             {
-                if (this.Years == 0 && this.Months == 0 && this.Years == 0)
+                if (this.Years == 0 && this.Months == 0 && this.mDays == 0)
                     return Lang.InvalidBirthDate;
 
                 string s1 = string.Format(Lang._0Y, Years);
@@ -1357,7 +1357,7 @@ namespace CommonLib
                     {
                         int CompareMonths = Age1.Months.CompareTo(Age2.Months);
                         if (CompareMonths == 0)
-                            return Age1.Days.CompareTo(Age2.Days);
+                            return Age1.mDays.CompareTo(Age2.mDays);
                         else return CompareMonths;
                     }
                     else return CompareYears;
