@@ -14,7 +14,7 @@ namespace CommonLib
         public static void ValidateTablesNeeded(string[] aPreviousTables, Type aType)
         {
             List<string> wActualTables = new List<string>(aPreviousTables);
-            List<string> wShouldActualTables = GetTablesNeeded(aType);
+            List<string> wShouldActualTables = new List<string>(GetTablesNeeded(aType));
             
             ExpandTablesToFill(ref wActualTables);
             ExpandTablesToFill(ref wShouldActualTables);
