@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.ExceptionServices;
 using System.Linq;
@@ -131,6 +132,7 @@ namespace CommonLib {
             dt.ExtendedProperties.Add("SusspendValidation", true);
             int rows_cnt = br.ReadInt32();
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new RowValueBinder();
             Hashtable commonValueCache = new Hashtable(rows_cnt * 4, 1.0f);  // Reduce memory usage, dedupe similar strings.
             for (int j = 0; j < rows_cnt; j++) {
               DataRow dr = dt.NewRow();
@@ -519,5 +521,22 @@ namespace CommonLib {
 
     #endregion
     private static Hashtable wPrevLoggedDecompressObject = new Hashtable();
+
+    private sealed class RowValueBinder : SerializationBinder {
+      private static readonly Type[] wAllowedTypes = new Type[] {
+        typeof(object[]), typeof(string), typeof(DBNull), typeof(bool), typeof(char), typeof(sbyte), typeof(byte),
+        typeof(short), typeof(ushort), typeof(int), typeof(uint), typeof(long), typeof(ulong), typeof(float),
+        typeof(double), typeof(decimal), typeof(DateTime), typeof(DateTimeOffset), typeof(TimeSpan), typeof(Guid), typeof(byte[])
+      };
+
+      public override Type BindToType(string assemblyName, string typeName) {
+        // DBNull values are written through the runtime's UnitySerializationHolder.
+        if (typeName == "System.UnitySerializationHolder") return typeof(DBNull).Assembly.GetType(typeName);
+        foreach (Type t in wAllowedTypes) {
+          if (t.FullName == typeName) return t;
+        }
+        throw new SerializationException("Unexpected type in row data: " + typeName);
+      }
+    }
   }
 }
