@@ -152,6 +152,7 @@ namespace CommonLib {
                     using (var ms = new MemoryStream())
                     {
                         wDoc.PageNumber = i;
+                        wDoc.Rect.String = wDoc.MediaBox.String;
                         wDoc.Rendering.Save("temp.jpg", ms);
                         wRet.Add(ms.ToArray());
                     }
