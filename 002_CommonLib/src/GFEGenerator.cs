@@ -899,9 +899,13 @@ namespace CommonLib
                     "CancelTechRepReqd",
                     "Void"}).Contains(study_item_row["status_code"].ToString())))
                 {
-                    // FirstOrDefault returns null when no item is active, and GetChildRows on that
-                    // null value then throws.
+                    // FirstOrDefault returns null when no item is active, and such a study row
+                    // adds no rows.
                     var study_item = study_item_row.GetChildRows("FK_study_item_study").FirstOrDefault(x => Convert.ToString(x["active_flag"]) == "Y");
+                    if (study_item == null)
+                    {
+                        continue;
+                    }
 
                     foreach (DataRow study_item_certification_row in study_item.GetChildRows("FK_c_study_item_c_study_item_certification").Where(x => Convert.ToString(x["active_flag"]) == "Y"))
                     {
