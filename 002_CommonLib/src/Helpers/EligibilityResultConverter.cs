@@ -306,7 +306,7 @@ namespace CommonLib.Helpers
             wNewRow["CarrierCode"] = wReq["carrier_code"];
             wNewRow["MemberId"] = wRes["member_id"];
 
-            wNewRow["AllText"] = wRes["raw_result"];
+            wNewRow["AllText"] = wRes["raw_result"] == DBNull.Value ? (object)"" : wRes["raw_result"];
             wNewRow["ReqSiteCode"] = wReq["requesting_site_code"];
             wNewRow["ReqPracticeCode"] = wReq["requesting_practice_code"];
             wNewRow["InsuranceSequenceID"] = wReq["carrier_sequence_id"];
@@ -404,7 +404,8 @@ namespace CommonLib.Helpers
         }
         /// <summary>
         /// Finds the first case-insensitive match of aNode and returns the text up to and including
-        /// the next quote or comma, with quotes and whitespace trimmed. The +1 skips one character
+        /// the closing quote of a quoted value, or else the next quote or comma, with quotes and
+        /// whitespace trimmed. The +1 skips one character
         /// after the node text. For compact JSON such as "plan_name":"Gold", that character is the
         /// opening quote and the result is Gold. aRmainingTxt is everything after that skipped
         /// character, and it is empty when the node is not found.
@@ -422,7 +423,7 @@ namespace CommonLib.Helpers
 
                 aRmainingTxt = aJson.Substring(wStart);
 
-                var wEndChar = aJson.IndexOfAny(new char[] { '"', ',' }, wStart) - wStart + 1;
+                var wEndChar = (aJson[wStart - 1] == '"' ? aJson.IndexOf('"', wStart) : aJson.IndexOfAny(new char[] { '"', ',' }, wStart)) - wStart + 1;
 
 
 
