@@ -51,6 +51,7 @@ namespace CommonLib.Helpers
                 List<string> CertificationKeysSeen = new List<string>();
                 DataRow ReasonForTotal = null; // visit level rule is applied at the 'total' down the page level;
                 Hashtable VisitLookProcedureLookup = new Hashtable();
+                List<PreApprovedPaymentForAStudyContainer> VisitChildDetails = new List<PreApprovedPaymentForAStudyContainer>();
 
                 if (tuple.Item3 != null) foreach (DataRow certifcationDr
                             in tuple.Item3.Tables["c_study_item_certification"].Select("active_flag = 'Y'")){
@@ -454,6 +455,7 @@ namespace CommonLib.Helpers
 
 
                         returnThis.ChildDetails.Add(aPreApprovedPaymentForAStudyContainer);
+                        VisitChildDetails.Add(aPreApprovedPaymentForAStudyContainer);
                     }
                 }
                 if (returnThis.ChildDetails != null) {
@@ -467,7 +469,7 @@ namespace CommonLib.Helpers
 
                     foreach (PreApprovedPaymentForAStudyContainer containerChild in returnThis.ChildDetails)
                     {
-                        if (containerChild.FirstMatchingRule != null)
+                        if (containerChild.FirstMatchingRule != null && VisitChildDetails.Contains(containerChild))
                         {
 
                             decimal wTempAmountAddedToPreApprovedAmount = 0;
@@ -662,16 +664,19 @@ namespace CommonLib.Helpers
             else if (wCertDr.Table.TableName == "c_study_item_certification")
             {
                 DataRow[] studyItemDataRows = wCertDr.Table.DataSet.Tables["c_study_item"].Select("study_item_key = " + wCertDr["study_item_key"]);
-                DataRow[] studyDataRows = wCertDr.Table.DataSet.Tables["c_study"].Select("study_key = " + studyItemDataRows[0]["study_key"]);
-
-                if (studyDataRows[0]["scheduled_modality_code"].ToString().Length > 0)
+                if (studyItemDataRows.Length > 0)
                 {
-                    string siteCode = aModalityDS.Tables["l_modality"].Select("modality_code = '" + studyDataRows[0]["scheduled_modality_code"].ToString().Replace("'", "''") + "'")[0]["site_code"].ToString();
-                    if (!wSiteCodes.Contains(siteCode)) wSiteCodes.Add(siteCode);
-                }
+                    DataRow[] studyDataRows = wCertDr.Table.DataSet.Tables["c_study"].Select("study_key = " + studyItemDataRows[0]["study_key"]);
 
-                if (studyItemDataRows[0]["procedure_code"].ToString().Length > 0 && !wProcedureCodes.Contains(studyItemDataRows[0]["procedure_code"].ToString()))
-                    wProcedureCodes.Add(studyItemDataRows[0]["procedure_code"].ToString());
+                    if (studyDataRows[0]["scheduled_modality_code"].ToString().Length > 0)
+                    {
+                        string siteCode = aModalityDS.Tables["l_modality"].Select("modality_code = '" + studyDataRows[0]["scheduled_modality_code"].ToString().Replace("'", "''") + "'")[0]["site_code"].ToString();
+                        if (!wSiteCodes.Contains(siteCode)) wSiteCodes.Add(siteCode);
+                    }
+
+                    if (studyItemDataRows[0]["procedure_code"].ToString().Length > 0 && !wProcedureCodes.Contains(studyItemDataRows[0]["procedure_code"].ToString()))
+                        wProcedureCodes.Add(studyItemDataRows[0]["procedure_code"].ToString());
+                }
 
                 if (wCertDr["billing_code"].ToString().Length > 0 && !wboCodes.Contains(wCertDr["billing_code"].ToString()))
                     wboCodes.Add(wCertDr["billing_code"].ToString());
