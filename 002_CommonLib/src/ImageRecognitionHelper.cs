@@ -41,6 +41,8 @@ namespace CommonLib
 
         public static Hashtable mSmallResultCache = new Hashtable();
 
+        private static object mSmallResultCacheLock = new object();
+
         // Cache this
         private static HttpClient mClient = null;
 
@@ -134,9 +136,11 @@ namespace CommonLib
             var lThreadsByBase = ((object[])obj)[6] as List<Thread>;
             Control wKeyToRemove = null;
             var lResultsToShow = new ImageRecResults();
+            bool lHoldsSlot = false;
             try
             {
                 GetProcessLock(lScanDocumentPageRow);
+                lHoldsSlot = true;
 
                 lock (wPagesThatAreInProgress)
                 {
@@ -232,10 +236,14 @@ namespace CommonLib
                     }
 
                 }
-                // Decrements without a lock, and it runs even when the thread was aborted or
-                // failed before GetProcessLock incremented it. The count can therefore drift below
-                // the number of threads actually holding a slot.
-                mInProgressCount--;
+                // Releases the slot only when GetProcessLock granted one to this thread.
+                if (lHoldsSlot)
+                {
+                    lock (mInProgressLockObject)
+                    {
+                        mInProgressCount--;
+                    }
+                }
             }
             // Results are marshalled to the UI thread with BeginInvoke, because DataSet edits must
             // happen on the thread that owns the bound controls.
@@ -408,7 +416,10 @@ namespace CommonLib
             }
             finally
             {
-                wPagesThatAreInProgress.Remove(aPageDr);
+                lock (wPagesThatAreInProgress)
+                {
+                    wPagesThatAreInProgress.Remove(aPageDr);
+                }
                 // The finished event fires for every page when there is no content base. Otherwise
                 // it fires only once nothing is left in progress.
                 if ((aContentBase == null) || ((!aContentBase.IsDisposed) && (!aContentBase.Disposing) && (wPagesThatAreInProgress.Count == 0)))
@@ -428,9 +439,9 @@ namespace CommonLib
             }
 
             // If the front image changed while the request was in flight, the page is resubmitted.
-            // This runs after the early returns above have been passed, and it reads front_face
-            // without a DBNull check.
-            if (!UnsafeCompare(aImageData, (byte[])aPageDr["front_face"]))
+            // This runs after the early returns above have been passed, and a cleared front_face
+            // reads as null, which counts as a change.
+            if (!UnsafeCompare(aImageData, aPageDr["front_face"] as byte[]))
             {
                 //The number of pages changed while we were doing OCR so start over
                 SummitForImageRec(aPageDr, aUrl, aApiKey, aMainShell, aContentBase);
@@ -598,9 +609,9 @@ namespace CommonLib
                 lResults.mMetaData.Add(lMetaData);
             }
 
-            // decimal.Parse uses the current culture, so a "0.87" string can fail or misparse on
-            // machines whose decimal separator is a comma.
-            lResults.mConfidence = decimal.Parse(lAggregateConfidenceString);
+            // The string is parsed with the invariant culture, matching how the JSON value is
+            // written.
+            lResults.mConfidence = decimal.Parse(lAggregateConfidenceString, System.Globalization.CultureInfo.InvariantCulture);
             lResults.mEndDT = DateTimeOffset.Now;
 
             foreach (var logo in lJsonResult.logos)
@@ -665,10 +676,13 @@ namespace CommonLib
 
             if (key != recidForNoRecord && wDrHash != hashForNoRecord)
             {
-                mSmallResultCache[image_hash] = lResults;
-                // After the 101st entry the whole cache is replaced, not trimmed. The next lookup
-                // after that is always a miss.
-                if (mSmallResultCache.Count > 100) { mSmallResultCache = new Hashtable(); }
+                lock (mSmallResultCacheLock)
+                {
+                    mSmallResultCache[image_hash] = lResults;
+                    // After the 101st entry the whole cache is replaced, not trimmed. The next lookup
+                    // after that is always a miss.
+                    if (mSmallResultCache.Count > 100) { mSmallResultCache = new Hashtable(); }
+                }
             }
 
             return lResults;
