@@ -50,7 +50,7 @@ namespace CommonLib.Locations.Helpers
             {
               // get the property type
 
-              var propType = prop.PropertyType;
+              var propType = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
               var convertedValue = Convert.ChangeType(val, propType);
               prop.SetValue(model, convertedValue);
             }
