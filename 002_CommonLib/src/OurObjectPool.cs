@@ -22,15 +22,14 @@ namespace CommonLib {
     /// <typeparam name="T">any class with a public constructor having zero parameters</typeparam>
     public class OurObjectPool<T> where T : class {
         /// <summary>
-        /// Static fields are shared by every pool of the same T, and each constructor call replaces
-        /// this pool.
+        /// Each instance owns its own pool and cleanup queue.
         /// </summary>
-        private static ObjectPool<T> mPool = null;
+        private ObjectPool<T> mPool = null;
         private Action<T> mPrepareForReuse = null;
         private Func<T> mObjectGenerator = null;
 
         //this blocking collection is thread safe and "fencepost safe", so no messy coordination is needed
-        private static BlockingCollection<T> mCleanUpCollection = new BlockingCollection<T>();
+        private BlockingCollection<T> mCleanUpCollection = new BlockingCollection<T>();
         //allow the garbage collection thread to be told to shut down so the program restarts
         private static volatile bool sShuttingDown = false;
 
