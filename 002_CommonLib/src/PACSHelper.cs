@@ -48,10 +48,9 @@ namespace CommonLib
         public static string V8LoginURL { get { return "/epws/loginUser.jsp?User={0}&ClientIP={1}"; } }
         public static string V8StudyInfoURL { get { return "/epws/studyInfo.jsp?cStudy={0}&cFormat=xml"; } }
         /// <summary>
-        /// This builds on StudyInfoURL, not V8StudyInfoURL, so the resulting path is the "/iface"
-        /// one.
+        /// This builds on V8StudyInfoURL, so the resulting path is the "/epws" one.
         /// </summary>
-        public static string V8StudyInfoURLSession { get { return StudyInfoURL + "&sessionid={1}"; } }
+        public static string V8StudyInfoURLSession { get { return V8StudyInfoURL + "&sessionid={1}"; } }
         public static string V8ImageFrameURL { get { return "/epws/getFrame.epw?Object={0}&Study={1}&Size={2}&Mode=w&Frame={3}"; } }
         public static string V8ImageFrameURLCredentials { get { return V8ImageFrameURL + "&userid={4}&passwd={5}"; } }
 
@@ -65,10 +64,9 @@ namespace CommonLib
         public static string V8ReportDataURLSession { get { return V8ReportDataURL + "&sessionid={1}"; } }
         public static string V8WorklistURL { get { return "/epws/worklist.jsp?Colid=Study&qf_PAID={0}&qf_ACCN={1}"; } }
         /// <summary>
-        /// This builds on WorklistURL, not V8WorklistURL, so it yields the "/iface" path with the
-        /// cFields column list.
+        /// This builds on V8WorklistURL, so it yields the "/epws" path with the Colid column.
         /// </summary>
-        public static string V8WorklistURLSession { get { return WorklistURL + "&sessionid={2}"; } }
+        public static string V8WorklistURLSession { get { return V8WorklistURL + "&sessionid={2}"; } }
         public static string V8LaunchViewer { get { return "/epws/openViewer.epw?Study={0}&sessionid={3}"; } }
         public static string V8LaunchWebViewer { get { return "/epws/openWebViewer.epw?Study={0}&Series={1}&ImageNumber={2}&sessionid={3}"; } }
         public static string V8LaunchWebViewerStudy { get { return "/epws/openWebViewer.epw?Study={0}&sessionid={1}"; } }
@@ -442,9 +440,9 @@ namespace CommonLib
                     foreach (XElement ximg in xserie.XPathSelectElements(".//ns2:Objects/ns2:Image", mgr).Select(xml => xml).ToList())
                     {
                         string imguid = ((XElement)ximg.XPathSelectElement(".//ns2:Uid", mgr)).Value;
-                        // "//" here searches the whole document, so this looks at the first
-                        // SopClass anywhere, not necessarily this image's.
-                        if (!string.IsNullOrWhiteSpace(((XElement)ximg.XPathSelectElement("//ns2:SopClass", mgr)).Value))
+                        // ".//" here searches only this image, so this looks at this image's
+                        // SopClass; an image without one is skipped.
+                        if (!string.IsNullOrWhiteSpace((string)ximg.XPathSelectElement(".//ns2:SopClass", mgr)))
                         {
                             DataRow dr = ds.Tables["images"].NewRow();
                             dr["series_uid"] = serieuid;
