@@ -16,7 +16,7 @@ namespace CommonLib
 		{
 			StringBuilder myNewMessage = new StringBuilder();
             // Matches an "CALVERO:" label, whitespace, digits and a newline.
-            Regex myCALVERORegex = new Regex(@"(CALVERO:)\s+(\d+)+\n", RegexOptions.IgnoreCase);
+            Regex myCALVERORegex = new Regex(@"(CALVERO:)\s+(\d+)\n", RegexOptions.IgnoreCase);
 			MatchCollection wMatches = myCALVERORegex.Matches( aPreviousMessage );
 			// Only the last CALVERO line of the previous message is removed from contactInfo, so the
 			// same line is not repeated above the quote.
