@@ -104,7 +104,7 @@ namespace CommonLib
         {
           var cachedByCarrier = GetContractsByCarrier();
           var cachedByCarrierType = GetContractsByCarrierType();
-          if (cachedByCarrier == null && cachedByCarrierType == null)
+          if (cachedByCarrier == null || cachedByCarrierType == null)
           {
             // Double-checked under a lock on the DataSet, so concurrent constructors build the
             // cache only once.
