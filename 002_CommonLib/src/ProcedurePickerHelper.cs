@@ -1476,6 +1476,8 @@ namespace CommonLib
             {
                 //Remove line breaks to ensure we have a valid Html text
                 lGuidedText = Regex.Replace(lGuidedText, @"\r\n?|\n", "");
+                lStyleStart = lGuidedText.IndexOf("<style ");
+                lStyleEnd = lGuidedText.IndexOf("</style>") + 8;
                 
                 lStyleData = lGuidedText.Substring(lStyleStart, lStyleEnd - lStyleStart).Replace(Environment.NewLine, "");
                 // Anything before the style block is dropped. The style block is then put in front
