@@ -240,7 +240,11 @@ namespace CommonLib.Relevance
                     string otherModality = "";
                     if (isRoomDefined && !otherRow.IsNull(ccRoom))
                     {
-                        otherModality = aModalitysDT.Select("modality_code = '" + otherRow[ccRoom].ToString().Replace("'", "''") + "'")[0]["modality_type_code"].ToString().Trim().ToUpper();
+                        DataRow[] otherModalityRows = aModalitysDT.Select("modality_code = '" + otherRow[ccRoom].ToString().Replace("'", "''") + "'");
+                        if (otherModalityRows.Length > 0)
+                        {
+                            otherModality = otherModalityRows[0]["modality_type_code"].ToString().Trim().ToUpper();
+                        }
                     }
                     foreach (string otherWord in (otherModality + " " + otherRow[ccProcedures].ToString()).ToUpper().Split(splitChars, 
                                                                                                                            StringSplitOptions.RemoveEmptyEntries))
