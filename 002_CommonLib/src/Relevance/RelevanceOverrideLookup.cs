@@ -69,9 +69,15 @@ namespace CommonLib.Relevance
                         else if (!dr.IsNull("group_code"))
                         {
                             // Rows with no Y code record group membership under "g:" plus the X
-                            // code, as one string, or as a list once a code belongs to several
-                            // groups.
-                            string aKey = "g:" + dr["procedure_code_x"];
+                            // code, reduced as in GetKey, as one string, or as a list once a code
+                            // belongs to several groups.
+                            string aGroupCodeX = dr["procedure_code_x"].ToString();
+                            int gStartIdx = aGroupCodeX.LastIndexOf('[');
+                            if (gStartIdx > -1 && aGroupCodeX.IndexOf(']', gStartIdx) > -1)
+                            {
+                                aGroupCodeX = aGroupCodeX.Substring(gStartIdx + 1, aGroupCodeX.IndexOf(']', gStartIdx) - gStartIdx - 1);
+                            }
+                            string aKey = "g:" + aGroupCodeX;
                             object oGrouping = sRelevanceAdjByKey[aKey];
                             if (oGrouping == null)
                             {
