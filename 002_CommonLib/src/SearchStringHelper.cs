@@ -462,7 +462,7 @@ namespace CommonLib
                 int aPos = aSysConfigDateStr.IndexOf("MMM");
                 // aPos is the index of "MMM" once separators are stripped from the configured
                 // format. For example, with dd-MMM-yyyy, aPos=2 and "01" at positions 2 and 3 of
-                // "01011980" becomes Jan. The text is rebuilt only when aPos > 0.
+                // "01011980" becomes Jan. When aPos is 0 the leading month digits are swapped for the name.
                 if (aCleanDateStr.Length > aPos + 1)
                 {
                     int aMonthNum = 0;
@@ -478,6 +478,10 @@ namespace CommonLib
                                 // month digits end the string.
                                 aCleanDateStr += " ";
                                 aDateStr = aCleanDateStr.Substring(0, aPos) + aSeparator + tempMonthString + aSeparator + aCleanDateStr.Substring(aPos + 2).Trim();
+                            }
+                            else
+                            {
+                                aDateStr = tempMonthString + aDateStr.Substring(2);
                             }
 
                         }
