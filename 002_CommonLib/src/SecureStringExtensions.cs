@@ -32,8 +32,8 @@ namespace CommonLib
                 otherChars = GetPasswordChars(aOther);
 
                 // For two empty secrets, GetPasswordChars returns null for both. The equal-length
-                // check has already passed, and SequenceEqual throws on the null source.
-                return valueChars.SequenceEqual(otherChars);
+                // check has already passed, so two null copies count as equal.
+                return valueChars == null ? otherChars == null : valueChars.SequenceEqual(otherChars);
             }
             finally
             {
