@@ -148,7 +148,7 @@ namespace CommonLib.Validation
                     // reach the validators or a later save.
                     for (int i = c_patient_injury_DT.Rows.Count - 1; i >= 0; i--)
                     {
-                        if (!list.Contains(Convert.ToInt32(c_patient_injury_DT.Rows[i]["patient_insurance_key"])))
+                        if (c_patient_injury_DT.Rows[i].RowState != DataRowState.Deleted && !list.Contains(Convert.ToInt32(c_patient_injury_DT.Rows[i]["patient_insurance_key"])))
                         {
                             c_patient_injury_DT.Rows.RemoveAt(i);
                         }
@@ -854,7 +854,11 @@ namespace CommonLib.Validation
             else if (aChild.DataSetName == aDataTable.DataSet.DataSetName)
             {
                 // special cases manually coded
-                wDT = new List<DataTable>() { aDataTable.DataSet.Tables[aChild.DataTableName] };
+                wDT = new List<DataTable>();
+                if (aDataTable.DataSet.Tables.Contains(aChild.DataTableName))
+                {
+                    wDT.Add(aDataTable.DataSet.Tables[aChild.DataTableName]);
+                }
             }
             else
             {
