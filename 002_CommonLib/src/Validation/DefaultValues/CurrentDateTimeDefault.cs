@@ -18,8 +18,8 @@ namespace CommonLib.Validation.DefaultValues
         {
             get
             {
-                // The getter overwrites mValue, so later reads in non-replace mode reformat the
-                // last produced string.
+                // The getter overwrites mValue only in replace mode; in non-replace mode the
+                // stored value is left as set and reformatted on each read.
                 if (ReplaceValueWithCurrentDateTime)
                 {
                     if (!String.IsNullOrEmpty(DateFormat))
@@ -35,7 +35,7 @@ namespace CommonLib.Validation.DefaultValues
                 {
                     // Parses the stored value using the current culture, so a null or unparsable
                     // value throws here.
-                    mValue = DateTime.Parse(mValue).ToString(DateFormat);
+                    return DateTime.Parse(mValue).ToString(DateFormat);
                 }
                 return mValue;
             }
