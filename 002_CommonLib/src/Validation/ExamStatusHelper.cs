@@ -18,7 +18,7 @@ namespace CommonLib.Validation
                 {
                     foreach(System.Data.DataRow wCStudyDR in aContainer.study.c_study.Rows)
                     {
-                        if (wCStudyDR.RowState == System.Data.DataRowState.Deleted)
+                        if (wCStudyDR.RowState == System.Data.DataRowState.Deleted || wCStudyDR.IsNull("status_code"))
                         {
                             continue;
                         }
