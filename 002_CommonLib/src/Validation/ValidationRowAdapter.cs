@@ -169,7 +169,7 @@ namespace CommonLib.Validation
 				validationRule.DomainMembers = DeserializeDomainMembers(aRuleRow);
 			}
 			// The child is linked into its parent's ChildValidators before ValidateRuleConfig
-			// runs. If that check then throws, the parent keeps the link even though the child is
+			// runs. If that check then fails, the child is unlinked from the parent again and is
 			// never added to the collection.
 			if (validationRule.IsChildCondition)
 			{
@@ -192,6 +192,10 @@ namespace CommonLib.Validation
 			}
 			if (!string.IsNullOrEmpty(validationRule.ValidateRuleConfig()))
 			{
+				if (validationRule.ParentValidator != null && validationRule.ParentValidator.ChildValidators != null)
+				{
+					validationRule.ParentValidator.ChildValidators = validationRule.ParentValidator.ChildValidators.Where((ValidationRule x) => x != validationRule).ToArray();
+				}
 				throw new ArgumentException("error building validation rule");
 			}
 			aValidators.Add(validationRule);
@@ -366,13 +370,17 @@ namespace CommonLib.Validation
 			{
 				dataRow["parent_validation_rule_code"] = wRule.ParentValidator.Name;
 			}
-			if (string.IsNullOrEmpty(wRule.AdditionalRowFilter))
+			// This column is optional in the table, so it is written only when the column is present.
+			if (dataRow.Table.Columns.Contains("additional_row_filter"))
 			{
-				dataRow["additional_row_filter"] = DBNull.Value;
-			}
-			else
-			{
-				dataRow["additional_row_filter"] = wRule.AdditionalRowFilter;
+				if (string.IsNullOrEmpty(wRule.AdditionalRowFilter))
+				{
+					dataRow["additional_row_filter"] = DBNull.Value;
+				}
+				else
+				{
+					dataRow["additional_row_filter"] = wRule.AdditionalRowFilter;
+				}
 			}
 			// Only a newly created row is added to the table. A row that was found is updated in
 			// place.
