@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Drawing.Design;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
@@ -23,10 +24,10 @@ namespace CommonLib.Validation
     {
         private string mName;
         /// <summary>
-        /// Validator type and built validator are excluded from binary serialization; after
+        /// The built validator is excluded from binary serialization; after
         /// deserialization mValidator is null and Validate rebuilds it.
         /// </summary>
-        [NonSerialized]
+        [OptionalField]
         private ValidatorType mValidatorType;
         [NonSerialized]
         private Validator mValidator;
