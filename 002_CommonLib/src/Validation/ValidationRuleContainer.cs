@@ -265,6 +265,11 @@ namespace CommonLib.Validation
             }
 
 
+            if (aOnlyDefaultValueValidators)
+            {
+                lValidators = lValidators.Where(x => x.ValidatorType == ValidatorType.DefaultValueValidator).ToList();
+            }
+
             return lValidators;
         }
 
