@@ -371,7 +371,7 @@ namespace CommonLib
             // Changes the document in place and returns the same instance. Namespace declarations
             // are dropped so renamed elements carry no xmlns.
             aDocument.Root.Name = aDocument.Root.Name.LocalName;
-            foreach (var el in aDocument.Descendants())
+            foreach (var el in aDocument.Root.DescendantsAndSelf())
             {
                 el.Name = el.Name.LocalName;
                 el.ReplaceAttributes(from xattrib in el.Attributes()
@@ -411,7 +411,7 @@ namespace CommonLib
                 // thrown.
                 aDoc.Validate(aSS, (sender, e) =>
                 {
-                    if (sender != null && sender is XElement)
+                    if (sender != null && sender is XElement && !wToRemove.Contains(sender as XElement))
                     {
                         wToRemove.Add(sender as XElement);
                     }
