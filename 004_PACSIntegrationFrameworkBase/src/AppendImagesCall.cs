@@ -79,8 +79,8 @@ namespace PACSIntegrationFramework.Base
             mIntegrationManager.CurrentSessionInfo = u;
             try
             {
-                // Reading element 0 throws on an empty list; the catch only fills local arguments
-                // and sends no reply.
+                // Reading element 0 throws on an empty list; the catch replies with the failure
+                // arguments.
                 string lPrior = string.IsNullOrEmpty(mStudyIds.List[0].ExternalID) ? mStudyIds.List[0].AccessionNumber : mStudyIds.List[0].ExternalID;
                 aArgs.Add("status", "1");
                 aArgs.Add("reason", "");
@@ -94,8 +94,9 @@ namespace PACSIntegrationFramework.Base
             }
             catch (Exception ex)
             {
-                aArgs.Add("status", "0");
-                aArgs.Add("reason", ex.ToString());
+                aArgs["status"] = "0";
+                aArgs["reason"] = ex.ToString();
+                mIntegrationManager.Reply(TransactionID, aArgs, true);
             }
         }
 
@@ -114,6 +115,7 @@ namespace PACSIntegrationFramework.Base
             Dictionary<string, object> aArgs = new Dictionary<string, object>();
             aArgs.Add("status", "0");
             aArgs.Add("reason", "");
+            mIntegrationManager.Reply(TransactionID, aArgs, true);
         }
 
         /// <summary>
