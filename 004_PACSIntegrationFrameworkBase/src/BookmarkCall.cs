@@ -55,7 +55,7 @@ namespace PACSIntegrationFramework.Base
         }
 
         /// <summary>
-        /// Unhooks itself only; no reply is sent from here, so Reply is not reached on failure.
+        /// Unhooks itself and replies with status "0" under this call's TransactionID.
         /// </summary>
         private void wCloseViewSessionCall_CallFailure(object aSender)
         {
@@ -63,6 +63,7 @@ namespace PACSIntegrationFramework.Base
             Dictionary<string, object> aArgs = new Dictionary<string, object>();
             aArgs.Add("status", "0");
             aArgs.Add("reason", "");
+            mIntegrationManager.Reply(TransactionID, aArgs, true);
         }
 
         /// <summary>
@@ -80,7 +81,14 @@ namespace PACSIntegrationFramework.Base
 
         public override void Reply(Dictionary<string, object> aArgs)
         {
-            // With no session to bookmark, nothing is stored and no success event is raised.
+            // A status of "0" fires failure and stores nothing; with no session to bookmark, nothing
+            // is stored and no success event is raised.
+            object lStatus;
+            if (aArgs != null && aArgs.TryGetValue("status", out lStatus) && "0".Equals(lStatus))
+            {
+                FireCallFailure();
+                return;
+            }
             if (mBookmarkSessionInfo != null)
             {
                 mBookmarkSessionInfo.BookmarkID = Guid.NewGuid().ToString();
