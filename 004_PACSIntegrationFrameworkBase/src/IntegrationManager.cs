@@ -390,10 +390,15 @@ namespace PACSIntegrationFramework.Base
                     PACSLogger.Log(msg, PACSLogger.Origin.RIS, aSessionInfo, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
                     // Stays queued until its CallFinished dequeues it; the head's finish signals
                     // the next entry's event.
-                    sCallsQueue.Enqueue(new Tuple<BaseCall, ManualResetEvent>(aCall, mre));
+                    bool mustWait;
+                    lock (sCallsQueue)
+                    {
+                        sCallsQueue.Enqueue(new Tuple<BaseCall, ManualResetEvent>(aCall, mre));
+                        mustWait = sCallsQueue.Count > 0 && sCallsQueue.Peek().Item1 != aCall;
+                    }
 
                     // Wait for our turn
-                    if (sCallsQueue.Count > 0 && sCallsQueue.Peek().Item1 != aCall)
+                    if (mustWait)
                     {
                         // After 15 seconds the wait goes on in 250 ms steps until signalled or
                         // reset by the user.
@@ -580,16 +585,19 @@ namespace PACSIntegrationFramework.Base
             // Child calls never enter the queue, so they neither dequeue nor signal.
             if (string.IsNullOrEmpty(callFinished.ParentTransactionID))
             {
-                if (sCallsQueue.Count > 0 && sCallsQueue.Peek().Item1 == callFinished)
+                lock (sCallsQueue)
                 {
-                    Tuple<BaseCall, ManualResetEvent> t = sCallsQueue.Dequeue();
-                    PACSLogger.Log("Dequeued: " + t.Item1.GetType().Name, PACSLogger.Origin.RIS, null, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
-                }
+                    if (sCallsQueue.Count > 0 && sCallsQueue.Peek().Item1 == callFinished)
+                    {
+                        Tuple<BaseCall, ManualResetEvent> t = sCallsQueue.Dequeue();
+                        PACSLogger.Log("Dequeued: " + t.Item1.GetType().Name, PACSLogger.Origin.RIS, null, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
+                    }
 
-                if (sCallsQueue.Count > 0)
-                {
-                    Tuple<BaseCall, ManualResetEvent> t = sCallsQueue.Peek();
-                    if (t != null) t.Item2.Set(); // Set next call's event
+                    if (sCallsQueue.Count > 0)
+                    {
+                        Tuple<BaseCall, ManualResetEvent> t = sCallsQueue.Peek();
+                        if (t != null) t.Item2.Set(); // Set next call's event
+                    }
                 }
             }
 
@@ -950,6 +958,7 @@ namespace PACSIntegrationFramework.Base
                         }
                     }
 
+                    aSessionInfo.Status |= mViewSessionIDs[aSessionInfo.Key].Status | aStatus;
                     aSessionInfo.ViewSessionId = (aViewSessionId == null ? mViewSessionIDs[aSessionInfo.Key].ViewSessionId : aViewSessionId);
                 }
                 else
