@@ -72,8 +72,8 @@ namespace PACSIntegrationFramework.Base
             mIntegrationManager.CurrentSessionInfo = u;
             try
             {
-                // Reading element 0 throws on an empty list; the catch then only sets its local
-                // arguments, so no reply is sent.
+                // Reading element 0 throws on an empty list; the catch then replies with a
+                // failure status.
                 string lPrior = string.IsNullOrEmpty(mStudyIds.List[0].ExternalID) ? mStudyIds.List[0].AccessionNumber : mStudyIds.List[0].ExternalID;
                 aArgs.Add("status", "1");
                 aArgs.Add("reason", "");
@@ -89,12 +89,13 @@ namespace PACSIntegrationFramework.Base
             {
                 aArgs["status"] = "0";
                 aArgs["reason"] = ex.ToString();
+                mIntegrationManager.Reply(TransactionID, aArgs, true);
             }
         }
 
         /// <summary>
-        /// A finished replace is reported upward with status "1" under this call's TransactionID,
-        /// whatever the replace's own outcome was.
+        /// A finished replace is reported upward with status "1" under this call's TransactionID;
+        /// after a failed replace the failure reply has already finished this call, so it is ignored.
         /// </summary>
         private void wReplaceImagesCall_CallFinished(object aSender)
         {
@@ -111,6 +112,7 @@ namespace PACSIntegrationFramework.Base
             Dictionary<string, object> aArgs = new Dictionary<string, object>();
             aArgs.Add("status", "0");
             aArgs.Add("reason", "");
+            mIntegrationManager.Reply(TransactionID, aArgs, true);
         }
 
         /// <summary>
