@@ -109,8 +109,8 @@ namespace PACSIntegrationFramework.Base
 		}
 
 		/// <summary>
-		/// When order-level accession numbers are on, the studiesMatch flag ends up reflecting only
-		/// the last current study against the first. When that last study matches, the requested
+		/// When order-level accession numbers are on, the studiesMatch flag is set only when every
+		/// current study shares the first one's accession number. When they all match, the requested
 		/// currents are reported instead of the opened ones. With the setting on and no opened
 		/// currents, OpenedCurrentStudies and mOpenedStudyIds are left unchanged.
 		/// </summary>
@@ -133,6 +133,7 @@ namespace PACSIntegrationFramework.Base
                     else
                     {
                         studiesMatch = false;
+                        break;
                     }
                 }
                 if (studiesMatch)
