@@ -147,11 +147,14 @@ namespace rTwain
                 if (m.Msg == Messages.WM_USER + 2)
                 {
                     // clear out anything that was there
-                    foreach (MemoryMappedFile file in mListOfFiles)
+                    lock (mListOfFiles)
                     {
-                        file.Dispose();
+                        foreach (MemoryMappedFile file in mListOfFiles)
+                        {
+                            file.Dispose();
+                        }
+                        mListOfFiles.Clear();
                     }
-                    mListOfFiles.Clear();
 
                     // Throwing here lands in the catch below and returns 1 to the host.
                     if (!mScan.WasLastScanSuccessful())
@@ -217,11 +220,14 @@ namespace rTwain
         void tmrResumeOnTimerSoWeCanRespondToClientASAP_Tick(object sender, EventArgs e)
         {
             // clear out anything that was there
-            foreach (MemoryMappedFile file in mListOfFiles)
+            lock (mListOfFiles)
             {
-                file.Dispose();
+                foreach (MemoryMappedFile file in mListOfFiles)
+                {
+                    file.Dispose();
+                }
+                mListOfFiles.Clear();
             }
-            mListOfFiles.Clear();
             // The timer is enabled before Resume, so WM_USER+1 answers 0 while the scanner runs.
             tmrCheckMorePages.Enabled = true;
             tmrCheckMorePages.Start();
@@ -275,9 +281,12 @@ namespace rTwain
 
         private void Application_ApplicationExit(object sender, EventArgs e)
         {
-            foreach (MemoryMappedFile file in mListOfFiles)
+            lock (mListOfFiles)
             {
-                file.Dispose();
+                foreach (MemoryMappedFile file in mListOfFiles)
+                {
+                    file.Dispose();
+                }
             }
         }
 
@@ -319,7 +328,7 @@ namespace rTwain
             try
             {
                 MemoryMappedFile mmf = MemoryMappedFile.CreateNew(Program.wTickArg + "rTwainComplete", 1);
-                mListOfFiles.Add(mmf);
+                lock (mListOfFiles) { mListOfFiles.Add(mmf); }
             }
             catch { }
         }
@@ -470,7 +479,7 @@ namespace rTwain
 
                 byte[] errorBytes = Encoding.ASCII.GetBytes(error.ToString());
                 MemoryMappedFile mmf = MemoryMappedFile.CreateNew(Program.wTickArg + "rTwainErrorMessage", errorBytes.Length);
-                mListOfFiles.Add(mmf);
+                lock (mListOfFiles) { mListOfFiles.Add(mmf); }
                 using (MemoryMappedViewStream stream = mmf.CreateViewStream())
                 {
                     BinaryWriter writer = new BinaryWriter(stream);
@@ -480,7 +489,7 @@ namespace rTwain
 
                     //We need to add a "lock" file for the provider.
                     MemoryMappedFile errorLock = MemoryMappedFile.CreateNew(Program.wTickArg + "rTwainErrorMessageLock", 1);
-                    mListOfFiles.Add(errorLock);
+                    lock (mListOfFiles) { mListOfFiles.Add(errorLock); }
                 }
             }
             catch (Exception exp)
@@ -636,13 +645,14 @@ namespace rTwain
 
                             wFrontFace.Save(stream, ImageFormat.Jpeg);
                             bytes = stream.ToArray();
+                            wFrontFace.Dispose();
                             Scan.LogMessage(sw.ElapsedMilliseconds.ToString());
                         }
 
                         // Names carry wTickArg and the page index, so each page has its own
                         // mapping.
                         MemoryMappedFile mmf = MemoryMappedFile.CreateNew(Program.wTickArg + "rTwainImage" + wImage, bytes.Length);
-                        mListOfFiles.Add(mmf);
+                        lock (mListOfFiles) { mListOfFiles.Add(mmf); }
                         using (MemoryMappedViewStream mmfStream = mmf.CreateViewStream())
                         {
                             BinaryWriter writer = new BinaryWriter(mmfStream);
@@ -652,7 +662,7 @@ namespace rTwain
 
                             //We need to add a "lock" file for the provider.
                             MemoryMappedFile imageLock = MemoryMappedFile.CreateNew(Program.wTickArg + "rTwainImageLock" + wImage, 1);
-                            mListOfFiles.Add(imageLock);
+                            lock (mListOfFiles) { mListOfFiles.Add(imageLock); }
                         }
 
                         if (wFrontFace != null)
@@ -702,13 +712,16 @@ namespace rTwain
             {
                 if (mLevelLookup == null || mPrevBP != blackPoint || mPrevWP != whitePoint)
                 {
-                    mLevelLookup = new byte[256];
-                    mLevelLookup[0] = 0;
-                    mLevelLookup[255] = 255;
+                    byte[] lookup = new byte[256];
+                    lookup[0] = 0;
+                    lookup[255] = 255;
                     for (int i = 1; i < 255; i++)
                     {
-                        mLevelLookup[i] = (byte)Adjusted2(i, blackPoint, whitePoint);
+                        lookup[i] = (byte)Adjusted2(i, blackPoint, whitePoint);
                     }
+                    mLevelLookup = lookup;
+                    mPrevBP = blackPoint;
+                    mPrevWP = whitePoint;
                 }
             }
         }
