@@ -225,7 +225,7 @@ namespace CalvoTia.TE
                             continue;
                         if (LineInfo(WineNo, Info.LIH_BLANK_LINE))
                             break;
-                        if (e.TerBlt[i].IsBullet)
+                        if (e.TerBlt[j].IsBullet)
                             break;
                         if (True(e.text[WineNo].flags & FLAGS_HARD_RET))
                             BegCol++;
@@ -701,7 +701,10 @@ namespace CalvoTia.TE
                 rcX.right = e.TerWinOrgX + e.TerWinWidth + 1;
             rcX.bottom = y + height;
             if (rcX.right <= rcX.left || rcX.bottom <= rcX.top)
+            {
+                e.ScrRtl = bRtl;
                 return (true);
+            }
             n = e.CurFmtId;
             // Clears with the default format 0. The caller's format is saved first and put back at
             // the end.
