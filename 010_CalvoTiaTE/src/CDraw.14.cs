@@ -334,6 +334,11 @@ namespace CalvoTia.TE
             }
             if (y1 == y2)
             {
+                if (x2 < x1)
+                {
+                    SwapInts(ref x1, ref x2);
+                    StartArrow = !StartArrow;
+                }
                 if (StartArrow)
                 {
                     x1 = x1 - thick;
@@ -354,6 +359,7 @@ namespace CalvoTia.TE
                     pt[2].X = x2 - headlength;
                     pt[2].Y = y2 - headwidth / 2;
                 }
+                return true;
             }
             // After the swap StartArrow is flipped so the head stays on the same physical end of
             // the line.
