@@ -414,7 +414,7 @@ internal partial class CDraw:COp
                                     }
                                     if (!PointerFound && ptY <= rc.top && ptX >= rc.left + width / 2)
                                     {
-                                        if (ptX < rc.left + width)
+                                        if (ptX <= rc.left + width)
                                             PointerFound=true;
                                         else if ((rc.top - ptY) / (ptX - (rc.left + width)) >= height / width)
                                             PointerFound=true;
@@ -440,7 +440,7 @@ internal partial class CDraw:COp
                                     }
                                     if (!PointerFound && ptY >= rc.top + height && ptX >= rc.left + width / 2)
                                     {
-                                        if (ptX < rc.left + width)
+                                        if (ptX <= rc.left + width)
                                             PointerFound=true;
                                         else if ((ptY - (rc.top + height)) / (ptX - (rc.left + width)) >= height / width)
                                             PointerFound=true;
@@ -643,7 +643,7 @@ internal partial class CDraw:COp
                                         }
                                         // With mode 1 or 3, myPen is null when the line-width flag
                                         // is not set.
-                                        if (mode == 1 || mode == 3)
+                                        if ((mode == 1 || mode == 3) && myPen != null)
                                             gr.DrawPath(myPen,path);
 
                                     }
@@ -727,7 +727,7 @@ internal partial class CDraw:COp
                                             gr.FillPath(backBrush,path);
                                             backBrush.Dispose();
                                         }
-                                        if (mode == 1 || mode == 3)
+                                        if ((mode == 1 || mode == 3) && myPen != null)
                                             gr.DrawPath(myPen,path);
 
                                     }
@@ -738,7 +738,7 @@ internal partial class CDraw:COp
                                     {
                                         if (UseDC)
                                             Win32.Arc(hdc,rc.right - 2 * htlength,rc.top,rc.right,rc.bottom,rc.right - htlength,rc.top,rc.right - htlength,rc.bottom);
-                                        else
+                                        else if (myPen != null)
                                             gr.DrawArc(myPen,new Rectangle(rc.right - 2 * htlength,rc.top,2 * htlength,rc.bottom - rc.top),90,180);
 
                                     }
@@ -822,7 +822,7 @@ internal partial class CDraw:COp
                                             gr.FillPath(backBrush,path);
                                             backBrush.Dispose();
                                         }
-                                        if (mode == 1 || mode == 3)
+                                        if ((mode == 1 || mode == 3) && myPen != null)
                                             gr.DrawPath(myPen,path);
 
                                     }
