@@ -147,7 +147,7 @@ namespace CalvoTia.TE
                 for (j = i - 1; j >= 0; j--)
                 {
                     e.CurFrame = GetFrame(j);
-                    if (e.CurFrame > 0)
+                    if (e.CurFrame >= 0)
                     {
                         e.frame[e.CurFrame].PageLastLine = e.CurLine;
                         FrameFound = true;
@@ -653,7 +653,7 @@ namespace CalvoTia.TE
                                     y += height;
                                     j++;
                                 }
-                                e.frame[k].ScrHeight = e.frame[k].height - (y - e.frame[k].ScrY);
+                                e.frame[k].ScrHeight -= y - e.frame[k].ScrY;
                                 e.frame[k].ScrY = y;
                                 e.frame[k].ScrFirstLine = j;
                                 if (e.BeginLine < 0)
