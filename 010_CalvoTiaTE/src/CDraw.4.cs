@@ -769,8 +769,12 @@ if (drawRows)
             // The format of the paragraph-mark character is replaced in the temporary format array
             // only, so the stored line format is not changed.
             if (needFontChange)
+               {
+               if (ter.TempCfmt == ter.text[line].fmt)
+                  ter.TempCfmt = ter.LineCfmt = (ushort[])ter.text[line].fmt.Clone();
                ter.TempCfmt[len-1] = (ushort)GetNewFont(gr, cfmt, fontName, itemSize*20, 0, ter.TerFont[cfmt].TextColor, ter.TerFont[cfmt].TextBkColor,
                      ter.TerFont[cfmt].UlineColor, 0, 0, 0, 1, 0, 0, 0, 0, null, 0, 0, 0, ter.TerFont[cfmt].TextAngle);
+               }
             }
          }
 
