@@ -123,7 +123,7 @@ namespace CalvoTia.TE
 						if (True(cf & 128))
 							TerPictOut (gr, s, RowUnits, cg, cb, count, line);
 						else
-							TerTextOut(gr, s, RowUnits + ar, cg, ptr, count, e.pLineCharWidth, BaseHeight);
+							TerTextOut(gr, s, RowUnits + ar, cg, ptr, count, CopyArray(e.pLineCharWidth, col), BaseHeight);
 					}
 					by = cb;
 				}
@@ -162,12 +162,12 @@ namespace CalvoTia.TE
 					i = 1;
 					// When the previous font has flag 1 and the current one does not, a leading
 					// space is skipped by advancing NextX only, so the run starts after it.
-					if (ch && !ci && i < count && ptr[i] == ' ')
+					if (ch && !ci && i < count && ptr[0] == ' ')
 					{
 						e.NextX += LwrCharWidth (cb, true, ' ');
 						i++;
 						p++;
-						cb = br[i];
+						cb = br[p];
 						cf = e.TerFont[cb].style;
 					}
 					// The loop runs to i == count inclusive so the final run is flushed; cu is
@@ -387,8 +387,8 @@ namespace CalvoTia.TE
 				}
 				if (cg.right > cg.left)
 				{
-					if (False(e.pScrSeg)
-						 && (e.CurBackColor != PageColor()
+					if (True(e.pScrSeg)
+						 || (e.CurBackColor != PageColor()
 							 || True(e.TextBorder) || e.BkPictId > 0 || e.CurFrame > 0))
 						WriteSpaceRect(gr, cg);
 				}
