@@ -323,6 +323,8 @@ namespace CalvoTia.TE
                         }
 
                         origGr.Dispose();
+                        if (e.CloseDC)
+                            ReleaseOpDC(gr);
 
                         DoWmf = false;                     // skip WMF drawing, already did it here
 
