@@ -130,6 +130,8 @@ namespace CalvoTia.TE
 			{
 				autog.Dispose();
 			}
+			if (BufBM != null)
+				BufBM.Dispose();
 			return true;
 		}
 
@@ -810,7 +812,7 @@ namespace CalvoTia.TE
 			// The line sits half the column space to the right of the frame's right edge. Space is
 			// counted in twips when printing and in screen pixels otherwise.
 			int x = BeginX + e.frame[FrameNo].x + e.frame[FrameNo].width
-				- (sp / 2);
+				+ (sp / 2);
 			int y = BeginY + e.frame[FrameNo].y;
 			Pen bkpen = Pens.Black;
 			DrawShadowLine(gr, x, y, x, y + e.frame[FrameNo].height, bkpen, null);
