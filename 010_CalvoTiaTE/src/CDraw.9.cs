@@ -695,7 +695,7 @@ namespace CalvoTia.TE
             // The value box is centred in the window, but never starts closer than 10 units to the
             // mode box.
             page = Math.Max((e.TerWinRect.right - e.TerWinRect.left -
-                             px) / 2, sel + 10);
+                             px) / 2, sel - e.TerWinOrgX + 10);
             page += e.TerWinOrgX;
             x1 = page - 4;
 
