@@ -852,6 +852,7 @@ namespace CalvoTia.TE
                             buf[TextPos] = ptxt[j];
                     };
                 }
+                TotalChars = TextPos;
                 TsfSetText(e.TsfId, buf, TotalChars);
                 ToReturn = TotalChars;
             }
@@ -1544,9 +1545,9 @@ namespace CalvoTia.TE
                 bool ToReturn = e.GetFontInfo(Params.FontId, out TypeFace, out Params.PointSize, out Params.styles);
                 Params.ReturnVal = ToReturn;
 
-                // This test uses a strict <, so the caller's buffer must be larger than the name
-                // plus its terminator. Example: a 5-letter face name needs TypeFaceLen >= 7.
-                fits = TypeFace.Length + 1 < Params.TypeFaceLen
+                // The caller's buffer must hold the name plus its terminator. Example: a 5-letter
+                // face name needs TypeFaceLen >= 6.
+                fits = TypeFace.Length + 1 <= Params.TypeFaceLen
                        && FitsInMap(Params.size, TypeFace.Length + 1, FileMemSize);
                 // The needed size is reported back whatever the outcome, so a caller with too
                 // small a buffer learns what to allocate.
