@@ -565,7 +565,7 @@ namespace CalvoTia.TE
                     }
                 }
             }
-            if ((rtf.group[CurGroupLevel].gflags2 |= 16384) == 0)
+            if ((rtf.group[CurGroupLevel].gflags2 & 16384) == 0)
             {
                 str = str.Trim();
             }
