@@ -631,7 +631,7 @@ namespace CalvoTia.TE
                 if (e.RtfInput == ARG_FILE || e.RtfInput == ARG_MEMORY)
                 {
                     if (!rtf.InXml)
-                        e.UseFarEastLayout = true;
+                        e.UseFarEastLayout = false;
 
                     for (line=0; line < e.TotalFonts; line++)
                     {
