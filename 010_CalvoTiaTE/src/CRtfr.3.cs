@@ -100,7 +100,7 @@ namespace CalvoTia.TE
             if (True(e.TerOpFlags3 & 256)) { if (line > 0) e.text[line].pfmt = e.text[line - 1].pfmt; ResetTerOpFlag3(256); }
             // When the frame changes between lines and the new frame has flags 128 and 131072, the
             // previous line must end in a paragraph mark. One is appended if it is missing.
-            if (line > 0 && e.text[line - 1].fid != e.text[line].fid && True(e.ParaFrame[e.text[line].fid].flags & 128) && True(e.ParaFrame[e.text[line].fid].flags & 131072))
+            if (line > 0 && e.text[line - 1].len > 0 && e.text[line - 1].fid != e.text[line].fid && True(e.ParaFrame[e.text[line].fid].flags & 128) && True(e.ParaFrame[e.text[line].fid].flags & 131072))
             { l = e.text[line - 1].len; p = e.text[line - 1].txt; if (!(p[l - 1] == e.ParaChar)) { MoveLineData(line - 1, l - 1, 1, 'A'); l = e.text[line - 1].len; p = e.text[line - 1].txt; p[l - 1] = e.ParaChar; } }
             if (text.Length == 1)
             {
