@@ -172,37 +172,37 @@ namespace CalvoTia.TE
 							achar[0] = '—';
 							// Bit 8 of the group style marks struck-through text, which is left
 							// out of the comment text.
-							if (False(group[rtf.GroupLevel].style & 8)) e.story[story].text += new string(achar);
+							if (False(group[rtf.GroupLevel].style & 8)) AppendRtfCommentChar(story, type, new string(achar));
 						}
 						else if (strcmpi(rtf.CurWord, "endash") == 0)
 						{
 							achar = new char[1];
 							achar[0] = '–';
-							if (False(group[rtf.GroupLevel].style & 8)) e.story[story].text += new string(achar);
+							if (False(group[rtf.GroupLevel].style & 8)) AppendRtfCommentChar(story, type, new string(achar));
 						}
 						else if (strcmpi(rtf.CurWord, "lquote") == 0)
 						{
 							achar = new char[1];
 							achar[0] = '‘';
-							if (False(group[rtf.GroupLevel].style & 8)) e.story[story].text += new string(achar);
+							if (False(group[rtf.GroupLevel].style & 8)) AppendRtfCommentChar(story, type, new string(achar));
 						}
 						else if (strcmpi(rtf.CurWord, "rquote") == 0)
 						{
 							achar = new char[1];
 							achar[0] = '’';
-							if (False(group[rtf.GroupLevel].style & 8)) e.story[story].text += new string(achar);
+							if (False(group[rtf.GroupLevel].style & 8)) AppendRtfCommentChar(story, type, new string(achar));
 						}
 						else if (strcmpi(rtf.CurWord, "ldblquote") == 0)
 						{
 							achar = new char[1];
 							achar[0] = '“';
-							if (False(group[rtf.GroupLevel].style & 8)) e.story[story].text += new string(achar);
+							if (False(group[rtf.GroupLevel].style & 8)) AppendRtfCommentChar(story, type, new string(achar));
 						}
 						else if (strcmpi(rtf.CurWord, "rdblquote") == 0)
 						{
 							achar = new char[1];
 							achar[0] = '”';
-							if (False(group[rtf.GroupLevel].style & 8)) e.story[story].text += new string(achar);
+							if (False(group[rtf.GroupLevel].style & 8)) AppendRtfCommentChar(story, type, new string(achar));
 						}
 						else if (strcmpi(rtf.CurWord, "strike") == 0)
 						{
@@ -282,7 +282,10 @@ namespace CalvoTia.TE
 										continue;
 									}
 									else
+									{
 										zWord = rtf.CurWord.Substring(n);
+										n = 0;
+									}
 								}
 
 								if (type == 1)
@@ -318,6 +321,16 @@ namespace CalvoTia.TE
 				e.story[story].text = " ";
 			if (type == 3) rtf.StoryId = 0;
 			return true;
+		}
+
+		private void AppendRtfCommentChar(int story, int type, string s)
+		{
+			if (type == 1)
+				e.story[story].AuthorInit += s;
+			else if (type == 2)
+				e.story[story].author += s;
+			else
+				e.story[story].text += s;
 		}
 
 		/// <summary>
@@ -469,7 +482,7 @@ namespace CalvoTia.TE
 						// gives its first character as the mark.
 						if (zText.Length == 2 && zText[0] == 162 && zText[1] == 178)
 							rtf.exp.mark = '∑';
-						else
+						else if (zText.Length > 0)
 							rtf.exp.mark = zText[0];
 					}
 					else
