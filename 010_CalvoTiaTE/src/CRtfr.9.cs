@@ -986,6 +986,8 @@ namespace CalvoTia.TE
                             tcLine[frd] = d;
                             frd++;
                         }
+                        else
+                            d = char.MinValue;
                     }
                 }
                 else if (d != cq)
