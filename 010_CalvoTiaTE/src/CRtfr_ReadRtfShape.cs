@@ -868,8 +868,7 @@ namespace CalvoTia.TE
                        {
                        if (!HasLine)
                          {
-                         e.ParaFrame[NewParaFID].flags |= 262144;
-                         if (NewParaFID > 0) tc.ResetUintFlag(ref e.ParaFrame[NewParaFID].flags, 262144);
+                         if (NewParaFID > 0) e.ParaFrame[NewParaFID].flags |= 262144;
                          }
                        }
                      }
