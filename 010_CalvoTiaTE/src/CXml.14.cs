@@ -852,7 +852,7 @@ namespace CalvoTia.TE
 			// The whole string is decoded, and the len argument is replaced by its length.
 			len=InStr.Length;
 
-			tstr=new byte[len];
+			tstr=new byte[len+3];
 
 			for( i=0;i<len;i++ )
 				tstr[i]=(byte)tstr0[i];
