@@ -78,6 +78,9 @@ namespace CalvoTia.TE
 
                             if (True(rtfgrp[gl].CharMask & 8192))
                                 rtfgrp[gl - 1].lang = rtfgrp[gl].lang;
+
+                            if (True(rtfgrp[gl].CharMask & 16384))
+                                rtfgrp[gl - 1].HilightColor = rtfgrp[gl].HilightColor;
                         }
                     }
                     else
@@ -376,10 +379,11 @@ namespace CalvoTia.TE
 
                     if (XmlAttrib(rtf, "fill", out val))
                     {
-                        // fill gives the background first. A val attribute then replaces it with a
-                        // colour computed from the pattern.
+                        // fill gives the background first. A val attribute with a pattern colour
+                        // then replaces it with a colour computed from the pattern.
                         rtfgrp[gl].TextBkColor = GetXmlHexColor(rtf, val, tc.CLR_WHITE);
                         rtfgrp[gl].CharMask |= 16;
+                        usercolor = true;
                     }
 
                     if (XmlAttrib(rtf, "val", out val))
@@ -415,7 +419,7 @@ namespace CalvoTia.TE
 
                         if (!usercolor)
                         {
-                            // With no usable pattern colour, the background is a grey that gets
+                            // With no fill and no usable pattern colour, the background is a grey that gets
                             // lighter as the density falls. patt 0 gives white (0xff in each
                             // channel). patt equal to MAX_RTF_GROUPS gives black.
                             clr = MulDiv(0xff, MAX_RTF_GROUPS - patt, MAX_RTF_GROUPS);
