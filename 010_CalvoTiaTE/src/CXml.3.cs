@@ -487,10 +487,10 @@ if (!begin && XmlCmp(ele, EleLen, "w:pPr")) {
           }
        if (XmlAttrib(rtf, "hanging", out aval)) {
           // A hanging indent becomes a negative first-line indent. The saved no-list value keeps
-          // the positive amount.
+          // the same negative amount.
           g[gi].FirstIndent = -ToInt(aval);
           g[gi].ParaMask |= 0x20080000;               // firstline + hanging flag 
-          g[gi].FirstIndentNoList = ToInt(aval);      // store for restore who list is removed  
+          g[gi].FirstIndentNoList = -ToInt(aval);     // store for restore who list is removed  
           g[gi].ParaMask |= 0x10000000;
           }
        }
@@ -522,7 +522,7 @@ if (!begin && XmlCmp(ele, EleLen, "w:pPr")) {
        bool header = True(g[gi].XmgFlags&0x200);
        // Only the first frame outside a header counts as firstframe. Later frames, and all header
        // frames, fall back to margin vertical and text horizontal anchors when no anchor is given.
-       bool firstframe = !header && True(g[gi].FrmFlags&0x02);
+       bool firstframe = !header && False(g[gi].FrmFlags&0x02);
        g[gi].FrmFlags |= 0x02;
        g[gi].gflags |= 0xC0;   // assume page and margin vertical positioning
        if (XmlAttrib(rtf, "x", out aval)) {
