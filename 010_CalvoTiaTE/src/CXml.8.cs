@@ -120,7 +120,7 @@ namespace CalvoTia.TE
                             group[grp].XmlShape.x = MulDiv(group[grp].XmlShape.x-group[par].XmlShape.CordX,group[par].XmlShape.width,group[par].XmlShape.CordWidth);
                             group[grp].XmlShape.y = MulDiv(group[grp].XmlShape.y-group[par].XmlShape.CordY,group[par].XmlShape.height,group[par].XmlShape.CordHeight);
                         }
-                        group[grp].XmlShape.GroupParent = -1;
+                        group[grp].XmlShape.GroupParent = par;
                     }
                     else
                         group[grp].XmlShape.GroupParent = -1;
