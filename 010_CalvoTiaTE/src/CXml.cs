@@ -170,7 +170,7 @@ namespace CalvoTia.TE
 
 					if (br_ok)
 					{
-						bool in_fnote = ((br_note_text_style & IFLAG_FNOTE) != 0);
+						bool in_fnote = ((br_note_text_style & IFLAG_FNOTE) != 0) && ((br_note_text_style & IFLAG_ENOTE) == 0);
 						string note_file;
 						int sav_rtf_file;
 
