@@ -615,8 +615,8 @@ for (i=1; i<e.TotalStories; i++)	{
 	OpenXmlBlock (rtf, "w:r", true);
 	OpenXmlBlock (rtf, "w:t", true);
     int		len;
-    // A null comment text becomes a single zero character, written as one character.
-    if (e.story[i].text == null)		len = 1;
+    // A null comment text is written as an empty text.
+    if (e.story[i].text == null)		len = 0;
     else	len = e.story [i].text.Length;
     if (e.story[i].text == null)		prt	= new char[1];
     else    prt = e.story [i].text.ToCharArray();
