@@ -33,7 +33,7 @@ namespace CalvoTia.TE
             else if (FieldId == 11) // STId.SS_LISTNUM
                 fName = "LISTNUM";
             else if (FieldId == 12) // STId.SS_AUTONUMLGL
-                fName = "AUTONUMLG";
+                fName = "AUTONUMLGL";
             else if (FieldId == 14) // STId.SS_HYPERLINK
                 fName = "HYPERLINK";
             else if (FieldId == 16) // STId.SS_PAGEREF
@@ -607,7 +607,7 @@ namespace CalvoTia.TE
                             {
                                 // Finds the last line of the consecutive run of lines that belong
                                 // to this frame, starting at BegLine.
-                                for (cnt = BegLine; cnt < E.TotalLines; cnt++)
+                                for (cnt = BegLine; cnt < E.TotalLines - 1; cnt++)
                                 {
                                     if (cnt + 1 < E.TotalLines && E.text[cnt + 1].fid != ParaFID)
                                         break;
@@ -726,8 +726,7 @@ namespace CalvoTia.TE
             {
                 if (True(E.ParaFrame[canvas_fid].flags2 & 128))
                 {
-                    Xpos -= E.ParaFrame[canvas_fid].x +
-                        E.ParaFrame[canvas_fid].width;
+                    Xpos -= E.ParaFrame[canvas_fid].x;
                     posOverride = true;
                 }
                 else
