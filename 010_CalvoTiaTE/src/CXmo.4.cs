@@ -606,7 +606,7 @@ return true;}
 	// The header is marshaled twice. The first copy supplies the bytes the checksum is computed
 	// from. The second makes the stored copy carry that checksum.
 	Marshal.StructureToPtr(hdr, hdrPtr, true);
-	for(n=0; n<10; n++) hdr.CheckSum ^= (ushort)Marshal.ReadInt16(hdrPtr, n);
+	for(n=0; n<10; n++) hdr.CheckSum ^= (ushort)Marshal.ReadInt16(hdrPtr, n*2);
 	Marshal.StructureToPtr(hdr, hdrPtr, true);
 	for(n=0; n<HdrSize; n++,j++) rtf.XmlBuf[v].buf[j]=Marshal.ReadByte(hdrPtr,n);
 	Marshal.FreeCoTaskMem(hdrPtr);
@@ -626,9 +626,9 @@ return true;}
 		{
 		ms = new MemoryStream();
 		e.TerFont[pict].image.Save(ms,System.Drawing.Imaging.ImageFormat.Emf);
-		// An EMF that saves to zero bytes ends here with true. No media buffer is filled and no
+		// An EMF that saves to zero bytes ends here with false. No media buffer is filled and no
 		// relationship is added.
-		if(ms.Length==0) return true;
+		if(ms.Length==0) return false;
 		data = ms.GetBuffer();
 		ms.Close();
 		}
@@ -761,6 +761,7 @@ return true;}
 	else part="w:ftr";
 
 		// current XmlBuf used for WriteRange
+	if(!(rtf.TotalXmlBufs<rtf.MaxXmlBufs)) ExpandXmlBufTable(rtf);
 	v=rtf.TotalXmlBufs;
 	rtf.TotalXmlBufs++;
 	rtf.XmlBuf[v] = new tc.ClsXmlBuf();
