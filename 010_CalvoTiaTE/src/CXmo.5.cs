@@ -15,8 +15,10 @@ namespace CalvoTia.TE
 			NoteName = footnote ? "footnotes" : "endnotes";
 			string name;
 			string NoteTag = footnote ? "w:footnotes" : "w:endnotes";
-			// Unlike the other Init/New methods, this one does not expand the table before taking
-			// the next slot.
+			// Like the other Init/New methods, this one expands the table before taking the next
+			// slot when it is full.
+			if (!(rtf.TotalXmlBufs < rtf.MaxXmlBufs))
+				ExpandXmlBufTable(rtf);
 			XmlBufIdx = rtf.TotalXmlBufs;
 			rtf.TotalXmlBufs++;
 			rtf.XmlBuf[XmlBufIdx] = new tc.ClsXmlBuf();
