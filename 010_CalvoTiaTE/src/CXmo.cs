@@ -422,7 +422,7 @@ namespace CalvoTia.TE {
           } //end if (PrevCell == -1)
         } //end if (line < EndLine)
       } //end for (line = BegLine; line <= EndLine; line++)
-      if (PrevCell != 0) {
+      if (PrevCell != -1) {
         i32 RangeEndLine = line - 1;
         if (LineInfo(RangeEndLine, 32))
           RangeEndLine--;
@@ -430,8 +430,8 @@ namespace CalvoTia.TE {
                       RangeEndLine, e.text[RangeEndLine].len, ParaFID, 
                       LevelCell(level, CellStartLine));
         CloseXmlBlock(rtf, "w:tc");
-      } //end if (PrevCell != 0)
-      if (PrevRow != 0)
+      } //end if (PrevCell != -1)
+      if (PrevRow != -1)
         CloseXmlBlock(rtf, "w:tr");
       CloseXmlBlock(rtf, "w:tbl");
       return (true);
@@ -696,6 +696,8 @@ namespace CalvoTia.TE {
 
         // Border slot mapping: bit 1 is top[0], 2 is bottom[1], 4 is left[2], 8 is right[3], 16 is
         // insideV[4] and 32 is insideH[5].
+        if (TableExProps && e.TableRow[row].border != e.TableRow[FirstRow].border)
+          Changed = true;
         if (TableExProps && e.TableRow[row].border == e.TableRow[FirstRow].border) {
           if (!Changed && True(e.TableRow[row].border & 4) && 
               (e.TableRow[row].BorderWidth[2] != 
