@@ -643,6 +643,8 @@ namespace CalvoTia.TE
                         ar[j] = (char)rtf.AltChunk[i].data[j];
                     n.Data = new string(ar, 0, szStrIn);
                 }
+                else
+                    continue;
 
                 n.TerSetOutputFormat((int)tc.OET.OET_RTF);
                 String InText = n.Data;
