@@ -63,6 +63,7 @@ if(pSegment == null || pSegment.Length < SegmentCount) return false;
   if( m1 == SEG_MOVETO)
   { if(CurPt >= PointCount){ ok = false; break;}
     if(OpDCIsCreated) Win32.MoveToEx(opdc, pt[CurPt].X, pt[CurPt].Y, (nint)0);
+    else br.StartFigure();
     CurPt++;
   } 
   else if (m1 == SEG_LINETO)
@@ -227,7 +228,7 @@ return true;
 				CharWidth[cp-j] = (ushort)z;
     	// segwidth collects the width of the first segment up to its first space; later segments
     	// are indented by this amount.
-    	if(segcount == 0 && !unusual) segwidth += z;
+    	if(segcount == 0 && !unusual) segwidth += len;
 	 		if(e.wrap[cp] == ' ') unusual = true;
 	 		if(e.wrap[cp] != e.ParaChar && e.wrap[cp] != CELL_MARK && (wlen+len) < WrapWidth
 	 		&& (cp-j) < WRAP_MAX_CHARS && (cp+1) < BufLen)
@@ -857,8 +858,8 @@ int x, int y, int BaseHeight)
      {
       ymarg=0;y2marg = TwipsToScrY((int)(e.TerSect1[sect].PgHeight*1440.0)-1440/2);
       x2marg = TwipsToScrX((int)(e.TerSect1[sect].PgWidth*1440.0)-COMMENT_MARGIN);
-      j = TwipsToScrX((int)e.TerSect[sect].RightMargin);
-      xmarg = TwipsToScrX(xmarg);
+      j = TwipsToScrX((int)(e.TerSect[sect].RightMargin*1440.0));
+      xmarg = TwipsToScrX((int)(e.TerSect1[sect].PgWidth*1440.0));
       xmarg -= j;
       xmarg += CmtLvlLen;
      }
