@@ -401,9 +401,9 @@ internal bool DoXmlDrawing(ClsRtf rtf, bool begin, string ele, int EleLen )
 			{
 				Color c = e.TerFont[i].BorderColor;
 				int r = c.R, gr = c.G, bl = c.B;
-				r = (255 - r) * j / 100; if(r > 255) r = 255;
-				gr = (255 - gr) * j / 100; if(gr > 255) gr = 255;
-				bl = (255 - bl) * j / 100; if(bl > 255) bl = 255;
+				r = r * j / 100; if(r > 255) r = 255;
+				gr = gr * j / 100; if(gr > 255) gr = 255;
+				bl = bl * j / 100; if(bl > 255) bl = 255;
 				e.TerFont[i].BorderColor = ToColor(r, gr, bl);
 			}
 		}
