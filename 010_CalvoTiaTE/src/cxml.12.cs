@@ -188,7 +188,7 @@ namespace CalvoTia.TE
         }
 
         if(str.Length > 0 && str[0] == '"')
-          ExtractQuotedText(str);
+          str = ExtractQuotedText(str);
       }
       else if(rtf.FieldId == 9) { // TOC
         if(e.CurLine == 0 || False(e.text[e.CurLine - 1].flags & 1)) {
