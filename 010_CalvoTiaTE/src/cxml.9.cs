@@ -267,9 +267,9 @@ internal bool DoXmlComment( ClsRtf rtf, bool begin, string ele, int EleLen )
 		if ( begin && XmlCmp( ele, EleLen, "w:p" ) && rtf.StoryId > 0 ) // new comment para
 			{
 			sid = rtf.StoryId;
-			// A non-null text is cleared, so only the last paragraph's text remains; every
+			// A null text starts out empty, so every paragraph's text is kept; every
 			// paragraph adds a CR LF first.
-			if ( e.story[sid].text != null ) e.story[sid].text = ""; // fresh
+			if ( e.story[sid].text == null ) e.story[sid].text = ""; // fresh
 			e.story[sid].text += new string( new [] { '\r', '\n' } );
 			}
 		}
