@@ -130,6 +130,9 @@ namespace MainApp.Content.Registration.Insurance
             wTbl.Columns.Add("display_order", typeof(int));
             FinancialOverrideSource wSource = WCFClient.DataStoreBase.GetLookupDataSet<FinancialOverrideSource>();
 
+            // The source and default flag columns are named after co_insurance, so
+            // co_insurance_amount shares them.
+            string wactual_item = aDataItem == "co_insurance_amount" ? "co_insurance" : aDataItem;
             bool wblnAlreadyHaveManual = false;
             List<string> wAlreadyProcessed = new List<string>();
             foreach (Visit.c_financial_group_overrideRow wDr in wFinGrDr.Getc_financial_group_overrideRows())
@@ -141,8 +144,8 @@ namespace MainApp.Content.Registration.Insurance
                     wNewDr["item"] = aDataItem;
                     wAlreadyProcessed.Add(wDr.source_code);
                     wNewDr["value"] = OverrideToString(wDr, aDataItem);
-                    wNewDr["user_selected"] = wDr.source_code.Equals(wFinGrDr[aDataItem + "_override_source_code"]);
-                    wNewDr["use_as_default"] = wDr["use_" + aDataItem + "_as_default_flag"].Equals("Y");
+                    wNewDr["user_selected"] = wDr.source_code.Equals(wFinGrDr[wactual_item + "_override_source_code"]);
+                    wNewDr["use_as_default"] = wDr["use_" + wactual_item + "_as_default_flag"].Equals("Y");
                     wNewDr["display_order"] = wSource.l_financial_override_source.FindBysource_code(wDr.source_code).display_order;
                     wNewDr["source_desc"] = wSource.l_financial_override_source.FindBysource_code(wDr.source_code).description;
                     wTbl.Rows.Add(wNewDr);
