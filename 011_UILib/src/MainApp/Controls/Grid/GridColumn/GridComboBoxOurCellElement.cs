@@ -129,7 +129,7 @@ namespace MainApp.Controls.Grid.GridColumn
                 {
                     return Value.ToString();
                 }
-                else if (ColumnInfo != null && ColumnInfo.FieldName.Equals("carrier_code") && 
+                else if (ColumnInfo != null && ColumnInfo.FieldName != null && ColumnInfo.FieldName.Equals("carrier_code") && 
                          base.Text != null && base.Text == "" && 
                          Tag is Hashtable && 
                          Value != null)
@@ -138,7 +138,7 @@ namespace MainApp.Controls.Grid.GridColumn
                     if (wText != null)
                         return wText;
                 }
-                else if (ColumnInfo != null && ColumnInfo.FieldName.Equals("carrier_code") && 
+                else if (ColumnInfo != null && ColumnInfo.FieldName != null && ColumnInfo.FieldName.Equals("carrier_code") && 
                         Value != null && 
                         Value.ToString().Length > 0 && 
                         base.Text != null && 
