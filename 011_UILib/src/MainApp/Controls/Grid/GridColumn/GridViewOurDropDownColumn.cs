@@ -601,12 +601,12 @@ namespace MainApp.Controls.Grid.GridColumn
             }
         }
         /// <summary>
-        /// Upper-cases data to match the upper-cased search text; a null description throws here
-        /// before the null checks below.
+        /// Upper-cases data to match the upper-cased search text; a null description counts as
+        /// empty.
         /// </summary>
         private bool IsValid(string data, string strSearch, Telerik.WinControls.Data.FilterOperator filterOperator)
         {
-            data = data.ToUpper();
+            data = (data ?? "").ToUpper();
             if (filterOperator == Telerik.WinControls.Data.FilterOperator.Contains)
             {
                 return data.Contains(strSearch);
