@@ -27,6 +27,12 @@ namespace MainApp.Controls.SignalR
 
                 aConnection.StateChanged += wStateChangedListener;
 
+                if (aConnection.State != Microsoft.AspNet.SignalR.Client.ConnectionState.Connecting && aConnection.State != Microsoft.AspNet.SignalR.Client.ConnectionState.Reconnecting)
+                {
+                    aConnection.StateChanged -= wStateChangedListener;
+                    break;
+                }
+
                 wMRE.WaitOne();
             }
             return aConnection.State == Microsoft.AspNet.SignalR.Client.ConnectionState.Connected;
