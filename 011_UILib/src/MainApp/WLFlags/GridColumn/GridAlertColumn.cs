@@ -74,12 +74,11 @@ namespace MainApp.WLFlags.GridColumn
     }
 
     /// <summary>
-    /// Uses the base sort and hide filter, not ReorderAlerts, so the hit-tested order can differ
-    /// from the drawn image when the two orders disagree.
+    /// Uses the same ReorderAlerts ordering as the drawn image, so the hit-tested order matches it.
     /// </summary>
     protected override string GetFlagQuickKey(Point aPoint, string aFlags, int aColumnWidth)
     {
-      return AlertImageMap.GetFlagQuickKey(aPoint, StripUnAvailableFlags(FixFlagOrder(aFlags)), aColumnWidth);
+      return AlertImageMap.GetFlagQuickKey(aPoint, GetOrderedFlagsAndStripUnavailableFlags(aFlags), aColumnWidth);
     }
   }
 }
