@@ -42,6 +42,7 @@ namespace RadControlsWinFormsApp1.Managers
                 // Setting the mode replaces the shared instance with a fresh one, so every default
                 // colour is read again under the theme that is loaded at that moment. The value is
                 // stored on the new instance, not on this one.
+                ControlIntercept.ControlIntercepted -= new ControlInterceptHandler(mStyleManager.ControlIntercept_ControlIntercepted);
                 mStyleManager = new StyleManager();
                 mStyleManager.mColorMode = value;
             }
@@ -322,7 +323,7 @@ namespace RadControlsWinFormsApp1.Managers
             // Trailing spaces and backslashes are trimmed so that exactly one backslash separates
             // the folder from "Resources".
             String lStrFullPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
-                .Trim(' ', '\\') // just in case
+                .TrimEnd(' ', '\\') // just in case
                 + @"\Resources\";
 
             if (String.IsNullOrEmpty(wTheme))
