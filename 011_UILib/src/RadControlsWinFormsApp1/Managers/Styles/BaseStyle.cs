@@ -423,12 +423,12 @@ namespace RadControlsWinFormsApp1.Managers.Styles
                     }
                     else
                     {
-                        e.SortResult = ((DateTimeOffset)lRow2["last_updated"]).CompareTo((DateTimeOffset)lRow1["last_updated"]);
+                        e.SortResult = ((DateTimeOffset)lRow1["last_updated"]).CompareTo((DateTimeOffset)lRow2["last_updated"]);
                     }
                     e.Handled = true;
-                    // The operands are already swapped for Descending above, and the result is
-                    // negated here as well. Keep these two steps together when changing the
-                    // direction handling.
+                    // The operands are compared in the same order for both directions above, and
+                    // the result is negated here for Descending. Keep these two steps together
+                    // when changing the direction handling.
                     if (e.Template.SortDescriptors[0].Direction == System.ComponentModel.ListSortDirection.Descending)
                     {
                         e.SortResult = e.SortResult * -1;
@@ -1473,10 +1473,10 @@ namespace RadControlsWinFormsApp1.Managers.Styles
                 {
                     if (wRow.HierarchyLevel == 1)
                     {
-                        // The key is the row's index in the grid's Rows collection, so the two
+                        // The key is the row's index in its data table, so the two
                         // sorted dictionaries pair each body key with its template code in the
                         // same order.
-                        int tempKey = lGrid.Rows.IndexOf(wRow);
+                        int tempKey = ((DataRowView)wRow.DataBoundItem).Row.Table.Rows.IndexOf(((DataRowView)wRow.DataBoundItem).Row);
                         DataRowView lDataRowView = wRow.DataBoundItem as DataRowView;
                         l_report_templateRow lRow = lDataRowView.Row as l_report_templateRow;
                         ConfigFile result = ConfigFileAccessor.GetConfigFile(lRow.name_space, lRow.file_name);
