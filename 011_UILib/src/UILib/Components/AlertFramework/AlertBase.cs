@@ -155,7 +155,7 @@ namespace UILib.Components.AlertFramework
                     if (wRow.IsstatusNull() || wRow.status == "Active")
                     {
                         DataRow[] resultRow = wIndications.Data.Tables[0].Select("indication_key=" + wRow.indication_key.ToString());
-                        if (((Indication.l_indicationRow)resultRow[0]).indication_code.ToUpper().Trim().Equals(aProblemCode.ToUpper().Trim()))
+                        if (resultRow.Length > 0 && ((Indication.l_indicationRow)resultRow[0]).indication_code.ToUpper().Trim().Equals(aProblemCode.ToUpper().Trim()))
                         {
                             return true;
                         }
