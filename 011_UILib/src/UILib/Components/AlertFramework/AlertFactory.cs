@@ -498,9 +498,8 @@ namespace UILib.Components.AlertFramework
                             Item2.Notes = lAlert.mDisplayMessage;
                             WCFClient.ServiceReference.DateTimeOffset dto = new WCFClient.ServiceReference.DateTimeOffset();
                             dto.DateTime = System.DateTimeOffset.Now.DateTime;
-                            // Offset.Minutes is only the minutes part of the offset, 0-59, not the
-                            // total minutes.
-                            dto.OffsetMinutes = (short)System.DateTimeOffset.Now.Offset.Minutes;
+                            // Offset.TotalMinutes is the whole offset expressed in minutes.
+                            dto.OffsetMinutes = (short)System.DateTimeOffset.Now.Offset.TotalMinutes;
                             Item2.TimeOfAuditEvent = dto;
                             alertAuditEvents.Add(Item2);  
                                 }
@@ -571,6 +570,7 @@ namespace UILib.Components.AlertFramework
                                                                        currentStudyCont.patient.c_patient[0].patient_key, currentStudyCont.visit.c_visit[0].visit_key, 
                                                                        currentStudyCont.study.PrimaryRow.order_key, currentStudyCont.study.PrimaryRow.study_key, false);
                                     }
+                                    currentStudyCont.allAuditEvents = null;
                                 }
                                 else
                                 {
