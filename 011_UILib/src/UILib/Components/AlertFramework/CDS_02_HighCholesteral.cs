@@ -29,7 +29,7 @@ namespace UILib.Components.AlertFramework
         /// </summary>
         private bool IsOnLipitor(StudyContainer aStudyContainer)
         {
-            foreach (DataRow lRow in aStudyContainer.patient.c_patient_medication.Select("archive_status <> 'Y'"))
+            foreach (DataRow lRow in aStudyContainer.patient.c_patient_medication.Select("archive_status IS NULL OR archive_status <> 'Y'"))
             {
                 Patient.c_patient_medicationRow lMedicationRow = (Patient.c_patient_medicationRow)lRow;
                 if (lMedicationRow.drug_name.ToLower().Contains("lipitor"))
