@@ -64,9 +64,8 @@ namespace UILib.Components.AlertFramework
                         {
                         return string.Format ( "({0}) " , aAlertRow.alert_configuration_code ) + "allergy code is invalid";
                         }
-                    // The description is looked up with the untrimmed code, while the check above
-                    // used the trimmed one.
-                    mPreviousValidatedCode.Add ( "AllergyCode~~" + code.Trim (), lallergy.l_allergy.FindByallergy_code ( code ).description );
+                    // The description is looked up with the trimmed code, as in the check above.
+                    mPreviousValidatedCode.Add ( "AllergyCode~~" + code.Trim (), lallergy.l_allergy.FindByallergy_code ( code.Trim () ).description );
                     }
                 }
             string slast = sArr [ sArr.Length - 1 ].ToUpper ().Trim ();
