@@ -116,7 +116,7 @@ namespace UILib.Components.AlertFramework
                 }
             else if ( oPersonRow != null )
                 {
-                bShowAlert = oPersonRow.Getl_person_addressRows ().Any ( x => x.active_flag == "N" && x.person_address_key == aOrderCC.report_delivery_address_key );
+                bShowAlert = !aOrderCC.Isreport_delivery_address_keyNull () && oPersonRow.Getl_person_addressRows ().Any ( x => x.active_flag == "N" && x.person_address_key == aOrderCC.report_delivery_address_key );
                 }
             return bShowAlert;
             }
