@@ -25,11 +25,11 @@ namespace UILib.Components.AlertFramework
             string [] sArr = aAlertRow.alert_parameters.Split ( new char [ ] { ',' } , StringSplitOptions.RemoveEmptyEntries );
             // A trailing "Y" limits the alert to studies requiring contrast; "N" means it fires
             // for any study.
-            if ( sArr [ sArr.Length - 1 ].ToUpper ().Equals ( "Y" ) && !HasStudyRequiringContrast (aStudyContainer) )
+            if ( sArr [ sArr.Length - 1 ].Trim ().ToUpper ().Equals ( "Y" ) && !HasStudyRequiringContrast (aStudyContainer) )
                 {
                 return false;
                 }
-            WCFClient.ServiceReference.Patient.c_patientRow dr = aStudyContainer.patient.c_patient [ 0 ];
+            WCFClient.ServiceReference.Patient.c_patientRow dr = ( aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null && aStudyContainer.patient.c_patient.Rows.Count > 0 ) ? aStudyContainer.patient.c_patient [ 0 ] : null;
 
             string [] problems_and_medications = aAlertRow.alert_parameters.Split ( ',' );
             string pdescription = problems_and_medications [ 0 ].Trim ().ToLower ();
