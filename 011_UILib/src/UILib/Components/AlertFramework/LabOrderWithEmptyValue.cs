@@ -69,13 +69,19 @@ namespace UILib.Components.AlertFramework
                             {
                             	// Just using default observation that is there for additional information
                                 WCFClient.ServiceReference.LabObservation.l_lab_observationRow row = obsLookup.l_lab_observation.FindBylab_observation_code(labOrderRow.Getc_patient_lab_observationRows()[0].lab_observation_code);
-                                mLabTestsMissingResults.Add(row);
+                                if (row != null)
+                                {
+                                    mLabTestsMissingResults.Add(row);
+                                }
                             }
                         }
                         else
                         {
                             WCFClient.ServiceReference.LabTest.l_lab_testRow row = testLookup.l_lab_test.FindBylab_test_code(labOrderRow.lab_test_code);
-                            mLabTestsMissingResults.Add(row);
+                            if (row != null)
+                            {
+                                mLabTestsMissingResults.Add(row);
+                            }
                         }
                         
                     }
