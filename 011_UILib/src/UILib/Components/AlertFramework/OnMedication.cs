@@ -17,7 +17,7 @@ namespace UILib.Components.AlertFramework
             if ( ParameterValidation ( aAlertRow ).Length > 0 )
                 return false;
             string [] sArr = aAlertRow.alert_parameters.Split ( new char [ ] { ',' } , StringSplitOptions.RemoveEmptyEntries );
-            if ( sArr[sArr.Length-1].ToUpper().Equals("Y") && !HasStudyRequiringContrast (aStudyContainer) )
+            if ( sArr[sArr.Length-1].Trim().ToUpper().Equals("Y") && !HasStudyRequiringContrast (aStudyContainer) )
                 {
                 return false;
                 }
