@@ -43,9 +43,11 @@ namespace UILib.Components.AlertFramework
                     }
                 }
 
+                mSB.Value.Clear();
                 bool hasFlag = false;
                 List<KeyValuePair<StringBuilder, int>> displayOrderBuildup = new List<KeyValuePair<StringBuilder, int>>();
                 //existing flags
+                if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient_x_flag != null)
                 foreach (WCFClient.ServiceReference.Patient.c_patient_x_flagRow row in aStudyContainer.patient.c_patient_x_flag.Rows)
                 {
                     if (row.RowState != DataRowState.Deleted)
@@ -110,7 +112,7 @@ namespace UILib.Components.AlertFramework
                                 {
                                     hasFlag = true;
                                     StringBuilder sb = new StringBuilder();
-                                    sb.AppendLine(lookupRow.description);
+                                    sb.AppendLine(lookupRow.IsdescriptionNull() ? lookupRow.patient_flag_code : lookupRow.description);
                                     if (row.IsnoteNull() == false && row.note.Trim().Length > 0)
                                     {
                                         sb.AppendLine("   - " + row.note);
@@ -124,8 +126,7 @@ namespace UILib.Components.AlertFramework
 
                     if (hasFlag)
                     {
-                        // Text is appended to what the builder already holds. It is cleared only
-                        // when a new container arrives or this method returns false.
+                        // The builder was cleared above, so it holds only this call's text.
                         foreach (KeyValuePair<StringBuilder, int> kvp in displayOrderBuildup.OrderBy((x) => x.Value))
                         {
                             mSB.Value.Append(kvp.Key);
@@ -140,6 +141,10 @@ namespace UILib.Components.AlertFramework
                 {
                     mSB.Value.Append(kvp.Key);
                     mSB.Value.AppendLine(); //add an extra blank line between details so the box doesn't get cramped
+                }
+                if (hasFlag)
+                {
+                    return true;
                 }
             }
 
