@@ -16,7 +16,7 @@ namespace UILib.Components.AlertFramework
         public override bool Execute(StudyContainer aStudyContainer, Control aContentBase, l_alert_configurationRow aAlertRow)
         {
 
-            if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null)
+            if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null && aStudyContainer.patient.c_patient.Count > 0)
             {
                 // A patient row added in this session is skipped.
                 if (aStudyContainer.patient.c_patient[0].RowState != System.Data.DataRowState.Added )
