@@ -834,6 +834,17 @@ namespace UILib.Components
 				return aErrorString;
 			}
 
+			if (wRow == null)
+			{
+				var wManager = aBinding.BindingManagerBase;
+				var wView = wManager != null && wManager.Position >= 0 ? wManager.Current as DataRowView : null;
+				if (wView == null)
+				{
+					return aErrorString;
+				}
+				wRow = wView.Row;
+			}
+
 			var c = aBinding.BindingMemberInfo.BindingField;
 
 			aErrorString = DoCustomValidationByRowAndColumn(aErrorString, wRow.Table, wRow, c, out aMatchingRule);
