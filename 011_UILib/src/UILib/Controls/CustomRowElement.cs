@@ -61,6 +61,8 @@ namespace UILib.Controls
                     {
                         GridDataCellElement _cellElement =
                             _elementProvider.GetElement(_column, this) as GridDataCellElement;
+                        if (_cellElement == null)
+                            continue;
 
                         this.Children.Add(_cellElement);
 
