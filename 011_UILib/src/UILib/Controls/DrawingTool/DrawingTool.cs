@@ -1031,8 +1031,11 @@ namespace UILib.Controls.DrawingTool
             using (MemoryStream ms = new MemoryStream(aSavedImage))
             {
                 // The image is read while the stream is open. GDI+ may still need the stream after
-                // FromStream, and this image outlives it.
-                savedImage = Image.FromStream(ms);
+                // FromStream, so a copy that does not depend on the stream is kept.
+                using (Image streamImage = Image.FromStream(ms))
+                {
+                    savedImage = new Bitmap(streamImage);
+                }
             }
             if (mDefaultBackground != null)
                 mDefaultBackground.Dispose();
@@ -1051,7 +1054,7 @@ namespace UILib.Controls.DrawingTool
         }
 
         /// <summary>
-        /// Disposes both background images without setting the fields to null, so BackGround must
+        /// Disposes both background images. Only the default one is set to null, so BackGround must
         /// be assigned again before it is used.
         /// </summary>
         public void ResetData()
@@ -1060,6 +1063,7 @@ namespace UILib.Controls.DrawingTool
             if (shapeList != null) shapeList.Clear();
             if (BackGround != null) BackGround.Dispose();
             if (mDefaultBackground != null) mDefaultBackground.Dispose();
+            mDefaultBackground = null;
             if (this.pnlCanvas.BackgroundImage != null)
             {
                 this.pnlCanvas.BackgroundImage = null;
