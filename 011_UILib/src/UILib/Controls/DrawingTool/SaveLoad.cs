@@ -165,6 +165,7 @@ namespace UILib.Controls.DrawingTool
 		public static List<Shape> DeserializeShapesFromArray(byte [] aShapes, Image aBackgroundImage, out ArrayList aVerificationMetaData){
 			using (System.IO.MemoryStream ms = new System.IO.MemoryStream(aShapes)){
 				BinaryFormatter binFormatter = new BinaryFormatter();
+				binFormatter.Binder = new ShapeBinder();
 				KeyValuePair<string, double> version = (KeyValuePair<string, double>)binFormatter.UnsafeDeserialize(ms, null);
 				KeyValuePair<string, int> height = (KeyValuePair<string, int>)binFormatter.UnsafeDeserialize(ms, null);
 				KeyValuePair<string, int> width = (KeyValuePair<string, int>)binFormatter.UnsafeDeserialize(ms, null);
@@ -190,6 +191,39 @@ namespace UILib.Controls.DrawingTool
 				}
 
 				return (List<Shape>)binFormatter.UnsafeDeserialize(ms, null);
+			}
+		}
+
+		/// <summary>
+		/// Restricts the types that may be read back from shapes data.
+		/// </summary>
+		private sealed class ShapeBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if (type == null || !IsAllowed(type))
+					throw new System.Runtime.Serialization.SerializationException("Unexpected type in shapes data: " + typeName);
+				return type;
+			}
+
+			private static bool IsAllowed(Type t)
+			{
+				if (t.IsArray)
+					return IsAllowed(t.GetElementType());
+				if (t.IsGenericType)
+				{
+					foreach (Type arg in t.GetGenericArguments())
+						if (!IsAllowed(arg))
+							return false;
+					t = t.GetGenericTypeDefinition();
+					if (t == typeof(List<>) || t == typeof(LinkedList<>))
+						return true;
+				}
+				return t.IsPrimitive || t.IsEnum || t == typeof(string)
+					|| (t.IsValueType && t.Assembly == typeof(object).Assembly)
+					|| t.Assembly == typeof(Shape).Assembly
+					|| t.Assembly == typeof(System.Drawing.Color).Assembly;
 			}
 		}
 	}
