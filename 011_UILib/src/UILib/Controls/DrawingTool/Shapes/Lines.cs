@@ -88,7 +88,7 @@ namespace UILib.Controls.DrawingTool.Shapes
 				g.DrawLines(mLinePen, mPoints.ToArray());
 			}
 
-            if (UseScarIconMode)
+            if (UseScarIconMode && mPoints.Count > 0)
             {
                 // add a mark to the start of the scar representing the center of the scar
                 g.DrawLine(mLinePen, new Point() { X = mPoints.ToArray()[0].X + 2, Y = mPoints.ToArray()[0].Y + 8 }, new Point() { X = mPoints.ToArray()[0].X + 8, Y = mPoints.ToArray()[0].Y + 2 });
