@@ -419,7 +419,7 @@ namespace UILib.Controls
 		{
 			get
 			{
-				String voTxt = Value as String;
+				String voTxt = txtRadTextBox1.Text;
 				if (voTxt == null) voTxt = "";
 				return voTxt;
 			}
