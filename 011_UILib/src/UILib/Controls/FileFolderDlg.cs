@@ -11,9 +11,9 @@ namespace UILib.Controls {
         }
 
         void FileFolderDlg_EventFolderNameChanged(System.Windows.Forms.IWin32Window sender, string filePath) {
-            if (!System.IO.File.Exists(filePath)) {
-                // A path that is not an existing file is taken to be a folder, so its parent
-                // directory is stored, letting a folder be chosen.
+            if (!System.IO.Directory.Exists(filePath)) {
+                // A path that is not an existing folder, such as a picked or typed file name, is
+                // reduced to its containing directory; a folder is stored as is.
                 filePath = System.IO.Path.GetDirectoryName(filePath);
             }
 
