@@ -649,8 +649,8 @@ namespace UILib.Controls
                 }
                 else
                 {
-                    OnPropertyChanged("Text");
                         txtTextBoxOnly.Text = value;
+                    OnPropertyChanged("Text");
                     }
                 }
             }
@@ -719,7 +719,7 @@ namespace UILib.Controls
                 if (wContextMenu != null)
                 {
                     var wTextBox = wContextMenu.SourceControl as RichTextBox;
-                    if (wTextBox is SpellCheck.SentryEnabledRichTextBox)
+                    if (wTextBox is SpellCheck.SentryEnabledRichTextBox && Clipboard.ContainsText(TextDataFormat.Text))
                         Clipboard.SetText((String)Clipboard.GetData("Text"), TextDataFormat.Text);
                     if (wTextBox.Enabled && !wTextBox.ReadOnly)
                         wTextBox.Paste();
@@ -867,7 +867,7 @@ namespace UILib.Controls
                 // plain text.
                 if ((e.Control && e.KeyCode == Keys.V) || ((e.Shift && e.KeyCode == Keys.Insert)))
                 {
-                    if (sender is SpellCheck.SentryEnabledRichTextBox)
+                    if (sender is SpellCheck.SentryEnabledRichTextBox && Clipboard.ContainsText(TextDataFormat.Text))
                     {
                         Clipboard.SetText((String)Clipboard.GetData("Text"), TextDataFormat.Text);
                     }
@@ -1468,7 +1468,18 @@ namespace UILib.Controls
             if (keyData == (Keys.Control | Keys.Z))
             {
                 // This is the proper keystroke to capture.
-                UndoClick(null, null);
+                RichTextBox wTextBox = txtLogTextBoxInput.Focused ? (RichTextBox)txtLogTextBoxInput : (txtTextBoxOnly.Focused ? (RichTextBox)txtTextBoxOnly : null);
+                if (wTextBox != null)
+                {
+                    if (wTextBox.ReadOnly)
+                    {
+                        wTextBox.ReadOnly = false;
+                        wTextBox.Undo();
+                        wTextBox.ReadOnly = true;
+                    }
+                    else if (wTextBox.Text != mProtectedText)
+                        wTextBox.Undo();
+                }
                 return true;
             }
             // Call the base class
