@@ -413,6 +413,8 @@ namespace UILib.Controls
                     RadMessageBoxHelper.BeginShowMessageBox(wMessage, "Error", null);
                     wCtr.FocusControl();
                 }
+
+                ResumeLayout(false);
             }
             else
             {
@@ -1289,7 +1291,7 @@ namespace UILib.Controls
                         {
                             if (LookupDataSet == "Personnel")
                             {
-                                if (DataSource.Table.Rows.Cast<Personnel.l_personRow>().Any(
+                                if (DataSource.Table.Rows.Cast<DataRow>().Any(
                                                          row => (int)row["person_key"] ==
                                                                 (int)wDefaults.Value))
                                 {
@@ -1596,7 +1598,7 @@ namespace UILib.Controls
                 // Personnel lookup, not a marketer or proxy key column, not a proxy table, and not
                 // on a control whose Tag is "NoSearch". Users with full access to either personnel
                 // lookup editor also get reconciliation.
-                if (CustomSearchEvent == null && btnSearch.Visible || mLookupTableView != null && mLookupTableView.Table is Personnel.l_personDataTable &&
+                if ((CustomSearchEvent == null && btnSearch.Visible || mLookupTableView != null) && mLookupTableView?.Table is Personnel.l_personDataTable &&
                     !mNotReferringKeyColumns.Contains(DisplayField)
                     && !(DataSource.Table is Personnel.l_person_x_proxyDataTable) &&
                     !"NoSearch".Equals(Tag)
@@ -2200,7 +2202,7 @@ namespace UILib.Controls
         {
             SizeF siz = new Size(this.Width, 0);
             int wCntr = 0;
-            while (siz.Width >= this.Size.Width - 52)
+            while (siz.Width >= this.Size.Width - 52 && (wCntr == 0 || lbl.Text.Trim(new char[] { '.' }).Length > 0))
             {
                 using (Graphics g = lbl.CreateGraphics())
                 {
@@ -2637,7 +2639,7 @@ namespace UILib.Controls
                 else
                 {
                     if (wCtr.DataBindings.Count > 0 &&
-                        ((DataRow)wCtr.DataBindings[0].DataSource).Table == DataSource.Table)
+                        (wCtr.DataBindings[0].DataSource as DataRow)?.Table == DataSource.Table)
                     {
                         wErr.Validate(wCtr, null, null, null);
                     }
