@@ -662,6 +662,7 @@ namespace UILib.Controls
     }
     void RDropDownBox_Enter(object sender, EventArgs e)
     {
+      this.GetContentBase().Enter -= RDropDownBox_Enter;
       if (mPersonKey != int.MinValue)
       {
 
@@ -682,6 +683,7 @@ namespace UILib.Controls
         this.Focus();
         Select();
         SelectedValue = mPersonKey;
+        mPersonKey = int.MinValue;
 
         // reset the address list box so that the new key will take affect
         foreach (Control wUCx in UILib.Helpers.CtrHelper.GetParentContent(this).GetControls())
