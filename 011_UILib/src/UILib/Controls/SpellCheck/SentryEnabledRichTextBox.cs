@@ -59,6 +59,12 @@ namespace UILib.Controls.SpellCheck
 			}
 		}
 
+		protected override void OnReadOnlyChanged(EventArgs e)
+		{
+			base.OnReadOnlyChanged(e);
+			SpellCheckEnabled = mSpellCheckEnabled;
+		}
+
 		public SentryEnabledRichTextBox()
 		{
 			InitializeComponent();            
