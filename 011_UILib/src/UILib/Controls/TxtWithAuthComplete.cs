@@ -22,10 +22,24 @@ namespace UILib.Controls
             mIndexes = new Hashtable(StringComparer.InvariantCultureIgnoreCase);
             for (var i = 0; i < Items.Count; i++)
             {
-                // Duplicate texts (ignoring case) share one key, and the later index wins; the
+                // Duplicate texts (ignoring case) share one key, and the first index is kept; the
                 // entry count then stays below Items.Count, so every lookup rebuilds the index.
-                mIndexes[Items[i].ToString()] = i;
+                if (!mIndexes.ContainsKey(Items[i].ToString()))
+                {
+                    mIndexes[Items[i].ToString()] = i;
+                }
             }
+        }
+
+        private bool IndexMatches(string s)
+        {
+            if (!mIndexes.ContainsKey(s))
+            {
+                return false;
+            }
+
+            var i = (int)mIndexes[s];
+            return i < Items.Count && string.Equals(Items[i].ToString(), s, StringComparison.InvariantCultureIgnoreCase);
         }
 
         public override int FindStringExact(string s, int startIndex)
@@ -40,8 +54,9 @@ namespace UILib.Controls
             if (Items.Count > 1000)
             {
                 // The index is rebuilt whenever its entry count differs from the item count, so
-                // the first lookup after a load pays the full build cost.
-                if (mIndexes == null || mIndexes.Count != Items.Count)
+                // the first lookup after a load pays the full build cost; a missing or outdated
+                // entry also rebuilds it.
+                if (mIndexes == null || mIndexes.Count != Items.Count || !IndexMatches(s))
                 {
                     IndexItems();
                 }
