@@ -756,8 +756,17 @@ namespace UILib.Helpers
                     foreach (DataRow dr in dataSet.Tables["c_eligibility_response"].Select())
                     {
                         // With more than one insurance, co-insurance and remaining deductible are
-                        // cleared on every merged response, not just the secondary ones.
-                        if (wInsurances.Count > 1)
+                        // cleared on the merged responses that do not belong to the primary insurance.
+                        bool wIsPrimaryResponse = false;
+                        foreach (WCFClient.ServiceReference.Visit.c_visit_x_patient_insuranceRow wPrimaryRow in aSc.visit.c_visit_x_patient_insurance.Select("sequence_id = 1"))
+                        {
+                            if (MainApp.Content.Registration.Insurance.PFRHelper.HasEligiblityRequestKey(wPrimaryRow) &&
+                                MainApp.Content.Registration.Insurance.PFRHelper.GetEligiblityRequestKey(wPrimaryRow, DataRowVersion.Current).ToString().Equals(dr["eligibility_request_key"].ToString()))
+                            {
+                                wIsPrimaryResponse = true;
+                            }
+                        }
+                        if (wInsurances.Count > 1 && !wIsPrimaryResponse)
                         {
                             //To fix dollar amounts for secondary insurance, must clear out active column of cert,
                             //But for primary, it must remain, this will only clear this column for 
