@@ -1464,7 +1464,7 @@ namespace UILib.Helpers
                             }
 
                             if (vxpiRow.RowState == DataRowState.Modified &&
-                                vxpiRow["patient_insurance_key"] != vxpiRow["patient_insurance_key", DataRowVersion.Original])
+                                !vxpiRow["patient_insurance_key"].Equals(vxpiRow["patient_insurance_key", DataRowVersion.Original]))
                             {
                                 result = true;
                                 break;
@@ -1507,7 +1507,7 @@ namespace UILib.Helpers
                                             break;
                                         }
 
-                                        if (studyItemCertRow["score"] != studyItemCertRow["score", DataRowVersion.Original])
+                                        if (!studyItemCertRow["score"].Equals(studyItemCertRow["score", DataRowVersion.Original]))
                                         {
                                             result = true;
                                             break;
@@ -1527,27 +1527,6 @@ namespace UILib.Helpers
                                 }
                             }
 
-                            if (!result)
-                            {
-                                foreach (Study.c_studyRow studyRow in aStudyContainer.study.c_study)
-                                {
-                                    // A study still "Pending" always counts as a change, so that
-                                    // its status gets recalculated.
-                                    if (!studyRow.Isauc_status_codeNull() && studyRow.auc_status_code == "Pending")
-                                    {
-                                        result = true;
-                                        break;
-                                    }
-
-                                    // Scheduled_modality_code can change a study's orderability.
-                                    if (studyRow.RowState == DataRowState.Added ||
-                                        (!studyRow.IsNull("scheduled_modality_code") && studyRow["scheduled_modality_code"] != studyRow["scheduled_modality_code", DataRowVersion.Original]))
-                                    {
-                                        result = true;
-                                        break;
-                                    }
-                                }
-                            }
                         }
                         else
                         {
@@ -1597,6 +1576,28 @@ namespace UILib.Helpers
 
                                 if (result)
                                 {
+                                    break;
+                                }
+                            }
+                        }
+
+                        if (!result && aStudyContainer.study != null)
+                        {
+                            foreach (Study.c_studyRow studyRow in aStudyContainer.study.c_study)
+                            {
+                                // A study still "Pending" always counts as a change, so that
+                                // its status gets recalculated.
+                                if (!studyRow.Isauc_status_codeNull() && studyRow.auc_status_code == "Pending")
+                                {
+                                    result = true;
+                                    break;
+                                }
+
+                                // Scheduled_modality_code can change a study's orderability.
+                                if (studyRow.RowState == DataRowState.Added ||
+                                    (!studyRow.IsNull("scheduled_modality_code") && studyRow["scheduled_modality_code"] != studyRow["scheduled_modality_code", DataRowVersion.Original]))
+                                {
+                                    result = true;
                                     break;
                                 }
                             }
@@ -1925,7 +1926,7 @@ namespace UILib.Helpers
 
                 foreach (Study.c_studyRow sStudyRow in aStudyContainer.study.c_study)
                 {
-                    if (ReasonForStudyEnabledForSite(sStudyRow))
+                    if (sStudyRow.RowState != DataRowState.Deleted && ReasonForStudyEnabledForSite(sStudyRow))
                     {
                         bool hasRFS = false;
                         bool hasIndication = false;
