@@ -55,7 +55,7 @@ namespace UILib.Helpers
 
         public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            return base.GetProperties();
+            return GetProperties();
         }
         public override PropertyDescriptorCollection GetProperties()
         {
@@ -167,6 +167,8 @@ namespace UILib.Helpers
 
         public override object GetEditor(Type editorBaseType)
         {
+            if (mPd == null)
+                return base.GetEditor(editorBaseType);
             return mPd.GetEditor(editorBaseType);
         }
 
@@ -316,6 +318,8 @@ namespace UILib.Helpers
                     {
                         mPd.SetValue(component, val);
                     }
+                    else
+                        throw;
                 }
             }
 
