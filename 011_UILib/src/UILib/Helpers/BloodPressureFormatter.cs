@@ -59,7 +59,7 @@ namespace UILib.Helpers{
             RadTextBox textBox = (RadTextBox)sender;
             if ("DisableBloodPressureMask".Equals(textBox.Tag)){
                 // Unmasked boxes still reject letter keys, judged by the key value.
-                if (Char.IsLetter((char)e.KeyValue)){
+                if (Char.IsLetter((char)e.KeyValue) && !e.KeyCode.ToString().StartsWith("NumPad")){
                     e.SuppressKeyPress = true;
                 }
                 return;
@@ -249,9 +249,8 @@ namespace UILib.Helpers{
 
             string TxtLeft = "";
             if (textBox.SelectionStart > 0 &&  textBox.Text.Length >= textBox.SelectionStart){
-                TxtLeft = textBox.Text.Substring(0, textBox.SelectionStart);
-                // The six-placeholder format keeps at most six characters left of the cursor. The
-                // text after the cursor is dropped.
+                TxtLeft = textBox.Text;
+                // The six-placeholder format keeps at most six characters of the text.
                 string txt = GetFormattedBloodPressure(StripMask(TxtLeft), "######");
                 txt = txt.Replace("_", "");
                 if(txt!=null){
