@@ -96,9 +96,10 @@ namespace UILib.Helpers
         public static string Modality(StudyContainer aStudyContainer, Study.c_study_itemRow aStudyItemRow, object aConn)
         {
             var value = "";
-            // aStudyItemRow must not be null, and its study must be in the container; otherwise
-            // this throws.
-            if (!aStudyContainer.study.c_study.FindBystudy_key(aStudyItemRow.study_key).Isperformed_modality_codeNull())
+            // A null aStudyItemRow gives empty text; otherwise its study must be in the container,
+            // or this throws.
+            if (aStudyItemRow != null &&
+                !aStudyContainer.study.c_study.FindBystudy_key(aStudyItemRow.study_key).Isperformed_modality_codeNull())
             {
                 value =
                     Modality(
