@@ -43,6 +43,12 @@ namespace UILib.Helpers
                 mRadGridView.ValueChanged -= MRadGridView_ValueChanged;
                 mRadGridView.ValueChanged += MRadGridView_ValueChanged;
             }
+            else
+            {
+                mRadGridView.EnableCustomFiltering = false;
+                mRadGridView.CustomFiltering -= MGrid_CustomFiltering;
+                mRadGridView.ValueChanged -= MRadGridView_ValueChanged;
+            }
         }
 
         private void MRadGridView_ValueChanged(object sender, EventArgs e)
