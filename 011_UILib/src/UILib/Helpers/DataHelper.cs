@@ -927,7 +927,7 @@ namespace UILib.Helpers
                         {
                             wCurrentWlDataRows = wTempDs;
                         }
-                        else
+                        else if (wTempDs != null)
                         {
                             wCurrentWlDataRows.Merge(wTempDs);
                         }
@@ -1028,9 +1028,9 @@ namespace UILib.Helpers
                     wPrimaryStudyRow = aStudyContainerFromDB.study.PrimaryRow;
                 }
                 // Only the first active, non-deleted item of the chosen study is used. With no
-                // such item, the lookup below fails on a null row.
+                // such item, no item indications are used.
                 WCFClient.ServiceReference.Study.c_study_itemRow wtmpItemRow = aStudyContainerFromDB.study.c_study_item.Where(a => a.RowState != DataRowState.Deleted && a.study_key == wPrimaryStudyRow.study_key && a.active_flag == "Y").FirstOrDefault();
-                List<int> wIndicationKeys = ((DataTable)aStudyContainerFromDB.study.c_study_item_indication).Rows.Cast<WCFClient.ServiceReference.Study.c_study_item_indicationRow>().Where(row => row.RowState != DataRowState.Deleted && row.study_item_key == wtmpItemRow.study_item_key).Select(row => row.indication_key).ToList();
+                List<int> wIndicationKeys = ((DataTable)aStudyContainerFromDB.study.c_study_item_indication).Rows.Cast<WCFClient.ServiceReference.Study.c_study_item_indicationRow>().Where(row => wtmpItemRow != null && row.RowState != DataRowState.Deleted && row.study_item_key == wtmpItemRow.study_item_key).Select(row => row.indication_key).ToList();
 
                 //Add interpretation indications
                 int[] wInterpretationIndications = ((DataTable)aStudyContainerFromDB.study.c_interpretation_indication).Rows.Cast<WCFClient.ServiceReference.Study.c_interpretation_indicationRow>().Where(row => row.RowState != DataRowState.Deleted && row.study_key == wPrimaryStudyRow.study_key).Select(row => row.indication_key).ToArray();
