@@ -137,7 +137,7 @@ namespace UILib.Helpers
       WCFClient.ServiceReference.DateTimeOffset dto = new WCFClient.ServiceReference.DateTimeOffset();
       dto.DateTime = DateTime.Now;
       // The local offset is sent in minutes, e.g. UTC-05:00 gives -300.
-      dto.OffsetMinutes = (Int16)DateTimeOffset.Now.Offset.TotalMinutes;
+      dto.OffsetMinutes = (Int16)System.DateTimeOffset.Now.Offset.TotalMinutes;
       WCFClient.ServiceReference.TraceInfo trCacheInfo = new WCFClient.ServiceReference.TraceInfo()
       {
         Description = "StaleCaching Issue",
