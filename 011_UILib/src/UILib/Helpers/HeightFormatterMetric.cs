@@ -257,9 +257,8 @@ namespace UILib.Helpers
             if (aTxtBox.SelectionStart > 0 && aTxtBox.Text.Length >= aTxtBox.SelectionStart)
             {
                 selectionLoc = aTxtBox.Text.Substring(0, aTxtBox.SelectionStart);
-                // On leaving the box, only the text before the caret is formatted and then written
-                // back, so anything after the caret is dropped.
-                var formattedResult = GetFormattedHeight(StripMask(selectionLoc), "######");
+                // On leaving the box, the whole text is formatted and then written back.
+                var formattedResult = GetFormattedHeight(StripMask(aTxtBox.Text), "######");
                 formattedResult = formattedResult.Replace("_", "");
                 if (formattedResult != null)
                 {
