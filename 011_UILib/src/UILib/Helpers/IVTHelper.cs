@@ -238,9 +238,9 @@ namespace UILib.Helpers
             // collected. Once either is gone, the timer is dropped and disposed.
             if (wCtr == null || wCtr.IsDisposed || wCtr.Disposing || wSc == null)
             {
-                if (wTimersByContainer.ContainsKey(wTmr))
+                if (wSc != null && ReferenceEquals(wTimersByContainer[wSc], wTmr))
                 {
-                    wTimersByContainer.Remove(wTmr);
+                    wTimersByContainer.Remove(wSc);
                 }
                 wTmr.Dispose();
                 return;
@@ -250,9 +250,9 @@ namespace UILib.Helpers
             // ticking.
             if (CheckForLatestAutoCerts(wSc))
             {
-                if (wTimersByContainer.ContainsKey(wTmr))
+                if (ReferenceEquals(wTimersByContainer[wSc], wTmr))
                 {
-                    wTimersByContainer.Remove(wTmr);
+                    wTimersByContainer.Remove(wSc);
                 }
                 wTmr.Dispose();
             }
