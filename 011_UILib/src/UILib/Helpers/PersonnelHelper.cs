@@ -44,8 +44,8 @@ namespace UILib.Helpers
                 }
                 else
                 {
-                    // The cached dictionary itself is returned, and AddSpecifiedUser below adds to
-                    // it, so included users stay in the cache for later callers.
+                    // The cached dictionary itself is returned unless users are to be included, in
+                    // which case AddSpecifiedUser below adds them to a copy.
                     wDict = wAlreadyCached.userDictionary;
                 }
             }
@@ -84,6 +84,7 @@ namespace UILib.Helpers
             }
             if (aIncludeUserIDs != null)
             {
+                wDict = new Dictionary<string, Personnel.l_userRow>(wDict, StringComparer.OrdinalIgnoreCase);
                 foreach (string wIncludeUserID in aIncludeUserIDs)
                 {
                     AddSpecifiedUser(aPersonnel, wDict, wIncludeUserID);
