@@ -85,7 +85,7 @@ namespace UILib.Helpers
             if (aStudyRow != null)
             {
                 String sModality = Convert.ToString(aStudyRow["scheduled_modality_code"]);
-                String sPractice = Convert.ToString(sModalityPracticeCache[sModality]);
+                String sPractice = ReadCache(sModalityPracticeCache, sModality);
                 // A modality missing from the cache gives an empty string, since Convert.ToString
                 // turns null into "".
                 return sPractice;
@@ -113,7 +113,7 @@ namespace UILib.Helpers
 
             if (aStudyRow == null || Convert.ToString(aStudyRow["scheduled_modality_code"]) == "")
             {
-                if (aOrderRow.Isfiller_site_codeNull())
+                if (aOrderRow == null || aOrderRow.Isfiller_site_codeNull())
                 {
                     return "";
                 }
@@ -121,7 +121,7 @@ namespace UILib.Helpers
             }
 
             String sModality = Convert.ToString(aStudyRow["scheduled_modality_code"]);
-            String sSiteCode = Convert.ToString(sModalitySiteCache[sModality]);
+            String sSiteCode = ReadCache(sModalitySiteCache, sModality);
             return sSiteCode;
         }
 
@@ -137,6 +137,16 @@ namespace UILib.Helpers
             return orgUpdated;
         }
 
+        private static string ReadCache(Hashtable aCache, string aKey)
+        {
+            // The caches are cleared and filled under this lock, so a read waits for a rebuild to
+            // finish.
+            lock (sModalityOrgPathCache.SyncRoot)
+            {
+                return Convert.ToString(aCache[aKey]);
+            }
+        }
+
         public static string GetSiteCode(StudyContainer aContainer)
         {
             if (sModalityPracticeCache.Count == 0 || GetLastUpdatedDT().Equals(sLastUpdated) == false)
@@ -148,15 +158,15 @@ namespace UILib.Helpers
                 (!aContainer.study.PrimaryRow.Isperformed_by_user_idNull() && aContainer.study.PrimaryRow.performed_by_user_id == "OutsideReadTech" &&
                 !aContainer.order.c_order[0].Isfiller_site_codeNull()))
             {
-                if (aContainer.order.c_order[0].Isfiller_site_codeNull())
+                if (aContainer.order == null || aContainer.order.c_order.Count == 0 || aContainer.order.c_order[0].Isfiller_site_codeNull())
                 {
                     return "";
                 }
                 return aContainer.order.c_order[0].filler_site_code;
             }
 
-            String sModality = aContainer.study.PrimaryRow.scheduled_modality_code;
-            String sSiteCode = Convert.ToString(sModalitySiteCache[sModality]);
+            String sModality = Convert.ToString(aContainer.study.PrimaryRow["scheduled_modality_code"]);
+            String sSiteCode = ReadCache(sModalitySiteCache, sModality);
             return sSiteCode;
         }
         public static string GetOrgPath(StudyContainer aContainer)
@@ -174,7 +184,7 @@ namespace UILib.Helpers
                 return BuildOrgString("OUT", aContainer.order.c_order[0].filler_practice_code, practice.region_code);
             }
 
-            return Convert.ToString(sModalityOrgPathCache[aContainer.study.PrimaryRow.scheduled_modality_code]);
+            return ReadCache(sModalityOrgPathCache, Convert.ToString(aContainer.study.PrimaryRow["scheduled_modality_code"]));
         }
 
         /// <summary>
