@@ -288,6 +288,7 @@ namespace UILib.Helpers.RadGrid
 		/// Shared by all callers; see GetPatientAlertsAsync.
 		/// </summary>
 		private static Task<PatientAlertInfo[]> sGetDataTask = null;
+		private static string sGetDataTaskKey = null;
 		private static Personnel sPersonnel = null;
 		/// <summary>
 		/// Returns "" unless both the lookup row and the alert info are present. Otherwise builds a
@@ -421,6 +422,12 @@ namespace UILib.Helpers.RadGrid
 							{
 								wEndIndex = wRemainder.Substring(0, wMaxChars).LastIndexOf(" ");
 							}
+							if (wEndIndex < 0)
+							{
+								wRetval += wRemainder.Substring(0, wMaxChars) + wNewLine;
+								wRemainder = wRemainder.Substring(wMaxChars);
+								continue;
+							}
 							wRetval += wRemainder.Substring(0, wEndIndex) + wNewLine;
 							// The space at the break is dropped.
 							wRemainder = wRemainder.Substring(wEndIndex + 1);
@@ -468,15 +475,17 @@ namespace UILib.Helpers.RadGrid
 		}
 
 		/// <summary>
-		/// At most one fetch runs at a time. A call made while one is running receives that task,
-		/// even for a different patient or order.
+		/// A call made while a fetch is running receives that task when it is for the same patient
+		/// and order.
 		/// </summary>
 		private static Task<PatientAlertInfo[]> GetPatientAlertsAsync(int aPatientKey, int aOrderKey)
 		{
-			if (sGetDataTask != null && !sGetDataTask.IsCompleted && !sGetDataTask.IsCanceled && !sGetDataTask.IsFaulted)
+			string wTaskKey = aPatientKey.ToString() + "." + aOrderKey.ToString();
+			if (sGetDataTask != null && !sGetDataTask.IsCompleted && !sGetDataTask.IsCanceled && !sGetDataTask.IsFaulted && sGetDataTaskKey == wTaskKey)
 			{
 				return sGetDataTask;
 			}
+			sGetDataTaskKey = wTaskKey;
 			sGetDataTask = Task.Run(() =>
 			{
 				try
