@@ -13,17 +13,21 @@ namespace UILib.Helpers
         {
             // Only the last column triggers the redirect; every other cell keeps the grid's normal
             // Tab handling.
-            bool NoMoreCells = GridControl.GridNavigator.IsLastColumn(GridControl.CurrentColumn);
+            bool NoMoreCells = keys.KeyCode == Keys.Tab && GridControl.GridNavigator.IsLastColumn(GridControl.CurrentColumn);
 
             if (NoMoreCells) // end of the row
             {
                 Control wParent = CtrHelper.FindParentForm(GridControl);
                 Control wNext = wParent.GetNextControl(GridControl, true);
-                // Assumes at least one enabled tab-stop control exists in the form's tab order,
-                // otherwise this loop never ends or reaches a null control.
-                while (wNext.Enabled == false || wNext.TabStop == false) // Making sure we don't go into non-enabled or non-tabstop controls
+                // Stops at the end of the form's tab order; when no enabled tab-stop control follows,
+                // the grid keeps its own handling.
+                while (wNext != null && (wNext.Enabled == false || wNext.TabStop == false)) // Making sure we don't go into non-enabled or non-tabstop controls
                 {
                     wNext = wParent.GetNextControl(wNext, true);
+                }
+                if (wNext == null)
+                {
+                    return base.ProcessKey(keys);
                 }
                 CtrHelper.FocusControl(wNext);
                 // Focus is set again after the current key message is processed, so the grid
