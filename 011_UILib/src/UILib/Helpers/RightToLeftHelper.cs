@@ -44,7 +44,7 @@ namespace UILib.Helpers
 
 			if (wContainer is UILib.Controls.MultiTypeAhead)
 			{
-				wContainer.RightToLeft = RightToLeft.Yes;
+				wContainer.RightToLeft = aForceLtoR ? RightToLeft.No : RightToLeft.Yes;
 				return;
 			}
 
