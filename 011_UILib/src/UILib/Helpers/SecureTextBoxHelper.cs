@@ -43,7 +43,11 @@ namespace UILib.Helpers
         private void ProcessDeleteKey()
         {
             // The Delete key removes the character after the caret, so the start is moved one
-            // right and handled as a backspace there; at the end of the text it stays put.
+            // right and handled as a backspace there; at the end of the text there is nothing to delete.
+            if (this.mTextBox.SelectionLength == 0 && this.mTextBox.SelectionStart >= this.mTextBox.Text.Length)
+            {
+                return;
+            }
             var lSelectionStart = this.mTextBox.SelectionStart + 1 <= this.mTextBox.Text.Length ? this.mTextBox.SelectionStart + 1 : this.mTextBox.SelectionStart;
             this.ProcessDeletion(this.mPassword, this.mTextBox.Text, lSelectionStart, this.mTextBox.SelectionLength, (char)8);
         }
