@@ -1174,6 +1174,7 @@ namespace UILib.Helpers
                     // both returned codes end up as the last rule's code. Age is checked only
                     // inside DoesUMCoverageRequireAuthorization.
                     wFirstUMCoverageCode = wRow["um_coverage_code"].ToString();
+                    wLastUMCoverageCode = wFirstUMCoverageCode;
                     if (DoesUMCoverageRequireAuthorization(wRow.Row, wFirstUMCoverageCode, aStudyContainer))
                     {
                         wResult = true;
@@ -2295,7 +2296,7 @@ namespace UILib.Helpers
             if (!aOrderRow.Isum_document_attached_flagNull() && aOrderRow.um_document_attached_flag == ReferenceValues.Yes)
             {
                 DateTimeOffset wEarliestOrderItemDate = GetEarliestRequestReceivedDate(aOrderRow);
-                if (DateTime.Compare(wEarliestOrderItemDate.Date, DateTime.MaxValue) < 0)
+                if (DateTime.Compare(wEarliestOrderItemDate.Date, DateTime.MaxValue.Date) < 0)
                 {
                     wMaxDateTimeOffset = wEarliestOrderItemDate;
                 }
