@@ -205,6 +205,7 @@ namespace UILib.Helpers
                             // A skipped character leaves the slot empty, so "1..2" becomes "1.2".
                             if (unformattedWeight[weightIndex].ToString() != "." || resultWeight.ToString().Contains("."))
                             {
+                                weightIndex++;
                                 continue;
                             }
                             
