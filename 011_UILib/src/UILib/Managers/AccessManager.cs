@@ -39,6 +39,10 @@ namespace UILib.Managers
         public static Level GetAccessLevelForExplicitCredentials(string aAccessString)
         {
             string wUserId = GetCredentialsExplicit().mNetworkCredential[typeof(StudyServiceClient)].UserName;
+            if (wUserId.Contains('\\'))
+            {
+                wUserId = wUserId.Split(new char[] { '\\' })[1];
+            }
             Personnel wPersonnel = GetLookupDataSet<Personnel>();
             wPersonnel.InitPersonnelLookupByUserID(wUserId);
             int wPersonKey = 0;
@@ -93,7 +97,7 @@ namespace UILib.Managers
         /// <returns></returns>
         public static Level GetAccessLevel(string aAccessString)
         {
-            if (DesignerMode.IsDesignerMode)
+            if (DesignerMode.IsDesignerMode || DataStore.UserName == null)
                 return Level.Full;
             return GetAccessLevelImp(aAccessString, GetCurrentUser());
         }
@@ -259,6 +263,8 @@ namespace UILib.Managers
         /// <param name="wUserRow"></param>
         private static void InitIsRISAdministrator(Personnel.l_userRow wUserRow)
         {
+            if (mIsRISAdministrator == null && wUserRow == null)
+                mIsRISAdministrator = false;
             if (mIsRISAdministrator == null)
             {
                 UserGroup wGroupDB = GetLookupDataSet<UserGroup>();
@@ -291,12 +297,12 @@ namespace UILib.Managers
             long wUpdatedAccessString = GetLookupDataSetLastUpdated(DSRef.AccessString.DataSetName).Ticks;
 
             long wUpdatedStamp = Math.Max(wUpdatedPerm, wUpdatedAccessString);
-            if (wUpdatedStamp != mLastUpdatedStamp || mUserID != wUserRow.user_id)
+            if (wUpdatedStamp != mLastUpdatedStamp || mUserID != wUserRow?.user_id)
             {
                 HashOfAccessByString = new Hashtable(new CaseInsensitiveHashCodeProvider(), new CaseInsensitiveComparer());
                 HashOfCustomAccessStrings = null; // reset for when needed
                 mLastUpdatedStamp = wUpdatedStamp;
-                mUserID = wUserRow.user_id;
+                mUserID = wUserRow?.user_id;
                 mIsRISAdministrator = null;
                 mCurrentUser = null;
             }
@@ -536,7 +542,7 @@ namespace UILib.Managers
                         if (wNewMax > wMaxTabsCount)
                             wMaxTabsCount = wNewMax;
                     }
-                    else
+                    else if (wMaxTabsCount < 2)
                         wMaxTabsCount = 2;
                 }
             }
@@ -570,7 +576,7 @@ namespace UILib.Managers
                         if (wNewMax > wMaxPatientTabsCount)
                             wMaxPatientTabsCount = wNewMax;
                     }
-                    else
+                    else if (wMaxPatientTabsCount < 1)
                         wMaxPatientTabsCount = 1;
                 }
             }
