@@ -347,7 +347,8 @@ namespace UILib.Managers
                     {
                         wChecked = true;
                     }
-                    string wSt = wLookupDs.l_insurance_service_type.FindByinsurance_service_type_code(wDr.insurance_service_type_code.Trim(new char[] { ' ', '*' })).description;
+                    InsuranceServiceType.l_insurance_service_typeRow wStLookupRow = wLookupDs.l_insurance_service_type.FindByinsurance_service_type_code(wDr.insurance_service_type_code.Trim(new char[] { ' ', '*' }));
+                    string wSt = wStLookupRow == null ? wDr.insurance_service_type_code.Trim(new char[] { ' ', '*' }) : wStLookupRow.description;
                     string wCoverageStatus = "";
                     string wCoInsurance = "";
                     string wCoPay = "";
@@ -394,16 +395,17 @@ namespace UILib.Managers
                 wShowHideIrrelevant.Tag = new object[] { wWebBrowser, wCopyBtn, wrst, true };
             }
             else wShowHideIrrelevant.Enabled = false;
-            wCopyBtn.Tag = wrst.raw_result;
+            string wRawResult = wrst.Israw_resultNull() ? null : wrst.raw_result;
+            wCopyBtn.Tag = wRawResult;
 
             string wTmpPath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Eligible";
             string wHtml = System.IO.File.ReadAllText(wTmpPath + "\\display.html");
             wHtml = wHtml.Replace("~~LOCAL_PATH~~", wTmpPath);
-            wHtml = wHtml.Replace("~~JSON~~", ToScriptString(wrst.raw_result));
+            wHtml = wHtml.Replace("~~JSON~~", ToScriptString(wRawResult ?? ""));
             wHtml = wHtml.Replace("~~Summary~~", "");
             wHtml = wHtml.Replace("~~URL~~", wrst.url_part_a+ wrst.url_part_b);
             wWebBrowser.DocumentText = wHtml;
-            if (wrst.raw_result.Contains("eligible_id\":\"Availity\""))
+            if (wRawResult != null && wRawResult.Contains("eligible_id\":\"Availity\""))
             {
                 wWebBrowser.Parent.Text = wWebBrowser.Parent.Text.Replace("  (Eligible)", "  (Availity)");
             }
