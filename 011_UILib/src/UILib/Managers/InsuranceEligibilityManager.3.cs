@@ -98,7 +98,7 @@ namespace UILib.Managers
     public static void DelayQueedSumbit()
     {
       // Polls every 10 ms until the queue is empty. The head item is removed only after it is
-      // submitted or its shell is disposed, so a failing item stays at the head and is retried.
+      // submitted, fails with an error, or its shell is disposed, so a failing item does not block the queue.
       while (wQueuedSubmitInsuranceCheck.Count > 0)
       {
         Thread.Sleep(10);
@@ -134,6 +134,13 @@ namespace UILib.Managers
         catch (Exception ex)
         {
           Logger.WriteError(new Exception("Unexpected error processing Submit Insurance Queue", ex).ToString());
+          lock (wQueuedSubmitInsuranceCheck)
+          {
+            if (wQueuedSubmitInsuranceCheck.Count > 0)
+            {
+              wQueuedSubmitInsuranceCheck.RemoveAt(0);
+            }
+          }
         }
       }
     }
@@ -501,7 +508,7 @@ namespace UILib.Managers
             // either the request parameters match or the status is active with questions.
             // Otherwise a new check is submitted.
             if (IsCachedResponseUpToDate(wResponseRow, wStudyDateTime, aStudyContainer, aStudyContainer.patient.c_patient_insurance.FindBypatient_insurance_key(wVisitXInsuranceRow.patient_insurance_key))
-       || wResponseRow.internal_status == (int)EligiblityRequestStatus.ActiveWithQuestions
+       || (wResponseRow["internal_status"] != DBNull.Value && wResponseRow.internal_status == (int)EligiblityRequestStatus.ActiveWithQuestions)
        )
             {
 
