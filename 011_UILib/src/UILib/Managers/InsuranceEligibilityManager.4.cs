@@ -355,10 +355,13 @@ namespace UILib.Managers
                         if (patientsToRefresh.Count > 0 && EligiblityWLShouldRefresh != null)
                             EligiblityWLShouldRefresh(patientsToRefresh);
 
-                        // The thread ends once nothing is left to monitor.
-                        // wCheckingForResponseThread was already cleared under the lock above.
-                        if (wKeysToMonitor.Count == 0)
-                            return;
+                        // The thread ends once nothing is left to monitor, that is once
+                        // wCheckingForResponseThread no longer refers to this thread.
+                        lock (wKeysToMonitor)
+                        {
+                            if (wCheckingForResponseThread != Thread.CurrentThread)
+                                return;
+                        }
                     }
                     catch (ThreadAbortException)
                     {
