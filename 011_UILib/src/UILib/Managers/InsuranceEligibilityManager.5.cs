@@ -37,6 +37,12 @@ namespace UILib.Managers
                 return;
             #region Checks to see if row change matters
 
+            if (CtrHelper.MainShell.InvokeRequired)
+            {
+                CtrHelper.MainShell.BeginInvoke(new DataRowChangeEventHandler(InsuranceRelatedRowChanged), new object[] { sender, e });
+                return;
+            }
+
             // This is not a pure check. It also stores the row's current critical-column snapshot,
             // so a second call for the same unchanged values returns false.
             if (!HasInsuranceRelatedRowChanged(e.Row))
@@ -44,7 +50,7 @@ namespace UILib.Managers
 
                 #endregion
 
-                // This runs on whatever thread raised the event, before marshalling. For edited
+                // This runs on the main shell thread. For edited
                 // certification rows, the precert status is reviewed right away rather than after
                 // the delay.
                 if ((e.Row is Study.c_study_item_certificationRow && e.Row.RowState == DataRowState.Modified)
@@ -148,9 +154,9 @@ namespace UILib.Managers
                                     // SetIVAndPreCertRequired writes to them. Otherwise its own
                                     // writes would raise this handler again. The finally block
                                     // always resubscribes them.
-                                    if (wScoWrapper.study.c_study_item_certification != null)
+                                    if (wScoWrapper.study != null && wScoWrapper.study.c_study_item_certification != null)
                                         wScoWrapper.study.c_study_item_certification.RowChanged -= new DataRowChangeEventHandler(InsuranceRelatedRowChanged);
-                                    if (wScoWrapper.order.c_order_item_certification != null)
+                                    if (wScoWrapper.order != null && wScoWrapper.order.c_order_item_certification != null)
                                         wScoWrapper.order.c_order_item_certification.RowChanged -= new DataRowChangeEventHandler(InsuranceRelatedRowChanged);
 
                                     try
@@ -220,9 +226,9 @@ namespace UILib.Managers
                                     finally
                                     {
 
-                                        if (wScoWrapper.study.c_study_item_certification != null)
+                                        if (wScoWrapper.study != null && wScoWrapper.study.c_study_item_certification != null)
                                             wScoWrapper.study.c_study_item_certification.RowChanged += new DataRowChangeEventHandler(InsuranceRelatedRowChanged);
-                                        if (wScoWrapper.order.c_order_item_certification != null)
+                                        if (wScoWrapper.order != null && wScoWrapper.order.c_order_item_certification != null)
                                             wScoWrapper.order.c_order_item_certification.RowChanged += new DataRowChangeEventHandler(InsuranceRelatedRowChanged);
 
                                     }
@@ -318,6 +324,10 @@ namespace UILib.Managers
                 ((object[])((Control)sender).Tag)[1] is DataRowChangeEventArgs
                 )
             {
+                DataRow wDeferredRow = (((object[])((Control)sender).Tag)[1] as DataRowChangeEventArgs).Row;
+                Hashtable wDeferredValuesByRow = wDeferredRow.Table.ExtendedProperties["wPrevValuesByRow"] as Hashtable;
+                if (wDeferredValuesByRow != null)
+                    wDeferredValuesByRow.Remove(wDeferredRow);
                 // The replay goes through the main shell queue, so it runs after the current focus
                 // change has finished.
                 CtrHelper.MainShell.BeginInvoke(new DataRowChangeEventHandler(InsuranceRelatedRowChanged), new object[] { ((object[])((Control)sender).Tag)[0], ((object[])((Control)sender).Tag)[1] as DataRowChangeEventArgs });
