@@ -413,7 +413,7 @@ namespace UILib.Managers
                         {
                             MonitorRequest(PFRHelper.GetEligiblityRequestKey(pr), req.c_eligibility_request[0], aStudyContainer);
                         }
-                        else
+                        else if (req != null)
                         {
                             aStudyContainer.visit.c_eligibility_request.Merge(req.c_eligibility_request);
                             aStudyContainer.visit.c_eligibility_response.Merge(req.c_eligibility_response);   
