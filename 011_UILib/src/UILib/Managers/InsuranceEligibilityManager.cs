@@ -426,7 +426,7 @@ namespace UILib.Managers
                 WCFClient.ServiceReference.ActionTypesMainAction wMainAction = ActionTypesMainAction.RetrieveStudy;
                 FillBy wFillBy = FillBy.StudyKey;
 
-                if (aWlDataRow.Table.Columns.Contains("study_key") && aWlDataRow.IsNull("study_key") == false)
+                if (aWlDataRow.Table.Columns.Contains("study_key") && aWlDataRow.IsNull("study_key") == false && ((int)aWlDataRow["study_key"]) > -1)
                 {
                     wKey = (int)aWlDataRow["study_key"];
                     wKeyStr = "study_key";
