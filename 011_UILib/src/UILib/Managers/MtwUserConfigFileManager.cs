@@ -34,8 +34,9 @@ namespace UILib.Managers
             }
         }
         /// <summary>
-        /// Downloads the server copy, otherwise falls back to an "Initial" file, and ignores a
-        /// failure there. A watcher is attached either way.
+        /// Downloads the server copy. Without a server copy it falls back to an "Initial" file; when
+        /// the download fails, it does so only if no local file exists. A failure there is ignored.
+        /// A watcher is attached either way.
         /// </summary>
         private static void Register(string clientFileName)
         {
@@ -55,11 +56,14 @@ namespace UILib.Managers
                     File.WriteAllBytes(clientFileName, DeCompress(aConfigFile.l_config_file[0].contents));
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 try
                 {
-                    File.Copy(RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + "\\Initial" + aFileName, clientFileName, true);
+                    if (ex is ApplicationException || !File.Exists(clientFileName))
+                    {
+                        File.Copy(RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + "\\Initial" + aFileName, clientFileName, true);
+                    }
                 }
                 catch
                 {
@@ -87,8 +91,8 @@ namespace UILib.Managers
             }
         }
         /// <summary>
-        /// Uploads on every Changed event with no deduplication or retry, so a locked file throws
-        /// out of the handler.
+        /// Uploads on every Changed event with no deduplication or retry; a locked file is logged
+        /// and skipped.
         /// </summary>
         private static void fWatch_Changed(object sender, FileSystemEventArgs e)
         {
@@ -112,7 +116,17 @@ namespace UILib.Managers
                 aRow.file_name = aFileName;
                 aConfigFile.l_config_file.Addl_config_fileRow(aRow);
             }
-            aConfigFile.l_config_file[0].contents = Compress(File.ReadAllBytes(e.FullPath));
+            byte[] aContents;
+            try
+            {
+                aContents = File.ReadAllBytes(e.FullPath);
+            }
+            catch (IOException ex)
+            {
+                CommonLib.Logger.WriteError("Failed to read user config file with exception: " + ex.ToString());
+                return;
+            }
+            aConfigFile.l_config_file[0].contents = Compress(aContents);
             DataStore.UpdateConfigFile(aConfigFile);
         }
 
