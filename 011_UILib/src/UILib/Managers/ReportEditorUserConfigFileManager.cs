@@ -294,12 +294,14 @@ namespace UILib.Managers
 					
 					try
 					{
-						// A fetch failure is treated like a missing server file: a new row is
-						// built below and the file is uploaded as new.
+						// A missing server file gets a new row built below and is uploaded as
+						// new; a failed fetch skips this change.
 						aConfigFile = ConfigFileAccessor.GetConfigFile(NAMESPACE, lFName);
 					}
 					catch
 					{
+						CommonLib.Logger.WriteError("Failed to fetch config file " + lFName + "; change not synchronised.");
+						return;
 					}
 
                     if (aConfigFile == null || aConfigFile.l_config_file.Count < 1)
