@@ -115,7 +115,7 @@ namespace WSNPD
                 wModifier = wStudyItem["cpt_modifier1_code"].ToString();
             }
             DateTime dt = DateTime.Now;
-            if (wStudyItem.Table.Columns.Contains("study_item_key") && !GetStudyItemRow(wStudyItem).c_studyRow.Isscheduled_start_dateNull())
+            if (wStudyItem.Table.Columns.Contains("study_item_key") && GetStudyItemRow(wStudyItem) != null && !GetStudyItemRow(wStudyItem).c_studyRow.Isscheduled_start_dateNull())
             {
                 dt = GetStudyItemRow(wStudyItem).c_studyRow.scheduled_start_date.DateTime;
             }
