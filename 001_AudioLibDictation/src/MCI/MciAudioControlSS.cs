@@ -179,7 +179,16 @@ namespace AudioLib.Dictation.MCI
                     wavAudio = WCFClient.DataStore.GetDictation(mDictationKey);
                 }
             }
-            LoadAudio(wavAudio);
+            try
+            {
+                LoadAudio(wavAudio);
+            }
+            catch
+            {
+                // A failed load clears the flag, so the next automatic load still runs.
+                mIsAudioLoading = false;
+                throw;
+            }
         }
 
         public override void LoadAudio(byte[] aWavBytes)
