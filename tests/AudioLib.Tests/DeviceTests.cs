@@ -140,6 +140,28 @@ namespace AudioLib.Tests
         }
 
         [Fact]
+        public void ClearingASpeechMikeListKeepsTheStoredFunction()
+        {
+            string wStored = Config.GetSpeechMikeFunction1(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue;
+            var wForm = new Form();
+            var wEditor = new SpeechMikeButtonAssignment { PersonnelDS = DataStoreBase.UserConfig };
+            wEditor.SetUserKey(DataStoreBase.UserKey);
+            wForm.Controls.Add(wEditor);
+            try
+            {
+                wForm.Show();
+                var wFunction1 = (UILib.Controls.RDropDownBox)wEditor.Controls.Find("mFunction1DropDownList", true)[0];
+                Assert.NotNull(wFunction1.SelectedValue);
+                wFunction1.SelectedValue = null;
+                Assert.Equal(wStored, Config.GetSpeechMikeFunction1(DataStoreBase.UserConfig, DataStoreBase.UserKey).CurrentValue);
+            }
+            finally
+            {
+                wForm.Dispose();
+            }
+        }
+
+        [Fact]
         public void AFootPedalPluggedInBeforeTheStartRunsTheUsersFunction()
         {
             TestAudio.UseToneAsMicrophone();

@@ -58,6 +58,50 @@ namespace AudioLib.Tests
         }
 
         [Fact]
+        public void TheDictationSetWhileAnotherLoadsIsTheOneLoaded()
+        {
+            var wRecorder = new MModalRecorderControl(null);
+            try
+            {
+                // the first load has its audio and waits for the load lock when the second key is set
+                lock (AudioLib.Dictation.BaseAudioControl.mLoadAudioCriticalSec)
+                {
+                    wRecorder.SetDictationKey(-5, TestAudio.Wav(Tone(1000, 1000, 3000), 11025));
+                    TestAudio.Pump(300);
+                    wRecorder.SetDictationKey(-6, TestAudio.Wav(Tone(1000, 600, 3000), 11025));
+                }
+                TestAudio.PumpUntil(() => wRecorder.IsAudioLoaded, 5000);
+                Assert.Equal(600, wRecorder.AudioLenght);
+            }
+            finally
+            {
+                wRecorder.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AFailedExportLeavesTheDictationOpenForRecording()
+        {
+            TestAudio.UseToneAsMicrophone();
+            var wRecorder = new MModalRecorderControl(null);
+            try
+            {
+                wRecorder.SetDictationKey(-5, TestAudio.Wav(Tone(1000, 500, 3000), 11025));
+                TestAudio.PumpUntil(() => wRecorder.IsAudioLoaded, 5000);
+
+                // the target folder does not exist, so the copy fails
+                wRecorder.ExportAudio(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "dictation.wav"));
+                wRecorder.Record();
+                Assert.True(wRecorder.IsRecording);
+                wRecorder.Stop();
+            }
+            finally
+            {
+                wRecorder.Dispose();
+            }
+        }
+
+        [Fact]
         public void EditorPlaysTheLoadedDictationToTheEnd()
         {
             var wForm = new Form();

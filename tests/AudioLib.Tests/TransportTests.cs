@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using AudioLib.Dictation;
 using AudioLib.Dictation.MCI;
 using Xunit;
@@ -147,6 +149,54 @@ namespace AudioLib.Tests
                 wFirst.Dispose();
                 wSecond.Dispose();
             }
+        }
+
+        [DllImport("winmm.dll", EntryPoint = "mciSendStringA", CharSet = CharSet.Ansi)]
+        static extern uint mciSendString(string aCommand, StringBuilder aReturn, int aReturnLength, IntPtr aCallback);
+
+        [Fact]
+        public void ASilentMicrophoneShowsTheLowestLevel()
+        {
+            Environment.SetEnvironmentVariable("WINMM_STANDIN_INPUT", null);
+            var wControl = new MciAudioControlSS("ACC-10", null);
+            var wLevels = new System.Collections.Generic.List<int>();
+            BaseAudioControl.AudioLevelEventHandler wHandler = aLevel => wLevels.Add(aLevel);
+            BaseAudioControl.AudioLevelEvent += wHandler;
+            try
+            {
+                wControl.SetDictationKey(0);
+                wControl.Record();
+                TestAudio.Pump(300);
+                wControl.Stop();
+                Assert.NotEmpty(wLevels);
+                Assert.All(wLevels, aLevel => Assert.Equal(0, aLevel));
+            }
+            finally
+            {
+                BaseAudioControl.AudioLevelEvent -= wHandler;
+                wControl.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ClosingTheLastDictationClosesTheLevelDevice()
+        {
+            TestAudio.UseToneAsMicrophone();
+            var wControl = new MciAudioControlSS("ACC-11", null);
+            try
+            {
+                wControl.SetDictationKey(0);
+                wControl.Record();
+                TestAudio.Pump(200);
+                wControl.Stop();
+                Assert.Equal(0u, mciSendString("status audiolevel level", new StringBuilder(128), 128, IntPtr.Zero));
+            }
+            finally
+            {
+                wControl.Dispose();
+            }
+            // 263: no device of that name is open any more
+            Assert.Equal(263u, mciSendString("status audiolevel level", new StringBuilder(128), 128, IntPtr.Zero));
         }
 
         [Fact]
