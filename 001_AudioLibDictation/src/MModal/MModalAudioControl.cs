@@ -20,7 +20,7 @@ namespace AudioLib.Dictation.MModal
     {
         internal AxAnyModalEditCtrl2Lib.AxCdsEditorCtrl axCdsEditorCtrl2;
         bool isrecording = false;
-        private Thread mLoadAudioThread;
+        internal Thread mLoadAudioThread;
         private bool mAudioIsNotAvailableInTheArchive;
 
         /// <summary>

@@ -282,7 +282,11 @@ namespace AudioLib.Dictation.MModal
                                 {
                                     lAudio = DataStore.GetDictation(mDictationKey);
                                 }
-                                LoadAudio(lAudio);
+                                lock (BaseAudioControl.mLoadAudioCriticalSec)
+                                {
+                                    if (mLoadAudioThread == System.Threading.Thread.CurrentThread)
+                                        LoadAudio(lAudio);
+                                }
                             }
                         }
                         else
@@ -295,7 +299,13 @@ namespace AudioLib.Dictation.MModal
                         }
                     }
 
-                    LoadAudio(lAudio);
+                    // A load whose dictation key was replaced meanwhile is dropped; the newer load
+                    // runs instead.
+                    lock (BaseAudioControl.mLoadAudioCriticalSec)
+                    {
+                        if (mLoadAudioThread == System.Threading.Thread.CurrentThread)
+                            LoadAudio(lAudio);
+                    }
                 }
                 else
                 {
