@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace CommonLib.Configuration.SystemSettings
 {
@@ -19,7 +20,7 @@ namespace CommonLib.Configuration.SystemSettings
         {
             // The parsed date is formatted as yyyy-MM-dd, so the stored default always uses that
             // layout.
-            get { return DateTime.Parse("October 1, 2015").ToString("yyyy-MM-dd"); }
+            get { return DateTime.Parse("October 1, 2015", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
         }
 
         /// <summary>
