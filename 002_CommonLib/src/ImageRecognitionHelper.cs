@@ -200,10 +200,12 @@ namespace CommonLib
 
                     lMainShell.BeginInvoke(new Action<DataRow, Exception>(UpdateDROnMainThreadWithError), lScanDocumentPageRow, ex);
                 }
-                // This Remove runs without locking wPagesThatAreInProgress, unlike the other
-                // writers. In the error path the entry is also removed again later by
+                // In the error path the entry is also removed again later by
                 // UpdateDROnMainThreadWithError.
-                wPagesThatAreInProgress.Remove(lScanDocumentPageRow);
+                lock (wPagesThatAreInProgress)
+                {
+                    wPagesThatAreInProgress.Remove(lScanDocumentPageRow);
+                }
                 return;
             }
             finally
