@@ -634,7 +634,7 @@ namespace CommonLib
                     }
                     else if (lJProperty.Name.Equals("confidence"))
                     {
-                        lMetaData.mConfidence = decimal.Parse(lJProperty.Value.ToString());
+                        lMetaData.mConfidence = (decimal)lJProperty.Value;
                     }
 
                 }
