@@ -98,5 +98,52 @@ namespace CommonLib.Tests
             Assert.True(JavascriptFuncHelper.EvalRegexOnCharArray("Left KNEE/MRI".ToCharArray(), "knee/mri"));
             Assert.False(JavascriptFuncHelper.EvalRegexOnCharArray("Left knee".ToCharArray(), "^knee"));
         }
+
+        [Fact]
+        public void BmiReadsHeightWithLeadingSpaces()
+        {
+            Assert.Equal(string.Format("{0:0.0}", 21.5), BMIHelper.GetBMIString("  5ft 10in", "150"));
+        }
+
+        [Fact]
+        public void AgeKeepsWholeWeeksAndShowsYoungBabies()
+        {
+            var wThreeDays = new DTHelper.Age(new DateTime(2024, 3, 1), new DateTime(2024, 3, 4));
+            var wTenDays = new DTHelper.Age(new DateTime(2024, 3, 1), new DateTime(2024, 3, 11));
+
+            Assert.Equal(1, wTenDays.Weeks);
+            Assert.Equal("1W 3D", wTenDays.ToString());
+            Assert.Equal("0W 3D", wThreeDays.ToString());
+            Assert.True(((System.Collections.IComparer)wThreeDays).Compare(wThreeDays, wTenDays) < 0);
+        }
+
+        [Fact]
+        public void CdaTableRowsAndPlainCellTextAreRendered()
+        {
+            string cda = "<ClinicalDocument xmlns='urn:hl7-org:v3'><component><bodyChoice><StructuredBody><component><section><text>\n"
+                + "  <paragraph>Knee MRI</paragraph>\n"
+                + "  <table>\n    <thead><tr><th>Part</th><th>Result</th></tr></thead>\n"
+                + "    <tbody><tr><td>Meniscus</td><td>Normal</td></tr></tbody>\n  </table>\n"
+                + "</text></section></component></StructuredBody></bodyChoice></component></ClinicalDocument>";
+
+            string[] lines = new CDAToTextConverter(80).Convert(cda).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal("Knee MRI", lines[0]);
+            Assert.Contains(lines, l => l.Contains("Part") && l.Contains("Result"));
+            Assert.Contains(lines, l => l.Contains("Meniscus") && l.Contains("Normal"));
+        }
+
+        [Fact]
+        public void ExplicitPmTimeIsNotPushedIntoTheMorning()
+        {
+            var systemConfig = new System.Data.DataTable();
+            systemConfig.Columns.Add("system_config_code");
+            systemConfig.Columns.Add("value");
+            CommonLib.Configuration.Config.Initialize(systemConfig);
+
+            DateTime wParsed;
+            Assert.True(DTHelper.SpecificTimeTryParse("6pm", DateTime.Today.AddHours(19), out wParsed));
+            Assert.Equal(18, wParsed.Hour);
+        }
     }
 }
