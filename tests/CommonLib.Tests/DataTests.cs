@@ -156,5 +156,45 @@ namespace CommonLib.Tests
             Assert.Same(root.Nodes[0], brain.parent);
             Assert.Equal("73721 - MRI knee [inactive]", root.Nodes[1].Nodes[0].data.DisplayText);
         }
+
+        class VisitModel
+        {
+            [CommonLib.Locations.Attributes.DataColumnName("visit_key")]
+            public int? VisitKey { get; set; }
+        }
+
+        [Fact]
+        public void RowCopiesIntoNullableProperties()
+        {
+            var table = new DataTable("c_visit");
+            table.Columns.Add("visit_key", typeof(int));
+
+            Assert.Equal(7, CommonLib.Locations.Helpers.DataRowCopier.GetModelFromDataRow<VisitModel>(table.Rows.Add(7)).VisitKey);
+        }
+
+        [Fact]
+        public void EligibilityWarningTableKeepsQuotedCommasAndTakesAMissingRawResult()
+        {
+            var requests = new DataTable("c_eligibility_request");
+            foreach (string wColumn in new[] { "eligibility_request_key", "carrier_code", "requesting_site_code", "requesting_practice_code", "carrier_sequence_id", "primary_carrier_code", "secondary_carrier_code", "front_of_card", "back_of_card" })
+                requests.Columns.Add(wColumn);
+            requests.Rows.Add("1", "BC", "S1", "P1", "1", "BC", "", "", "");
+            requests.Rows.Add("2", "BC", "S1", "P1", "1", "BC", "", "", "");
+            var responses = new DataTable("c_eligibility_response");
+            responses.Columns.Add("eligibility_request_key", typeof(int));
+            responses.Columns.Add("result_before_special_conditions");
+            responses.Columns.Add("raw_result");
+            responses.Columns.Add("member_id");
+            responses.Columns.Add("patient_birth_date", typeof(DateTime));
+            responses.Rows.Add(1, null, "{\"plan\":{\"plan_name\":\"Gold, Plus\",\"group_name\":\"Acme, Inc\"}}", "M1", null);
+            responses.Rows.Add(2, "{\"plan\":{\"plan_name\":\"Silver\"}}", null, "M2", null);
+
+            DataTable wWarnings = EligibilityResultConverter.GetSQLTableForWarningString(requests, responses);
+
+            Assert.Equal(2, wWarnings.Rows.Count);
+            Assert.Equal("Gold, Plus", wWarnings.Rows[0]["PlanName"]);
+            Assert.Equal("Acme, Inc", wWarnings.Rows[0]["Group"]);
+            Assert.Equal("M2", wWarnings.Rows[1]["MemberId"]);
+        }
     }
 }
