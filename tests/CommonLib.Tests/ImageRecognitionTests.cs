@@ -62,5 +62,44 @@ namespace CommonLib.Tests
                 listener.Close();
             }
         }
+
+        [Fact]
+        public void ConfidenceIsReadTheSameUnderACommaCulture()
+        {
+            byte[] scan;
+            using (var bmp = new Bitmap(40, 25))
+            using (var ms = new MemoryStream())
+            {
+                bmp.Save(ms, ImageFormat.Png);
+                scan = ms.ToArray();
+            }
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18232/");
+            listener.Start();
+            Task server = Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                context.Request.InputStream.CopyTo(Stream.Null);
+                byte[] reply = Encoding.UTF8.GetBytes("{\"meta\":{\"detection_confidence\":0.9},\"logos\":[{\"id\":\"7\",\"name\":\"acme\",\"confidence\":\"0.8\"}],\"data\":{}}");
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            });
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                ImageRecResults results = ImageRecognitionHelper.GetResultsFromScriptSender("http://127.0.0.1:18232/", "key-1", scan, int.MinValue, long.MinValue);
+                server.Wait();
+
+                Assert.Equal(0.9m, results.mConfidence);
+                Assert.Contains(results.mMetaData, m => m.mAttribute == "logo_acme" && m.mConfidence == 0.8m);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                listener.Close();
+            }
+        }
     }
 }
