@@ -69,5 +69,16 @@ namespace CommonLib.Tests
             Assert.Throws<Exception>(() => EncryptedPDFHelper.EncryptPDF(wPdf, "patient-dob"));
             Assert.Throws<Exception>(() => EncryptedPDFHelper.CreateImages(wPdf, 72));
         }
+
+        [Fact]
+        public void RemovedTimedDateIsGone()
+        {
+            string wKey = "LoggingCachingPdfTests." + Guid.NewGuid().ToString("N");
+
+            CacheWrapper.Add(wKey, DateTimeOffset.Now, TimeSpan.FromMinutes(5));
+            CacheWrapper.Remove(wKey);
+
+            Assert.Null(CacheWrapper.GetData(wKey));
+        }
     }
 }
