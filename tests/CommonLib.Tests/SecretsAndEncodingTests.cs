@@ -53,5 +53,15 @@ namespace CommonLib.Tests
             Assert.Equal(3, back[0].TimesCalled);
             Assert.Equal(120, back[0].TotalMS);
         }
+
+        [Fact]
+        public void AesBytesWithTheWrongPasswordFail()
+        {
+            byte[] iv = new byte[16];
+            string encrypted = AESEncryption.Encrypt("patient 42", "s3cret", iv);
+
+            Assert.Equal("patient 42", System.Text.Encoding.UTF8.GetString(AESEncryption.DecryptAndGetBytes(encrypted, "s3cret", iv)));
+            Assert.ThrowsAny<CryptographicException>(() => AESEncryption.DecryptAndGetBytes(encrypted, "wrong", iv));
+        }
     }
 }
