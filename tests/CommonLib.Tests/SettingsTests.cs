@@ -58,5 +58,22 @@ namespace CommonLib.Tests
             Assert.Equal("Procedure Code", ConfigParagraph.PPCPTCodeText.CurrentValue);
             Assert.Equal("Under utilization management review", ConfigParagraph.UnderUMReview.CurrentValue);
         }
+
+        [Fact]
+        public void DateDefaultsAreTheSameUnderAnyCulture()
+        {
+            var wCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ar-SA");
+
+                Assert.Equal("1999-01-01", new CommonLib.Configuration.SystemSettings.PeerReviewEffectiveStartDate().DefaultValue);
+                Assert.Equal("2015-10-01", new CommonLib.Configuration.SystemSettings.Icd10EffectiveDate().DefaultValue);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = wCulture;
+            }
+        }
     }
 }
