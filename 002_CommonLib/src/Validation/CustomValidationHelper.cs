@@ -880,7 +880,10 @@ namespace CommonLib.Validation
                         {
                             wDT = new List<DataTable>();
                         }
-                        wDT.Add(item.Tables[aChild.DataTableName]);
+                        if (item.Tables.Contains(aChild.DataTableName))
+                        {
+                            wDT.Add(item.Tables[aChild.DataTableName]);
+                        }
                     }
                 }
             }
