@@ -75,6 +75,16 @@ namespace CommonLib.Tests
         }
 
         [Fact]
+        public void ObjectPoolsOfOneTypeHandOutTheirOwnObjects()
+        {
+            var first = new OurObjectPool<StringBuilder>(() => new StringBuilder("first"), sb => sb.Clear());
+            var second = new OurObjectPool<StringBuilder>(() => new StringBuilder("second"), sb => sb.Clear());
+
+            Assert.Equal("first", first.GetObject().ToString());
+            Assert.Equal("second", second.GetObject().ToString());
+        }
+
+        [Fact]
         public void RelativeDatesAreHalfOpenRanges()
         {
             var wednesday = new DateTime(2024, 3, 13, 15, 30, 0);
