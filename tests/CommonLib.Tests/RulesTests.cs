@@ -28,6 +28,29 @@ namespace CommonLib.Tests
             Assert.False(regex.Validate("1234a").IsValid);
         }
 
+        [Fact]
+        public void AChildConditionThatFailsItsCheckIsNotLeftOnItsParent()
+        {
+            var lookup = new DataSet();
+            DataTable rules = lookup.Tables.Add("l_validation_rule");
+            foreach (string column in new[] { "validation_rule_code", "parent_validation_rule_code", "active_flag", "alert_type", "data_set_name", "data_table_name", "field_name",
+                "validator_type", "match_type", "negated_flag", "ignore_nulls_flag", "intended_ui_action", "practice_code", "lower_bound", "lower_bound_unit", "upper_bound",
+                "upper_bound_unit", "regex_pattern", "on_or_after_status_code", "message_template", "default_value", "expression", "expression_filter", "domain_members" })
+            {
+                rules.Columns.Add(column);
+            }
+            rules.Columns.Add("last_updated", typeof(DateTime));
+            DataRow parent = rules.Rows.Add("LAST_NAME", null, "Y", "PreventSave", "Patient", "c_patient", "last_name", "NotNull");
+            parent["message_template"] = "The last name is required.";
+            DataRow child = rules.Rows.Add("LAST_NAME_IF", "LAST_NAME", "Y", "PreventSave", "Patient", "c_patient", null, "NotNull");
+            child["message_template"] = "The condition has no field.";
+
+            Validators validators = ValidationRowAdapter.BuildFromValidationLookup(lookup);
+
+            ValidationRule lastName = Assert.Single(validators);
+            Assert.Empty(lastName.ChildValidators);
+        }
+
         static DataSet PreCertContracts()
         {
             var ds = new WCFClient.ServiceReference.PreCertContract();
