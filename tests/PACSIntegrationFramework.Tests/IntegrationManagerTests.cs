@@ -131,6 +131,30 @@ namespace PACSIntegrationFramework.Tests
         }
 
         [Fact]
+        public void AppendingAnEmptyListFailsAndLeavesTheView()
+        {
+            eRADPACSIntegrationManager im = mFixture.NewManager();
+            SessionInfo info = ViewerFixture.Show(im, "P1001", "A1001");
+
+            Tuple<int, int> result = ViewerFixture.Run(im, info, im.createAppendImagesCall(info, ViewerFixture.Studies()));
+
+            Assert.Equal(Tuple.Create(0, 1), result);
+            Assert.Equal(new[] { "1.2.840.1001.1" }, ViewOf(im, info));
+        }
+
+        [Fact]
+        public void RemovingAnEmptyListFailsAndLeavesTheView()
+        {
+            eRADPACSIntegrationManager im = mFixture.NewManager();
+            SessionInfo info = ViewerFixture.Show(im, "P1001", "A1001", "A1002");
+
+            Tuple<int, int> result = ViewerFixture.Run(im, info, im.createRemoveImagesCall(info, ViewerFixture.Studies()));
+
+            Assert.Equal(Tuple.Create(0, 1), result);
+            Assert.Equal(new[] { "1.2.840.1001.1", "1.2.840.1001.2" }, ViewOf(im, info));
+        }
+
+        [Fact]
         public void ShowNothingBookmarksTheCurrentSessionAndClosesItsView()
         {
             eRADPACSIntegrationManager im = mFixture.NewManager();
