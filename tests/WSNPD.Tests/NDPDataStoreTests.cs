@@ -119,6 +119,19 @@ namespace WSNPD.Tests
             Assert.Equal(500.00m, item["usual_and_customary_rate"]);
         }
 
+        [Fact]
+        public void ItemOfAnotherTableWithAStudyItemKeyIsPriced()
+        {
+            DataTable items = new DataTable("items");
+            items.Columns.Add("study_item_key", typeof(int));
+            items.Columns.Add("billing_code");
+            items.Columns.Add("cost", typeof(decimal));
+            DataRow item = items.Rows.Add(1, "74160", 1m);
+
+            Assert.Equal(412.35m, Price(false, "NPD2", "2056NP", item));
+            Assert.Equal(412.35m, item["cost"]);
+        }
+
         [Theory]
         [InlineData("NPD1", null, "365.00")]      // the literal 100
         [InlineData("NPD2", null, "310.00")]      // the site's default number
