@@ -238,8 +238,11 @@ internal partial class CDraw:COp
                                     // 1.414) = 70.
                                     offX=(int)(radiusX / Math.Sqrt(2));
                                     offY=(int)(radiusY / Math.Sqrt(2));
-                                    DrawShadowLine(gr,cx - offX,cy - offY,cx + offX,cy + offY,myPen,null);
-                                    DrawShadowLine(gr,cx + offX,cy - offY,cx - offX,cy + offY,myPen,null);
+                                    if (myPen != null || OpDCIsOpen(gr))
+                                    {
+                                        DrawShadowLine(gr,cx - offX,cy - offY,cx + offX,cy + offY,myPen,null);
+                                        DrawShadowLine(gr,cx + offX,cy - offY,cx - offX,cy + offY,myPen,null);
+                                    }
                                 }
                                 else if (ShapeType == SHAPE_ROUND_RECT || ShapeType == SHAPE_ALTERNATE_PROCESS)
                                 {
@@ -302,7 +305,8 @@ internal partial class CDraw:COp
                                         arcRC.right=rc.right + arcWidth;
                                         arcRC.bottom=arcRC.top + arcHeight;
                                         OurArc(gr,myPen,arcRC,rc.right,rc.top,rc.left,rc.top + radiusY);
-                                        DrawShadowLine(gr,rc.left,rc.top + radiusY,rc.left,rc.bottom - radiusY,myPen,null);
+                                        if (myPen != null || OpDCIsOpen(gr))
+                                            DrawShadowLine(gr,rc.left,rc.top + radiusY,rc.left,rc.bottom - radiusY,myPen,null);
                                         arcRC.top=rc.bottom - arcHeight;
                                         arcRC.bottom=rc.bottom;
                                         OurArc(gr,myPen,arcRC,rc.left,rc.bottom - radiusY,rc.right,rc.bottom);
@@ -312,7 +316,8 @@ internal partial class CDraw:COp
                                         arcRC.left=rc.left - arcWidth;
                                         arcRC.bottom=arcRC.top + arcHeight;
                                         OurArc(gr,myPen,arcRC,rc.right,rc.top + radiusY,rc.left,rc.top);
-                                        DrawShadowLine(gr,rc.right,rc.top + radiusY,rc.right,rc.bottom - radiusY,myPen,null);
+                                        if (myPen != null || OpDCIsOpen(gr))
+                                            DrawShadowLine(gr,rc.right,rc.top + radiusY,rc.right,rc.bottom - radiusY,myPen,null);
                                         arcRC.top=rc.bottom - arcHeight;
                                         arcRC.bottom=rc.bottom;
                                         OurArc(gr,myPen,arcRC,rc.left,rc.bottom,rc.right,rc.bottom - radiusY);
@@ -864,7 +869,7 @@ internal partial class CDraw:COp
                                     {
                                         if (fill || lpPoint[0].X == lpPoint[ii - 1].X && lpPoint[0].Y == lpPoint[ii - 1].Y)
                                             OurPolygon(gr,fill,myBackColor,NoMagic ? myPen : null,lpPoint);
-                                        else
+                                        else if (myPen != null || OpDCIsOpen(gr))
                                         {
                                             for (i=0; i < ii - 1; i++)
                                                 DrawShadowLine(gr,lpPoint[i].X,lpPoint[i].Y,lpPoint[i + 1].X,lpPoint[i + 1].Y,myPen,null);
