@@ -944,7 +944,7 @@ namespace CalvoTia.TE
                      tc.ResetUintFlag(ref rtf.flags, 8192);
 
                      StripSlashes(RawValue, out PictName);
-                     XlateRtfHex(PictName);                                       
+                     PictName = XlateRtfHex(PictName);                                       
 
                      // The first name starts a linked picture at the shape's size. A later name
                      // only renames the existing object.
