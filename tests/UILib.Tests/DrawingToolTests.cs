@@ -28,6 +28,23 @@ namespace UILib.Tests
         }
 
         [Fact]
+        public void SavedScarLinesLoadBackWithTheirPoints()
+        {
+            using (var background = new Bitmap(40, 30))
+            {
+                var scar = new Lines();
+                scar.AddPoint(new Point(5, 7));
+                scar.AddPoint(new Point(30, 20));
+
+                byte[] saved = SaveLoad.SerializeShapesToArray(new List<Shape> { scar }, background);
+                ArrayList meta;
+                List<Shape> loaded = SaveLoad.DeserializeShapesFromArray(saved, background, out meta);
+
+                Assert.Equal(new[] { new Point(5, 7), new Point(30, 20) }, ((Lines)Assert.Single(loaded)).mPoints);
+            }
+        }
+
+        [Fact]
         public void LoadingOverAnotherBackgroundReportsTheMismatch()
         {
             using (var background = new Bitmap(40, 30))
