@@ -23,7 +23,7 @@ namespace UILib.Components.AlertFramework
                 }
             if ( aStudyContainer.patient != null && aStudyContainer.patient.c_patient_medication != null )
                 {
-                DataRow[] rows = aStudyContainer.patient.c_patient_medication.Select ("archive_status <> 'Y'");
+                DataRow[] rows = aStudyContainer.patient.c_patient_medication.Select ("archive_status IS NULL OR archive_status <> 'Y'");
 
                 foreach ( DataRow dSelectRow in rows )
                     {
