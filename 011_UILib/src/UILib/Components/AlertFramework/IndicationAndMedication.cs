@@ -39,7 +39,7 @@ namespace UILib.Components.AlertFramework
             if ( aStudyContainer.patient != null && aStudyContainer.patient.c_patient_medication != null )
                 {
                 // Archived medications are ignored.
-                DataRow [] rows = aStudyContainer.patient.c_patient_medication.Select ( "archive_status <> 'Y'");
+                DataRow [] rows = aStudyContainer.patient.c_patient_medication.Select ( "archive_status IS NULL OR archive_status <> 'Y'");
 
                 foreach ( DataRow dr_study in rows )
                     {
