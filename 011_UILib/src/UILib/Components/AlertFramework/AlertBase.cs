@@ -75,7 +75,7 @@ namespace UILib.Components.AlertFramework
         /// </summary>
         internal bool IsAgeBetween(StudyContainer aStudyContainer, int aAgeLower, int aAgeHigher)
         {
-            if (aStudyContainer != null && aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null && !aStudyContainer.patient.c_patient[0].IsNull("birth_date"))
+            if (aStudyContainer != null && aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null && aStudyContainer.patient.c_patient.Count > 0 && !aStudyContainer.patient.c_patient[0].IsNull("birth_date"))
             {
                 int wAge = DTHelper.GetAgeInYears(aStudyContainer.patient.c_patient[0].birth_date);
                 if (wAge >= aAgeLower && wAge <= aAgeHigher)
