@@ -31,7 +31,7 @@ namespace UILib.Components.AlertFramework
                 return false;
             }
 
-            if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null)
+            if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient != null && aStudyContainer.patient.c_patient.Count > 0)
             {
                 int wAge = int.Parse(wParams[0]);
                 // Strictly greater: with age 65 configured, a patient who is exactly 65 does not
