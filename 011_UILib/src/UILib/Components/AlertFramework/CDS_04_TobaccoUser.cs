@@ -10,10 +10,10 @@ namespace UILib.Components.AlertFramework
         public override bool Execute(StudyContainer aStudyContainer, Control aContentBase, AlertConfiguration.l_alert_configurationRow aAlertRow)
         {
             
-            if (aStudyContainer.patient != null)
+            if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient.Count > 0)
             {
                     // Checks DBNull on the raw column first, because the typed gender_code
-                    // accessor would throw on null. c_patient[0] assumes the patient has a row.
+                    // accessor would throw on null.
                     if ((((System.Data.DataRow)(aStudyContainer.patient.c_patient[0]))["gender_code"] != (System.DBNull.Value)) && (aStudyContainer.patient.c_patient[0].gender_code == "M"))
                     {
                         // Needs all of: male, age 50 or more, an aneurysm problem, problem code
