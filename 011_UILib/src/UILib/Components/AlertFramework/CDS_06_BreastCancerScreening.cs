@@ -10,7 +10,7 @@ namespace UILib.Components.AlertFramework
         public override bool Execute(StudyContainer aStudyContainer, Control aContentBase, AlertConfiguration.l_alert_configurationRow aAlertRow)
         {
             
-            if (aStudyContainer.patient != null)
+            if (aStudyContainer.patient != null && aStudyContainer.patient.c_patient.Count > 0)
             {
                 // Checks DBNull before the typed gender_code accessor, which would throw on null;
                 // then fires for every female aged 40 or over.
