@@ -31,7 +31,7 @@ namespace UILib.Components.AlertFramework
         {
             //Check parameters
             mAlertRow = aAlertRow;
-            if (ParameterValidation(aAlertRow).Length > 0 || aStudyContainer == null || aStudyContainer.patient == null)
+            if (ParameterValidation(aAlertRow).Length > 0 || aStudyContainer == null || aStudyContainer.patient == null || aStudyContainer.patient.c_patient.Count == 0)
             {
                 return false;
             }
