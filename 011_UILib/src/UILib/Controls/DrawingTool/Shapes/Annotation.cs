@@ -169,7 +169,7 @@ namespace UILib.Controls.DrawingTool.Shapes
 		/// <param name="g"></param>
 		public override void Draw(Graphics g){
             CreateDrawingTools();
-            if (UseIconMode)
+            if (UseIconMode && mPoints.Count > 0)
             {
                 g.DrawLine(mAnnotationPen, mPoints.ToArray()[0].X - 1, mPoints.ToArray()[0].Y - 1, mPoints.ToArray()[0].X + 9, mPoints.ToArray()[0].Y + 9);
                 g.DrawLine(mAnnotationPen, mPoints.ToArray()[0].X - 1, mPoints.ToArray()[0].Y + 9, mPoints.ToArray()[0].X + 9, mPoints.ToArray()[0].Y - 1);
