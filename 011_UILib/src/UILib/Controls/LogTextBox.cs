@@ -879,7 +879,7 @@ namespace UILib.Controls
         {
             if ((e.Control && e.KeyCode == Keys.V) || ((e.Shift && e.KeyCode == Keys.Insert)))
             {
-                if (sender is SpellCheck.SentryEnabledRichTextBox)
+                if (sender is SpellCheck.SentryEnabledRichTextBox && Clipboard.ContainsText(TextDataFormat.Text))
                 {
                     Clipboard.SetText((String)Clipboard.GetData("Text"), TextDataFormat.Text);
                 }
