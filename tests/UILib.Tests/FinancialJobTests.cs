@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using CommonLib.Configuration;
 using MainApp.Content.Registration.Insurance;
 using UILib.Helpers;
@@ -81,6 +82,29 @@ namespace UILib.Tests
             Assert.Equal(25m.ToString("C", CultureInfo.CurrentCulture), PFRHelper.OverrideToString("co_pay", 25m));
             // A co-insurance is kept as a whole percent.
             Assert.Equal(0.2m.ToString("P", CultureInfo.CurrentCulture), PFRHelper.OverrideToString("co_insurance", 20m));
+        }
+
+        [Fact]
+        public void CoInsuranceAmountChoicesUseTheCoInsuranceSourceAndDefaultFlags()
+        {
+            var visit = new Visit();
+            var group = visit.c_financial_group.Newc_financial_groupRow();
+            group["financial_group_key"] = 6;
+            group["co_insurance_override_source_code"] = "Eligible";
+            visit.c_financial_group.Rows.Add(group);
+            var row = visit.c_financial_group_override.NewRow();
+            row["financial_group_key"] = 6;
+            row["source_code"] = "Eligible";
+            row["co_insurance_amount"] = 50m;
+            row["use_co_insurance_as_default_flag"] = "Y";
+            visit.c_financial_group_override.Rows.Add(row);
+
+            DataView choices = PFRHelper.GetOverrideDropDownValues(group, null, "co_insurance_amount");
+
+            DataRowView eligible = choices.Cast<DataRowView>().Single(r => (string)r["source"] == "Eligible");
+            Assert.Equal(50m.ToString("C", CultureInfo.CurrentCulture), eligible["value"]);
+            Assert.True((bool)eligible["user_selected"]);
+            Assert.True((bool)eligible["use_as_default"]);
         }
 
         [Fact]
