@@ -94,6 +94,17 @@ namespace UILib.Tests
         }
 
         [Fact]
+        public void DatePickerTextIsTheShownDate()
+        {
+            using (var picker = new DtPicker())
+            {
+                picker.Value = new DateTime(2024, 3, 5);
+
+                Assert.Equal(CommonLib.DTHelper.DateToString(new DateTime(2024, 3, 5)), picker.Text);
+            }
+        }
+
+        [Fact]
         public void RequiredFieldShowsAnErrorUntilFilledIn()
         {
             using (var form = new Form())
@@ -111,6 +122,24 @@ namespace UILib.Tests
                 provider.Validate(box);
                 Assert.Equal("", provider.GetError(box));
                 Assert.True(provider.IsControlValid(box));
+            }
+        }
+
+        [Fact]
+        public void RequiredFieldBoundToATableShowsItsError()
+        {
+            var table = PatientRow().Table;
+            table.Rows[0]["first_name"] = DBNull.Value;
+            using (var form = new Form())
+            {
+                var provider = new ExtendedErrorProvider(form);
+                var box = new TTextbox { Tag = "Required" };
+                form.Controls.Add(box);
+                box.DataBindings.Add("Text", table, "first_name");
+                form.Show();
+
+                provider.Validate(box);
+                Assert.Equal(Lang.isrequired, provider.GetError(box));
             }
         }
 
