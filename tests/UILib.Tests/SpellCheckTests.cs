@@ -72,5 +72,24 @@ namespace UILib.Tests
                 Assert.Equal(box.ForeColor.ToArgb(), box.SelectionColor.ToArgb());
             }
         }
+
+        [Fact]
+        public void BoxMadeEditableAfterSpellCheckWasTurnedOnIsChecked()
+        {
+            using (var form = new Form())
+            {
+                var box = new SentryEnabledRichTextBox { ReadOnly = true };
+                SpellingCheckerEngine.SetMainLexPath(AppDomain.CurrentDomain.BaseDirectory + "\\SpellChecker\\en-US");
+                form.Controls.Add(box);
+                form.Show();
+                box.SpellCheckEnabled = true;
+                box.ReadOnly = false;
+
+                box.Text = "Normal pateint";
+
+                box.Select(7, 7);
+                Assert.Equal(box.RTB1MarkColor.ToArgb(), box.SelectionColor.ToArgb());
+            }
+        }
     }
 }
