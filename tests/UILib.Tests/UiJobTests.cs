@@ -94,6 +94,26 @@ namespace UILib.Tests
         }
 
         [Fact]
+        public void LookupGridListsTheLatestSavedRowFirst()
+        {
+            var table = new DataTable();
+            table.Columns.Add("code");
+            table.Columns.Add("last_updated", typeof(DateTimeOffset));
+            table.Rows.Add("OLD", new DateTimeOffset(2024, 1, 5, 9, 0, 0, TimeSpan.Zero));
+            table.Rows.Add("NEW", new DateTimeOffset(2024, 3, 5, 9, 0, 0, TimeSpan.Zero));
+            table.Rows.Add("MID", new DateTimeOffset(2024, 2, 5, 9, 0, 0, TimeSpan.Zero));
+            table.AcceptChanges();
+            using (var grid = new RGridView { EnableCustomSorting = true })
+            {
+                grid.DataSource = table.DefaultView;
+
+                RadControlsWinFormsApp1.Managers.Styles.BaseStyle.GrdApplySortAfterStyling(grid, EventArgs.Empty);
+
+                Assert.Equal(new[] { "NEW", "MID", "OLD" }, grid.ChildRows.Select(r => (string)((DataRowView)r.DataBoundItem)["code"]).ToArray());
+            }
+        }
+
+        [Fact]
         public void LookupAutocompleteOffersTheActiveDescriptions()
         {
             using (var box = new RadTextBox())
