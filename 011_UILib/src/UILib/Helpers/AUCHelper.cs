@@ -1560,7 +1560,7 @@ namespace UILib.Helpers
                                             break;
                                         }
 
-                                        if (orderItemCertRow["score"] != orderItemCertRow["score", DataRowVersion.Original])
+                                        if (!orderItemCertRow["score"].Equals(orderItemCertRow["score", DataRowVersion.Original]))
                                         {
                                             result = true;
                                             break;
@@ -1585,6 +1585,11 @@ namespace UILib.Helpers
                         {
                             foreach (Study.c_studyRow studyRow in aStudyContainer.study.c_study)
                             {
+                                if (studyRow.RowState == DataRowState.Deleted)
+                                {
+                                    continue;
+                                }
+
                                 // A study still "Pending" always counts as a change, so that
                                 // its status gets recalculated.
                                 if (!studyRow.Isauc_status_codeNull() && studyRow.auc_status_code == "Pending")
