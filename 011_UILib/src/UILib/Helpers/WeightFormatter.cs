@@ -256,9 +256,8 @@ namespace UILib.Helpers
             if (aTxtBox.SelectionStart > 0 && aTxtBox.Text.Length >= aTxtBox.SelectionStart)
             {
                 selectionLoc = aTxtBox.Text.Substring(0, aTxtBox.SelectionStart);
-                // On leaving the box, only the text before the caret is kept after formatting, and
-                // the rest is discarded.
-                var formattedResult = GetFormattedWeight(StripMask(selectionLoc), "######");
+                // On leaving the box, the whole text is formatted and then written back.
+                var formattedResult = GetFormattedWeight(StripMask(aTxtBox.Text), "######");
                 formattedResult = formattedResult.Replace("_", "");
                 if (formattedResult != null)
                 {
