@@ -118,7 +118,7 @@ namespace UILib.Helpers
             {
                 // In bypass mode only letters are blocked, so spaces and separators between phone
                 // and fax still get through.
-                if (Char.IsLetter((char)e.KeyValue)) 
+                if (Char.IsLetter((char)e.KeyValue) && !e.KeyCode.ToString().StartsWith("NumPad")) 
                 {
                     e.SuppressKeyPress = true;
                 }
