@@ -159,7 +159,11 @@ namespace UILib.Helpers
             var value = "";
             var pc = (ProcedureCode)
                 GetDataSet(DSRef.ProcedureCode.DataSetName, aConn);
-            // Has no null guard: a null study item row or an unknown procedure code throws.
+            // A null study item row gives empty text; an unknown procedure code throws.
+            if (aStudyItemRow == null)
+            {
+                return value;
+            }
             var procCodeRow = pc.l_procedure_code.FindByprocedure_code(aStudyItemRow.procedure_code);
             value = procCodeRow.description;
             return value;
