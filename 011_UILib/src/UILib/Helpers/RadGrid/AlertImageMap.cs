@@ -396,7 +396,7 @@ namespace UILib.Helpers.RadGrid
 			}
 			if (aTrim && aNote.Length > 1000)
 			{
-				if (aNote.LastIndexOf(" ") > 0)
+				if (aNote.Substring(0, 1000).LastIndexOf(" ") > 0)
 				{
 					var wEndIndex = aNote.Substring(0, 1000).LastIndexOf(" ");
 					aNote = aNote.Substring(0, wEndIndex) + "...";
