@@ -113,5 +113,25 @@ namespace UILib.Tests
             Assert.Contains(occupancy, r => Convert.ToInt32(r["chair_key"]) == 501 && (string)r["primary_chair_flag"] == "Y");
             Assert.Throws<ArgumentException>(() => ChairManager.SetChair("READ9", "EPR"));
         }
+
+        [Fact]
+        public void ExplicitCredentialsWithADomainGetTheUsersOwnAccessLevel()
+        {
+            var password = new System.Security.SecureString();
+            foreach (char c in "secret")
+            {
+                password.AppendChar(c);
+            }
+            DataStoreBase.SetCredentials("CLINIC\\jdoe", password);
+            try
+            {
+                // jdoe's group holds Flag.Sequester read-only.
+                Assert.Equal("ReadOnly", AccessManager.GetAccessLevelForExplicitCredentials("Flag.Sequester").ToString());
+            }
+            finally
+            {
+                DataStoreBase.SetCredentials("uitester", password);
+            }
+        }
     }
 }
