@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using UILib.Helpers;
 using UILib.Managers;
 using Xunit;
@@ -37,6 +40,20 @@ namespace UILib.Tests
                 Marshal.ZeroFreeBSTR(ptr);
             }
             Assert.Null(container.GetPasswordByID("ris"));
+        }
+
+        [Fact]
+        public void DeleteAtTheEndOfAPasswordKeepsEveryCharacter()
+        {
+            var box = new RadTextBox { PasswordChar = '*' };
+            var helper = new SecureTextBoxHelper(box);
+            helper.SetPasswordText("abc".ToCharArray());
+            box.SelectionStart = box.Text.Length;
+            box.SelectionLength = 0;
+
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Delete) });
+
+            Assert.Equal(3, helper.GetSecurePasswordLength());
         }
     }
 }
