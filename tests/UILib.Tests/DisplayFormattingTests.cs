@@ -41,5 +41,14 @@ namespace UILib.Tests
             Assert.All(parts, p => Assert.True(p.Length <= 150));
             Assert.Equal(line, string.Join(" ", parts));
         }
+
+        [Fact]
+        public void ALongWordIsCutAtTheTooltipWidthWhenItsSpaceComesLater()
+        {
+            string word = new string('a', 200);
+
+            Assert.Equal(new string('a', 150) + "<br>" + new string('a', 50) + " end<br>", AlertImageMap.FormatNote(word + " end"));
+            Assert.Equal(new string('a', 997) + "...", AlertImageMap.FormatNote(new string('a', 1200) + " end").Replace("<br>", ""));
+        }
     }
 }
