@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Localization;
+using UILib.Controls;
 using UILib.Helpers;
 using Xunit;
 
@@ -33,6 +34,23 @@ namespace UILib.Tests
             Assert.Equal("MR", list.FindByDesc("magnetic resonance").Key);
             Assert.Equal("Computed Tomography", list.GetAtKey("ct").LongDesc);
             Assert.Null(list.FindByDesc("Ultrasound"));
+        }
+
+        [Fact]
+        public void LongDropDownListFindsRenamedEntriesAndTheFirstOfTwoLikeTexts()
+        {
+            var list = new RDropDownListElementForMultiType();
+            for (int i = 0; i < 1001; i++)
+            {
+                list.Items.Add("Item " + i);
+            }
+            list.Items[700].Text = "item 5";
+            Assert.Equal(5, list.FindStringExact("Item 5"));
+
+            list.Items[700].Text = "Item 700";
+            Assert.Equal(3, list.FindStringExact("Item 3"));
+            list.Items[900].Text = "Renamed";
+            Assert.Equal(900, list.FindStringExact("Renamed"));
         }
     }
 }
