@@ -65,6 +65,17 @@ namespace CommonLib.Tests
                 wCertification.cost = 612.50m;
                 wCertification.units = 2;
                 study.c_study_item_certification.Addc_study_item_certificationRow(wCertification);
+                // A second scheduled study whose only item is inactive bills nothing.
+                Study.c_studyRow wOtherStudy = study.c_study.Newc_studyRow();
+                wOtherStudy.study_key = 502;
+                wOtherStudy.status_code = "Scheduled";
+                study.c_study.Addc_studyRow(wOtherStudy);
+                Study.c_study_itemRow wInactiveItem = study.c_study_item.Newc_study_itemRow();
+                wInactiveItem.study_item_key = 512;
+                wInactiveItem.study_key = 502;
+                wInactiveItem.procedure_code = "CTABD";
+                wInactiveItem.active_flag = "N";
+                study.c_study_item.Addc_study_itemRow(wInactiveItem);
                 ProcedureCode procedures = new ProcedureCode();
                 BillingCode billingCodes = new BillingCode();
                 BillingCode.l_billing_codeRow wBillingCode = billingCodes.l_billing_code.Newl_billing_codeRow();
