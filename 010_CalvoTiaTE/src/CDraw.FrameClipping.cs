@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace CalvoTia.TE {
-	internal class CDraw : COp // Write data in memory (paint) to screen 
+	internal partial class CDraw : COp // Write data in memory (paint) to screen 
 	{
 		internal bool SetFrameBoxClipping(System.Drawing.Graphics gr, int FrameNo, bool BoxClipSet, int LeftMargin, int TopMargin) { // clipping for each table
 			int BoxFrame = e.frame[FrameNo].BoxFrame;

@@ -9,7 +9,7 @@ using CalvoTia.TE;
 
 namespace CalvoTia.TE
 {
-	internal class CDraw: COp
+	internal partial class CDraw: COp
 	{
 		/// <summary>
 		/// Either redraws from the cached background bitmap BkPictBM, or paints the picture once

@@ -10,7 +10,7 @@ using COp = CalvoTia.TE.CEdit;
 
 namespace CalvoTia.TE
 {
-	internal class CDraw : COp
+	internal partial class CDraw : COp
 	{
 		/****************************************************************************
 		*	
