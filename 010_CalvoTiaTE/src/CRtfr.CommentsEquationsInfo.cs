@@ -6,7 +6,7 @@ using tc = TERNlib;
 
 namespace CalvoTia.TE
 {
-	internal class CRtfr : COp
+	internal partial class CRtfr : COp
 	{
 		#region Internal Methods
 
