@@ -2,7 +2,7 @@ namespace CalvoTia.TE
 {
 	using System.Drawing;
 
-	internal class CXml : COp
+	internal partial class CXml : COp
 	{
 		#region DoXmlCellProp
 		/// <summary>

@@ -4,7 +4,7 @@ using static tc;
 
 namespace CalvoTia.TE
 {
-internal class CXml : COp
+internal partial class CXml : COp
 {
 internal bool DoXmlTextBoxContent( ClsRtf rtf, bool begin )
 	{

@@ -10,7 +10,7 @@ using System.Xml;
 
 //+=========================================================================
 //              
-internal class CXml : COp {
+internal partial class CXml : COp {
 
 //+=========================================================================
 //  Paragraph formatting

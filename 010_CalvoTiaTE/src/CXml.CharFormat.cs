@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace CalvoTia.TE
 {
-    internal class CXml : COp
+    internal partial class CXml : COp
     {
         /// <summary>
         /// Handles one run-property element of a Word XML run. Called for both the opening and the
