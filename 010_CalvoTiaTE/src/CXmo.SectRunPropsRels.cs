@@ -8,7 +8,7 @@ using SpecialPurpose;
 
 
 namespace CalvoTia.TE {
-	internal class CXmo:COp {
+	internal partial class CXmo:COp {
 
 internal bool WriteXmlSectProps(tc.ClsRtfOut rtf,int sect)
 {

@@ -9,7 +9,7 @@ using tc=tools.ClsCode;
 namespace CalvoTia.TE
 {
 	//--------------------------------------
-	internal class CXmo:COp
+	internal partial class CXmo:COp
 	//--------------------------------------
 	{
 	/// <summary>

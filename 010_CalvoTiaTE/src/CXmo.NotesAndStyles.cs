@@ -1,6 +1,6 @@
 namespace CalvoTia.TE
 {
-	internal class CXmo : COp
+	internal partial class CXmo : COp
 	{
 		/// <summary>
 		/// Creates the footnotes or endnotes part, its own rels part, the parent relationship and

@@ -6,7 +6,7 @@ namespace CalvoTia.TE {
   using StrListLevel = tc.StrListLevel;
   using StrPfmt = tc.StrPfmt;
 
-  internal class CXmo: COp {
+  internal partial class CXmo: COp {
 
     internal bool WriteXmlSettings(
       ClsRtfOut   rtf,
