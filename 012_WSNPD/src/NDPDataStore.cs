@@ -107,10 +107,10 @@ namespace WSNPD
             string wNpdSiteCode = ((DataRow)ldt)["npd_site_code"].ToString();
 
             if (wCPTCode == null)
-                wCPTCode = ((DataRow)wStudyItem)["billing_code"].ToString();
+                wCPTCode = wStudyItem["billing_code"].ToString();
 
             string wModifier = "0";
-            if (((DataRow)wStudyItem).Table.Columns.Contains("cpt_modifier1_code") && !((DataRow)wStudyItem).IsNull("cpt_modifier1_code"))
+            if (wStudyItem.Table.Columns.Contains("cpt_modifier1_code") && !wStudyItem.IsNull("cpt_modifier1_code"))
             {
                 wModifier = wStudyItem["cpt_modifier1_code"].ToString();
             }
