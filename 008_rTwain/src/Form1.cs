@@ -92,11 +92,11 @@ namespace rTwain
                     // only return the handle if they're at the end of the list of images & were already asking about the end
                     if (tmrCheckMorePages.Enabled)
                     {
-                        m.Result = new IntPtr((int) 0);
+                        m.Result = new IntPtr(0);
                     }
                     else
                     {
-                        m.Result = new IntPtr((int) mImage);
+                        m.Result = new IntPtr(mImage);
                     }
 
                     return;
@@ -207,7 +207,7 @@ namespace rTwain
             catch
             {
                 // base.WndProc is skipped for a failed request.
-                m.Result = new IntPtr((int)1);
+                m.Result = new IntPtr(1);
                 return;
             }
             base.WndProc(ref m);
