@@ -144,7 +144,7 @@ namespace PACSIntegrationFramework.Base
                     try
                     {
                         PACSLogger.Log("Attempting Login sub call", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-                        mIntegrationManager.Call(u as SessionInfo, wSubCall, TransactionID, false);
+                        mIntegrationManager.Call(u, wSubCall, TransactionID, false);
                     }
                     catch (Exception e)
                     {
@@ -187,7 +187,7 @@ namespace PACSIntegrationFramework.Base
             wSubCall.CallFailure += wSubShowStudyCall_CallFailure;
 
             PACSLogger.Log("Sub-login call succeeded, now calling sub-open", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-            mIntegrationManager.Call(u as SessionInfo, wSubCall, TransactionID, false);
+            mIntegrationManager.Call(u, wSubCall, TransactionID, false);
         }
 
         private void wSubShowStudyCall_CallFailure(object aSender)

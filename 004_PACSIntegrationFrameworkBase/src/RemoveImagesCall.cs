@@ -147,7 +147,7 @@ namespace PACSIntegrationFramework.Base
                     try
                     {
                         PACSLogger.Log("Attempting Login sub call", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-                        mIntegrationManager.Call(u as SessionInfo, wSubCall, TransactionID, false);
+                        mIntegrationManager.Call(u, wSubCall, TransactionID, false);
                     }
                     catch (Exception e)
                     {

@@ -65,7 +65,7 @@ namespace PACSIntegrationFramework.Base
                 mClosedStudyIds = new PACSStudyIDsList(u.AllOpenedStudies.List);
                 // The close uses the parent transaction, so its reply goes to the caller that
                 // started this replace.
-                mIntegrationManager.Call(u as SessionInfo, wSubCall, ParentTransactionID, false);
+                mIntegrationManager.Call(u, wSubCall, ParentTransactionID, false);
             }
             catch (Exception e)
             {
@@ -97,7 +97,7 @@ namespace PACSIntegrationFramework.Base
             wSubCall.CallFailure += wSubReplaceImagesCall_CallFailure;
             
             PACSLogger.Log("Sub-login call succeeded, now calling sub-replace", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-            mIntegrationManager.Call(u as SessionInfo, wSubCall, TransactionID, false);
+            mIntegrationManager.Call(u, wSubCall, TransactionID, false);
         }
 
         private void wSubLogin_CallCancelled(object aSender)
@@ -131,7 +131,7 @@ namespace PACSIntegrationFramework.Base
             wSubCall.CallFailure += wSubShowStudyCall_CallFailure;
 
             PACSLogger.Log("Sub-Close call succeeded, now calling sub-open", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-            mIntegrationManager.Call(u as SessionInfo, wSubCall, ParentTransactionID, false);
+            mIntegrationManager.Call(u, wSubCall, ParentTransactionID, false);
         }
 
         private void wSubCloseCall_CallFailure(object aSender)
