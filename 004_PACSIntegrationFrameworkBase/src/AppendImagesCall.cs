@@ -42,7 +42,7 @@ namespace PACSIntegrationFramework.Base
         public AppendImagesCall(IntegrationManager aIM, SessionInfo aForm, string aPatientId, PACSStudyIDsList aAccessionNumbers)
             : base(aIM)
         {           
-            u = aForm;
+            mSessionInfo = aForm;
            
             mPatientId = aPatientId;
             mStudyIds = aAccessionNumbers;
@@ -76,7 +76,7 @@ namespace PACSIntegrationFramework.Base
                 mIntegrationManager.Reply(TransactionID, aArgs, true);
                 return;
             }
-            mIntegrationManager.CurrentSessionInfo = u;
+            mIntegrationManager.CurrentSessionInfo = mSessionInfo;
             try
             {
                 // Reading element 0 throws on an empty list; the catch replies with the failure
@@ -87,10 +87,10 @@ namespace PACSIntegrationFramework.Base
 
                 // The images are replaced with the current set of primary images, and
                 // the specified priors are APPENDED to the previously loaded priors
-                ReplaceImagesCall wReplaceCall = mIntegrationManager.createReplaceImagesCall(u, u.OpenedCurrentStudies, (u.OpenedPriorStudies + mStudyIds).Sort(), u.OpenedOtherPriors);
+                ReplaceImagesCall wReplaceCall = mIntegrationManager.createReplaceImagesCall(mSessionInfo, mSessionInfo.OpenedCurrentStudies, (mSessionInfo.OpenedPriorStudies + mStudyIds).Sort(), mSessionInfo.OpenedOtherPriors);
                 wReplaceCall.CallFinished += wReplaceImagesCall_CallFinished;
                 wReplaceCall.CallFailure += wReplaceImagesCall_CallFailure;
-                mIntegrationManager.Call(u, wReplaceCall, TransactionID, false);
+                mIntegrationManager.Call(mSessionInfo, wReplaceCall, TransactionID, false);
             }
             catch (Exception ex)
             {
@@ -126,7 +126,7 @@ namespace PACSIntegrationFramework.Base
         {
             if (aArgs["status"].ToString() == "1")
             {
-                mIntegrationManager.CurrentSessionInfo = u;
+                mIntegrationManager.CurrentSessionInfo = mSessionInfo;
                 // The opened list points to the same object as the requested list; FireCallSuccess
                 // adds it to the opened priors.
                 mOpenedIds = mStudyIds;
@@ -137,14 +137,14 @@ namespace PACSIntegrationFramework.Base
             {
                 if (aArgs["reason"].ToString().Contains("Invalid login session id"))
                 {
-                    LoginCall wSubCall = mIntegrationManager.createLoginCall(u, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString(), mIntegrationManager.CurrentPACSServer);
+                    LoginCall wSubCall = mIntegrationManager.createLoginCall(mSessionInfo, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString(), mIntegrationManager.CurrentPACSServer);
                     wSubCall.CallSuccess += wSubLogin_CallSuccess;
                     wSubCall.CallCancelled += wSubLogin_CallCancelled;
                   
                     try
                     {
                         PACSLogger.Log("Attempting Login sub call", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-                        mIntegrationManager.Call(u, wSubCall, TransactionID, false);
+                        mIntegrationManager.Call(mSessionInfo, wSubCall, TransactionID, false);
                     }
                     catch (Exception e)
                     {
@@ -180,14 +180,14 @@ namespace PACSIntegrationFramework.Base
             
             // After a login the view is reopened directly with an unsorted Combine of the opened
             // and given priors, instead of through a replace.
-            ShowStudyCall wSubCall = mIntegrationManager.createShowStudyCall(u,mPatientId, u.OpenedCurrentStudies,
-                PACSStudyIDsList.Combine(new PACSStudyIDsList[2] { u.OpenedPriorStudies, mStudyIds }),
-                u.OpenedOtherPriors);
+            ShowStudyCall wSubCall = mIntegrationManager.createShowStudyCall(mSessionInfo,mPatientId, mSessionInfo.OpenedCurrentStudies,
+                PACSStudyIDsList.Combine(new PACSStudyIDsList[2] { mSessionInfo.OpenedPriorStudies, mStudyIds }),
+                mSessionInfo.OpenedOtherPriors);
             wSubCall.CallSuccess += wSubShowStudyCall_CallSuccess;
             wSubCall.CallFailure += wSubShowStudyCall_CallFailure;
 
             PACSLogger.Log("Sub-login call succeeded, now calling sub-open", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-            mIntegrationManager.Call(u, wSubCall, TransactionID, false);
+            mIntegrationManager.Call(mSessionInfo, wSubCall, TransactionID, false);
         }
 
         private void wSubShowStudyCall_CallFailure(object aSender)
@@ -214,7 +214,7 @@ namespace PACSIntegrationFramework.Base
             // Every success path adds the opened ids to the session's opened priors before
             // listeners run, so handlers see the updated list; the reopen has already listed
             // its priors, so only ids not yet there are added.
-            u.OpenedPriorStudies.Add(mOpenedIds - u.OpenedPriorStudies);
+            mSessionInfo.OpenedPriorStudies.Add(mOpenedIds - mSessionInfo.OpenedPriorStudies);
             base.FireCallSuccess();
         }
     }

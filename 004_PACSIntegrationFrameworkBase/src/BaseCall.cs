@@ -13,7 +13,7 @@ namespace PACSIntegrationFramework.Base
         /// <summary>
         /// SessionInfo of the element causing the call being made
         /// </summary>
-        protected SessionInfo u;
+        protected SessionInfo mSessionInfo;
 
         /// <summary>
         /// Whether or not the call will block anybody from doing anything 
@@ -64,9 +64,9 @@ namespace PACSIntegrationFramework.Base
         /// </summary>
         public SessionInfo SessionInfo
         {
-            // The session this call acts on; the same field is named u in every subclass.
-            get { return u; }
-            set { u = value; }
+            // The session this call acts on.
+            get { return mSessionInfo; }
+            set { mSessionInfo = value; }
         }
 
         /// <summary>

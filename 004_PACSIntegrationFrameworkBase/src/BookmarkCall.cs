@@ -20,7 +20,7 @@ namespace PACSIntegrationFramework.Base
             : base(aIM)
         {
             mBookmarkSessionInfo = aForm;
-            u = aForm;
+            mSessionInfo = aForm;
         }
 
         public override void BeAbstract()
@@ -48,10 +48,10 @@ namespace PACSIntegrationFramework.Base
         {
             // The sub-call is given this call's TransactionID, so its reply goes back to this
             // bookmark call's Reply.
-            CloseViewSessionCall wCloseViewSessionCall = mIntegrationManager.createCloseViewSessionCall(u);
+            CloseViewSessionCall wCloseViewSessionCall = mIntegrationManager.createCloseViewSessionCall(mSessionInfo);
             wCloseViewSessionCall.CallFinished += wCloseViewSessionCall_CallFinished;
             wCloseViewSessionCall.CallFailure += wCloseViewSessionCall_CallFailure;
-            mIntegrationManager.Call(u, wCloseViewSessionCall, TransactionID, false);
+            mIntegrationManager.Call(mSessionInfo, wCloseViewSessionCall, TransactionID, false);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace PACSIntegrationFramework.Base
 		public CloseViewSessionCall(IntegrationManager aIM, SessionInfo aForm)
 			: base(aIM)
 		{
-			u = aForm;
+			mSessionInfo = aForm;
 		}
 
 		public override string Call(object aViewSessionID)

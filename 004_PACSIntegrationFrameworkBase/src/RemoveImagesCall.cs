@@ -42,7 +42,7 @@ namespace PACSIntegrationFramework.Base
         public RemoveImagesCall(IntegrationManager aIM, SessionInfo aForm, string aPatientId, PACSStudyIDsList aAccessionNumbers)
             : base(aIM)
         {           
-            u = aForm;
+            mSessionInfo = aForm;
            
             mPatientId = aPatientId;
             mStudyIds = aAccessionNumbers;
@@ -69,7 +69,7 @@ namespace PACSIntegrationFramework.Base
         public void doCall()
         {
             Dictionary<string, object> aArgs = new Dictionary<string, object>();
-            mIntegrationManager.CurrentSessionInfo = u;
+            mIntegrationManager.CurrentSessionInfo = mSessionInfo;
             try
             {
                 // Reading element 0 throws on an empty list; the catch then replies with a
@@ -80,10 +80,10 @@ namespace PACSIntegrationFramework.Base
 
                 // The images are replaced with the current set of primary images and
                 // the previously loaded priors, without the specified studies
-                ReplaceImagesCall wReplaceCall = mIntegrationManager.createReplaceImagesCall(u, u.OpenedCurrentStudies, u.OpenedPriorStudies - mStudyIds, u.OpenedOtherPriors);
+                ReplaceImagesCall wReplaceCall = mIntegrationManager.createReplaceImagesCall(mSessionInfo, mSessionInfo.OpenedCurrentStudies, mSessionInfo.OpenedPriorStudies - mStudyIds, mSessionInfo.OpenedOtherPriors);
                 wReplaceCall.CallFinished += new BaseCall.CallFinishedHandler(wReplaceImagesCall_CallFinished);
                 wReplaceCall.CallFailure += new BaseCall.CallFinishedHandler(wReplaceImagesCall_CallFailure);
-                mIntegrationManager.Call(u, wReplaceCall, TransactionID, false);
+                mIntegrationManager.Call(mSessionInfo, wReplaceCall, TransactionID, false);
             }
             catch (Exception ex)
             {
@@ -125,11 +125,11 @@ namespace PACSIntegrationFramework.Base
             // "reason" key raises no event.
             if (aArgs["status"].ToString() == "1")
             {
-                mIntegrationManager.CurrentSessionInfo = u;
+                mIntegrationManager.CurrentSessionInfo = mSessionInfo;
                 // The closed list points to the same object as the requested list, so later
                 // changes to one show in the other.
                 mClosedStudyIds = mStudyIds;
-                u.OpenedPriorStudies.Remove(mStudyIds);
+                mSessionInfo.OpenedPriorStudies.Remove(mStudyIds);
                 PACSLogger.Log("Open call succeeded, firing success", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
                 FireCallSuccess();
             }
@@ -140,14 +140,14 @@ namespace PACSIntegrationFramework.Base
                 if (aArgs["reason"].ToString().Contains("Invalid login session id"))
                 {
                     // Arguments go in the order session, user name, password, server.
-                    LoginCall wSubCall = mIntegrationManager.createLoginCall(u, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString(), mIntegrationManager.CurrentPACSServer);
+                    LoginCall wSubCall = mIntegrationManager.createLoginCall(mSessionInfo, mIntegrationManager.UserName, mIntegrationManager.PreviousPassword.ToManagedString(), mIntegrationManager.CurrentPACSServer);
                     wSubCall.CallSuccess += wSubLogin_CallSuccess;
                     wSubCall.CallCancelled += wSubLogin_CallCancelled;
                   
                     try
                     {
                         PACSLogger.Log("Attempting Login sub call", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-                        mIntegrationManager.Call(u, wSubCall, TransactionID, false);
+                        mIntegrationManager.Call(mSessionInfo, wSubCall, TransactionID, false);
                     }
                     catch (Exception e)
                     {
@@ -186,12 +186,12 @@ namespace PACSIntegrationFramework.Base
             
             // The images are replaced with the current set of primary images and
             // the previously loaded priors, without the specified studies
-            ReplaceImagesCall wReplaceCall = mIntegrationManager.createReplaceImagesCall(u, u.OpenedCurrentStudies, (u.OpenedPriorStudies - mStudyIds).Sort(), u.OpenedOtherPriors);
+            ReplaceImagesCall wReplaceCall = mIntegrationManager.createReplaceImagesCall(mSessionInfo, mSessionInfo.OpenedCurrentStudies, (mSessionInfo.OpenedPriorStudies - mStudyIds).Sort(), mSessionInfo.OpenedOtherPriors);
             PACSLogger.Log("Sub-login call succeeded, now calling sub-replace", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
             wReplaceCall.CallFinished += new BaseCall.CallFinishedHandler(wReplaceImagesCall_CallFinished);
             wReplaceCall.CallFailure += new BaseCall.CallFinishedHandler(wReplaceImagesCall_CallFailure);
 
-            mIntegrationManager.Call(u, wReplaceCall, TransactionID, false);
+            mIntegrationManager.Call(mSessionInfo, wReplaceCall, TransactionID, false);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace PACSIntegrationFramework.Base
         /// </summary>
         protected override void FireCallSuccess()
         {
-            u.OpenedPriorStudies.Add(mOpenedIds);
+            mSessionInfo.OpenedPriorStudies.Add(mOpenedIds);
             base.FireCallSuccess();
         }
     }

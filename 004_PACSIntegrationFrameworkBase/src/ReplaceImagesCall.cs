@@ -38,7 +38,7 @@ namespace PACSIntegrationFramework.Base
         public ReplaceImagesCall(IntegrationManager aIM, SessionInfo aForm, string aPatientId, PACSStudyIDsList aPrimaryStudies, PACSStudyIDsList aPriorsToLoad, PACSStudyIDsList aOtherRelevantPriors)
             : base(aIM)
         {
-            u = aForm;
+            mSessionInfo = aForm;
 
             mPatientId = aPatientId;
             
@@ -53,7 +53,7 @@ namespace PACSIntegrationFramework.Base
         /// <returns>An empty string</returns>
         public override string Call(object aViewSessionID)
         {
-            CloseViewSessionCall wSubCall = mIntegrationManager.createCloseViewSessionCall(u);
+            CloseViewSessionCall wSubCall = mIntegrationManager.createCloseViewSessionCall(mSessionInfo);
             wSubCall.CallSuccess += wSubCloseCall_CallSuccess;
             wSubCall.CallCancelled += wSubCloseCall_CallFailure;
 
@@ -62,10 +62,10 @@ namespace PACSIntegrationFramework.Base
                 PACSLogger.Log("Attempting Close sub call", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
                 // The studies open before the close are recorded first; once the open succeeds,
                 // the ones opened again are removed.
-                mClosedStudyIds = new PACSStudyIDsList(u.AllOpenedStudies.List);
+                mClosedStudyIds = new PACSStudyIDsList(mSessionInfo.AllOpenedStudies.List);
                 // The close uses the parent transaction, so its reply goes to the caller that
                 // started this replace.
-                mIntegrationManager.Call(u, wSubCall, ParentTransactionID, false);
+                mIntegrationManager.Call(mSessionInfo, wSubCall, ParentTransactionID, false);
             }
             catch (Exception e)
             {
@@ -92,12 +92,12 @@ namespace PACSIntegrationFramework.Base
             wCall.CallSuccess -= wSubLogin_CallSuccess;
             wCall.CallCancelled -= wSubLogin_CallCancelled;
 
-            ReplaceImagesCall wSubCall = mIntegrationManager.createReplaceImagesCall(u, mPrimaryStudies, mPriorsToLoad, mOtherRelevantPriors);
+            ReplaceImagesCall wSubCall = mIntegrationManager.createReplaceImagesCall(mSessionInfo, mPrimaryStudies, mPriorsToLoad, mOtherRelevantPriors);
             wSubCall.CallSuccess += wSubReplaceImagesCall_CallSuccess;
             wSubCall.CallFailure += wSubReplaceImagesCall_CallFailure;
             
             PACSLogger.Log("Sub-login call succeeded, now calling sub-replace", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-            mIntegrationManager.Call(u, wSubCall, TransactionID, false);
+            mIntegrationManager.Call(mSessionInfo, wSubCall, TransactionID, false);
         }
 
         private void wSubLogin_CallCancelled(object aSender)
@@ -116,22 +116,22 @@ namespace PACSIntegrationFramework.Base
         /// </summary>
         private void wSubCloseCall_CallSuccess(object aSender)
         {
-            if (u.Status.HasFlag(StatusFlags.EmptyViewSession))
+            if (mSessionInfo.Status.HasFlag(StatusFlags.EmptyViewSession))
             {
-                u.Status = StatusFlags.Closed | StatusFlags.EmptyViewSession;
+                mSessionInfo.Status = StatusFlags.Closed | StatusFlags.EmptyViewSession;
             }
             else
             {
-                u.Status = StatusFlags.Closed;
+                mSessionInfo.Status = StatusFlags.Closed;
             }
 
             // CloseViewSession succeeded, so now call OpenStudies with the data to load
-            ShowStudyCall wSubCall = mIntegrationManager.createShowStudyCall(u, mPatientId, mPrimaryStudies, mPriorsToLoad, mOtherRelevantPriors);
+            ShowStudyCall wSubCall = mIntegrationManager.createShowStudyCall(mSessionInfo, mPatientId, mPrimaryStudies, mPriorsToLoad, mOtherRelevantPriors);
             wSubCall.CallSuccess += wSubShowStudyCall_CallSuccess;
             wSubCall.CallFailure += wSubShowStudyCall_CallFailure;
 
             PACSLogger.Log("Sub-Close call succeeded, now calling sub-open", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
-            mIntegrationManager.Call(u, wSubCall, ParentTransactionID, false);
+            mIntegrationManager.Call(mSessionInfo, wSubCall, ParentTransactionID, false);
         }
 
         private void wSubCloseCall_CallFailure(object aSender)
@@ -199,7 +199,7 @@ namespace PACSIntegrationFramework.Base
         {
             if (aArgs["status"].ToString() == "1")
             {
-                mIntegrationManager.CurrentSessionInfo = u;
+                mIntegrationManager.CurrentSessionInfo = mSessionInfo;
                 PACSLogger.Log("Open call succeeded, firing success", PACSLogger.Origin.RIS, null, PACSLogger.Origin.PACS, TraceEventType.Verbose);
                 FireCallSuccess();
             }

@@ -70,13 +70,13 @@ namespace PACSIntegrationFramework.Base
 			mIntegrationManager.AddOpenRequested(aForm);
 			SynchronizedCall = true;
 
-			u = aForm;
+			mSessionInfo = aForm;
 			// Patient ID and server code from the session take precedence; the arguments only fill
 			// in blanks.
 			if (String.IsNullOrEmpty(aForm.PatientID))
-				u.PatientID = aPatientID;
-			if (u.PACSServerCode == null)
-				u.PACSServerCode = aIM.CurrentPACSServer;
+				mSessionInfo.PatientID = aPatientID;
+			if (mSessionInfo.PACSServerCode == null)
+				mSessionInfo.PACSServerCode = aIM.CurrentPACSServer;
 			mCurrentStudyIds.Add(aPrimaryStudies);
 			mPriorStudyIds.Add(aPriorsToLoad);
 			mRelevantStudyIds.Add(aOtherRelevantPriors);
@@ -88,7 +88,7 @@ namespace PACSIntegrationFramework.Base
 			}
 			else
 			{
-				mPrimaryStudyId = mCurrentStudyIds.getByAccessionNumber(u.AccessionNumber);
+				mPrimaryStudyId = mCurrentStudyIds.getByAccessionNumber(mSessionInfo.AccessionNumber);
 			}
 
 		}
@@ -118,7 +118,7 @@ namespace PACSIntegrationFramework.Base
 		{
             if (!Config.OrderLevelAccessionNumber.CurrentValue)
             {
-                u.OpenedCurrentStudies = aOpenedCurrents;
+                mSessionInfo.OpenedCurrentStudies = aOpenedCurrents;
                 mOpenedStudyIds = PACSStudyIDsList.Combine(aOpenedCurrents, aOpenedPriors);
             }
             else if(aOpenedCurrents.List.Count > 0)
@@ -138,18 +138,18 @@ namespace PACSIntegrationFramework.Base
                 }
                 if (studiesMatch)
                 {
-                    u.OpenedCurrentStudies = mCurrentStudyIds;
+                    mSessionInfo.OpenedCurrentStudies = mCurrentStudyIds;
                     mOpenedStudyIds = PACSStudyIDsList.Combine(mCurrentStudyIds, aOpenedPriors);
                 }
                 else
                 {
-                    u.OpenedCurrentStudies = aOpenedCurrents;
+                    mSessionInfo.OpenedCurrentStudies = aOpenedCurrents;
 
                     mOpenedStudyIds = PACSStudyIDsList.Combine(aOpenedCurrents, aOpenedPriors);
                 }
             }
-			u.OpenedPriorStudies = aOpenedPriors;
-			u.OpenedOtherPriors = aRelevantStudies;
+			mSessionInfo.OpenedPriorStudies = aOpenedPriors;
+			mSessionInfo.OpenedOtherPriors = aRelevantStudies;
 			base.FireCallSuccess();
 		}
 
@@ -192,15 +192,15 @@ namespace PACSIntegrationFramework.Base
 			LoginCall _call = aSender as LoginCall;
 			_call.CallSuccess -= new BaseCall.CallFinishedHandler(wSubLogin_CallSuccess);
 			_call.CallCancelled -= new BaseCall.CallFinishedHandler(wSubLogin_CallCancelled);
-			ShowStudyCall showStudyCall = mIntegrationManager.createShowStudyCall(u,
-				u.PatientID,
+			ShowStudyCall showStudyCall = mIntegrationManager.createShowStudyCall(mSessionInfo,
+				mSessionInfo.PatientID,
 				mCurrentStudyIds,
 				mPriorStudyIds,
 				mRelevantStudyIds);
 			showStudyCall.CallSuccess += new BaseCall.CallFinishedHandler(wSubShowStudyCall_CallSuccess);
 			showStudyCall.CallFailure += new BaseCall.CallFinishedHandler(wSubShowStudyCall_CallFailure);
 			PACSLogger.Log("Sub-login call succeeded, now calling sub-open", PACSLogger.Origin.RIS, null, "PACS   ", System.Diagnostics.TraceEventType.Verbose);
-			mIntegrationManager.Call(u, showStudyCall, this.TransactionID, false);
+			mIntegrationManager.Call(mSessionInfo, showStudyCall, this.TransactionID, false);
 		}
 		protected virtual void wSubShowStudyCall_CallFailure(object aSender)
 		{

@@ -180,7 +180,7 @@ namespace PACSIntegrationFramework.eRADPACS
                 List<string> uids = new List<string>();
                 foreach (PACSStudyIDs study in mCurrentStudyIds.List.Concat(mPriorStudyIds.List))
                 {
-                    Tuple<string, DataSet, string> found = im.Ask(string.Format(PACSHelper.WorklistURLSession, eRADPACSIntegrationManager.Escape(u.PatientID), eRADPACSIntegrationManager.Escape(study.AccessionNumber), eRADPACSIntegrationManager.Escape(aSession)), "", "worklist", "SYUI");
+                    Tuple<string, DataSet, string> found = im.Ask(string.Format(PACSHelper.WorklistURLSession, eRADPACSIntegrationManager.Escape(mSessionInfo.PatientID), eRADPACSIntegrationManager.Escape(study.AccessionNumber), eRADPACSIntegrationManager.Escape(aSession)), "", "worklist", "SYUI");
                     if (found.Item1.ToUpper() != "OK")
                     {
                         args["reason"] = found.Item3 ?? found.Item1;
@@ -220,23 +220,23 @@ namespace PACSIntegrationFramework.eRADPACS
             if (aArgs["status"].ToString() == "1")
             {
                 mViewSessiondId = aArgs["viewsessionid"];
-                mIntegrationManager.AddViewSession(u, mViewSessiondId);
-                mIntegrationManager.CurrentSessionInfo = u;
-                PACSLogger.Log("Open call succeeded, firing success", PACSLogger.Origin.RIS, u, PACSLogger.Origin.PACS, System.Diagnostics.TraceEventType.Verbose);
+                mIntegrationManager.AddViewSession(mSessionInfo, mViewSessiondId);
+                mIntegrationManager.CurrentSessionInfo = mSessionInfo;
+                PACSLogger.Log("Open call succeeded, firing success", PACSLogger.Origin.RIS, mSessionInfo, PACSLogger.Origin.PACS, System.Diagnostics.TraceEventType.Verbose);
                 FireCallSuccess(mFoundCurrents, mFoundPriors, mRelevantStudyIds);
             }
             else if (aArgs["reason"].ToString().Contains("Invalid login session id"))
             {
-                LoginCall login = mIntegrationManager.createLoginCall(u, mIntegrationManager.CurrentPACSServer);
+                LoginCall login = mIntegrationManager.createLoginCall(mSessionInfo, mIntegrationManager.CurrentPACSServer);
                 login.CallSuccess += wSubLogin_CallSuccess;
                 login.CallCancelled += wSubLogin_CallCancelled;
                 login.CallFailure += wSubLogin_CallFailure;
-                PACSLogger.Log("Attempting Login sub call", PACSLogger.Origin.RIS, u, PACSLogger.Origin.PACS, System.Diagnostics.TraceEventType.Verbose);
-                mIntegrationManager.Call(u, login, TransactionID, false);
+                PACSLogger.Log("Attempting Login sub call", PACSLogger.Origin.RIS, mSessionInfo, PACSLogger.Origin.PACS, System.Diagnostics.TraceEventType.Verbose);
+                mIntegrationManager.Call(mSessionInfo, login, TransactionID, false);
             }
             else
             {
-                PACSLogger.Log("Open call failed, firing failure.  Reason was: " + aArgs["reason"], PACSLogger.Origin.RIS, u, PACSLogger.Origin.PACS, System.Diagnostics.TraceEventType.Verbose);
+                PACSLogger.Log("Open call failed, firing failure.  Reason was: " + aArgs["reason"], PACSLogger.Origin.RIS, mSessionInfo, PACSLogger.Origin.PACS, System.Diagnostics.TraceEventType.Verbose);
                 FireCallFailure(aArgs["reason"].ToString());
             }
         }
@@ -259,7 +259,7 @@ namespace PACSIntegrationFramework.eRADPACS
         public override string Call(object aViewSessionID)
         {
             eRADRequest.NewTransaction(this);
-            object view = aViewSessionID != null && aViewSessionID.ToString() != "" ? aViewSessionID : (u != null ? u.ViewSessionId : null);
+            object view = aViewSessionID != null && aViewSessionID.ToString() != "" ? aViewSessionID : (mSessionInfo != null ? mSessionInfo.ViewSessionId : null);
             if (view == null || view.ToString() == "")
             {
                 eRADRequest.ReplyDone(this);
@@ -275,9 +275,9 @@ namespace PACSIntegrationFramework.eRADPACS
         {
             if (aArgs["status"].ToString() == "1")
             {
-                if (u != null)
+                if (mSessionInfo != null)
                 {
-                    u.Status = (u.Status & ~StatusFlags.Opened) | StatusFlags.Closed;
+                    mSessionInfo.Status = (mSessionInfo.Status & ~StatusFlags.Opened) | StatusFlags.Closed;
                 }
                 FireCallSuccess();
             }
