@@ -407,8 +407,7 @@ namespace AudioLib.Dictation.Devices
     {
       MethodInfo aMethodInfo = typeof(CommonLib.BarCodeEvents).GetMethod(aConfigValue);
       if (aMethodInfo == null) { RadMessageBoxHelper.BeginShowMessageBox("Value " + aConfigValue + " is not a value for Speech Mic barcode events"); return null; }
-      BarCodeDeviceInvocableEventHandler aSpeechMikeEvent = (BarCodeDeviceInvocableEventHandler)Delegate.CreateDelegate(typeof(BarCodeDeviceInvocableEventHandler), aMethodInfo);
-      return aSpeechMikeEvent;
+      return (BarCodeDeviceInvocableEventHandler)Delegate.CreateDelegate(typeof(BarCodeDeviceInvocableEventHandler), aMethodInfo);
     }
 
     /// <summary>

@@ -73,8 +73,7 @@ namespace AudioLib.Dictation.MModal
                 // Device names are read from and written to the interactive device's audio event
                 // source, not from the capture control.
                 var dm = AudioLib.Dictation.Devices.InteractiveDevice.Instance.mASyncRecognizer.getAudioEventSource();
-                string val = dm.getPlaybackDeviceName();
-                return val;
+                return dm.getPlaybackDeviceName();
             }
             set
             {
@@ -99,8 +98,7 @@ namespace AudioLib.Dictation.MModal
             get
             {
                 var dm = AudioLib.Dictation.Devices.InteractiveDevice.Instance.mASyncRecognizer.getAudioEventSource();
-                string val = dm.getDeviceName();
-                return val;
+                return dm.getDeviceName();
             }
             set
             {
