@@ -25,7 +25,7 @@ namespace CommonLib {
       if (aData != null) {
         if (aData.Length > 2 && aData[0] == 0x1f && aData[1] == 0x8b) {
           // 0x1f 0x8b is gzip compressed data
-          ms.Seek((long)ms.Length - 4, SeekOrigin.Begin); // Decompressed size is in the last four bytes of gzip stream.
+          ms.Seek(ms.Length - 4, SeekOrigin.Begin); // Decompressed size is in the last four bytes of gzip stream.
           int b1 = ms.ReadByte(); //The bytes are little endian based.
           int b2 = ms.ReadByte();
           int b3 = ms.ReadByte();

@@ -1063,7 +1063,7 @@ namespace CommonLib
             {
                 if (aStudyContainer.Get("study", "c_study") != null && GetActiveStudys(aStudyContainer.Get("study")).Count > 0)
                 {
-                    DataRow wStudyRow = (DataRow)(GetActiveStudys(aStudyContainer.Get("study"))[0]);
+                    DataRow wStudyRow = GetActiveStudys(aStudyContainer.Get("study"))[0];
 
                     if (wStudyRow != null
                         && wStudyRow["scheduled_modality_code"] != System.DBNull.Value
@@ -1147,7 +1147,7 @@ namespace CommonLib
         {
             if (aStudyContainer.Get("study", "c_study") != null && GetActiveStudys(aStudyContainer.Get("study")).Count > 0)
             {
-                DataRow wStudyRow = (DataRow)(GetActiveStudys(aStudyContainer.Get("study"))[0]);
+                DataRow wStudyRow = GetActiveStudys(aStudyContainer.Get("study"))[0];
 
                 // Outside-read studies take the order's filler site in place of the modality site.
                 // If the order has none, the search falls through to the order check below and

@@ -219,7 +219,7 @@ namespace CommonLib
                                     if (procDR.Length != 0)
                                         lRootTreeItem.EnsureExists("{question}", "{question}")
                                                     .EnsureExists((string)dr1["scheduling_question_code"], (string)dr1["scheduling_question_code"])
-                                                    .EnsureExists(lProcedureCode, (string)lProcedureCode + " - " + procDR[0]["description"].ToString());
+                                                    .EnsureExists(lProcedureCode, lProcedureCode + " - " + procDR[0]["description"].ToString());
                                 }
                                 else if (!String.IsNullOrEmpty(lProcedurePlanCode))
                                 {
@@ -227,7 +227,7 @@ namespace CommonLib
                                     if (planDR.Length != 0)
                                         lRootTreeItem.EnsureExists("{question}", "{question}")
                                                     .EnsureExists((string)dr1["scheduling_question_code"], (string)dr1["scheduling_question_code"])
-                                                    .EnsureExists(lProcedurePlanCode, (string)lProcedurePlanCode + " - " + planDR[0]["description"].ToString());
+                                                    .EnsureExists(lProcedurePlanCode, lProcedurePlanCode + " - " + planDR[0]["description"].ToString());
                                 }
                             }
                         }
