@@ -322,9 +322,9 @@ namespace CommonLib.Validation
         /// </summary>
         public static Validators getValidatorsFromBytes(byte[] aValidatorBytes)
         {
-            string widda = Encoding.UTF8.GetString(aValidatorBytes);
+            string wValidatorsXml = Encoding.UTF8.GetString(aValidatorBytes);
             XmlSerializer xml = new XmlSerializer(typeof(Validators));
-            StringReader stringReader = new StringReader(widda);
+            StringReader stringReader = new StringReader(wValidatorsXml);
             return (Validators)xml.Deserialize(stringReader);
         }
 
