@@ -162,15 +162,15 @@ namespace CommonLib.Helpers
                 // changing a Hashtable while enumerating its keys throws.
                 List<object> keys = new List<object>();
                 if (RuleLookUp != null) {
-                    foreach (object okayThen in RuleLookUp.Keys) {
-                        keys.Add(okayThen);
+                    foreach (object wKey in RuleLookUp.Keys) {
+                        keys.Add(wKey);
                     }
                     // Every certification mapped to a visit-level rule is pointed at the same top
                     // rule, so the whole visit shares one visit-level rule.
-                    foreach (object okayThen in keys) {
-                        DataRow RuleForThisTestDr = (DataRow)RuleLookUp[okayThen];
+                    foreach (object wKey in keys) {
+                        DataRow RuleForThisTestDr = (DataRow)RuleLookUp[wKey];
                         if (RuleForThisTestDr != null && RuleForThisTestDr["rule_level"].ToString().Equals("visit"))
-                            RuleLookUp[okayThen] = TopRuleDr;
+                            RuleLookUp[wKey] = TopRuleDr;
                     }
                 }
 
