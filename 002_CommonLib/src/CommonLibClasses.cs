@@ -1008,8 +1008,7 @@ namespace CommonLib {
         /// </summary>
         public string JsonSerializeSettings()
         {
-            string retString = Newtonsoft.Json.JsonConvert.SerializeObject(this);
-            return retString;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
         }
 
         /// <summary>

@@ -434,8 +434,7 @@ namespace CommonLib
             {
                 // The "Image" renderer with OutputFormat tiff returns every page in one multi-page
                 // byte array.
-                var bytes = lr.Render("Image", CreateTiffDeviceInfo(lr));
-                return bytes;
+                return lr.Render("Image", CreateTiffDeviceInfo(lr));
             }
             finally
             {

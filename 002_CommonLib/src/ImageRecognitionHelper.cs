@@ -758,8 +758,7 @@ namespace CommonLib
                                 {
                                     message.EnsureSuccessStatusCode();
 
-                                    var input = message.Content.ReadAsStringAsync().Result;
-                                    return input;
+                                    return message.Content.ReadAsStringAsync().Result;
                                 }
                             }
                         }

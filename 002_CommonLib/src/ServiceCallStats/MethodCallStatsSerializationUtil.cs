@@ -39,8 +39,7 @@ namespace CommonLib.ServiceCallStats
             using (MemoryStream lMS = new MemoryStream())
             {
                 lBF.Serialize(lMS, aStats);
-                byte[] lBytes = ZipHelper.CompressStream(lMS);
-                return lBytes;
+                return ZipHelper.CompressStream(lMS);
             }
         }
 
