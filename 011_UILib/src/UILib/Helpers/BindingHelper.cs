@@ -698,7 +698,7 @@ namespace UILib.Helpers
 			wTestResult = wTestResult.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol, "");
 			if ((int)e.KeyChar != 22 && (int)e.KeyChar != 3 && !IsNumber(wTestResult))
 			{
-				if (((char)e.KeyChar).ToString() != "\b")
+				if (e.KeyChar.ToString() != "\b")
 				{
 					e.Handled = true;
 					return;

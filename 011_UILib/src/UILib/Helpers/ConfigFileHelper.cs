@@ -184,7 +184,7 @@ namespace UILib.Helpers
             int t4 = ms.ReadByte();
             int size = (t4 << 24) + (t3 << 16) + (t2 << 8) + t1;
             ms.Position = 0;
-            MemoryStream msOut = new MemoryStream((int)Math.Min(size, 25 * 1024 * 1024));
+            MemoryStream msOut = new MemoryStream(Math.Min(size, 25 * 1024 * 1024));
             GZipStream g = null;
             try
             {

@@ -234,7 +234,7 @@ namespace UILib.Helpers.RadGrid
 
 				if (CtrHelper.MasterRightToLeft == RightToLeft.No)
 				{
-					if (aPoint.X < ((int)wSplitAlerts.Length * wTotalFlagsWidth))
+					if (aPoint.X < (wSplitAlerts.Length * wTotalFlagsWidth))
 					{
 						wMouseX = aPoint.X / wTotalFlagsWidth;
 					}
@@ -247,7 +247,7 @@ namespace UILib.Helpers.RadGrid
 				{
 					// In right-to-left layouts the icons are right-aligned. With width 200 and 3
 					// flags they start at 146, so X=170 gives (170-146)/18 = 1.
-					int wTotalGridFlagWidth = aColumnWidth - ((int)wSplitAlerts.Length * wTotalFlagsWidth);
+					int wTotalGridFlagWidth = aColumnWidth - (wSplitAlerts.Length * wTotalFlagsWidth);
 					if (aPoint.X >= wTotalGridFlagWidth)
 					{
 						wMouseX = (aPoint.X - wTotalGridFlagWidth) / wTotalFlagsWidth;
