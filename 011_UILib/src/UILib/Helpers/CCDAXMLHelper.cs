@@ -35,7 +35,7 @@ namespace UILib.Helpers
             NSMGR.AddNamespace("cda", "urn:hl7-org:v3");
 
             XmlNode aPatientRole;
-            aPatientRole = (XmlNode)root.SelectSingleNode("//cda:patientRole", NSMGR);
+            aPatientRole = root.SelectSingleNode("//cda:patientRole", NSMGR);
             aPatientRow.first_name = aPatientRole.SelectSingleNode("cda:patient/cda:name/cda:given", NSMGR).InnerText;
             aPatientRow.last_name = aPatientRole.SelectSingleNode("cda:patient/cda:name/cda:family", NSMGR).InnerText;
             aPatientRow.gender_code = CommonLib.XmlHelper.GetAttributeValueOrEmpty(aPatientRole.SelectSingleNode("cda:patient/cda:administrativeGenderCode", NSMGR), "code");
@@ -79,10 +79,10 @@ namespace UILib.Helpers
                 NSMGR.AddNamespace("cda", "urn:hl7-org:v3");
 
                 XmlNode aPatientRole;
-                aPatientRole = (XmlNode)root.SelectSingleNode("//cda:patientRole", NSMGR);
+                aPatientRole = root.SelectSingleNode("//cda:patientRole", NSMGR);
                 XmlNode aSection;
                 // Allergies, Adverse Reactions Section 
-                aSection = (XmlNode)root.SelectSingleNode("//cda:code[@code='48765-2']/..", NSMGR);
+                aSection = root.SelectSingleNode("//cda:code[@code='48765-2']/..", NSMGR);
                 if (aSection != null)
                 {
                     CCDASection wCCDASectionData = GetSectionEntryData(aSection, NSMGR, "48765-2", aStudyContainer.patient);
@@ -95,7 +95,7 @@ namespace UILib.Helpers
                     }
                 }
                 //Medications, History of Medication Use Section
-                aSection = (XmlNode)root.SelectSingleNode("//cda:code[@code='10160-0']/..", NSMGR);
+                aSection = root.SelectSingleNode("//cda:code[@code='10160-0']/..", NSMGR);
                 if (aSection != null)
                 {
                     CCDASection wCCDASectionData = GetSectionEntryData(aSection, NSMGR, "10160-0", aStudyContainer.patient);
@@ -105,7 +105,7 @@ namespace UILib.Helpers
                     }
                 }
                 //Problem List, Problems Section
-                aSection = (XmlNode)root.SelectSingleNode("//cda:code[@code='11450-4']/..", NSMGR);
+                aSection = root.SelectSingleNode("//cda:code[@code='11450-4']/..", NSMGR);
                 if (aSection != null)
                 {
                     CCDASection wCCDASectionData = GetSectionEntryData(aSection, NSMGR, "11450-4", aStudyContainer.patient);
@@ -115,7 +115,7 @@ namespace UILib.Helpers
                     }
                 }
                 //Hospital Discharge Instructions, Hospital Discharge Instructions Section
-                aSection = (XmlNode)root.SelectSingleNode("//cda:code[@code='8653-8']/..", NSMGR);
+                aSection = root.SelectSingleNode("//cda:code[@code='8653-8']/..", NSMGR);
                 if (aSection != null)
                 {
                     // The discharge section is read from its narrative cda:text, not from
