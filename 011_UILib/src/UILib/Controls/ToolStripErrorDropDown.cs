@@ -337,7 +337,7 @@ namespace UILib.Controls {
                 UILib.Helpers.CtrHelper.FocusTab(ctr);
                 return;
             } else if (ctr != null) {
-                UILib.Helpers.CtrHelper.FocusControl((Control)ctr);
+                UILib.Helpers.CtrHelper.FocusControl(ctr);
                 return;
             }
             GridViewRowInfo row = null;

@@ -841,7 +841,7 @@ namespace UILib.Helpers {
 		/// <param name="ctr"></param>
 		private static void MakeSureGridHasPersistedData(RGridView ctr) {
 			try {
-				if (((RGridView)ctr).AllowEditRow == true) {
+				if (ctr.AllowEditRow == true) {
 					ctr.ClearSelection();
 					// Moving to the first row and then the next column commits a pending cell
 					// edit. Any failure is ignored.
