@@ -253,8 +253,7 @@ namespace UILib.Managers
                     .ForEach(x => HashOfCustomAccessStrings.Add(x.access_string_code, null));
             }
 
-            bool retval2 = HashOfCustomAccessStrings.ContainsKey(aAccessString);
-            return retval2;
+            return HashOfCustomAccessStrings.ContainsKey(aAccessString);
         }
 
         /// <summary>
