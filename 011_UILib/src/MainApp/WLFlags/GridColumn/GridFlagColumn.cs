@@ -294,13 +294,13 @@ namespace MainApp.WLFlags.GridColumn
     {
       this.MouseLeave -= new EventHandler(GridFlagCellElement_MouseLeave);
       Control lGridControl = (((GridFlagCellElement)sender).GridControl as Control);
-      (GridFlagCellElement.tt as TheArtOfDev.HtmlRenderer.WinForms.HtmlToolTip).Hide(lGridControl);
+      GridFlagCellElement.tt.Hide(lGridControl);
       if (FlagTooltipHidden != null)
       {
         DataRow lRow = ((DataRowView)((GridFlagCellElement)sender).RowInfo.DataBoundItem).Row;
         FlagTooltipHidden(tt, lGridControl, lRow);
       }
-      (GridFlagCellElement.tt as TheArtOfDev.HtmlRenderer.WinForms.HtmlToolTip).SetToolTip(lGridControl, "");
+      GridFlagCellElement.tt.SetToolTip(lGridControl, "");
 
       this.Click -= new EventHandler(GridFlagCellElement_Click);
     }
@@ -376,7 +376,7 @@ namespace MainApp.WLFlags.GridColumn
     {
       if (this.GridControl != null)
       {
-        (GridFlagCellElement.tt as TheArtOfDev.HtmlRenderer.WinForms.HtmlToolTip).Hide(this.GridControl);
+        GridFlagCellElement.tt.Hide(this.GridControl);
       }
     }
 
@@ -384,7 +384,7 @@ namespace MainApp.WLFlags.GridColumn
     {
       if (this.GridControl != null)
       {
-        (GridFlagCellElement.tt as TheArtOfDev.HtmlRenderer.WinForms.HtmlToolTip).Hide(this.GridControl);
+        GridFlagCellElement.tt.Hide(this.GridControl);
       }
     }
 
