@@ -884,7 +884,7 @@ namespace UILib.Helpers
                                         // contributes it itself.
                                         if (!ReferenceEquals(wMultiStudyCont, aBaseStudyContainer) && wMultiStudyCont.study != null)
                                         {
-                                            foreach (Study.c_studyRow wMultiStudyRow in ((Study)wMultiStudyCont.study).c_study.Select())
+                                            foreach (Study.c_studyRow wMultiStudyRow in wMultiStudyCont.study.c_study.Select())
                                             {
                                                 if (wMultiStudyRow.study_key == wStudyRow.study_key)
                                                 {
