@@ -33,9 +33,9 @@ namespace UILib.Components.AlertFramework
                 DataContainer dc = DataStore.FindIcdByIds ( icdIds);
 
                 Indication iData = (Indication) dc.Data;
-                DataRow[] dill = aStudyContainer.patient.c_patient_problem_list.Select ();
+                DataRow[] problemRows = aStudyContainer.patient.c_patient_problem_list.Select ();
 
-                foreach ( var problemRow in dill )
+                foreach ( var problemRow in problemRows )
                     {
                     WCFClient.ServiceReference.Patient.c_patient_problem_listRow wProblemRow = (WCFClient.ServiceReference.Patient.c_patient_problem_listRow) problemRow;
                     // Every entry except the last is treated as a problem code, as in "I10, E11,
