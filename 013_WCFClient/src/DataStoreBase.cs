@@ -389,8 +389,7 @@ namespace WCFClient
                     return wCached;
                 }
             }
-            DataSet wData = DataStore.GetLookupData(aDataSetName);
-            DataSet wTyped = ToTypedDataSet(wData);
+            DataSet wTyped = ToTypedDataSet(DataStore.GetLookupData(aDataSetName));
             lock (sLookupDataSets)
             {
                 sLookupDataSets[aDataSetName] = wTyped;
@@ -537,8 +536,7 @@ namespace WCFClient
                 int wSlash = aUserName.IndexOf('\\');
                 return wSlash < 0 ? new NetworkCredential(aUserName, aPassword) : new NetworkCredential(aUserName.Substring(wSlash + 1), aPassword, aUserName.Substring(0, wSlash));
             }
-            NetworkCredential wCredential = GetCredential(typeof(StudyServiceClient));
-            return wCredential ?? CredentialCache.DefaultNetworkCredentials;
+            return GetCredential(typeof(StudyServiceClient)) ?? CredentialCache.DefaultNetworkCredentials;
         }
 
         #endregion
