@@ -901,9 +901,9 @@ internal void DrawScrPicts(Graphics gr)
                  e.hMemDC, 0, 0, SRCCOPY);
       Win32.SelectObject(e.hMemDC, savhBM);
       Win32.DeleteObject(hbm);
-      bgr.Dispose();
-      bm.Dispose();
       }
+    bgr.Dispose();
+    bm.Dispose();
     }//for p
   }//DrawScrPicts
     //-------------------------------------------------------------
