@@ -228,7 +228,7 @@ internal bool DoXmlDrawing(ClsRtf rtf, bool begin, string ele, int EleLen )
 		{
 			if(XmlAttribQ(rtf, "descr", out s) && g[n].XmlShape.pic.PictId <= 0)
 			{
-				if(s.Length > 0)
+				if(s.Length > 0 && s.IndexOfAny(new char[] {'\\', '/', ':'}) < 0)
 				{
 					g[n].XmlShape.pic.PictId = e.TerInsertPictureFile(s, false, 0, false);
 					if(g[n].XmlShape.pic.PictId > 0) g[n].XmlShape.ShapeType = 75;
