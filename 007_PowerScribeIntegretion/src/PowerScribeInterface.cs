@@ -89,6 +89,7 @@ namespace PowerScribeIntegretion
                 mPowerScribeInstance.CancelReport(false);
                 mPowerScribeInstance.Terminate();
                 mPowerScribeInstance = null;
+                IsStarted = false;
             }
         }
 

@@ -97,6 +97,17 @@ namespace PowerScribeIntegretion.Tests
         }
 
         [Fact]
+        public void ASessionStartsAgainAfterDispose()
+        {
+            StartAndLogin("drlee");
+            PowerScribeInterface.dispose();
+            Assert.False(PowerScribeInterface.IsStarted);
+
+            StartAndLogin("drlee");
+            Assert.True(PowerScribeInterface.OpenReport("P1", "ACC1002"));
+        }
+
+        [Fact]
         public void DraftAndCancelFailWithoutASession()
         {
             Assert.False(PowerScribeInterface.DraftReport());
