@@ -260,6 +260,24 @@ namespace AudioLib.Tests
             }
         }
 
+        [Fact]
+        public void ClosingTheDropDictationDialogKeepsTheInteractiveDevice()
+        {
+            InteractiveDevice wDevice = InteractiveDevice.Instance;
+            var wCloser = new Timer { Interval = 50 };
+            wCloser.Tick += (s, e) => { foreach (Form wOpen in Application.OpenForms) if (wOpen is AudioLib.Dictation.MModal.Interactive.DropDictation) { wOpen.Close(); break; } };
+            try
+            {
+                wCloser.Start();
+                wDevice.ActivateDropDictation();
+                Assert.False(wDevice.IsDisposed);
+            }
+            finally
+            {
+                wCloser.Dispose();
+            }
+        }
+
         /// <summary>A left mouse button pressed (or released) on a strip button.</summary>
         static void Press(Control aButton, bool aDown)
         {

@@ -283,9 +283,10 @@ namespace AudioLib.Dictation.Devices {
             this.Dock = DockStyle.Fill;
             lDropDictation.Controls.Add(this);
             // The dialog is modal, so this call blocks until the drop dictation window closes. The
-            // dialog is disposed only after that.
+            // dialog is disposed only after that, once this shared control is taken out of it.
             lDropDictation.ShowDialog();
             Logger.WriteVerbose("Interactive Device: Activating Drop Dictation Done.");
+            lDropDictation.Controls.Remove(this);
             lDropDictation.Dispose();
         }
 
