@@ -445,10 +445,12 @@ namespace AudioLib.Dictation.MModal
                         if (lWavData != null)
                         {
                             var loadAttempts = 0;
+                            var waits = 0;
                             bool isLoaded = false;
-                            // Up to 10 load attempts; each failure counts one. The wait for
-                            // CanPlayback has no time limit, so it can block this thread
-                            // indefinitely.
+                            // Up to 10 load attempts; each failure counts one. The waits for
+                            // CanPlayback add up to 10 seconds at most, so audio the control
+                            // never reports as playable fails its attempts instead of blocking
+                            // this thread, and the lock, indefinitely.
                             while (loadAttempts < 10 && !isLoaded)
                             {
                                 try
@@ -457,6 +459,8 @@ namespace AudioLib.Dictation.MModal
                                     axCdsEditorCtrl2.AudioStreamingComplete();                                    
                                     while (!axCdsEditorCtrl2.CanPlayback())
                                     {
+                                        if (++waits > 100)
+                                            throw new TimeoutException();
                                         Thread.Sleep(100);
                                     }
                                     isLoaded = true;

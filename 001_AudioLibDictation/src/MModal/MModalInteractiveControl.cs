@@ -357,6 +357,7 @@ namespace AudioLib.Dictation.MModal
 
                     string wFilePath = RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + @"\DictationFiles\" + Guid.NewGuid().ToString() + ".es";
                     int retries = 0;
+                    int waits = 0;
                     bool successfulLoad = false;
 
                     if ((mRecoveryFile == null && ((mDictationKey < 0 && mAudio == null) || ((byte[])lESData).Length == 0)) || lESData == null || ((byte[])lESData).Length == 1)
@@ -375,8 +376,12 @@ namespace AudioLib.Dictation.MModal
                                 FileName = wFilePath;
                                 axCdsEditorCtrl2.LoadAudioFromMemory(ref lESData);
                                 axCdsEditorCtrl2.AudioStreamingComplete();
+                                // Audio never reported as playable fails the attempt once the
+                                // waits add up to 10 seconds, so the lock is not held forever.
                                 while (!axCdsEditorCtrl2.CanPlayback())
                                 {
+                                    if (++waits > 100)
+                                        throw new TimeoutException();
                                     System.Threading.Thread.Sleep(100);
                                 }
                                 successfulLoad = true;
