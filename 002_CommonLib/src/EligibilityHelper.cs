@@ -401,9 +401,8 @@ namespace CommonLib
                         if (!string.IsNullOrWhiteSpace(wModSiteCode) && !wSchedModalitySites.Contains(wModSiteCode))
                             wSchedModalitySites.Add(wModSiteCode);
 
-                        // Indexes the result directly, so a modality whose site is missing from
-                        // l_site throws here.
-                        string wPracticeCode = EligibilityHelper.SelectFirst(mOrganizationDS.Tables["l_site"], "site_code = '" + wModSiteCode.Replace("'", "''") + "'")["practice_code"].ToString();
+                        // A modality whose site is blank or missing from l_site adds no practice.
+                        string wPracticeCode = EligibilityHelper.SelectFirst(mOrganizationDS.Tables["l_site"], "site_code = '" + wModSiteCode.Replace("'", "''") + "'")?["practice_code"].ToString();
                         if (!string.IsNullOrWhiteSpace(wPracticeCode) && !wModalityPractice.Contains(wPracticeCode))
                             wModalityPractice.Add(wPracticeCode);
                     }

@@ -196,5 +196,39 @@ namespace CommonLib.Tests
             Assert.Equal("Acme, Inc", wWarnings.Rows[0]["Group"]);
             Assert.Equal("M2", wWarnings.Rows[1]["MemberId"]);
         }
+
+        [Fact]
+        public void EligibilityRequestIsBuiltWhenTheScheduledModalityHasNoSite()
+        {
+            var study = new DataSet("Study");
+            Table(study, "c_study", "study_key#", "status_code", "scheduled_modality_code").Rows.Add(1, "Scheduled", "CT9");
+            Table(study, "c_study_item", "study_item_key#", "study_key#", "active_flag", "procedure_code").Rows.Add(11, 1, "Y", "CTABD");
+            Table(study, "c_study_item_certification", "study_item_key#", "active_flag", "billing_code").Rows.Add(11, "Y", "74160");
+            var visit = new DataSet("Visit");
+            Table(visit, "c_visit", "visit_key#", "root_eligibility_request_key#").Rows.Add(4, null);
+            DataRow visitIns = Table(visit, "c_visit_x_patient_insurance", "visit_key#", "patient_insurance_key#", "sequence_id#").Rows.Add(4, 35, 1);
+            var patient = new DataSet("Patient");
+            Table(patient, "c_patient", "patient_key#", "first_name", "last_name", "birth_date", "gender_code").Rows.Add(3, "Ana", "Rivera", null, "F");
+            DataRow ins = Table(patient, "c_patient_insurance", "patient_insurance_key#", "patient_key#", "carrier_code", "subscriber_relation_code", "subscriber_birth_date", "subscriber_gender_code", "subscriber_first_name", "subscriber_last_name", "policy_number")
+                .Rows.Add(35, 3, "BC", "SELF", null, null, "Ana", "Rivera", "X1");
+            var lookups = new DataSet();
+            Table(lookups, "l_eligible_config", "active_flag", "practice_code", "site_code", "carrier_code", "processing_engine", "group_npi").Rows.Add("Y", "RAD", null, null, "Eligible", "123");
+            Table(lookups, "l_carrier", "carrier_code", "eligibility_payer_id", "availity_payer_id").Rows.Add("BC", "00590", null);
+            Table(lookups, "l_eligible_payer", "eligible_payer_id", "billing_code_level_eligibility_flag");
+            Table(lookups, "l_insurance_service_type_rule", "insurance_service_type_rule_key#", "active_flag", "display_order#");
+            Table(lookups, "l_procedure_code", "procedure_code", "insurance_service_type_code").Rows.Add("CTABD", "4");
+            Table(lookups, "l_modality", "modality_code", "modality_type_code", "site_code").Rows.Add("CT9", "CT", "");
+            Table(lookups, "l_insurance_service_type", "insurance_service_type_code", "display_order#").Rows.Add("4", 3);
+            Table(lookups, "l_site", "site_code", "practice_code").Rows.Add("MAIN", "RAD");
+            Table(lookups, "l_patient_relation", "patient_relation_code", "lastname_same_as_patient_flag", "firstname_same_as_patient_flag");
+            var helper = new EligibilityHelper { mEligibilityConfigDS = lookups, mCarrierDS = lookups, mEligiblePayers = lookups, mInsuranceServiceTypeRulesDS = lookups, mProcedureCodeDS = lookups, mModalityDS = lookups, mModalityTypeDS = lookups, mInsuranceServiceTypeDS = lookups, mOrganizationDS = lookups, mPatientRelationDS = lookups };
+            var requests = new WCFClient.ServiceReference.EligibilityRequest();
+
+            helper.PopulateEligiblityRequest(requests, new DataSetList(new[] { study, visit, patient }), ins, visitIns, "", "RAD", "MAIN");
+
+            var request = Assert.Single(requests.c_eligibility_request);
+            Assert.Equal("RAD", request.requesting_practice_code);
+            Assert.Equal("4", request.insurance_service_type_code);
+        }
     }
 }
