@@ -17,46 +17,51 @@ namespace CommonLib
         #endregion
 
         /// <summary>
-        /// Unlike the other event classes, these methods invoke without a null check and throw
-        /// NullReferenceException when nothing is subscribed.
+        /// Like the other event classes, these methods do nothing when nothing is subscribed.
         /// </summary>
         public static void sendRecommendationEvent(string aRecommendatiobPosition)
         {
-            xKeysSetRecommendation(aRecommendatiobPosition);
+            if (xKeysSetRecommendation != null)
+                xKeysSetRecommendation(aRecommendatiobPosition);
         }
 
         public static void sendRecordAudioEvent(string aCommand)
         {
-            xKeysRecordAudio(aCommand);
+            if (xKeysRecordAudio != null)
+                xKeysRecordAudio(aCommand);
         }
 
         /// <summary>
-        /// Null or empty field names are ignored; otherwise a subscriber must exist.
+        /// Null or empty field names are ignored.
         /// </summary>
         public static void SendNavigateFieldEvent(string aField)
         {
-            if (aField != null && aField != "")
+            if (aField != null && aField != "" && sendNavigateField != null)
                 sendNavigateField(aField);
         }
 
         public static void SendReportBIRADEvent(string aBIRAD)
         {
-            setReportBIRAD(aBIRAD);
+            if (setReportBIRAD != null)
+                setReportBIRAD(aBIRAD);
         }
 
         public static void SendMarcoInsertEvent(string aMacroName)
         {
-            xKeysInsertMacrobyName(aMacroName);
+            if (xKeysInsertMacrobyName != null)
+                xKeysInsertMacrobyName(aMacroName);
         }
 
         public static void SendTemplateInsertEvent(string aTempName)
         {
-            xKeysInsertTempbyName(aTempName);
+            if (xKeysInsertTempbyName != null)
+                xKeysInsertTempbyName(aTempName);
         }
 
         public static void SendInsertBreastDensityByCodeEvent(string aDeansityCode)
         {
-            xKeysInsertBreastDensityByCode(aDeansityCode);
+            if (xKeysInsertBreastDensityByCode != null)
+                xKeysInsertBreastDensityByCode(aDeansityCode);
         }
     }
 }

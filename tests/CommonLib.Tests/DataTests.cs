@@ -111,6 +111,26 @@ namespace CommonLib.Tests
             Assert.Equal("Next section or field", InputDeviceInvocableEvents.TranslateEventToFormatedString("SendNextSectionOrFieldEvent"));
         }
 
+        [Fact]
+        public void XkeysEventWithoutASubscriberIsIgnored()
+        {
+            XkeysEvents.SendReportBIRADEvent("4");
+
+            string received = null;
+            xKeysInvocableEventHandler onBirad = aParam => received = aParam;
+            XkeysEvents.setReportBIRAD += onBirad;
+            try
+            {
+                XkeysEvents.SendReportBIRADEvent("4");
+            }
+            finally
+            {
+                XkeysEvents.setReportBIRAD -= onBirad;
+            }
+
+            Assert.Equal("4", received);
+        }
+
         static DataTable Table(DataSet ds, string name, params string[] columns)
         {
             DataTable t = ds.Tables.Add(name);
