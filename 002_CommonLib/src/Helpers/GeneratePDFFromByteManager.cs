@@ -30,11 +30,11 @@ namespace CommonLib.Helpers
                 // Only the exact string "Y" selects image-sized pages; null here throws.
                 if (aAdditionalParameters.DocumentUseNonStandard.Equals("Y"))
                 {
-                    lDoc.AddImageObject(lImage);
                     // The page takes the image's own size, so no scaling or centring is done on
                     // this branch.
                     lDoc.MediaBox.String = lImage.BoundingBox.String;
                     lDoc.Rect.String = lDoc.MediaBox.String;
+                    lDoc.AddImageObject(lImage);
                 }
                 else
                 {
