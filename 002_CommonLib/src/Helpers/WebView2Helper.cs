@@ -1,6 +1,7 @@
 using Microsoft.Web.WebView2.Core;
 using System;
 using System.IO;
+using System.Threading.Tasks;
 
 
 namespace CommonLib.Helpers
@@ -13,10 +14,12 @@ namespace CommonLib.Helpers
         /// </summary>
         private static string sCacheFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "jalreVel", "jalreVel RIS", "Cache", "WebView2");
 
+        private static Task<CoreWebView2Environment> sBrowserEnvironment;
+
         /// <summary>
-        /// Each read creates a new environment and blocks on .Result. Reading it on a UI thread
-        /// that the async call needs can deadlock.
+        /// Created on the first read and shared by every later one. Await it on the UI thread;
+        /// blocking that thread on it deadlocks.
         /// </summary>
-        public static CoreWebView2Environment BrowserEnvironment => CoreWebView2Environment.CreateAsync(null, sCacheFolder).Result;
+        public static Task<CoreWebView2Environment> BrowserEnvironment => sBrowserEnvironment ?? (sBrowserEnvironment = CoreWebView2Environment.CreateAsync(null, sCacheFolder));
     }
 }
