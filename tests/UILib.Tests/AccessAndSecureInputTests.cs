@@ -55,5 +55,27 @@ namespace UILib.Tests
 
             Assert.Equal(3, helper.GetSecurePasswordLength());
         }
+
+        [Fact]
+        public void TextPastedAfterAPasswordIsKeptAndTypingGoesOn()
+        {
+            var box = new RadTextBox { PasswordChar = '*' };
+            var helper = new SecureTextBoxHelper(box);
+            helper.SetPasswordText("abc".ToCharArray());
+            box.SelectionStart = box.Text.Length;
+            box.Paste("de");
+
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('f') });
+
+            IntPtr ptr = Marshal.SecureStringToBSTR(helper.GetSecurePassword());
+            try
+            {
+                Assert.Equal("abcdef", Marshal.PtrToStringBSTR(ptr));
+            }
+            finally
+            {
+                Marshal.ZeroFreeBSTR(ptr);
+            }
+        }
     }
 }

@@ -73,6 +73,20 @@ namespace UILib.Helpers
                         this.SetPasswordText(this.mTextBox.Text.ToCharArray().ToArray());
                     }
                 }
+                // Text pasted into a box that already holds a password ends at the caret, so it is
+                // inserted into the secure copy there and the box is refilled with filler
+                // characters. The fillers written on a key press leave the caret at the start.
+                else if (this.mTextBox.Text.Length > this.mPassword.Length && this.mTextBox.SelectionStart >= this.mTextBox.Text.Length - this.mPassword.Length)
+                {
+                    var lSelectionStart = this.mTextBox.SelectionStart;
+                    var lPasted = this.mTextBox.Text.Substring(lSelectionStart - (this.mTextBox.Text.Length - this.mPassword.Length), this.mTextBox.Text.Length - this.mPassword.Length);
+                    for (var i = 0; i < lPasted.Length; i++)
+                    {
+                        this.mPassword.InsertAt(lSelectionStart - lPasted.Length + i, lPasted[i]);
+                    }
+                    this.mTextBox.Text = this.GetRandomString(this.mTextBox.Text.Length);
+                    this.mTextBox.SelectionStart = lSelectionStart;
+                }
 
                 this.mTextBox.TextChanged += new EventHandler(this.MTextBox_TextChanged);
             }
