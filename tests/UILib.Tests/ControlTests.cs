@@ -183,6 +183,27 @@ namespace UILib.Tests
             Assert.False(RadShortcutManager.Instance.PreFilterMessage(ref message));
         }
 
+        /// <summary>
+        /// A screen that exposes its study the way the lookups look for it.
+        /// </summary>
+        public class StudyScreen : UserControl, CommonLib.Interfaces.IComponents
+        {
+            public StudyContainer StudyContainerFromDB { get; set; }
+            public System.ComponentModel.IContainer Components { get { return null; } }
+            public bool HasLoaded { get { return true; } }
+            public int PromptForReferring(string aInitSearch, object aSourceBox) { return 0; }
+            public void PromptForReferring(int aUserKey) { }
+            public int UnknownReferringDisplayAndSearch(int aUserKey) { return 0; }
+        }
+
+        [Fact]
+        public void AStudyWithoutAPatientHasNoPreviousReferrals()
+        {
+            var screen = new StudyScreen { StudyContainerFromDB = new StudyContainer() };
+
+            Assert.Equal("", BindingHelper.MakeSureDSHasPrevPersonnel(screen, new Personnel()));
+        }
+
         private static IEnumerable<Control> AllControls(Control aParent)
         {
             foreach (Control c in aParent.Controls)

@@ -3501,7 +3501,7 @@ namespace UILib.Helpers
 					if (wPathProp != (System.Reflection.PropertyInfo)null)
 					{
 						WCFClient.ServiceReference.StudyContainer wOrders = (WCFClient.ServiceReference.StudyContainer)wPathProp.GetValue(aContent, null);
-						if (wOrders != null && wOrders.patient.c_previous_referring != null)
+						if (wOrders != null && wOrders.patient?.c_previous_referring != null)
 						{
 							if (wOrders.patient == null)
 								wOrders.patient = new WCFClient.ServiceReference.Patient();
