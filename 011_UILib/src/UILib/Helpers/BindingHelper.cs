@@ -1557,7 +1557,7 @@ namespace UILib.Helpers
 
 			aCtr.Text = "";
 			var wRow = mDataSourceRow as System.Data.DataRow;
-			if (wRow.Table.Columns[aColumnName].MaxLength > 0)
+			if (wRow != null && wRow.Table.Columns[aColumnName].MaxLength > 0)
 				((Telerik.WinControls.UI.RadTextBox)aCtr).MaxLength = wRow.Table.Columns[aColumnName].MaxLength;
 			if (wRow != null)
 			{
