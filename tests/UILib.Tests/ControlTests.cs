@@ -183,6 +183,26 @@ namespace UILib.Tests
             Assert.False(RadShortcutManager.Instance.PreFilterMessage(ref message));
         }
 
+        [Fact]
+        public void WeightBindsOnAFormWithoutAnErrorProvider()
+        {
+            var visit = new Visit();
+            var row = visit.c_visit.Newc_visitRow();
+            row["visit_key"] = 1;
+            row["weight"] = 150m;
+            visit.c_visit.Rows.Add(row);
+            using (var form = new Form())
+            {
+                var weight = new RadTextBox();
+                form.Controls.Add(weight);
+                form.Show();
+
+                new BindingHelper(row, form).Add(weight, "weight");
+
+                Assert.Equal("150", weight.Text);
+            }
+        }
+
         /// <summary>
         /// A screen that exposes its study the way the lookups look for it.
         /// </summary>

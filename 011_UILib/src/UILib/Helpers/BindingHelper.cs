@@ -1615,7 +1615,7 @@ namespace UILib.Helpers
 			}
 			mCustomBindings.Add(aCtr, aColumnName);
 			//LoH provider needs this, other won't cause data issues 2018-4-16
-			var blah = mErrorProvider.GetError(aCtr);
+			var blah = mErrorProvider?.GetError(aCtr);
 			if (!string.IsNullOrEmpty(blah))
 			{
 				mErrorProvider.Validate(aCtr, null, null, null);
@@ -1769,7 +1769,7 @@ namespace UILib.Helpers
 					wNew = ((string)wNew).Replace("_", "").Trim().PadRight(10);
 				if (wNew == null)
 					wNew = System.DBNull.Value;
-				var wErrorMsg = this.mErrorProvider.GetError((System.Windows.Forms.Control)sender);
+				var wErrorMsg = this.mErrorProvider?.GetError((System.Windows.Forms.Control)sender);
 				if (wRow != null && !mBlnReadOnly && wRow.Table.Columns.Contains(WCFClient.DSRef.Visit.c_visit.weightColumn.ColumnName))
 				{
 					string wString = wNew.ToString();
