@@ -38,9 +38,9 @@ namespace UILib.Components.AlertFramework
                 foreach ( var problemRow in problemRows )
                     {
                     WCFClient.ServiceReference.Patient.c_patient_problem_listRow wProblemRow = (WCFClient.ServiceReference.Patient.c_patient_problem_listRow) problemRow;
-                    // Every entry except the last is treated as a problem code, as in "I10, E11,
-                    // N".
-                    for ( int i = 0 ; i < sArr.Length - 1 ; i++ )
+                    // The entries before the last come in pairs of a coding scheme and a problem
+                    // code, as in "ICD10, I10, ICD10, E11, N"; the code of each pair is compared.
+                    for ( int i = 1 ; i < sArr.Length - 1 ; i+=2 )
                         {
                         string scode = sArr [ i ];
                         // Makes sure this indication is loaded before it is read from the table.
@@ -67,7 +67,7 @@ namespace UILib.Components.AlertFramework
             string [] sArr = aAlertRow.alert_parameters.Split ( new char [ ] { ',' } , StringSplitOptions.RemoveEmptyEntries );
 
             // Validation reads entries in pairs as a coding scheme and then a code, as in "ICD10,
-            // I10, Y", while Execute treats each entry as a code.
+            // I10, Y", as Execute does.
             for ( int i = 0 ; i < sArr.Length - 1 ; i+=2 )
                 {
                 string scheme = sArr[i].Trim();
@@ -96,7 +96,7 @@ namespace UILib.Components.AlertFramework
             }
         public override string GetParameterInfo ()
             {
-            return "ProblemCode (for more than one seperate them by commas), contrast_procedure_flag" +
+            return "CodingScheme, ProblemCode (for more than one seperate the pairs by commas), contrast_procedure_flag" +
                 "     If contrast_procedure_flag is 'Y', then the alert only fires for procedures requiring contrast.";
             }
 
