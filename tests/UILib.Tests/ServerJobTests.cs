@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using UILib.Components.AlertFramework;
@@ -72,6 +73,14 @@ namespace UILib.Tests
             Assert.Equal("compact", ConfigFileHelper.GetConfigurationFile("uil2.prefs"));
             Assert.Contains(mServer.Rows("ConfigFile", "l_config_file"), r => (string)r["file_name"] == DataStoreBase.UserName + "_uil2.prefs");
             Assert.Null(ConfigFileHelper.GetSystemLevelConfigurationFile("uil2.none"));
+        }
+
+        [Fact]
+        public void ConfigFileOfATypeConfigFilesAreNotStoredAsIsNotReadBack()
+        {
+            ConfigFileHelper.UpdateConfigurationFile("uil2.list", new List<string> { "compact" });
+
+            Assert.Null(ConfigFileHelper.GetConfigurationFile("uil2.list"));
         }
 
         [Fact]

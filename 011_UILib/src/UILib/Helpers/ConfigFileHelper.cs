@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.IO.Compression;
@@ -190,6 +194,7 @@ namespace UILib.Helpers
             {
                 g = new GZipStream(ms, CompressionMode.Decompress);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new ConfigFileBinder();
                 return bf.UnsafeDeserialize(g, null);
             }
             finally
@@ -203,6 +208,37 @@ namespace UILib.Helpers
                 ms.Dispose();
                 msOut.Close();
                 msOut.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Admits only the types config files are stored as: primitives and their arrays, strings,
+        /// hashtables and data sets, with the version and enums a data set writes.
+        /// </summary>
+        private sealed class ConfigFileBinder : SerializationBinder
+        {
+            private static readonly HashSet<Type> sAllowedTypes = new HashSet<Type>
+            {
+                typeof(string), typeof(Version), typeof(Hashtable), typeof(DataSet), typeof(SerializationFormat), typeof(SchemaSerializationMode)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type wType = Type.GetType(typeName + ", " + assemblyName, false);
+                if (wType == null || !IsAllowed(wType))
+                {
+                    throw new SerializationException("Unexpected type in config file: " + typeName);
+                }
+                return wType;
+            }
+
+            private static bool IsAllowed(Type aType)
+            {
+                if (aType.IsArray)
+                {
+                    return aType.GetArrayRank() == 1 && IsAllowed(aType.GetElementType());
+                }
+                return aType.IsPrimitive || sAllowedTypes.Contains(aType);
             }
         }
     }
