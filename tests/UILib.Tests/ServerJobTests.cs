@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using UILib.Components.AlertFramework;
@@ -81,6 +82,30 @@ namespace UILib.Tests
             ConfigFileHelper.UpdateConfigurationFile("uil2.list", new List<string> { "compact" });
 
             Assert.Null(ConfigFileHelper.GetConfigurationFile("uil2.list"));
+        }
+
+        [Fact]
+        public void LocalAuthorSettingsAreKeptWhenTheConfigServiceFails()
+        {
+            string saved = RISOutputPathHelper.mEditorFilesFolder;
+            string folder = Path.Combine(Path.GetTempPath(), "uil2-editor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, DataStoreBase.UserName + "_authorsettings.xml"),
+                "<AuthorSettings><Author><UserId>jdoe</UserId><PlaybackSpeed>1.5</PlaybackSpeed></Author></AuthorSettings>");
+            EventHandler<DataStoreBase.WebServiceCallEventArgs> down = (s, e) => { if (e.MethodName == "GetConfigFile") throw new TimeoutException(); };
+            RISOutputPathHelper.mEditorFilesFolder = folder;
+            DataStoreBase.WebServiceCallStarted += down;
+            try
+            {
+                ReportEditorUserConfigFileManager.ManageAuthorPlaybackSpeedFile();
+                Assert.Equal(1.5f, ReportEditorUserConfigFileManager.GetAutorPlaybackSpeed("jdoe"));
+            }
+            finally
+            {
+                DataStoreBase.WebServiceCallStarted -= down;
+                RISOutputPathHelper.mEditorFilesFolder = saved;
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

@@ -207,8 +207,9 @@ namespace UILib.Managers
             }
         }
         /// <summary>
-        /// Returns true when the server supplied the file, or when no fetch was asked for. On false
-        /// the caller creates a default file and records its time.
+        /// Returns true when the server supplied the file, when the fetch failed and a local copy
+        /// exists, or when no fetch was asked for. On false the caller creates a default file and
+        /// records its time.
         /// </summary>
         private static bool Register(string clientFileName, bool aGetConfig)
         {
@@ -467,7 +468,8 @@ namespace UILib.Managers
         /// <summary>
         /// Writes the server copy to aSaveToFile only when the file is missing or older than the
         /// server's last_updated, converted to local time. Returns true whenever the server has a
-        /// row, even if nothing was written, and false when the service fails or has no row.
+        /// row, even if nothing was written, and false when it has no row. When the fetch fails,
+        /// returns whether aSaveToFile exists.
         /// </summary>
         public static bool GetConfigFile(string aConfigNameSpace, string aConfigFileName, string aSaveToFile, bool aCompress)
         {
@@ -514,9 +516,10 @@ namespace UILib.Managers
                     return true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                return false;
+                // A failed fetch keeps the local copy when there is one.
+                return !(ex is ApplicationException) && File.Exists(aSaveToFile);
             }
             return false;
         }
