@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MainApp.Controls.SignalR;
+using Microsoft.AspNet.SignalR.Client;
 using Xunit;
 
 namespace UILib.Tests
@@ -79,6 +80,13 @@ namespace UILib.Tests
 
             Assert.Equal(new[] { "StudyStatus=Read" }, changes);
             Assert.Equal(7001, received.mActionKey);
+
+            // A new connection releases the old one, and the registration moves over to it.
+            var connection = typeof(SignalRHelper).GetField("mConnection", BindingFlags.NonPublic | BindingFlags.Static);
+            var old = (HubConnection)connection.GetValue(null);
+            typeof(SignalRHelper).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Assert.True(PumpUntil(() => old.State == ConnectionState.Disconnected && SignalRHub.Hub.Registrations.Count(x => x.mAccessionNumber == "ACC-PUSH") == 1));
+            Assert.Equal(ConnectionState.Connected, ((HubConnection)connection.GetValue(null)).State);
         }
     }
 }

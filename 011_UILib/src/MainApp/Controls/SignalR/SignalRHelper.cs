@@ -472,9 +472,9 @@ namespace MainApp.Controls.SignalR
             if (mConnection != null)
             {
                 mConnection.StateChanged -= new Action<StateChange>(Connection_StateChanged);
+                var l_conn = mConnection;
                 Task.Run(() =>
                 {
-                    var l_conn = mConnection;
                     l_conn.Dispose();
                 });
             }
