@@ -856,7 +856,7 @@ namespace UILib.Helpers
                                 GridWSColumnFilter row = new GridWSColumnFilter
                                 {
                                     ColumnName = wPK.ColumnName,
-                                    Operation = WCFClient.ServiceReference.Operation.GreaterThanOrEqual,
+                                    Operation = WCFClient.ServiceReference.Operation.Equal,
                                     OperationSpecified = true
                                 };
 
