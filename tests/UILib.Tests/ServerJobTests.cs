@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using UILib.Components.AlertFramework;
 using UILib.Helpers;
@@ -106,6 +107,30 @@ namespace UILib.Tests
                 RISOutputPathHelper.mEditorFilesFolder = saved;
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void ZipCodesOfTwoCountiesAskedAtOnceAreEachTheirOwn()
+        {
+            mServer.AddRow("AddressSearchResults", "l_address_search_results", "zipcode", "14201", "state_name", "New York", "county", "Erie");
+            mServer.AddRow("AddressSearchResults", "l_address_search_results", "zipcode", "14850", "state_name", "New York", "county", "Tompkins");
+            int wrong = 0;
+            ThreadStart ask = () =>
+            {
+                for (int i = 0; i < 2000; i++)
+                {
+                    if (ZipCodeHelper.GetZipCodesByCounty("Erie").Count != 1 || ZipCodeHelper.GetZipCodesByCounty("Tompkins").Count != 1)
+                    {
+                        Interlocked.Increment(ref wrong);
+                    }
+                }
+            };
+            Thread[] others = { new Thread(ask), new Thread(ask), new Thread(ask) };
+            Array.ForEach(others, x => x.Start());
+            ask();
+            Array.ForEach(others, x => x.Join());
+
+            Assert.Equal(0, wrong);
         }
 
         [Fact]

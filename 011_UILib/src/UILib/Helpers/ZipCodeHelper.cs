@@ -54,6 +54,7 @@ namespace UILib.Helpers
             // rows below.
             aCounty = aCounty.Trim().ToUpper();
 
+            Hashtable wZipAndStateCodesByCounty;
             lock (InitLock)
             {
                 DataSet zipList = ZipCodeCache.GetAllZipCodes(aCounty).Data;
@@ -77,12 +78,13 @@ namespace UILib.Helpers
                     List<KeyValuePair<string, string>> statesAndZips = (List<KeyValuePair<string, string>>)mZipAndStateCodesByCounty[county];
                     statesAndZips.Add(new KeyValuePair<string, string>(zip, stateName));
                 }
+                wZipAndStateCodesByCounty = mZipAndStateCodesByCounty;
             }
 
             // A county with no matching rows gives an empty list, never null.
-            if (mZipAndStateCodesByCounty.Contains(aCounty))
+            if (wZipAndStateCodesByCounty.Contains(aCounty))
             {
-                return (List<KeyValuePair<string, string>>)mZipAndStateCodesByCounty[aCounty];
+                return (List<KeyValuePair<string, string>>)wZipAndStateCodesByCounty[aCounty];
             }
             else
             {
