@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using CommonLib;
 using Telerik.WinControls.UI;
 using UILib.Helpers;
 using UILib.Managers;
@@ -29,16 +29,7 @@ namespace UILib.Tests
             var container = new PasswordContainer();
             container.Initialize(new Dictionary<string, string> { { "pacs", "s3cret" } });
 
-            var secure = container.GetPasswordByID("pacs");
-            IntPtr ptr = Marshal.SecureStringToBSTR(secure);
-            try
-            {
-                Assert.Equal("s3cret", Marshal.PtrToStringBSTR(ptr));
-            }
-            finally
-            {
-                Marshal.ZeroFreeBSTR(ptr);
-            }
+            Assert.Equal("s3cret", container.GetPasswordByID("pacs").ToManagedString());
             Assert.Null(container.GetPasswordByID("ris"));
         }
 
@@ -67,15 +58,7 @@ namespace UILib.Tests
 
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('f') });
 
-            IntPtr ptr = Marshal.SecureStringToBSTR(helper.GetSecurePassword());
-            try
-            {
-                Assert.Equal("abcdef", Marshal.PtrToStringBSTR(ptr));
-            }
-            finally
-            {
-                Marshal.ZeroFreeBSTR(ptr);
-            }
+            Assert.Equal("abcdef", helper.GetSecurePassword().ToManagedString());
         }
     }
 }
