@@ -661,9 +661,9 @@ namespace CommonLib
                 if (lProp.Name.Equals("document_type"))
                 {
                     decimal lConfidence = (decimal)lJsonResult.meta["detection_confidence"].Value;
-                    // Values of 1 or more are multiplied by 100, while fractions below 1 are kept
-                    // as they are. For example, 0.95 stays 0.95 and 1.5 becomes 150.
-                    if (lConfidence >= 1)
+                    // Fractions below 1 are multiplied by 100, while values of 1 or more are kept
+                    // as a percentage. For example, 0.95 becomes 95 and 95 stays 95.
+                    if (lConfidence < 1)
                     {
                         lConfidence = (decimal)lJsonResult.meta["detection_confidence"].Value * (decimal)100;
                     }

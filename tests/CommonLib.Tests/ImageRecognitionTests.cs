@@ -56,6 +56,42 @@ namespace CommonLib.Tests
                 Assert.Contains(results.mMetaData, m => m.mAttribute == "BackOfCard");
                 Assert.Contains(results.mMetaData, m => m.mAttribute == "logo_acme" && m.mValue == "7");
                 Assert.Contains(results.mMetaData, m => m.mAttribute == "member_id" && m.mValue == "XZ123");
+                Assert.Contains(results.mMetaData, m => m.mAttribute == "document_type" && m.mConfidence == 90m);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void DocumentTypeConfidenceSentAsAPercentageIsKept()
+        {
+            byte[] scan;
+            using (var bmp = new Bitmap(40, 25))
+            using (var ms = new MemoryStream())
+            {
+                bmp.Save(ms, ImageFormat.Png);
+                scan = ms.ToArray();
+            }
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18233/");
+            listener.Start();
+            Task server = Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                context.Request.InputStream.CopyTo(Stream.Null);
+                byte[] reply = Encoding.UTF8.GetBytes("{\"meta\":{\"detection_confidence\":95,\"document_type\":\"insurance_card\"},\"logos\":[],\"data\":{}}");
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            });
+            try
+            {
+                ImageRecResults results = ImageRecognitionHelper.GetResultsFromScriptSender("http://127.0.0.1:18233/", "key-1", scan, int.MinValue, long.MinValue);
+                server.Wait();
+
+                Assert.Contains(results.mMetaData, m => m.mAttribute == "document_type" && m.mConfidence == 95m);
             }
             finally
             {
