@@ -278,6 +278,32 @@ namespace AudioLib.Tests
             }
         }
 
+        [Fact]
+        public void ANewCaptureLogSessionKeepsThePreviousLog()
+        {
+            InteractiveDevice wDevice = InteractiveDevice.Instance;
+            string wFolder = RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + @"\Reporting\CaptureLogs\" + DataStoreBase.UserName.ToLower() + @"\";
+            string wBackup = wFolder + "captureLog-2020-01-02 03.04.05.log";
+            System.IO.Directory.CreateDirectory(wFolder);
+            System.IO.File.WriteAllText(wFolder + "captureLog.txt", "previous session" + Environment.NewLine);
+            System.IO.File.SetLastWriteTime(wFolder + "captureLog.txt", new DateTime(2020, 1, 2, 3, 4, 5));
+            try
+            {
+                // a new session: the logger is set up afresh on its first trace message
+                typeof(InteractiveDevice).GetField("mCaptureLogStarted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(wDevice, false);
+                wDevice.mCaptureLoggerClass = null;
+
+                wDevice.logBaseAudioeDeviceTraceMessage("new session");
+
+                Assert.True(System.IO.File.Exists(wBackup));
+                Assert.Equal("previous session" + Environment.NewLine, System.IO.File.ReadAllText(wBackup));
+            }
+            finally
+            {
+                System.IO.File.Delete(wBackup);
+            }
+        }
+
         /// <summary>A left mouse button pressed (or released) on a strip button.</summary>
         static void Press(Control aButton, bool aDown)
         {

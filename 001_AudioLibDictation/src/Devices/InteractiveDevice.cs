@@ -116,7 +116,7 @@ namespace AudioLib.Dictation.Devices {
                     string lCaptureLogPath = RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + @"\Reporting\CaptureLogs\" + DataStoreBase.UserName.ToLower() + @"\";
                     string lCaptureLogFilePath = lCaptureLogPath + @"captureLog-";
 
-                    string lCaptureLogOutputPath = RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + @"\captureLog.txt";
+                    string lCaptureLogOutputPath = lCaptureLogPath + @"captureLog.txt";
                     if (!Directory.Exists(lCaptureLogPath)) {
                         Directory.CreateDirectory(lCaptureLogPath);
                     }
@@ -130,7 +130,7 @@ namespace AudioLib.Dictation.Devices {
                             // File.Copy without overwrite throws when the target already exists.
                             if (File.Exists(lCaptureLogFilePath))
                                 File.Delete(lCaptureLogFilePath);
-                            File.Copy(RISOutputPathHelper.GetRISOutputPath(Application.StartupPath) + @"\captureLog.txt", lCaptureLogFilePath);
+                            File.Copy(lCaptureLogOutputPath, lCaptureLogFilePath);
 
                         } catch (Exception lEx) {
                             TraceHelper.AddTraceMessage("Caught exception", "Error moving capturelog file. Details:", lEx.ToString());
