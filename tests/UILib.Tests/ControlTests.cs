@@ -203,6 +203,29 @@ namespace UILib.Tests
             }
         }
 
+        [Fact]
+        public void ViewAndCurrencyBindersWorkOnAFormWithoutAnErrorProvider()
+        {
+            var visit = new Visit();
+            var row = visit.c_visit.Newc_visitRow();
+            row["visit_key"] = 1;
+            row["weight"] = 150m;
+            visit.c_visit.Rows.Add(row);
+            using (var form = new Form())
+            {
+                var viewWeight = new RadTextBox();
+                var currentWeight = new RadTextBox();
+                form.Controls.AddRange(new Control[] { viewWeight, currentWeight });
+                form.Show();
+
+                new BindingHelper(visit.c_visit.DefaultView, form).Add(viewWeight, "weight");
+                new BindingHelper((CurrencyManager)form.BindingContext[visit.c_visit.DefaultView], form).Add(currentWeight, "weight");
+
+                Assert.Equal("150", viewWeight.Text);
+                Assert.Equal("150", currentWeight.Text);
+            }
+        }
+
         /// <summary>
         /// A screen that exposes its study the way the lookups look for it.
         /// </summary>

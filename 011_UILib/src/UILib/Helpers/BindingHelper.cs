@@ -77,7 +77,8 @@ namespace UILib.Helpers
 
 			mErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aParentControl);
 			mBlnReadOnly = UILib.Helpers.CtrHelper.GetIsReadOnlyContent(aParentControl);
-			mErrorProvider.Disposed += mErrorProvider_Disposed;
+			if (mErrorProvider != null)
+				mErrorProvider.Disposed += mErrorProvider_Disposed;
 		}
 
 		public BindingHelper(System.Data.DataRow aDataSource, System.Windows.Forms.ContainerControl aParentControl)
@@ -107,7 +108,8 @@ namespace UILib.Helpers
 			mErrorProvider = UILib.Helpers.CtrHelper.GetErrorProvider(aParentControl);
 			mBlnReadOnly = UILib.Helpers.CtrHelper.GetIsReadOnlyContent(aParentControl);
 			currencyManager_PositionChanged(this.currencyManager, null);
-			mErrorProvider.Disposed += mErrorProvider_Disposed;
+			if (mErrorProvider != null)
+				mErrorProvider.Disposed += mErrorProvider_Disposed;
 		}
 
 		private void currencyManager_PositionChanged(System.Object sender, System.EventArgs e)
