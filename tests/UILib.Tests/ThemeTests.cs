@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonLib.Configuration;
 using RadControlsWinFormsApp1.Managers;
+using RadControlsWinFormsApp1.Managers.Styles;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -46,6 +47,28 @@ namespace UILib.Tests
             using (var form = new Form())
             {
                 Assert.False(StyleManager.IsPerceivedColorDark(ShownTextBox(form).BackColor));
+            }
+        }
+
+        [Fact]
+        public void SizingTheFontUpAndDownChangesTheShownFont()
+        {
+            using (var form = new Form())
+            {
+                var label = new RadLabel { Text = "Patient" };
+                form.Controls.Add(label);
+                form.Show();
+                float wSize = label.Font.Size;
+                try
+                {
+                    BaseStyle.UpSize();
+                    Assert.True(label.Font.Size > wSize);
+                }
+                finally
+                {
+                    BaseStyle.DownSize();
+                }
+                Assert.Equal(wSize, label.Font.Size);
             }
         }
     }

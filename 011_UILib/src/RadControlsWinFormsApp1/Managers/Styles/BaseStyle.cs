@@ -965,8 +965,8 @@ namespace RadControlsWinFormsApp1.Managers.Styles
         public static void UpSize()
         {
 
-            // Only SystemFontSize changes here. ChangeFont uses SystemFontSizeInPoints, which
-            // neither UpSize nor DownSize changes.
+            // ChangeFont uses SystemFontSizeInPoints, which moves one point with each step of
+            // SystemFontSize.
             int fontSize = (int)SystemFontSize;
             fontSize += 1;
             // The size is kept between 0 and 2. For example, Small plus one, repeated, stops at 2.
@@ -974,6 +974,7 @@ namespace RadControlsWinFormsApp1.Managers.Styles
             {
                 fontSize = 2;
             }
+            SystemFontSizeInPoints += fontSize - (int)SystemFontSize;
             SystemFontSize = (FontSize)fontSize;
             ChangeFontForAllControls(null);
         }
@@ -990,6 +991,7 @@ namespace RadControlsWinFormsApp1.Managers.Styles
             {
                 fontSize = 0;
             }
+            SystemFontSizeInPoints += fontSize - (int)SystemFontSize;
             SystemFontSize = (FontSize)fontSize;
             ChangeFontForAllControls(null);
         }
