@@ -57,6 +57,39 @@ namespace UILib.Tests
         }
 
         [Fact]
+        public void TwoActiveRowsOfOneAlertWithoutParametersEachFire()
+        {
+            var patient = new Patient();
+            var p = patient.c_patient.Newc_patientRow();
+            p["patient_key"] = 8;
+            p["death_flag"] = "Y";
+            p["birth_date"] = DateTime.Today.AddYears(-40);
+            patient.c_patient.Rows.Add(p);
+            var screen = new StudyScreen { StudyContainerFromDB = new StudyContainer { patient = patient } };
+            // A second active row of the deceased alert, beside the server's DEAD row.
+            var configurations = DataStore.GetLookupDataSet<AlertConfiguration>().l_alert_configuration;
+            var second = configurations.Newl_alert_configurationRow();
+            second.alert_configuration_code = "DEADCDS";
+            second.alert_generator = "PatientDeceased";
+            second.description = "Stop screening reminders";
+            second.display_order = 5;
+            second.audit_flag = "N";
+            second.active_flag = "Y";
+            configurations.Rows.Add(second);
+            try
+            {
+                var alerts = AlertFactory.EvaluateAlerts(null, screen);
+
+                Assert.Equal(new[] { "DEAD", "DEADCDS" }, alerts.Select(a => a.mAlertCode).ToArray());
+                Assert.Empty(AlertFactory.EvaluateAlerts(null, screen));
+            }
+            finally
+            {
+                configurations.Rows.Remove(second);
+            }
+        }
+
+        [Fact]
         public void ConfigFilesAreStoredOnTheServerAndReadBack()
         {
             var layout = new Hashtable { { "columns", "patient_name,study_date" }, { "width", 640 } };

@@ -210,9 +210,10 @@ namespace UILib.Components.AlertFramework
                                 if (lExecuteAlert) { break; }
                             }
                             
-                            // State is keyed by screen, class and parameters, so a condition that
-                            // stays true is shown only once. When the alert does not fire, its
-                            // state is set back to off so it can show again later.
+                            // State is keyed by screen, class, configuration row and parameters,
+                            // so a condition that stays true is shown only once. When the alert
+                            // does not fire, its state is set back to off so it can show again
+                            // later.
                             if (lExecuteAlert && IsAlertStateOn(lAlert, contentBase,GetAlertParams( lAlertConfigurationRow)))
                             {
                                 //Alert is On so do not show
@@ -317,15 +318,16 @@ namespace UILib.Components.AlertFramework
         }
 
         /// <summary>
-        /// A null row or null parameters both map to null, which GetAlertState treats as "".
+        /// A null row maps to null, which GetAlertState treats as "". A row maps to its own
+        /// configuration code and its parameters, so two rows of one alert keep their own state.
         /// </summary>
         private static object GetAlertParams(AlertConfiguration.l_alert_configurationRow wAlertRow)
         {
-            if (wAlertRow == null || wAlertRow.Isalert_parametersNull()) 
+            if (wAlertRow == null) 
             {
                 return null;
             }
-            return wAlertRow.alert_parameters;
+            return wAlertRow.alert_configuration_code + "~" + (wAlertRow.Isalert_parametersNull() ? "" : wAlertRow.alert_parameters);
         }
 
         private class AlertState
