@@ -87,6 +87,11 @@ namespace UILib.Tests
             typeof(SignalRHelper).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Assert.True(PumpUntil(() => old.State == ConnectionState.Disconnected && SignalRHub.Hub.Registrations.Count(x => x.mAccessionNumber == "ACC-PUSH") == 1));
             Assert.Equal(ConnectionState.Connected, ((HubConnection)connection.GetValue(null)).State);
+
+            // Disposing the control ends its subscription on the server too.
+            study.Dispose();
+            Assert.True(PumpUntil(() => !SignalRHub.Hub.Registrations.Any(x => x.mAccessionNumber == "ACC-PUSH")));
+            Assert.DoesNotContain(SignalRHelper.mRegistrations.ToArray(), x => x != null && ReferenceEquals(x.mCtr, study));
         }
     }
 }

@@ -688,27 +688,24 @@ namespace MainApp.Controls.SignalR
             {
                 if (object.ReferenceEquals(l_registrationStruct.mCtr, sender))
                 {
-                    try
+                    if (l_registrationStruct.mBlnNotificationWasRecieved &&
+                        l_registrationStruct.mDBAction.Equals(ActionTypesDBAction.PatientModified.ToString()))
                     {
-                        if (l_registrationStruct.mBlnNotificationWasRecieved &&
-                            l_registrationStruct.mDBAction.Equals(ActionTypesDBAction.PatientModified.ToString()))
-                        {
-                            UnRegister((Control)sender, ActionTypesDBAction.PatientModified.ToString());
-                            continue;
-                        }
+                        UnRegister((Control)sender, ActionTypesDBAction.PatientModified.ToString());
+                        continue;
+                    }
 
-                        if (l_registrationStruct.mBlnNotificationWasRecieved ||
-                            l_registrationStruct.mDBAction.Equals(ActionTypesDBAction.PatientModified.ToString()) == false)
-                        {
-                            UnRegister((Control)sender, null);
-                        }
-                    }
-                    finally
+                    // The queued unregister thread finds the registration in the list, sends
+                    // UnRegisterAction and removes it; its own action is named so that a
+                    // ScanDocAssociated registration goes as well.
+                    if (l_registrationStruct.mBlnNotificationWasRecieved ||
+                        l_registrationStruct.mDBAction.Equals(ActionTypesDBAction.PatientModified.ToString()) == false)
                     {
-                        // Removed here, synchronously, so later notices skip this control even
-                        // while the queued unregister thread is still pending.
-                        mRegistrations.Remove(l_registrationStruct);
+                        UnRegister((Control)sender, l_registrationStruct.mDBAction);
+                        continue;
                     }
+
+                    mRegistrations.Remove(l_registrationStruct);
                 }
             }
         }
