@@ -115,6 +115,18 @@ namespace MainApp.Controls.SignalR
 
         private static object mRegisterCallOneAtATime = new object();
 
+        // Guards every read and change of mRegistrations, which the register and unregister
+        // threads change while the UI thread reads it; it is held only for the list operation.
+        private static object mRegistrationsLock = new object();
+
+        private static List<RegistrationStruct> GetRegistrations()
+        {
+            lock (mRegistrationsLock)
+            {
+                return new List<RegistrationStruct>(mRegistrations);
+            }
+        }
+
         public static void Register(string aContentGuid
             , Int32 aPatientKey
             , string aPatientId
@@ -168,7 +180,7 @@ namespace MainApp.Controls.SignalR
             // A matching registration for the same control or guid and the same scope is reused
             // and its received flag cleared, so a second request adds no entry and makes no hub
             // call.
-            foreach (RegistrationStruct l_registrationStruct in mRegistrations)
+            foreach (RegistrationStruct l_registrationStruct in GetRegistrations())
             {
                 if ((aCtr != null && object.ReferenceEquals(aCtr, l_registrationStruct.mCtr)) || (aContentGuid != null && aContentGuid.Equals(l_registrationStruct.mContentGuid)))
                 {
@@ -293,7 +305,10 @@ namespace MainApp.Controls.SignalR
 
             // Added only after the server accepted, so Reconnecting replays only registrations the
             // server has seen.
-            mRegistrations.Add(wReg);
+            lock (mRegistrationsLock)
+            {
+                mRegistrations.Add(wReg);
+            }
 
             // Callback and Disposed wiring move to the UI thread; if the main control is gone, the
             // registration stays listed without a callback.
@@ -541,7 +556,7 @@ namespace MainApp.Controls.SignalR
         {
             mReconnectCount++;
             // Works on a copy because worker threads may change the list while this runs.
-            var l_regs = new List<RegistrationStruct>(mRegistrations);
+            var l_regs = GetRegistrations();
             foreach (RegistrationStruct l_Reg in l_regs)
             {
                 if (mConnection.State == ConnectionState.Connected)
@@ -635,7 +650,7 @@ namespace MainApp.Controls.SignalR
             WaitForConnection();
 
             var l_todelete = new List<RegistrationStruct>();
-            foreach (RegistrationStruct l_registrationStruct in mRegistrations)
+            foreach (RegistrationStruct l_registrationStruct in GetRegistrations())
             {
                 if ((ReferenceEquals(l_registrationStruct.mCtr, aCtr)) ||
                     (aContentGuid != null && l_registrationStruct.mContentGuid == aContentGuid))
@@ -668,10 +683,13 @@ namespace MainApp.Controls.SignalR
                 }
             }
 
-            // Removed after the loop because the list cannot change while it is being enumerated.
-            foreach (RegistrationStruct l_Reg in l_todelete)
+            // Removed after the loop, under the list's lock.
+            lock (mRegistrationsLock)
             {
-                mRegistrations.Remove(l_Reg);
+                foreach (RegistrationStruct l_Reg in l_todelete)
+                {
+                    mRegistrations.Remove(l_Reg);
+                }
             }
         }
 
@@ -683,7 +701,7 @@ namespace MainApp.Controls.SignalR
         {
             ((Control)sender).Disposed -= ACtr_Disposed;
 
-            var l_todelete = new List<RegistrationStruct>(mRegistrations);
+            var l_todelete = GetRegistrations();
             foreach (RegistrationStruct l_registrationStruct in l_todelete)
             {
                 if (object.ReferenceEquals(l_registrationStruct.mCtr, sender))
@@ -705,7 +723,10 @@ namespace MainApp.Controls.SignalR
                         continue;
                     }
 
-                    mRegistrations.Remove(l_registrationStruct);
+                    lock (mRegistrationsLock)
+                    {
+                        mRegistrations.Remove(l_registrationStruct);
+                    }
                 }
             }
         }
@@ -715,7 +736,7 @@ namespace MainApp.Controls.SignalR
         public static event DBActionNotification DBActionGlobalEvent;
 
         /// <summary>
-        /// Always runs on the UI thread, so callbacks can touch controls. The snapshot array lets
+        /// Always runs on the UI thread, so callbacks can touch controls. The snapshot list lets
         /// callbacks register or unregister during the loop.
         /// </summary>
         public static void Notification(SignalRNotification aNotification)
@@ -726,7 +747,7 @@ namespace MainApp.Controls.SignalR
                 return;
             }
 
-            foreach (RegistrationStruct l_registrationStruct in mRegistrations.ToArray())
+            foreach (RegistrationStruct l_registrationStruct in GetRegistrations())
             {
                 // Matches on action and patient identity only; order and study keys narrow only
                 // the changes fetched. An Any registration matches every notice.
