@@ -92,6 +92,15 @@ namespace UILib.Tests
             study.Dispose();
             Assert.True(PumpUntil(() => !SignalRHub.Hub.Registrations.Any(x => x.mAccessionNumber == "ACC-PUSH")));
             Assert.DoesNotContain(SignalRHelper.mRegistrations.ToArray(), x => x != null && ReferenceEquals(x.mCtr, study));
+
+            // Unregistering one content's guid leaves the other content's registration.
+            SignalRHelper.Register("content-a", 11, "PUSH1", "ISS", "StudyUpdated", 3101, 4102, "ACC-A");
+            SignalRHelper.Register("content-b", 11, "PUSH1", "ISS", "StudyUpdated", 3101, 4103, "ACC-B");
+            Assert.True(PumpUntil(() => SignalRHelper.mRegistrations.ToArray().Count(x => x != null && x.mContentGuid != null) == 2));
+            SignalRHelper.UnRegister("content-a");
+            Assert.True(PumpUntil(() => !SignalRHelper.mRegistrations.ToArray().Any(x => x != null && x.mContentGuid == "content-a")));
+            Assert.Contains(SignalRHelper.mRegistrations.ToArray(), x => x != null && x.mContentGuid == "content-b");
+            Assert.Contains(SignalRHub.Hub.Registrations, x => x.mAccessionNumber == "ACC-B");
         }
     }
 }

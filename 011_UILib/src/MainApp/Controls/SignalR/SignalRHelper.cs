@@ -652,7 +652,7 @@ namespace MainApp.Controls.SignalR
             var l_todelete = new List<RegistrationStruct>();
             foreach (RegistrationStruct l_registrationStruct in GetRegistrations())
             {
-                if ((ReferenceEquals(l_registrationStruct.mCtr, aCtr)) ||
+                if ((aCtr != null && ReferenceEquals(l_registrationStruct.mCtr, aCtr)) ||
                     (aContentGuid != null && l_registrationStruct.mContentGuid == aContentGuid))
                 {
                     // With no action given, every matching registration except ScanDocAssociated
