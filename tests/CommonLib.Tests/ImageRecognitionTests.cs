@@ -67,40 +67,33 @@ namespace CommonLib.Tests
         [Fact]
         public void DocumentTypeConfidenceSentAsAPercentageIsKept()
         {
-            byte[] scan;
-            using (var bmp = new Bitmap(40, 25))
-            using (var ms = new MemoryStream())
-            {
-                bmp.Save(ms, ImageFormat.Png);
-                scan = ms.ToArray();
-            }
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:18233/");
-            listener.Start();
-            Task server = Task.Run(() =>
-            {
-                HttpListenerContext context = listener.GetContext();
-                context.Request.InputStream.CopyTo(Stream.Null);
-                byte[] reply = Encoding.UTF8.GetBytes("{\"meta\":{\"detection_confidence\":95,\"document_type\":\"insurance_card\"},\"logos\":[],\"data\":{}}");
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            });
-            try
-            {
-                ImageRecResults results = ImageRecognitionHelper.GetResultsFromScriptSender("http://127.0.0.1:18233/", "key-1", scan, int.MinValue, long.MinValue);
-                server.Wait();
+            ImageRecResults results = ReadReply("http://127.0.0.1:18233/", "{\"meta\":{\"detection_confidence\":95,\"document_type\":\"insurance_card\"},\"logos\":[],\"data\":{}}");
 
-                Assert.Contains(results.mMetaData, m => m.mAttribute == "document_type" && m.mConfidence == 95m);
-            }
-            finally
-            {
-                listener.Close();
-            }
+            Assert.Contains(results.mMetaData, m => m.mAttribute == "document_type" && m.mConfidence == 95m);
         }
 
         [Fact]
         public void ConfidenceIsReadTheSameUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                ImageRecResults results = ReadReply("http://127.0.0.1:18232/", "{\"meta\":{\"detection_confidence\":0.9},\"logos\":[{\"id\":\"7\",\"name\":\"acme\",\"confidence\":\"0.8\"}],\"data\":{}}");
+
+                Assert.Equal(0.9m, results.mConfidence);
+                Assert.Contains(results.mMetaData, m => m.mAttribute == "logo_acme" && m.mConfidence == 0.8m);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>
+        /// Posts a small scan to a listener at aUrl that answers with aReply, and returns what was read from it.
+        /// </summary>
+        private static ImageRecResults ReadReply(string aUrl, string aReply)
         {
             byte[] scan;
             using (var bmp = new Bitmap(40, 25))
@@ -110,30 +103,25 @@ namespace CommonLib.Tests
                 scan = ms.ToArray();
             }
             var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:18232/");
+            listener.Prefixes.Add(aUrl);
             listener.Start();
             Task server = Task.Run(() =>
             {
                 HttpListenerContext context = listener.GetContext();
                 context.Request.InputStream.CopyTo(Stream.Null);
-                byte[] reply = Encoding.UTF8.GetBytes("{\"meta\":{\"detection_confidence\":0.9},\"logos\":[{\"id\":\"7\",\"name\":\"acme\",\"confidence\":\"0.8\"}],\"data\":{}}");
+                byte[] reply = Encoding.UTF8.GetBytes(aReply);
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(reply, 0, reply.Length);
                 context.Response.Close();
             });
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-                ImageRecResults results = ImageRecognitionHelper.GetResultsFromScriptSender("http://127.0.0.1:18232/", "key-1", scan, int.MinValue, long.MinValue);
+                ImageRecResults results = ImageRecognitionHelper.GetResultsFromScriptSender(aUrl, "key-1", scan, int.MinValue, long.MinValue);
                 server.Wait();
-
-                Assert.Equal(0.9m, results.mConfidence);
-                Assert.Contains(results.mMetaData, m => m.mAttribute == "logo_acme" && m.mConfidence == 0.8m);
+                return results;
             }
             finally
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 listener.Close();
             }
         }

@@ -194,33 +194,16 @@ namespace UILib.Tests
             using (var form = new Form())
             {
                 var weight = new RadTextBox();
-                form.Controls.Add(weight);
+                var viewWeight = new RadTextBox();
+                var currentWeight = new RadTextBox();
+                form.Controls.AddRange(new Control[] { weight, viewWeight, currentWeight });
                 form.Show();
 
                 new BindingHelper(row, form).Add(weight, "weight");
-
-                Assert.Equal("150", weight.Text);
-            }
-        }
-
-        [Fact]
-        public void ViewAndCurrencyBindersWorkOnAFormWithoutAnErrorProvider()
-        {
-            var visit = new Visit();
-            var row = visit.c_visit.Newc_visitRow();
-            row["visit_key"] = 1;
-            row["weight"] = 150m;
-            visit.c_visit.Rows.Add(row);
-            using (var form = new Form())
-            {
-                var viewWeight = new RadTextBox();
-                var currentWeight = new RadTextBox();
-                form.Controls.AddRange(new Control[] { viewWeight, currentWeight });
-                form.Show();
-
                 new BindingHelper(visit.c_visit.DefaultView, form).Add(viewWeight, "weight");
                 new BindingHelper((CurrencyManager)form.BindingContext[visit.c_visit.DefaultView], form).Add(currentWeight, "weight");
 
+                Assert.Equal("150", weight.Text);
                 Assert.Equal("150", viewWeight.Text);
                 Assert.Equal("150", currentWeight.Text);
             }
